@@ -1,0 +1,1191 @@
+using System;
+
+internal partial class Module
+{
+    public static unsafe int compare_points(void* elem1, void* elem2)
+    {
+        if (*(float*)elem2 - *(float*)elem1 > 0.0001f)
+        {
+            return -1;
+        }
+        if (*(float*)elem1 - *(float*)elem2 > 0.0001f)
+        {
+            return 1;
+        }
+        if (*(float*)((nint)elem2 + 4) - *(float*)((nint)elem1 + 4) > 0.0001f)
+        {
+            return -1;
+        }
+        if (*(float*)((nint)elem1 + 4) - *(float*)((nint)elem2 + 4) > 0.0001f)
+        {
+            return 1;
+        }
+        if (*(float*)((nint)elem2 + 8) - *(float*)((nint)elem1 + 8) > 0.0001f)
+        {
+            return -1;
+        }
+        if (*(float*)((nint)elem1 + 8) - *(float*)((nint)elem2 + 8) > 0.0001f)
+        {
+            return 1;
+        }
+        return 0;
+    }
+
+    public static unsafe int compare_glpoints(void* elem1, void* elem2)
+    {
+        return coe(*(int*)elem1, *(int*)elem2);
+    }
+
+    public static unsafe int compare_glpoints_xyz(void* elem1, void* elem2)
+    {
+        return cod(*(int*)elem1, *(int*)elem2);
+    }
+
+    public static unsafe void cpv(CGlFaceArray* self)
+    {
+        int offset = 0;
+        int index = 0;
+        int count = *(int*)((nint)self + 8);
+        while (index < count)
+        {
+            if (offset < 0 || index >= count)
+            {
+                AfxThrowInvalidArgException();
+                break;
+            }
+            CGlFace* face = (CGlFace*)(*(int*)((nint)self + 4) + offset);
+            *(int*)((nint)face + 156) = *(int*)((nint)face + 152);
+            index = index + 1;
+            offset = offset + 172;
+            count = *(int*)((nint)self + 8);
+        }
+    }
+
+    public static unsafe void cpw(CGlFaceArray* self, CGlPointArray* Pts)
+    {
+        int offset = 0;
+        int index = 0;
+        int changed = 0;
+        int count = *(int*)((nint)self + 8);
+        while (index < count)
+        {
+            if (offset < 0 || index >= count)
+            {
+                AfxThrowInvalidArgException();
+                break;
+            }
+            CGlFace* face = (CGlFace*)(*(int*)((nint)self + 4) + offset);
+            if (*(int*)((nint)face + 148) == 0)
+            {
+                int flag = cns(Pts, face) == 0 ? 1 : 0;
+                *(int*)((nint)face + 148) = flag;
+                if (flag != 0)
+                {
+                    changed = 1;
+                }
+            }
+
+            index = index + 1;
+            offset = offset + 172;
+            count = *(int*)((nint)self + 8);
+        }
+        if (changed != 0)
+        {
+            cnt(self);
+        }
+    }
+
+    public static unsafe void cqh(CGlMaterial* material)
+    {
+    }
+
+    public static unsafe void cqi(CGlMaterial* material)
+    {
+    }
+
+    public static unsafe short cqj(CGlMaterial* material)
+    {
+        return 0;
+    }
+
+    public static unsafe short cqk(CGlMaterial* material)
+    {
+        return 0;
+    }
+
+    public static unsafe short cql(CGlMaterial* material)
+    {
+        return 0;
+    }
+
+    public static unsafe int cre(ModelMaterialArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int crf(ModelMaterialArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int crg(ModelMaterialArray* self)
+    {
+        return *(int*)((nint)self + 8) - 1;
+    }
+
+    public static unsafe CGlMaterial* crh(ModelMaterialArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CGlMaterial*)(nIndex * 376 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe int cri(ModelMaterialArray* self, CGlMaterial* newElement)
+    {
+        int index;
+        index = *(int*)((nint)self + 8);
+        if (index < 0)
+        {
+            AfxThrowInvalidArgException();
+        }
+        cgj(self, index + 1, -1);
+        cuq((CGlMaterial*)(index * 376 + *(int*)((nint)self + 4)), newElement);
+        return index;
+    }
+
+    public static unsafe CGlMaterial* crj(ModelMaterialArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CGlMaterial*)(nIndex * 376 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void crk(ModelMaterialArray* self, int nIndex, int nCount)
+    {
+        if (nIndex >= 0 && nCount >= 0)
+        {
+            uint remaining;
+            int offset, data, moveCount;
+            int size = *(int*)((nint)self + 8);
+            if (nCount + nIndex <= size)
+            {
+                moveCount = size - nIndex - nCount;
+                if (0 < nCount)
+                {
+                    ModelMaterialArray* dataField = (ModelMaterialArray*)((nint)self + 4);
+                    offset = nIndex * 376;
+                    remaining = (uint)nCount;
+                    do
+                    {
+                        ccn((CGlMaterial*)(offset + *(int*)dataField));
+                        offset = offset + 376;
+                        remaining = remaining - 1;
+                    }
+                    while (remaining > 0);
+                }
+
+                if (moveCount != 0)
+                {
+                    data = *(int*)((nint)self + 4);
+                    memmove((void*)(nIndex * 376 + data), (void*)((nCount + nIndex) * 376 + data), (uint)(moveCount * 376));
+                }
+
+                *(int*)((nint)self + 8) = *(int*)((nint)self + 8) - nCount;
+                return;
+            }
+        }
+        AfxThrowInvalidArgException();
+    }
+
+    public static unsafe void crm(CSigMap* self, sbyte* key, int* newValue)
+    {
+        *chg(self, key) = *newValue;
+    }
+
+    public static unsafe int crn(ModelMipArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int cro(ModelMipArray* self)
+    {
+        return *(int*)((nint)self + 8) - 1;
+    }
+
+    public static unsafe CGlMip* crp(ModelMipArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CGlMip*)(nIndex * 56 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe int crq(ModelMipArray* self, CGlMip* newElement)
+    {
+        int index;
+        index = *(int*)((nint)self + 8);
+        if (index < 0)
+        {
+            AfxThrowInvalidArgException();
+        }
+        cgn(self, index + 1, -1);
+        cur((CGlMip*)(index * 56 + *(int*)((nint)self + 4)), newElement);
+        return index;
+    }
+
+    public static unsafe CGlMip* crr(ModelMipArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CGlMip*)(nIndex * 56 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void crs(ModelMipArray* self, int nIndex, int nCount)
+    {
+        if (nIndex >= 0 && nCount >= 0)
+        {
+            uint remaining;
+            int offset, data, moveCount;
+            int size = *(int*)((nint)self + 8);
+            if (nCount + nIndex <= size)
+            {
+                moveCount = size - nIndex - nCount;
+                if (0 < nCount)
+                {
+                    ModelMipArray* dataField = (ModelMipArray*)((nint)self + 4);
+                    offset = nIndex * 56;
+                    remaining = (uint)nCount;
+                    do
+                    {
+                        cgi((CGlMip*)(offset + *(int*)dataField));
+                        offset = offset + 56;
+                        remaining = remaining - 1;
+                    }
+                    while (remaining > 0);
+                }
+
+                if (moveCount != 0)
+                {
+                    data = *(int*)((nint)self + 4);
+                    memmove((void*)(nIndex * 56 + data), (void*)((nCount + nIndex) * 56 + data), (uint)(moveCount * 56));
+                }
+
+                *(int*)((nint)self + 8) = *(int*)((nint)self + 8) - nCount;
+                return;
+            }
+        }
+        AfxThrowInvalidArgException();
+    }
+
+    public static unsafe int crt(ModelIxAnimInfoArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int cru(ModelIxAnimInfoArray* self)
+    {
+        return *(int*)((nint)self + 8) - 1;
+    }
+
+    public static unsafe int csa(CGlFaceArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int csb(CGlFaceArray* self)
+    {
+        return *(int*)((nint)self + 8) == 0 ? 1 : 0;
+    }
+
+    public static unsafe void csc(CGlFaceArray* self)
+    {
+        cgs(self, 0, -1);
+    }
+
+    public static unsafe CGlFace* csd(CGlFaceArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CGlFace*)(nIndex * 172 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe int csj(CGlTriangleMeshArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int csk(CGlTriangleMeshArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int csl(CGlTriangleMeshArray* self)
+    {
+        return *(int*)((nint)self + 8) - 1;
+    }
+
+    public static unsafe void csm(CGlTriangleMeshArray* self)
+    {
+        cgu(self, 0, -1);
+    }
+
+    public static unsafe int csn(CGlTriangleMeshArray* self, CGlTriangles* newElement)
+    {
+        int index = *(int*)((nint)self + 8);
+        cud(self, index, newElement);
+        return index;
+    }
+
+    public static unsafe CGlTriangles* cso(CGlTriangleMeshArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CGlTriangles*)(nIndex * 32 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void csp(CGlTriangleMeshArray* self, int nIndex, int nCount)
+    {
+        if (nIndex >= 0 && nCount >= 0)
+        {
+            uint remaining;
+            int offset, data, moveCount;
+            int size = *(int*)((nint)self + 8);
+            if (nCount + nIndex <= size)
+            {
+                moveCount = size - nIndex - nCount;
+                if (0 < nCount)
+                {
+                    CGlTriangleMeshArray* dataField = (CGlTriangleMeshArray*)((nint)self + 4);
+                    offset = nIndex * 32;
+                    remaining = (uint)nCount;
+                    do
+                    {
+                        cda((CGlTriangles*)(offset + *(int*)dataField));
+                        offset = offset + 32;
+                        remaining = remaining - 1;
+                    }
+                    while (remaining > 0);
+                }
+
+                if (moveCount != 0)
+                {
+                    data = *(int*)((nint)self + 4);
+                    memmove((void*)(nIndex * 32 + data), (void*)((nCount + nIndex) * 32 + data), (uint)(moveCount * 32));
+                }
+
+                *(int*)((nint)self + 8) = *(int*)((nint)self + 8) - nCount;
+                return;
+            }
+        }
+        AfxThrowInvalidArgException();
+    }
+
+    public static unsafe int csq(CGlInsertArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int csr(CGlInsertArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int css(CGlInsertArray* self)
+    {
+        return *(int*)((nint)self + 8) - 1;
+    }
+
+    public static unsafe CGlInsert* cst(CGlInsertArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CGlInsert*)(nIndex * 88 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void csu(CGlInsertArray* self, CGlInsertArray* src)
+    {
+        if ((nint)self != (nint)src)
+        {
+            cgw(self, *(int*)((nint)src + 8), -1);
+            uint remaining;
+            int destAddress, srcAddress;
+            int count = *(int*)((nint)src + 8);
+            srcAddress = *(int*)((nint)src + 4);
+            destAddress = *(int*)((nint)self + 4);
+            if (count != 0)
+            {
+                remaining = (uint)count;
+                do
+                {
+                    int current = destAddress;
+                    destAddress = destAddress + 88;
+                    che((CGlInsert*)current, (CGlInsert*)srcAddress);
+                    srcAddress = srcAddress + 88;
+                    remaining = remaining - 1;
+                }
+                while (remaining > 0);
+            }
+        }
+    }
+
+    public static unsafe CGlInsert* csv(CGlInsertArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CGlInsert*)(nIndex * 88 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void csw(CGlInsertArray* self, int nIndex, int nCount)
+    {
+        if (nIndex >= 0 && nCount >= 0)
+        {
+            uint remaining;
+            int offset, data, moveCount;
+            int size = *(int*)((nint)self + 8);
+            if (nCount + nIndex <= size)
+            {
+                moveCount = size - nIndex - nCount;
+                if (0 < nCount)
+                {
+                    CGlInsertArray* dataField = (CGlInsertArray*)((nint)self + 4);
+                    offset = nIndex * 88;
+                    remaining = (uint)nCount;
+                    do
+                    {
+                        cdw((CGlInsert*)(offset + *(int*)dataField));
+                        offset = offset + 88;
+                        remaining = remaining - 1;
+                    }
+                    while (remaining > 0);
+                }
+
+                if (moveCount != 0)
+                {
+                    data = *(int*)((nint)self + 4);
+                    memmove((void*)(nIndex * 88 + data), (void*)((nCount + nIndex) * 88 + data), (uint)(moveCount * 88));
+                }
+
+                *(int*)((nint)self + 8) = *(int*)((nint)self + 8) - nCount;
+                return;
+            }
+        }
+        AfxThrowInvalidArgException();
+    }
+
+    public static unsafe int csx(CGlBlockPtrArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int csy(CGlBlockPtrArray* self)
+    {
+        return *(int*)((nint)self + 8) - 1;
+    }
+
+    public static unsafe CGlBlock** cta(CGlBlockPtrArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CGlBlock**)(nIndex * 4 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void ctb(CGlBlockPtrArray* self, int nIndex, int nCount)
+    {
+        if (nIndex >= 0 && nCount >= 0)
+        {
+            int data, moveCount, size;
+            int end = nCount + nIndex;
+            size = *(int*)((nint)self + 8);
+            if (end <= size)
+            {
+                moveCount = size - nIndex - nCount;
+                if (moveCount != 0)
+                {
+                    data = *(int*)((nint)self + 4);
+                    memmove((void*)(nIndex * 4 + data), (void*)(end * 4 + data), (uint)(moveCount << 2));
+                }
+
+                *(int*)((nint)self + 8) = *(int*)((nint)self + 8) - nCount;
+                return;
+            }
+        }
+        AfxThrowInvalidArgException();
+    }
+
+    public static unsafe _float_xyz* cte(FloatXYZArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (_float_xyz*)(nIndex * 12 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void ctg(FloatXYZArray* self, CArchive* archive)
+    {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0)
+        {
+            fae(archive, (uint)(*(int*)((nint)self + 8)));
+        }
+        else
+        {
+            uint size = fad(archive);
+            ctd(self, (int)size, -1);
+        }
+
+        cuj(archive, (_float_xyz*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
+    }
+
+    public static unsafe int cti(IntArray* self)
+    {
+        return *(int*)((nint)self + 8) - 1;
+    }
+
+    public static unsafe int* ctk(IntArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (int*)(nIndex * 4 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void ctm(IntArray* self, CArchive* archive)
+    {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0)
+        {
+            fae(archive, (uint)(*(int*)((nint)self + 8)));
+        }
+        else
+        {
+            uint size = fad(archive);
+            cuk(self, (int)size, -1);
+        }
+
+        cgm(archive, (int*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
+    }
+
+    public static unsafe int cto(FloatArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe float* ctp(FloatArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (float*)(nIndex * 4 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void cts(FloatArray* self, CArchive* archive)
+    {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0)
+        {
+            fae(archive, (uint)(*(int*)((nint)self + 8)));
+        }
+        else
+        {
+            uint size = fad(archive);
+            cun(self, (int)size, -1);
+        }
+
+        cup(archive, (float*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
+    }
+
+    public static unsafe void ctw(ModelMaterialArray* self, int nIndex, CGlMaterial* newElement)
+    {
+        if (nIndex < 0)
+        {
+            AfxThrowInvalidArgException();
+        }
+        if (nIndex >= *(int*)((nint)self + 8))
+        {
+            cgj(self, nIndex + 1, -1);
+        }
+        cuq((CGlMaterial*)(nIndex * 376 + *(int*)((nint)self + 4)), newElement);
+    }
+
+    public static unsafe void ctx(ModelMipArray* self, int nIndex, CGlMip* newElement)
+    {
+        if (nIndex < 0)
+        {
+            AfxThrowInvalidArgException();
+        }
+        if (nIndex >= *(int*)((nint)self + 8))
+        {
+            cgn(self, nIndex + 1, -1);
+        }
+        cur((CGlMip*)(nIndex * 56 + *(int*)((nint)self + 4)), newElement);
+    }
+
+    public static unsafe CGlTriangles* cuc(CGlTriangleMeshArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CGlTriangles*)(nIndex * 32 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe CGlInsert* cue(CGlInsertArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CGlInsert*)(nIndex * 88 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void cuf(CGlInsert* pDest, CGlInsert* pSrc, int nCount)
+    {
+        if (nCount != 0)
+        {
+            uint remaining = (uint)nCount;
+            do
+            {
+                CGlInsert* current = pDest;
+                pDest = (CGlInsert*)((nint)pDest + 88);
+                che(current, pSrc);
+                pSrc = (CGlInsert*)((nint)pSrc + 88);
+                remaining = remaining - 1;
+            }
+            while (remaining > 0);
+        }
+    }
+
+    public static unsafe CGlBlock** cug(CGlBlockPtrArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CGlBlock**)(nIndex * 4 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe _float_xyz* cui(FloatXYZArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (_float_xyz*)(nIndex * 12 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void cuj(CArchive* ar, _float_xyz* pElements, int nCount)
+    {
+        uint readLeft, readChunk, writeLeft;
+        _float_xyz* readCursor;
+        uint writeChunk;
+        _float_xyz* writeCursor;
+        uint readBytes;
+        if ((~*(int*)((nint)ar + 24) & 1) != 0)
+        {
+            writeLeft = (uint)nCount;
+            writeCursor = pElements;
+            if ((uint)nCount > 0u)
+            {
+                do
+                {
+                    if (writeLeft < 178956970u)
+                    {
+                        writeChunk = writeLeft;
+                    }
+                    else
+                    {
+                        writeChunk = 178956970u;
+                    }
+                    uint writeBytes = writeChunk * 12u;
+                    fah(ar, (void*)writeCursor, writeBytes);
+                    writeLeft = writeLeft - writeChunk;
+                    writeCursor = (_float_xyz*)((int)writeBytes + (nint)writeCursor);
+                }
+                while (writeLeft > 0);
+            }
+        }
+        else
+        {
+            readLeft = (uint)nCount;
+            readCursor = pElements;
+            if ((uint)nCount > 0u)
+            {
+                do
+                {
+                    if (readLeft < 178956970u)
+                    {
+                        readChunk = readLeft;
+                    }
+                    else
+                    {
+                        readChunk = 178956970u;
+                    }
+                    readBytes = readChunk * 12u;
+                    fag(ar, (void*)readCursor, readBytes);
+                    readLeft = readLeft - readChunk;
+                    readCursor = (_float_xyz*)((int)readBytes + (nint)readCursor);
+                }
+                while (readLeft > 0);
+            }
+        }
+    }
+
+    public static unsafe int* cul(IntArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (int*)(nIndex * 4 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe float* cuo(FloatArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (float*)(nIndex * 4 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void cup(CArchive* ar, float* pElements, int nCount)
+    {
+        uint writeChunk, writeLeft, readLeft, readChunk;
+        float* readCursor;
+        if ((~*(int*)((nint)ar + 24) & 1) != 0)
+        {
+            writeLeft = (uint)nCount;
+            float* writeCursor = pElements;
+            if ((uint)nCount > 0u)
+            {
+                do
+                {
+                    if (writeLeft < 536870911u)
+                    {
+                        writeChunk = writeLeft;
+                    }
+                    else
+                    {
+                        writeChunk = 536870911u;
+                    }
+                    fah(ar, (void*)writeCursor, writeChunk * 4u);
+                    writeLeft = writeLeft - writeChunk;
+                    writeCursor = (float*)((int)(writeChunk * 4u) + (nint)writeCursor);
+                }
+                while (writeLeft > 0);
+            }
+        }
+        else
+        {
+            readLeft = (uint)nCount;
+            readCursor = pElements;
+            if ((uint)nCount > 0u)
+            {
+                do
+                {
+                    if (readLeft < 536870911u)
+                    {
+                        readChunk = readLeft;
+                    }
+                    else
+                    {
+                        readChunk = 536870911u;
+                    }
+                    uint readBytes = readChunk * 4u;
+                    fag(ar, (void*)readCursor, readBytes);
+                    readLeft = readLeft - readChunk;
+                    readCursor = (float*)((int)readBytes + (nint)readCursor);
+                }
+                while (readLeft > 0);
+            }
+        }
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe CGlMip* cur(CGlMip* dest, CGlMip* src)
+    {
+        *(sbyte*)dest = *(sbyte*)src;
+        *(int*)((nint)dest + 4) = *(int*)((nint)src + 4);
+        *(int*)((nint)dest + 8) = *(int*)((nint)src + 8);
+        *(int*)((nint)dest + 12) = *(int*)((nint)src + 12);
+        *(int*)((nint)dest + 16) = *(int*)((nint)src + 16);
+        *(int*)((nint)dest + 20) = *(int*)((nint)src + 20);
+        *(int*)((nint)dest + 24) = *(int*)((nint)src + 24);
+        *(int*)((nint)dest + 28) = *(int*)((nint)src + 28);
+        *(int*)((nint)dest + 32) = *(int*)((nint)src + 32);
+        cjl((ATL.af*)((nint)dest + 36), (ATL.af*)((nint)src + 36));
+        cjl((ATL.af*)((nint)dest + 40), (ATL.af*)((nint)src + 40));
+        cjl((ATL.af*)((nint)dest + 44), (ATL.af*)((nint)src + 44));
+        cjl((ATL.af*)((nint)dest + 48), (ATL.af*)((nint)src + 48));
+        CGlMip* cursor = (CGlMip*)((nint)dest + 52);
+        uint remaining;
+        CGlMip* distance = (CGlMip*)((nint)src - (nint)dest);
+        remaining = 4u;
+        do
+        {
+            *(sbyte*)cursor = *(sbyte*)((nint)distance + (nint)cursor);
+            cursor = (CGlMip*)((nint)cursor + 1);
+            remaining = remaining - 1;
+        }
+        while (remaining > 0);
+        return dest;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe CGlMatShader* cus(CGlMatShader* dest, CGlMatShader* src)
+    {
+        cjl((ATL.af*)dest, (ATL.af*)src);
+        *(float*)((nint)dest + 4) = *(float*)((nint)src + 4);
+        *(int*)((nint)dest + 8) = *(int*)((nint)src + 8);
+        *(short*)((nint)dest + 12) = *(short*)((nint)src + 12);
+        *(int*)((nint)dest + 16) = *(int*)((nint)src + 16);
+        *(int*)((nint)dest + 20) = *(int*)((nint)src + 20);
+        CGlMatShader* destTex;
+        CGlMatShader* srcTex = (CGlMatShader*)((nint)src + 36);
+        destTex = (CGlMatShader*)((nint)dest + 28);
+        uint remaining;
+        CGlMatShader* distance = (CGlMatShader*)((nint)src - (nint)dest);
+        remaining = 3u;
+        do
+        {
+            *(int*)((nint)destTex - 4) = *(int*)((nint)srcTex - 12);
+            *(int*)destTex = *(int*)((nint)distance + (nint)destTex);
+            *(short*)((nint)destTex + 4) = *(short*)((nint)srcTex - 4);
+            *(float*)((nint)destTex + 8) = *(float*)srcTex;
+            *(float*)((nint)destTex + 12) = *(float*)((nint)srcTex + 4);
+            *(float*)((nint)destTex + 16) = *(float*)((nint)srcTex + 8);
+            cjl((ATL.af*)((nint)destTex + 20), (ATL.af*)((nint)srcTex + 12));
+            *(short*)((nint)destTex + 24) = *(short*)((nint)srcTex + 16);
+            *(short*)((nint)destTex + 26) = *(short*)((nint)srcTex + 18);
+            srcTex = (CGlMatShader*)((nint)srcTex + 32);
+            destTex = (CGlMatShader*)((nint)destTex + 32);
+            remaining = remaining - 1;
+        }
+        while (remaining > 0);
+        return dest;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe CGlShaderTex* cut(CGlShaderTex* dest, CGlShaderTex* src)
+    {
+        *(int*)dest = *(int*)src;
+        *(int*)((nint)dest + 4) = *(int*)((nint)src + 4);
+        *(short*)((nint)dest + 8) = *(short*)((nint)src + 8);
+        *(float*)((nint)dest + 12) = *(float*)((nint)src + 12);
+        *(float*)((nint)dest + 16) = *(float*)((nint)src + 16);
+        *(float*)((nint)dest + 20) = *(float*)((nint)src + 20);
+        cjl((ATL.af*)((nint)dest + 24), (ATL.af*)((nint)src + 24));
+        *(short*)((nint)dest + 28) = *(short*)((nint)src + 28);
+        *(short*)((nint)dest + 30) = *(short*)((nint)src + 30);
+        return dest;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe CSigMap.CAssoc* cuu(CSigMap.CAssoc* self, sbyte* key)
+    {
+        cih((ATL.n*)self, key);
+        return self;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe CSigMap.CPair* cuv(CSigMap.CPair* self, sbyte* keyval)
+    {
+        cih((ATL.n*)self, keyval);
+        return self;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe CSize* cuw(CSize* self)
+    {
+        return self;
+    }
+
+    public static float fabs(float _X)
+    {
+        return (float)System.Math.Abs((double)_X);
+    }
+
+    public static float fabsf(float _X)
+    {
+        return (float)System.Math.Abs((double)_X);
+    }
+
+    public static unsafe int cux(CDWordArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int cuy(CByteArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static float sin(float _X)
+    {
+        return (float)System.Math.Sin((double)_X);
+    }
+
+    public static float sinf(float _X)
+    {
+        return (float)System.Math.Sin((double)_X);
+    }
+
+    public static float cos(float _X)
+    {
+        return (float)System.Math.Cos((double)_X);
+    }
+
+    public static float cosf(float _X)
+    {
+        return (float)System.Math.Cos((double)_X);
+    }
+
+    public static unsafe int cva(CDWordArray* self, uint newElement)
+    {
+        int index = *(int*)((nint)self + 8);
+        fbh(self, index, newElement);
+        return index;
+    }
+
+    public static unsafe int cvb(CByteArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe uint* cvc(CDWordArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (uint*)(nIndex * 4 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe uint* cvd(CDWordArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (uint*)(nIndex * 4 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe int cve(CDWordArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static float sqrt(float _X)
+    {
+        return (float)System.Math.Sqrt((double)_X);
+    }
+
+    public static float sqrtf(float _X)
+    {
+        return (float)System.Math.Sqrt((double)_X);
+    }
+
+    public static unsafe byte* cvf(CByteArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (byte*)(*(int*)((nint)self + 4) + nIndex);
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe byte* cvg(CByteArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (byte*)(*(int*)((nint)self + 4) + nIndex);
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe int cvh(CGlMatShader* self, int MapType)
+    {
+        uint remaining;
+        CGlMatShader* mapType;
+        int matches = 0;
+        mapType = (CGlMatShader*)((nint)self + 24);
+        remaining = 3u;
+        do
+        {
+            if (*(int*)mapType == MapType)
+            {
+                matches = matches + 1;
+            }
+            mapType = (CGlMatShader*)((nint)mapType + 32);
+            remaining = remaining - 1;
+        }
+        while (remaining > 0);
+        return matches;
+    }
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public static unsafe CFileStatus* cvt(CFileStatus* self)
+    {
+        *(long*)self = 0L;
+        *(long*)((nint)self + 8) = 0L;
+        *(long*)((nint)self + 16) = 0L;
+        return self;
+    }
+
+    public static unsafe CGlMaterial* cvv(ModelMaterialArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CGlMaterial*)(nIndex * 376 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe int cvx(CMtsTexturesPtrArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe mts_texture_ptrs* cvy(CMtsTexturesPtrArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (mts_texture_ptrs*)(nIndex * 12 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void cwb(CMtsTexturesPtrArray* self, CArchive* archive)
+    {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0)
+        {
+            fae(archive, (uint)(*(int*)((nint)self + 8)));
+        }
+        else
+        {
+            uint size = fad(archive);
+            cwq(self, (int)size, -1);
+        }
+
+        cws(archive, (mts_texture_ptrs*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
+    }
+
+    public static unsafe int cwc(CMtsObjArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int cwd(CMtsObjArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int cwe(CMtsObjArray* self, CMtsObj* newElement)
+    {
+        int index;
+        index = *(int*)((nint)self + 8);
+        if (index < 0)
+        {
+            AfxThrowInvalidArgException();
+        }
+        cwt(self, index + 1, -1);
+        cxa((CMtsObj*)(index * 408 + *(int*)((nint)self + 4)), newElement);
+        return index;
+    }
+
+    public static unsafe CMtsObj* cwf(CMtsObjArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (CMtsObj*)(nIndex * 408 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe int cwh(CMtsAnimationBlockArray* self)
+    {
+        return *(int*)((nint)self + 8);
+    }
+
+    public static unsafe int cwi(CMtsAnimationBlockArray* self)
+    {
+        return *(int*)((nint)self + 8) == 0 ? 1 : 0;
+    }
+
+    public static unsafe _gmt_asm* cwk(CMtsAnimationBlockArray* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
+        {
+            return (_gmt_asm*)(nIndex * 132 + *(int*)((nint)self + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    public static unsafe void cwm(CMtsAnimationBlockArray* self, CArchive* archive)
+    {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0)
+        {
+            fae(archive, (uint)(*(int*)((nint)self + 8)));
+        }
+        else
+        {
+            uint size = fad(archive);
+            cww(self, (int)size, -1);
+        }
+
+        cwz(archive, (_gmt_asm*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
+    }
+
+    public static unsafe void* cwo(CMtsObj* self, uint flags)
+    {
+        cvj(self);
+        if ((flags & 1u) != 0u)
+        {
+            delete((void*)self);
+        }
+        return (void*)self;
+    }
+}

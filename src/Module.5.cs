@@ -1,0 +1,1334 @@
+using System;
+using System.Runtime.CompilerServices;
+using ATL;
+
+internal partial class Module
+{
+	public static unsafe void* ecz(VARS_TRACK_TRACTION_TEX* a, uint b)
+	{
+		dwz(a);
+		if ((b & 1u) != 0u)
+		{
+			delete((void*)a);
+		}
+		return (void*)a;
+	}
+
+	public static unsafe void* edb(VARS_TRACK_WALL_TEX* a, uint b)
+	{
+		dxe(a);
+		if ((b & 1u) != 0u)
+		{
+			delete((void*)a);
+		}
+		return (void*)a;
+	}
+
+	public static unsafe void* edd(_vars_track_material* a, uint b)
+	{
+		dyx(a);
+		if ((b & 1u) != 0u)
+		{
+			delete((void*)a);
+		}
+		return (void*)a;
+	}
+
+	public static unsafe void* edf(VARS_TRACK_VERTICALOBJ* a, uint b)
+	{
+		edo(a);
+		if ((b & 1u) != 0u)
+		{
+			delete((void*)a);
+		}
+		return (void*)a;
+	}
+
+	public static unsafe void* edh(VARS_TRACK_INFIELDOBJ* a, uint b)
+	{
+		edp(a);
+		if ((b & 1u) != 0u)
+		{
+			delete((void*)a);
+		}
+		return (void*)a;
+	}
+
+	public static unsafe void* edj(VARS_TRACK_OUTFIELDOBJ* a, uint b)
+	{
+		edq(a);
+		if ((b & 1u) != 0u)
+		{
+			delete((void*)a);
+		}
+		return (void*)a;
+	}
+
+	//CTrackTractionTexArray::GetAt
+	public static unsafe VARS_TRACK_TRACTION_TEX* eds(ax* a, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
+		{
+			return (VARS_TRACK_TRACTION_TEX*)(nIndex * 72 + *(int*)((nint)a + 4));
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	//SerializeElements for CTrackTractionTexArray
+	public static unsafe void edt(CArchive* ar, VARS_TRACK_TRACTION_TEX* pElements, int nCount)
+	{
+		uint a;
+		uint b;
+		uint c;
+		VARS_TRACK_TRACTION_TEX* d;
+		uint e;
+		VARS_TRACK_TRACTION_TEX* f;
+		uint l;
+		if ((~*(int*)((nint)ar + 24) & 1) != 0)
+		{
+			b = (uint)nCount;
+			f = pElements;
+			if ((uint)nCount > 0u)
+			{
+				do
+				{
+					if (b < 29826161u)
+					{
+						e = b;
+					}
+					else
+					{
+						e = 29826161u;
+					}
+					uint o = e * 72u;
+					fah(ar, (void*)f, o);
+					b = b - e;
+					f = (VARS_TRACK_TRACTION_TEX*)((int)o + (nint)f);
+				}
+				while (b > 0u);
+			}
+			return;
+		}
+		a = (uint)nCount;
+		d = pElements;
+		if ((uint)nCount > 0u)
+		{
+			do
+			{
+				if (a < 29826161u)
+				{
+					c = a;
+				}
+				else
+				{
+					c = 29826161u;
+				}
+				l = c * 72u;
+				fag(ar, (void*)d, l);
+				a = a - c;
+				d = (VARS_TRACK_TRACTION_TEX*)((int)l + (nint)d);
+			}
+			while (a > 0u);
+		}
+	}
+
+	//CTrackWallTexArray::GetAt
+	public static unsafe VARS_TRACK_WALL_TEX* edv(ay* a, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
+		{
+			return (VARS_TRACK_WALL_TEX*)(nIndex * 104 + *(int*)((nint)a + 4));
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	//CTrackWallTexArray::SetAt
+	public static unsafe void edw(ay* a, int nIndex, VARS_TRACK_WALL_TEX* newElement)
+	{
+		int num;
+		if (nIndex < 0)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if (nIndex >= *(int*)((nint)a + 8))
+		{
+			edu(a, nIndex + 1, -1);
+		}
+		num = nIndex * 104 + *(int*)((nint)a + 4);
+		dyu((VARS_TRACK_WALL_TEX*)num, newElement);
+	}
+
+	//SerializeElements for CTrackWallTexArray
+	public static unsafe void edx(CArchive* ar, VARS_TRACK_WALL_TEX* pElements, int nCount)
+	{
+		uint a;
+		uint b;
+		uint c;
+		VARS_TRACK_WALL_TEX* d;
+		uint e;
+		VARS_TRACK_WALL_TEX* f;
+		uint l;
+		if ((~*(int*)((nint)ar + 24) & 1) != 0)
+		{
+			b = (uint)nCount;
+			f = pElements;
+			if ((uint)nCount > 0u)
+			{
+				do
+				{
+					if (b < 20648881u)
+					{
+						e = b;
+					}
+					else
+					{
+						e = 20648881u;
+					}
+					uint o = e * 104u;
+					fah(ar, (void*)f, o);
+					b = b - e;
+					f = (VARS_TRACK_WALL_TEX*)((int)o + (nint)f);
+				}
+				while (b > 0u);
+			}
+			return;
+		}
+		a = (uint)nCount;
+		d = pElements;
+		if ((uint)nCount > 0u)
+		{
+			do
+			{
+				if (a < 20648881u)
+				{
+					c = a;
+				}
+				else
+				{
+					c = 20648881u;
+				}
+				l = c * 104u;
+				fag(ar, (void*)d, l);
+				a = a - c;
+				d = (VARS_TRACK_WALL_TEX*)((int)l + (nint)d);
+			}
+			while (a > 0u);
+		}
+	}
+
+	//SetAt for the track material array
+	public static unsafe void edz(az* a, int nIndex, _vars_track_material* newElement)
+	{
+		int num;
+		if (nIndex < 0)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if (nIndex >= *(int*)((nint)a + 8))
+		{
+			edy(a, nIndex + 1, -1);
+		}
+		num = nIndex * 28 + *(int*)((nint)a + 4);
+		dxm((_vars_track_material*)num, newElement);
+	}
+
+	//SerializeElements for the track material array
+	public static unsafe void eea(CArchive* ar, _vars_track_material* pElements, int nCount)
+	{
+		uint a;
+		uint b;
+		uint c;
+		_vars_track_material* d;
+		uint e;
+		_vars_track_material* f;
+		uint l;
+		if ((~*(int*)((nint)ar + 24) & 1) != 0)
+		{
+			b = (uint)nCount;
+			f = pElements;
+			if ((uint)nCount > 0u)
+			{
+				do
+				{
+					if (b < 76695844u)
+					{
+						e = b;
+					}
+					else
+					{
+						e = 76695844u;
+					}
+					uint o = e * 28u;
+					fah(ar, (void*)f, o);
+					b = b - e;
+					f = (_vars_track_material*)((int)o + (nint)f);
+				}
+				while (b > 0u);
+			}
+			return;
+		}
+		a = (uint)nCount;
+		d = pElements;
+		if ((uint)nCount > 0u)
+		{
+			do
+			{
+				if (a < 76695844u)
+				{
+					c = a;
+				}
+				else
+				{
+					c = 76695844u;
+				}
+				l = c * 28u;
+				fag(ar, (void*)d, l);
+				a = a - c;
+				d = (_vars_track_material*)((int)l + (nint)d);
+			}
+			while (a > 0u);
+		}
+	}
+
+	//GetAt for bump floats
+	public static unsafe _bump_floats* eeb(bc* a, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
+		{
+			return (_bump_floats*)(nIndex * 16 + *(int*)((nint)a + 4));
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	//GetAt for traction texture coords
+	public static unsafe _traction_tex_coord* eee(bf* a, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
+		{
+			return (_traction_tex_coord*)(nIndex * 12 + *(int*)((nint)a + 4));
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	//GetAt for walls
+	public static unsafe _n1trk_wall* eeg(bo* a, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
+		{
+			return (_n1trk_wall*)(nIndex * 20 + *(int*)((nint)a + 4));
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	//SerializeElements for vertical objects
+	public static unsafe void eei(CArchive* ar, VARS_TRACK_VERTICALOBJ* pElements, int nCount)
+	{
+		uint a;
+		uint b;
+		uint c;
+		VARS_TRACK_VERTICALOBJ* d;
+		uint e;
+		VARS_TRACK_VERTICALOBJ* f;
+		uint l;
+		if ((~*(int*)((nint)ar + 24) & 1) != 0)
+		{
+			b = (uint)nCount;
+			f = pElements;
+			if ((uint)nCount > 0u)
+			{
+				do
+				{
+					if (b < 67108863u)
+					{
+						e = b;
+					}
+					else
+					{
+						e = 67108863u;
+					}
+					uint o = e * 32u;
+					fah(ar, (void*)f, o);
+					b = b - e;
+					f = (VARS_TRACK_VERTICALOBJ*)((int)o + (nint)f);
+				}
+				while (b > 0u);
+			}
+			return;
+		}
+		a = (uint)nCount;
+		d = pElements;
+		if ((uint)nCount > 0u)
+		{
+			do
+			{
+				if (a < 67108863u)
+				{
+					c = a;
+				}
+				else
+				{
+					c = 67108863u;
+				}
+				l = c * 32u;
+				fag(ar, (void*)d, l);
+				a = a - c;
+				d = (VARS_TRACK_VERTICALOBJ*)((int)l + (nint)d);
+			}
+			while (a > 0u);
+		}
+	}
+
+	//SerializeElements for infield objects
+	public static unsafe void eek(CArchive* ar, VARS_TRACK_INFIELDOBJ* pElements, int nCount)
+	{
+		uint a;
+		uint b;
+		uint c;
+		VARS_TRACK_INFIELDOBJ* d;
+		uint e;
+		VARS_TRACK_INFIELDOBJ* f;
+		uint l;
+		if ((~*(int*)((nint)ar + 24) & 1) != 0)
+		{
+			b = (uint)nCount;
+			f = pElements;
+			if ((uint)nCount > 0u)
+			{
+				do
+				{
+					if (b < 53687091u)
+					{
+						e = b;
+					}
+					else
+					{
+						e = 53687091u;
+					}
+					uint o = e * 40u;
+					fah(ar, (void*)f, o);
+					b = b - e;
+					f = (VARS_TRACK_INFIELDOBJ*)((int)o + (nint)f);
+				}
+				while (b > 0u);
+			}
+			return;
+		}
+		a = (uint)nCount;
+		d = pElements;
+		if ((uint)nCount > 0u)
+		{
+			do
+			{
+				if (a < 53687091u)
+				{
+					c = a;
+				}
+				else
+				{
+					c = 53687091u;
+				}
+				l = c * 40u;
+				fag(ar, (void*)d, l);
+				a = a - c;
+				d = (VARS_TRACK_INFIELDOBJ*)((int)l + (nint)d);
+			}
+			while (a > 0u);
+		}
+	}
+
+	//SerializeElements for outfield objects
+	public static unsafe void eem(CArchive* ar, VARS_TRACK_OUTFIELDOBJ* pElements, int nCount)
+	{
+		uint a;
+		uint b;
+		uint c;
+		VARS_TRACK_OUTFIELDOBJ* d;
+		uint e;
+		VARS_TRACK_OUTFIELDOBJ* f;
+		uint l;
+		if ((~*(int*)((nint)ar + 24) & 1) != 0)
+		{
+			b = (uint)nCount;
+			f = pElements;
+			if ((uint)nCount > 0u)
+			{
+				do
+				{
+					if (b < 48806446u)
+					{
+						e = b;
+					}
+					else
+					{
+						e = 48806446u;
+					}
+					uint o = e * 44u;
+					fah(ar, (void*)f, o);
+					b = b - e;
+					f = (VARS_TRACK_OUTFIELDOBJ*)((int)o + (nint)f);
+				}
+				while (b > 0u);
+			}
+			return;
+		}
+		a = (uint)nCount;
+		d = pElements;
+		if ((uint)nCount > 0u)
+		{
+			do
+			{
+				if (a < 48806446u)
+				{
+					c = a;
+				}
+				else
+				{
+					c = 48806446u;
+				}
+				l = c * 44u;
+				fag(ar, (void*)d, l);
+				a = a - c;
+				d = (VARS_TRACK_OUTFIELDOBJ*)((int)l + (nint)d);
+			}
+			while (a > 0u);
+		}
+	}
+
+	//SerializeElements for map grip entries
+	public static unsafe void eeo(CArchive* ar, _map_grip_entry* pElements, int nCount)
+	{
+		uint a;
+		uint b;
+		uint c;
+		_map_grip_entry* d;
+		uint e;
+		_map_grip_entry* f;
+		uint l;
+		if ((~*(int*)((nint)ar + 24) & 1) != 0)
+		{
+			b = (uint)nCount;
+			f = pElements;
+			if ((uint)nCount > 0u)
+			{
+				do
+				{
+					if (b < 53687091u)
+					{
+						e = b;
+					}
+					else
+					{
+						e = 53687091u;
+					}
+					uint o = e * 40u;
+					fah(ar, (void*)f, o);
+					b = b - e;
+					f = (_map_grip_entry*)((int)o + (nint)f);
+				}
+				while (b > 0u);
+			}
+			return;
+		}
+		a = (uint)nCount;
+		d = pElements;
+		if ((uint)nCount > 0u)
+		{
+			do
+			{
+				if (a < 53687091u)
+				{
+					c = a;
+				}
+				else
+				{
+					c = 53687091u;
+				}
+				l = c * 40u;
+				fag(ar, (void*)d, l);
+				a = a - c;
+				d = (_map_grip_entry*)((int)l + (nint)d);
+			}
+			while (a > 0u);
+		}
+	}
+
+	//GetAt for wall textures
+	public static unsafe _ptf_wall_tex* eeq(bx* a, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
+		{
+			return (_ptf_wall_tex*)(nIndex * 16 + *(int*)((nint)a + 4));
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	//SerializeElements for wall textures
+	public static unsafe void eet(CArchive* ar, _ptf_wall_tex* pElements, int nCount)
+	{
+		uint a;
+		uint b;
+		uint c;
+		_ptf_wall_tex* d;
+		uint e;
+		_ptf_wall_tex* f;
+		uint l;
+		if ((~*(int*)((nint)ar + 24) & 1) != 0)
+		{
+			b = (uint)nCount;
+			f = pElements;
+			if ((uint)nCount > 0u)
+			{
+				do
+				{
+					if (b < 134217727u)
+					{
+						e = b;
+					}
+					else
+					{
+						e = 134217727u;
+					}
+					uint o = e * 16u;
+					fah(ar, (void*)f, o);
+					b = b - e;
+					f = (_ptf_wall_tex*)((int)o + (nint)f);
+				}
+				while (b > 0u);
+			}
+			return;
+		}
+		a = (uint)nCount;
+		d = pElements;
+		if ((uint)nCount > 0u)
+		{
+			do
+			{
+				if (a < 134217727u)
+				{
+					c = a;
+				}
+				else
+				{
+					c = 134217727u;
+				}
+				l = c * 16u;
+				fag(ar, (void*)d, l);
+				a = a - c;
+				d = (_ptf_wall_tex*)((int)l + (nint)d);
+			}
+			while (a > 0u);
+		}
+	}
+
+	//GetAt for doubles
+	public static unsafe double* eev(gu* a, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
+		{
+			return (double*)(nIndex * 8 + *(int*)((nint)a + 4));
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	//GetAt for tractions
+	public static unsafe _n4trk_traction* eex(gw* a, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
+		{
+			return (_n4trk_traction*)(nIndex * 32 + *(int*)((nint)a + 4));
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	//GetAt for section infos
+	public static unsafe F_SectionInfo* eez(gx* a, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
+		{
+			return (F_SectionInfo*)(nIndex * 100 + *(int*)((nint)a + 4));
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	//SerializeElements for section infos
+	public static unsafe void efb(CArchive* ar, F_SectionInfo* pElements, int nCount)
+	{
+		uint a;
+		uint b;
+		uint c;
+		F_SectionInfo* d;
+		uint e;
+		F_SectionInfo* f;
+		uint l;
+		if ((~*(int*)((nint)ar + 24) & 1) != 0)
+		{
+			b = (uint)nCount;
+			f = pElements;
+			if ((uint)nCount > 0u)
+			{
+				do
+				{
+					if (b < 21474836u)
+					{
+						e = b;
+					}
+					else
+					{
+						e = 21474836u;
+					}
+					uint o = e * 100u;
+					fah(ar, (void*)f, o);
+					b = b - e;
+					f = (F_SectionInfo*)((int)o + (nint)f);
+				}
+				while (b > 0u);
+			}
+			return;
+		}
+		a = (uint)nCount;
+		d = pElements;
+		if ((uint)nCount > 0u)
+		{
+			do
+			{
+				if (a < 21474836u)
+				{
+					c = a;
+				}
+				else
+				{
+					c = 21474836u;
+				}
+				l = c * 100u;
+				fag(ar, (void*)d, l);
+				a = a - c;
+				d = (F_SectionInfo*)((int)l + (nint)d);
+			}
+			while (a > 0u);
+		}
+	}
+
+	//Clear a pointer array
+	public static unsafe void efi(CPtrArray* a)
+	{
+		fck(a, 0, -1);
+	}
+
+	//atan
+	public static float atan(float _X)
+	{
+		return (float)(Math.Atan((double)_X));
+	}
+
+	//atanf
+	public static float atanf(float _X)
+	{
+		return (float)(Math.Atan((double)_X));
+	}
+
+	//Clear a word array
+	public static unsafe void efj(CWordArray* a)
+	{
+		fbo(a, 0, -1);
+	}
+
+	//Convert radians to degrees in [0, 360)
+	public static unsafe void RadToAng(double* Ang)
+	{
+		double ang = *Ang * bbo;
+		*Ang = ang;
+		if (ang < 0)
+		{
+			do
+			{
+				*Ang = *Ang + 360;
+			}
+			while (*Ang < 0);
+		}
+		*Ang = *Ang % 360;
+	}
+
+	//SetupSummary
+	public static unsafe void efs(CN5PtfDb* a, _track_summary* summary)
+	{
+		dya((CN5Ptf*)a);
+		*(double*)((nint)summary + 8) = *(double*)((nint)a + 400);
+		*(double*)((nint)summary + 16) = *(double*)((nint)a + 400) * 0.0006213711922373339;
+		//cjl copies CStrings
+		cjl((af*)summary, (af*)((nint)a + 456));
+		CN5ObjTk* track = dyk((CN5Ptf*)a);
+		if (track != null)
+		{
+			if (*(int*)((nint)track + 72) == *(int*)((nint)track + 80))
+			{
+				*(double*)((nint)summary + 64) = *(double*)((nint)track + 362);
+				*(int*)((nint)summary + 72) = *(sbyte*)((nint)track + 361);
+				*(double*)((nint)summary + 56) = *(float*)((nint)track + 386) * bbo;
+			}
+			*(double*)((nint)summary + 88) = 5.0;
+			*(double*)((nint)summary + 80) = 5.0;
+			*(double*)((nint)summary + 96) = 5.0;
+		}
+		if (dxy((CN5Ptf*)a, 0) != null)
+		{
+			*(double*)((nint)summary + 48) = *(double*)((nint)a + 512) * bbo;
+			*(double*)((nint)summary + 24) = *(double*)((nint)a + 488);
+			*(double*)((nint)summary + 32) = *(double*)((nint)a + 496);
+			*(double*)((nint)a + 504) = 0.0;
+			*(double*)((nint)summary + 40) = 0.0;
+		}
+	}
+
+	//SetupSection
+	public static unsafe void eft(CN5PtfDb* a, int Num, _track_section* Section)
+	{
+		double num;
+		CN5ObjSg* ptr = dxy((CN5Ptf*)a, Num);
+		if (ptr != null)
+		{
+			num = *(double*)((nint)ptr + 312) - *(double*)((nint)ptr + 288);
+			if (num < -3.14159265)
+			{
+				num = bbq + num;
+			}
+			if (num > 3.14159265)
+			{
+				num = bbq - num;
+				num = -num;
+			}
+			*(double*)((nint)Section + 32) = bbo * num;
+			*(double*)((nint)Section + 24) = (*(double*)((nint)ptr + 288) - *(double*)((nint)a + 512)) * bbo;
+			*(double*)((nint)Section + 8) = *(double*)((nint)ptr + 346);
+			*(double*)((nint)Section + 16) = *(double*)((nint)ptr + 354);
+			*(int*)Section = *(int*)((nint)ptr + 268);
+			*(double*)((nint)Section + 40) = *(double*)((nint)ptr + 184);
+		}
+	}
+
+	//Get a TractionTexs
+	public static unsafe void egg(CN5PtfDb* a, CTrackTractionTexArray* TractionTexs)
+	{
+		eho((ax*)TractionTexs, (ax*)((nint)a + 548));
+	}
+
+	//Get a WallTexs
+	public static unsafe void egh(CN5PtfDb* a, CTrackWallTexArray* WallTexs)
+	{
+		ehr((ay*)WallTexs, (ay*)((nint)a + 528));
+	}
+
+	//Copy the bump refs of a section
+	public static unsafe void egr(CN5PtfDb* a, int Num, ba* BumpRefs)
+	{
+		CN5ObjSg* ptr = dxy((CN5Ptf*)a, Num);
+		if (ptr != null)
+		{
+			ehu(BumpRefs, (ba*)((nint)ptr + 120));
+		}
+	}
+
+	//Copy the bump scales of a section
+	public static unsafe void egs(CN5PtfDb* a, int Num, bb* BumpScales)
+	{
+		CN5ObjSg* ptr = dxy((CN5Ptf*)a, Num);
+		if (ptr != null)
+		{
+			ehv(BumpScales, (bb*)((nint)ptr + 140));
+		}
+	}
+
+	//Copy a pointer array
+	public static unsafe void egx(gm* a, gm* src)
+	{
+		fcn((CPtrArray*)a, (CPtrArray*)src);
+	}
+
+	//GetCount
+	public static unsafe int egy(av* a)
+	{
+		return *(int*)((nint)a + 8);
+	}
+
+	//GetSize
+	public static unsafe int egz(av* a)
+	{
+		return *(int*)((nint)a + 8);
+	}
+
+	//IsEmpty
+	public static unsafe int eha(av* a)
+	{
+		return *(int*)((nint)a + 8) == 0 ? 1 : 0;
+	}
+
+	//GetUpperBound
+	public static unsafe int ehb(av* a)
+	{
+		return *(int*)((nint)a + 8) - 1;
+	}
+
+	//GetAt
+	public static unsafe _trck_contour* ehd(av* a, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
+		{
+			return (_trck_contour*)(nIndex * 48 + *(int*)((nint)a + 4));
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	//ElementAt
+	public static unsafe _trck_contour* ehg(av* a, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
+		{
+			return (_trck_contour*)(nIndex * 48 + *(int*)((nint)a + 4));
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	//CTrackTractionArray - GetCount
+	public static unsafe int ehi(aw* a)
+	{
+		return *(int*)((nint)a + 8);
+	}
+
+	//CTrackTractionArray - GetAt
+	public static unsafe _track_traction* ehj(aw* a, int nIndex)
+	{
+		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
+		{
+			return (_track_traction*)(nIndex * 112 + *(int*)((nint)a + 4));
+		}
+		AfxThrowInvalidArgException();
+		return null;
+	}
+
+	//CTrackTractionArray - Add
+	public static unsafe int ehk(aw* a, _track_traction newElement)
+	{
+		int num = *(int*)((nint)a + 8);
+		eif(a, num, newElement);
+		return num;
+	}
+
+	//CTrackTractionTexArray - GetUpperBound
+	public static unsafe int ehm(ax* a)
+	{
+		return *(int*)((nint)a + 8) - 1;
+	}
+
+	//CTrackTractionTexArray - Copy
+	public static unsafe void eho(ax* a, ax* src)
+	{
+		if ((nint)a != (nint)src)
+		{
+			int num;
+			int num2;
+			edr(a, *(int*)((nint)src + 8), -1);
+			uint num3;
+			int num4 = *(int*)((nint)src + 8);
+			num2 = *(int*)((nint)src + 4);
+			num = *(int*)((nint)a + 4);
+			if (num4 != 0)
+			{
+				num3 = (uint)num4;
+				do
+				{
+					int num5 = num;
+					num = num + 72;
+					dyq((VARS_TRACK_TRACTION_TEX*)num5, (VARS_TRACK_TRACTION_TEX*)num2);
+					num2 = num2 + 72;
+					num3 = num3 - 1u;
+				}
+				while (num3 > 0u);
+			}
+		}
+	}
+
+	//CTrackWallTexArray - GetUpperBound
+	public static unsafe int ehq(ay* a)
+	{
+		return *(int*)((nint)a + 8) - 1;
+	}
+
+	//CTrackWallTexArray - Copy
+	public static unsafe void ehr(ay* a, ay* src)
+	{
+		if ((nint)a != (nint)src)
+		{
+			int num;
+			int num2;
+			edu(a, *(int*)((nint)src + 8), -1);
+			uint num3;
+			int num4 = *(int*)((nint)src + 8);
+			num2 = *(int*)((nint)src + 4);
+			num = *(int*)((nint)a + 4);
+			if (num4 != 0)
+			{
+				num3 = (uint)num4;
+				do
+				{
+					int num5 = num;
+					num = num + 104;
+					dyu((VARS_TRACK_WALL_TEX*)num5, (VARS_TRACK_WALL_TEX*)num2);
+					num2 = num2 + 104;
+					num3 = num3 - 1u;
+				}
+				while (num3 > 0u);
+			}
+		}
+	}
+
+	//Track material array - Copy
+	public static unsafe void eht(az* a, az* src)
+	{
+		if ((nint)a != (nint)src)
+		{
+			edy(a, *(int*)((nint)src + 8), -1);
+			eij((_vars_track_material*)*(int*)((nint)a + 4), (_vars_track_material*)*(int*)((nint)src + 4), *(int*)((nint)src + 8));
+		}
+	}
+
+	//Add for the track detail array
+	public static unsafe int ehy(gz* a, _vars_track_detail* newElement)
+	{
+		int num = *(int*)((nint)a + 8);
+		if (num < 0)
+		{
+			AfxThrowInvalidArgException();
+		}
+		ein(a, num + 1, -1);
+		eir((_vars_track_detail*)(num * 64 + *(int*)((nint)a + 4)), newElement);
+		return num;
+	}
+
+	//Add for the track TSO array
+	public static unsafe int ehz(ha* a, _vars_track_tso* newElement)
+	{
+		int num = *(int*)((nint)a + 8);
+		if (num < 0)
+		{
+			AfxThrowInvalidArgException();
+		}
+		eip(a, num + 1, -1);
+		eis((_vars_track_tso*)(num * 72 + *(int*)((nint)a + 4)), newElement);
+		return num;
+	}
+
+	//Destroy a track detail
+	public static unsafe void* eia(_vars_track_detail* a, uint b)
+	{
+		efz(a);
+		if ((b & 1u) != 0u)
+		{
+			delete((void*)a);
+		}
+		return (void*)a;
+	}
+
+	//Destroy a track TSO
+	public static unsafe void* eib(_vars_track_tso* a, uint b)
+	{
+		ego(a);
+		if ((b & 1u) != 0u)
+		{
+			delete((void*)a);
+		}
+		return (void*)a;
+	}
+
+	//Copy CTrackTractionTexArray Objects
+	public static unsafe void eih(VARS_TRACK_TRACTION_TEX* pDest, VARS_TRACK_TRACTION_TEX* pSrc, int nCount)
+	{
+		VARS_TRACK_TRACTION_TEX* pDest2;
+		uint num;
+		if (nCount != 0)
+		{
+			num = (uint)nCount;
+			do
+			{
+				pDest2 = pDest;
+				pDest = (VARS_TRACK_TRACTION_TEX*)((nint)pDest + 72);
+				dyq(pDest2, pSrc);
+				pSrc = (VARS_TRACK_TRACTION_TEX*)((nint)pSrc + 72);
+				num = num - 1u;
+			}
+			while (num > 0u);
+		}
+	}
+
+	//Copy CTrackWallTexArray Objects
+	public static unsafe void eii(VARS_TRACK_WALL_TEX* pDest, VARS_TRACK_WALL_TEX* pSrc, int nCount)
+	{
+		VARS_TRACK_WALL_TEX* pDest2;
+		uint num;
+		if (nCount != 0)
+		{
+			num = (uint)nCount;
+			do
+			{
+				pDest2 = pDest;
+				pDest = (VARS_TRACK_WALL_TEX*)((nint)pDest + 104);
+				dyu(pDest2, pSrc);
+				pSrc = (VARS_TRACK_WALL_TEX*)((nint)pSrc + 104);
+				num = num - 1u;
+			}
+			while (num > 0u);
+		}
+	}
+
+	//Copy track material Objects
+	public static unsafe void eij(_vars_track_material* pDest, _vars_track_material* pSrc, int nCount)
+	{
+		uint num;
+		if (nCount != 0)
+		{
+			num = (uint)nCount;
+			do
+			{
+				_vars_track_material* num2 = (_vars_track_material*)pDest;
+				pDest = (_vars_track_material*)((nint)pDest + 28);
+				cjl((af*)num2, (af*)pSrc);
+				cjl((af*)((nint)num2 + 4), (af*)((nint)pSrc + 4));
+				cjl((af*)((nint)num2 + 8), (af*)((nint)pSrc + 8));
+				*(short*)((nint)num2 + 12) = *(short*)((nint)pSrc + 12);
+				*(int*)((nint)num2 + 16) = *(int*)((nint)pSrc + 16);
+				cjl((af*)((nint)num2 + 20), (af*)((nint)pSrc + 20));
+				cjl((af*)((nint)num2 + 24), (af*)((nint)pSrc + 24));
+				pSrc = (_vars_track_material*)((nint)pSrc + 28);
+				num = num - 1u;
+			}
+			while (num > 0u);
+		}
+	}
+
+	//Track detail array - SetAt
+	public static unsafe void eio(gz* a, int nIndex, _vars_track_detail* newElement)
+	{
+		int num;
+		if (nIndex < 0)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if (nIndex >= *(int*)((nint)a + 8))
+		{
+			ein(a, nIndex + 1, -1);
+		}
+		num = nIndex * 64 + *(int*)((nint)a + 4);
+		eir((_vars_track_detail*)num, newElement);
+	}
+
+	//Track TSO array - SetAt
+	public static unsafe void eiq(ha* a, int nIndex, _vars_track_tso* newElement)
+	{
+		int num;
+		if (nIndex < 0)
+		{
+			AfxThrowInvalidArgException();
+		}
+		if (nIndex >= *(int*)((nint)a + 8))
+		{
+			eip(a, nIndex + 1, -1);
+		}
+		num = nIndex * 72 + *(int*)((nint)a + 4);
+		eis((_vars_track_tso*)num, newElement);
+	}
+
+	//operator= for _vars_track_detail
+	[SpecialName]
+	public static unsafe _vars_track_detail* eir(_vars_track_detail* a, _vars_track_detail* b)
+	{
+		*(double*)a = *(double*)b;
+		*(double*)((nint)a + 8) = *(double*)((nint)b + 8);
+		*(double*)((nint)a + 16) = *(double*)((nint)b + 16);
+		*(double*)((nint)a + 24) = *(double*)((nint)b + 24);
+		*(double*)((nint)a + 32) = *(double*)((nint)b + 32);
+		*(double*)((nint)a + 40) = *(double*)((nint)b + 40);
+		*(double*)((nint)a + 48) = *(double*)((nint)b + 48);
+		cjl((af*)((nint)a + 56), (af*)((nint)b + 56));
+		return a;
+	}
+
+	//operator= for _vars_track_tso
+	[SpecialName]
+	public static unsafe _vars_track_tso* eis(_vars_track_tso* a, _vars_track_tso* b)
+	{
+		cjl((af*)a, (af*)b);
+		*(int*)((nint)a + 4) = *(int*)((nint)b + 4);
+		*(double*)((nint)a + 8) = *(double*)((nint)b + 8);
+		*(double*)((nint)a + 16) = *(double*)((nint)b + 16);
+		*(double*)((nint)a + 24) = *(double*)((nint)b + 24);
+		*(int*)((nint)a + 32) = *(int*)((nint)b + 32);
+		*(double*)((nint)a + 40) = *(double*)((nint)b + 40);
+		*(double*)((nint)a + 48) = *(double*)((nint)b + 48);
+		*(double*)((nint)a + 56) = *(double*)((nint)b + 56);
+		cjl((af*)((nint)a + 64), (af*)((nint)b + 64));
+		return a;
+	}
+
+	//GetCount
+	public static unsafe int ejl(bj* a)
+	{
+		return *(int*)((nint)a + 8);
+	}
+
+	//Copy a CGlMip array
+	public static unsafe void ejn(ak* a, ak* src)
+	{
+		if ((nint)a != (nint)src)
+		{
+			int num;
+			int num2;
+			cgn(a, *(int*)((nint)src + 8), -1);
+			uint num3;
+			int num4 = *(int*)((nint)src + 8);
+			num2 = *(int*)((nint)src + 4);
+			num = *(int*)((nint)a + 4);
+			if (num4 != 0)
+			{
+				num3 = (uint)num4;
+				do
+				{
+					int num5 = num;
+					num = num + 56;
+					cur((CGlMip*)num5, (CGlMip*)num2);
+					num2 = num2 + 56;
+					num3 = num3 - 1u;
+				}
+				while (num3 > 0u);
+			}
+		}
+	}
+
+	//RemoveAt
+	public static unsafe void ejo(am* a, int nIndex, int nCount)
+	{
+		int num;
+		int num2;
+		int num3;
+		if (nIndex >= 0 && nCount >= 0)
+		{
+			num3 = nCount + nIndex;
+			num2 = *(int*)((nint)a + 8);
+			if (num3 <= num2)
+			{
+				num = num2 - nIndex - nCount;
+				if (num != 0)
+				{
+					int num4 = *(int*)((nint)a + 4);
+					memmove((void*)(nIndex * 172 + (nint)num4), (void*)(num3 * 172 + (nint)num4), (uint)(num * 172));
+				}
+				*(int*)((nint)a + 8) = *(int*)((nint)a + 8) - nCount;
+				return;
+			}
+		}
+		AfxThrowInvalidArgException();
+	}
+
+	//CGLMip Copy
+	public static unsafe void ejq(CGlMip* pDest, CGlMip* pSrc, int nCount)
+	{
+		CGlMip* pDest2;
+		uint num;
+		if (nCount != 0)
+		{
+			num = (uint)nCount;
+			do
+			{
+				pDest2 = pDest;
+				pDest = (CGlMip*)((nint)pDest + 56);
+				cur(pDest2, pSrc);
+				pSrc = (CGlMip*)((nint)pSrc + 56);
+				num = num - 1u;
+			}
+			while (num > 0u);
+		}
+	}
+
+	//CheckTrkMembers
+	public static unsafe void ejx(CNTrk* a, _n4trk_sheader* sh, int* WallCount, int* TractionCount)
+	{
+		_n4trk_traction* ptr;
+		_n4trk_traction* ptr2 = (_n4trk_traction*)(*(int*)((nint)sh + 44) * 32 + *(int*)((nint)a + 68));
+		*WallCount = 0;
+		ptr = (_n4trk_traction*)((nint)ptr2 + 8);
+		for (int i = 0; i < *(int*)((nint)sh + 40); i++)
+		{
+			if (*WallCount == 0 && *(int*)ptr <= 2)
+			{
+				*WallCount = 1;
+			}
+			if (*(int*)ptr > 2000)
+			{
+				*WallCount = *WallCount + 1;
+			}
+			ptr = (_n4trk_traction*)((nint)ptr + 32);
+		}
+		*TractionCount = *(int*)((nint)sh + 40);
+		if (*WallCount < 2)
+		{
+			*WallCount = 2;
+		}
+		else if (*WallCount > 4)
+		{
+			*WallCount = 2;
+		}
+	}
+
+	//Scale an unsigned value to radians
+	public static unsafe double ekb(CNTrk* a, uint val)
+	{
+		return (double)val * 6.28318 * 2.3283064370807974e-10;
+	}
+
+	//Scale a signed value to radians
+	public static unsafe double ekb(CNTrk* a, int val)
+	{
+		return (double)val * 6.28318 * 4.656612875245797e-10;
+	}
+
+	//NGetAFlags
+	public static unsafe int ekc(CNTrk* a)
+	{
+		return *(int*)((nint)a + 84);
+	}
+
+	//NGetSLocFastD
+	public static unsafe void ekk(CNTrk* a, double pos, double LeftRight, double* x, double* y, double* z, int bExtendSlopes)
+	{
+		ekl(a, (int)(pos * 19685.0), (int)(LeftRight * 19685.0), x, y, z, bExtendSlopes);
+		*x = *x * 5.08001016002032e-05;
+		*y = *y * 5.08001016002032e-05;
+		*z = *z * 5.08001016002032e-05;
+	}
+
+	//NGetTAbort
+	public static unsafe int ekz(CNTrk* a)
+	{
+		return *(int*)((nint)a + 92);
+	}
+
+	//Get the track coordinates of a position
+	public static unsafe void elo(CNTrk* a, double XPos, double YPos, double ZPos, double* DLong, double* DLat, double* Dz)
+	{
+		elo(a, (int)(XPos * 19685.0), (int)(YPos * 19685.0), (int)(ZPos * 19685.0), DLong, DLat, Dz);
+	}
+
+	//GetCount
+	public static unsafe int elq(bo* a)
+	{
+		return *(int*)((nint)a + 8);
+	}
+}

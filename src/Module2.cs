@@ -1,0 +1,851 @@
+internal partial class Module {
+    /// <summary>
+    /// Returns the address of element nIndex inside the array's buffer, not a copy. The buffer
+    /// address is the int at offset 4, the count is the int at offset 8, and elements sit 20 bytes
+    /// apart, so index 3 lands at buffer + 60. An index below 0, or equal to or above the count,
+    /// goes to AfxThrowInvalidArgException, which throws, so the null return is not reached that
+    /// way.
+    /// </summary>
+    public static unsafe CDWordArray* ElementAt(bj* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (CDWordArray*)(nIndex * 20 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// One routine handles both directions, chosen by bit 0 of the archive's int at offset 24. When
+    /// that bit is clear, the current count from offset 8 is handed to fae. When it is set, a count
+    /// comes from fad and is passed to duv together with -1. The buffer address and count are read
+    /// only after this branch, so on loading the element bytes go into whatever buffer and count
+    /// duv leaves in the array.
+    /// </summary>
+    public static unsafe void Serialize(bj* array, CArchive* archive) {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0) {
+            fae(archive, (uint)(*(int*)((nint)array + 8)));
+        } else {
+            uint count = fad(archive);
+            duv(array, (int)count, -1);
+        }
+        // The elements are moved as raw bytes by the CDWordArray overload below, and nothing
+        // inside each 20-byte element is followed or adjusted.
+        SerializeElements(archive, (CDWordArray*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+    }
+    /// <summary>
+    /// The count is the int at offset 8, which is 0 for an empty array.
+    /// </summary>
+    public static unsafe int GetSize(bk* array) {
+        return *(int*)((nint)array + 8);
+    }
+    /// <summary>
+    /// Elements are 24 bytes apart, so index 2 lands at buffer + 48. The bounds rule is the same as
+    /// in the other ElementAt overloads.
+    /// </summary>
+    public static unsafe _dxyz* ElementAt(bk* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (_dxyz*)(nIndex * 24 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// Same store-or-load split as the other Serialize overloads, with dvb sizing the array when
+    /// loading.
+    /// </summary>
+    public static unsafe void Serialize(bk* array, CArchive* archive) {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0) {
+            fae(archive, (uint)(*(int*)((nint)array + 8)));
+        } else {
+            uint count = fad(archive);
+            dvb(array, (int)count, -1);
+        }
+        SerializeElements(archive, (_dxyz*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+    }
+    /// <summary>
+    /// Streams nCount contiguous 48-byte elements through the archive as one byte run, with no
+    /// per-element work. Each block goes to fah when storing and to fag when loading.
+    /// </summary>
+    public static unsafe void SerializeElements(CArchive* ar, _trck_contour* pElements, int nCount) {
+        // Storing means bit 0 of the archive int at offset 24 is clear. The Serialize methods make
+        // the same test in inverted form.
+        bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
+        uint remaining = (uint)nCount;
+        byte* cursor = (byte*)pElements;
+        while (remaining > 0u) {
+            // The cap 44739242 is the largest element count whose size, 44739242 × 48 = 2147483616
+            // bytes, stays below 2^31, so every call gets a length that fits a signed 32-bit
+            // value. For 100 elements the loop runs once with 4800 bytes, and a count of zero
+            // skips the loop entirely.
+            uint chunk = remaining < 44739242u ? remaining : 44739242u;
+            uint bytes = chunk * 48u;
+            if (storing) {
+                fah(ar, cursor, bytes);
+            } else {
+                fag(ar, cursor, bytes);
+            }
+            remaining -= chunk;
+            // The cursor moves past the bytes just handled, so the next chunk continues right
+            // after them in the same buffer.
+            cursor += bytes;
+        }
+    }
+    /// <summary>
+    /// Elements are 12 bytes apart, so index 5 lands at buffer + 60.
+    /// </summary>
+    public static unsafe _vars_track_bump_ref* ElementAt(ba* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (_vars_track_bump_ref*)(nIndex * 12 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// Same chunked raw transfer for 12-byte elements. 178956970 × 12 = 2147483640 keeps each block
+    /// below 2^31 bytes.
+    /// </summary>
+    public static unsafe void SerializeElements(CArchive* ar, _vars_track_bump_ref* pElements, int nCount) {
+        bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
+        uint remaining = (uint)nCount;
+        byte* cursor = (byte*)pElements;
+        while (remaining > 0u) {
+            uint chunk = remaining < 178956970u ? remaining : 178956970u;
+            uint bytes = chunk * 12u;
+            if (storing) {
+                fah(ar, cursor, bytes);
+            } else {
+                fag(ar, cursor, bytes);
+            }
+            remaining -= chunk;
+            cursor += bytes;
+        }
+    }
+    /// <summary>
+    /// Elements are 16 bytes apart, with the same bounds check and throw as the other ElementAt
+    /// overloads.
+    /// </summary>
+    public static unsafe _vars_track_bump_scale* ElementAt(bb* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (_vars_track_bump_scale*)(nIndex * 16 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// Chunked transfer for 16-byte elements. 134217727 × 16 = 2147483632 bytes per block at most.
+    /// </summary>
+    public static unsafe void SerializeElements(CArchive* ar, _vars_track_bump_scale* pElements, int nCount) {
+        bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
+        uint remaining = (uint)nCount;
+        byte* cursor = (byte*)pElements;
+        while (remaining > 0u) {
+            uint chunk = remaining < 134217727u ? remaining : 134217727u;
+            uint bytes = chunk * 16u;
+            if (storing) {
+                fah(ar, cursor, bytes);
+            } else {
+                fag(ar, cursor, bytes);
+            }
+            remaining -= chunk;
+            cursor += bytes;
+        }
+    }
+    /// <summary>
+    /// Same 16-byte stride and cap as the overload above, applied to _bump_floats buffers such as
+    /// the one ElementAt(bc) indexes.
+    /// </summary>
+    public static unsafe void SerializeElements(CArchive* ar, _bump_floats* pElements, int nCount) {
+        bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
+        uint remaining = (uint)nCount;
+        byte* cursor = (byte*)pElements;
+        while (remaining > 0u) {
+            uint chunk = remaining < 134217727u ? remaining : 134217727u;
+            uint bytes = chunk * 16u;
+            if (storing) {
+                fah(ar, cursor, bytes);
+            } else {
+                fag(ar, cursor, bytes);
+            }
+            remaining -= chunk;
+            cursor += bytes;
+        }
+    }
+    /// <summary>
+    /// Elements are 36 bytes apart, so index 2 lands at buffer + 72.
+    /// </summary>
+    public static unsafe _vars_track_bump_defs* ElementAt(bd* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (_vars_track_bump_defs*)(nIndex * 36 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// Chunked transfer for 36-byte elements. 59652323 × 36 = 2147483628 bytes per block at most.
+    /// </summary>
+    public static unsafe void SerializeElements(CArchive* ar, _vars_track_bump_defs* pElements, int nCount) {
+        bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
+        uint remaining = (uint)nCount;
+        byte* cursor = (byte*)pElements;
+        while (remaining > 0u) {
+            uint chunk = remaining < 59652323u ? remaining : 59652323u;
+            uint bytes = chunk * 36u;
+            if (storing) {
+                fah(ar, cursor, bytes);
+            } else {
+                fag(ar, cursor, bytes);
+            }
+            remaining -= chunk;
+            cursor += bytes;
+        }
+    }
+    /// <summary>
+    /// Elements are 16 bytes apart; out-of-range indices throw.
+    /// </summary>
+    public static unsafe _dtu* ElementAt(be* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (_dtu*)(nIndex * 16 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// Same 16-byte cap as the other 16-byte overloads.
+    /// </summary>
+    public static unsafe void SerializeElements(CArchive* ar, _dtu* pElements, int nCount) {
+        bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
+        uint remaining = (uint)nCount;
+        byte* cursor = (byte*)pElements;
+        while (remaining > 0u) {
+            uint chunk = remaining < 134217727u ? remaining : 134217727u;
+            uint bytes = chunk * 16u;
+            if (storing) {
+                fah(ar, cursor, bytes);
+            } else {
+                fag(ar, cursor, bytes);
+            }
+            remaining -= chunk;
+            cursor += bytes;
+        }
+    }
+    /// <summary>
+    /// 12-byte elements, matching the stride ElementAt(bf) uses for _traction_tex_coord.
+    /// </summary>
+    public static unsafe void SerializeElements(CArchive* ar, _traction_tex_coord* pElements, int nCount) {
+        bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
+        uint remaining = (uint)nCount;
+        byte* cursor = (byte*)pElements;
+        while (remaining > 0u) {
+            uint chunk = remaining < 178956970u ? remaining : 178956970u;
+            uint bytes = chunk * 12u;
+            if (storing) {
+                fah(ar, cursor, bytes);
+            } else {
+                fag(ar, cursor, bytes);
+            }
+            remaining -= chunk;
+            cursor += bytes;
+        }
+    }
+    /// <summary>
+    /// Elements are 8 bytes apart, so index 4 lands at buffer + 32.
+    /// </summary>
+    public static unsafe _ApTuPair* ElementAt(bg* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (_ApTuPair*)(nIndex * 8 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// 268435455 × 8 = 2147483640 bytes per block at most.
+    /// </summary>
+    public static unsafe void SerializeElements(CArchive* ar, _ApTuPair* pElements, int nCount) {
+        bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
+        uint remaining = (uint)nCount;
+        byte* cursor = (byte*)pElements;
+        while (remaining > 0u) {
+            uint chunk = remaining < 268435455u ? remaining : 268435455u;
+            uint bytes = chunk * 8u;
+            if (storing) {
+                fah(ar, cursor, bytes);
+            } else {
+                fag(ar, cursor, bytes);
+            }
+            remaining -= chunk;
+            cursor += bytes;
+        }
+    }
+    /// <summary>
+    /// Doubles are read in place at an 8-byte stride, so writing through the result changes the
+    /// stored value.
+    /// </summary>
+    public static unsafe double* ElementAt(bi* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (double*)(nIndex * 8 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// The double overload that Serialize(gu) calls, using the same 8-byte cap as the _ApTuPair
+    /// overload.
+    /// </summary>
+    public static unsafe void SerializeElements(CArchive* ar, double* pElements, int nCount) {
+        bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
+        uint remaining = (uint)nCount;
+        byte* cursor = (byte*)pElements;
+        while (remaining > 0u) {
+            uint chunk = remaining < 268435455u ? remaining : 268435455u;
+            uint bytes = chunk * 8u;
+            if (storing) {
+                fah(ar, cursor, bytes);
+            } else {
+                fag(ar, cursor, bytes);
+            }
+            remaining -= chunk;
+            cursor += bytes;
+        }
+    }
+    /// <summary>
+    /// Gives the same pointer as ElementAt for bj, with the same bounds check, so despite its name
+    /// it does not return a copy.
+    /// </summary>
+    public static unsafe CDWordArray* GetAt(bj* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (CDWordArray*)(nIndex * 20 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// Each 20-byte element is written or read verbatim. 107374182 × 20 = 2147483640 bytes per
+    /// block at most.
+    /// </summary>
+    public static unsafe void SerializeElements(CArchive* ar, CDWordArray* pElements, int nCount) {
+        bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
+        uint remaining = (uint)nCount;
+        byte* cursor = (byte*)pElements;
+        while (remaining > 0u) {
+            uint chunk = remaining < 107374182u ? remaining : 107374182u;
+            uint bytes = chunk * 20u;
+            if (storing) {
+                fah(ar, cursor, bytes);
+            } else {
+                fag(ar, cursor, bytes);
+            }
+            remaining -= chunk;
+            cursor += bytes;
+        }
+    }
+    /// <summary>
+    /// Same address and check as ElementAt(bk), 24 bytes per element.
+    /// </summary>
+    public static unsafe _dxyz* GetAt(bk* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (_dxyz*)(nIndex * 24 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// The _dxyz overload that Serialize(bk) relies on. 89478485 × 24 = 2147483640 bytes per block
+    /// at most.
+    /// </summary>
+    public static unsafe void SerializeElements(CArchive* ar, _dxyz* pElements, int nCount) {
+        bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
+        uint remaining = (uint)nCount;
+        byte* cursor = (byte*)pElements;
+        while (remaining > 0u) {
+            uint chunk = remaining < 89478485u ? remaining : 89478485u;
+            uint bytes = chunk * 24u;
+            if (storing) {
+                fah(ar, cursor, bytes);
+            } else {
+                fag(ar, cursor, bytes);
+            }
+            remaining -= chunk;
+            cursor += bytes;
+        }
+    }
+    /// <summary>
+    /// Count minus one, so an empty array gives -1 and a loop running while i &lt;= GetUpperBound
+    /// runs zero times.
+    /// </summary>
+    public static unsafe int GetUpperBound(CPtrArray* array) {
+        return *(int*)((nint)array + 8) - 1;
+    }
+    /// <summary>
+    /// Appends by giving fcg the current size as the target index, so the returned index is the
+    /// size before the call; an empty array yields 0.
+    /// </summary>
+    public static unsafe int Add(CByteArray* array, byte newElement) {
+        int index = *(int*)((nint)array + 8);
+        fcg(array, index, newElement);
+        return index;
+    }
+    /// <summary>
+    /// Copies a 28-byte material record field by field. The slots at offsets 0, 4, 8, 20 and 24 go
+    /// through cjl, while the short at 12 and the int at 16 are plain copies. Bytes 14–15 are left
+    /// as they were. Returns target.
+    /// </summary>
+    public static unsafe _vars_track_material* Assign(_vars_track_material* target, _vars_track_material* source) {
+        cjl((ATL.af*)target, (ATL.af*)source);
+        cjl((ATL.af*)((nint)target + 4), (ATL.af*)((nint)source + 4));
+        cjl((ATL.af*)((nint)target + 8), (ATL.af*)((nint)source + 8));
+        *(short*)((nint)target + 12) = *(short*)((nint)source + 12);
+        *(int*)((nint)target + 16) = *(int*)((nint)source + 16);
+        cjl((ATL.af*)((nint)target + 20), (ATL.af*)((nint)source + 20));
+        cjl((ATL.af*)((nint)target + 24), (ATL.af*)((nint)source + 24));
+        return target;
+    }
+    /// <summary>
+    /// Appends u, then v, to the face's texture-coordinate slots. The short at offset 24 counts the
+    /// used slots, and float slot i lives at offset 28 + 4i, with eight slots in all.
+    /// </summary>
+    public static unsafe void AddTexCoord(CGlFace* face, float u, float v) {
+        short nextCount;
+        short count = *(short*)((nint)face + 24);
+        // Each value checks the limit on its own. With 7 slots used, u goes into slot 7 and v is
+        // dropped. With 8 used, both are dropped and no error is raised.
+        if (count < 8) {
+            *(float*)(count * 4 + (nint)face + 28) = u;
+            *(short*)((nint)face + 24) = (short)(*(short*)((nint)face + 24) + 1);
+        }
+        // The count is read again after u may have taken a slot, so v lands directly after u.
+        nextCount = *(short*)((nint)face + 24);
+        if (nextCount < 8) {
+            *(float*)(nextCount * 4 + (nint)face + 28) = v;
+            *(short*)((nint)face + 24) = (short)(*(short*)((nint)face + 24) + 1);
+        }
+    }
+    /// <summary>
+    /// Wraps a track position into the range set by the double at offset 400 of ptf.
+    /// </summary>
+    public static unsafe double NormalizeLongitude(CN5Ptf* ptf, double lng) {
+        // Zero there is taken to mean the range is not yet known, so dya runs before it is used.
+        if (*(double*)((nint)ptf + 400) == 0d) {
+            dya(ptf);
+        }
+        // Only one period is added, and C# % keeps the sign of the dividend. With a period of
+        // 1000, -250 gives 750 and 2300 gives 300, but -1250 gives -250.
+        if (lng < 0d) {
+            lng = lng + *(double*)((nint)ptf + 400);
+        }
+        return lng % *(double*)((nint)ptf + 400);
+    }
+    /// <summary>
+    /// Copies a 72-byte traction texture record, the stride ElementAt(ax) uses. The slots at 44 and
+    /// 48 go through cjl, and the rest are copied directly by type. Bytes at 2–3, 18–23, 42–43 and
+    /// 54–55 are left untouched.
+    /// </summary>
+    public static unsafe VARS_TRACK_TRACTION_TEX* Assign(VARS_TRACK_TRACTION_TEX* target, VARS_TRACK_TRACTION_TEX* source) {
+        *(ushort*)target = *(ushort*)source;
+        *(int*)((nint)target + 4) = *(int*)((nint)source + 4);
+        *(int*)((nint)target + 8) = *(int*)((nint)source + 8);
+        *(int*)((nint)target + 12) = *(int*)((nint)source + 12);
+        *(ushort*)((nint)target + 16) = *(ushort*)((nint)source + 16);
+        *(double*)((nint)target + 24) = *(double*)((nint)source + 24);
+        *(double*)((nint)target + 32) = *(double*)((nint)source + 32);
+        *(short*)((nint)target + 40) = *(short*)((nint)source + 40);
+        // These two slots are not byte-copied like their neighbours; cjl receives the target and
+        // source addresses.
+        cjl((ATL.af*)((nint)target + 44), (ATL.af*)((nint)source + 44));
+        cjl((ATL.af*)((nint)target + 48), (ATL.af*)((nint)source + 48));
+        *(short*)((nint)target + 52) = *(short*)((nint)source + 52);
+        *(int*)((nint)target + 56) = *(int*)((nint)source + 56);
+        *(float*)((nint)target + 60) = *(float*)((nint)source + 60);
+        *(float*)((nint)target + 64) = *(float*)((nint)source + 64);
+        return target;
+    }
+    /// <summary>
+    /// Copies a wall texture record that occupies 104 bytes per element in ay. Typed fields up to
+    /// offset 76 are copied directly, and the five slots from 80 to 96 go through cjl. Gap bytes
+    /// such as 2–3 and 50–55 stay as they were.
+    /// </summary>
+    public static unsafe VARS_TRACK_WALL_TEX* Assign(VARS_TRACK_WALL_TEX* target, VARS_TRACK_WALL_TEX* source) {
+        *(ushort*)target = *(ushort*)source;
+        *(int*)((nint)target + 4) = *(int*)((nint)source + 4);
+        *(int*)((nint)target + 8) = *(int*)((nint)source + 8);
+        *(ushort*)((nint)target + 12) = *(ushort*)((nint)source + 12);
+        *(double*)((nint)target + 16) = *(double*)((nint)source + 16);
+        *(double*)((nint)target + 24) = *(double*)((nint)source + 24);
+        *(int*)((nint)target + 32) = *(int*)((nint)source + 32);
+        *(float*)((nint)target + 36) = *(float*)((nint)source + 36);
+        *(float*)((nint)target + 40) = *(float*)((nint)source + 40);
+        *(int*)((nint)target + 44) = *(int*)((nint)source + 44);
+        *(ushort*)((nint)target + 48) = *(ushort*)((nint)source + 48);
+        *(double*)((nint)target + 56) = *(double*)((nint)source + 56);
+        *(ushort*)((nint)target + 64) = *(ushort*)((nint)source + 64);
+        *(int*)((nint)target + 68) = *(int*)((nint)source + 68);
+        *(float*)((nint)target + 72) = *(float*)((nint)source + 72);
+        *(float*)((nint)target + 76) = *(float*)((nint)source + 76);
+        cjl((ATL.af*)((nint)target + 80), (ATL.af*)((nint)source + 80));
+        cjl((ATL.af*)((nint)target + 84), (ATL.af*)((nint)source + 84));
+        cjl((ATL.af*)((nint)target + 88), (ATL.af*)((nint)source + 88));
+        cjl((ATL.af*)((nint)target + 92), (ATL.af*)((nint)source + 92));
+        cjl((ATL.af*)((nint)target + 96), (ATL.af*)((nint)source + 96));
+        return target;
+    }
+    public static unsafe void AddInsert(CN5Ptf* ptf, CGlInsert* Insert, CGlInsertArray* inserts, int bMetres) {
+    }
+    /// <summary>
+    /// Writes Length to offset 464, AngleRadians to 472 and lateral to 480 of ptf. The angle sits
+    /// between the other two in memory, so the offsets do not follow the parameter order.
+    /// </summary>
+    public static unsafe void SetPlacement(CN5Ptf* ptf, double Length, double lateral, double AngleRadians) {
+        *(double*)((nint)ptf + 464) = Length;
+        *(double*)((nint)ptf + 480) = lateral;
+        *(double*)((nint)ptf + 472) = AngleRadians;
+    }
+    /// <summary>
+    /// dzx fills x, y and z for the given lng and lat, and each is then multiplied by the static
+    /// baa. All three pointers must be writable, because both steps write through them.
+    /// </summary>
+    public static unsafe void GetScaledPosition(CN5Ptf* ptf, double lng, double lat, double* x, double* y, double* z) {
+        dzx(ptf, lng, lat, x, y, z);
+        *x = *x * baa;
+        *y = *y * baa;
+        *z = *z * baa;
+    }
+    /// <summary>
+    /// Passes 0 and -1 to fck for the pointer array at offset 140 of the object dyj returns for
+    /// ptf. Only that array is handed over; the pointed-to objects are not released here.
+    /// </summary>
+    public static unsafe void ClearObjects(CN5Ptf* ptf) {
+        fck((CPtrArray*)((nint)dyj(ptf) + 140), 0, -1);
+    }
+    /// <summary>
+    /// Treats gm as a CPtrArray and forwards to fcl, with newElement passed as an untyped pointer
+    /// together with nIndex and nCount.
+    /// </summary>
+    public static unsafe void InsertAt(gm* array, int nIndex, CN5Obj* newElement, int nCount) {
+        fcl((CPtrArray*)array, nIndex, (void*)newElement, nCount);
+    }
+    public static unsafe int GetSize(ax* array) {
+        return *(int*)((nint)array + 8);
+    }
+    /// <summary>
+    /// Elements are 72 bytes apart, matching the record Assign copies for VARS_TRACK_TRACTION_TEX.
+    /// </summary>
+    public static unsafe VARS_TRACK_TRACTION_TEX* ElementAt(ax* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (VARS_TRACK_TRACTION_TEX*)(nIndex * 72 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// edr sizes the array when loading, and edt moves the 72-byte records.
+    /// </summary>
+    public static unsafe void Serialize(ax* array, CArchive* archive) {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0) {
+            fae(archive, (uint)(*(int*)((nint)array + 8)));
+        } else {
+            uint count = fad(archive);
+            edr(array, (int)count, -1);
+        }
+        edt(archive, (VARS_TRACK_TRACTION_TEX*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+    }
+    public static unsafe int GetSize(ay* array) {
+        return *(int*)((nint)array + 8);
+    }
+    /// <summary>
+    /// Appends a copy of newElement. Its index is the current size; edu is asked for size + 1 with
+    /// -1, then Assign fills the new last slot.
+    /// </summary>
+    public static unsafe int Add(ay* array, VARS_TRACK_WALL_TEX* newElement) {
+        int index = *(int*)((nint)array + 8);
+        if (index < 0) {
+            AfxThrowInvalidArgException();
+        }
+        edu(array, index + 1, -1);
+        // The buffer address is read after edu returns, so the copy goes into whatever buffer edu
+        // leaves in the array.
+        Assign((VARS_TRACK_WALL_TEX*)(index * 104 + *(int*)((nint)array + 4)), newElement);
+        return index;
+    }
+    public static unsafe VARS_TRACK_WALL_TEX* ElementAt(ay* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (VARS_TRACK_WALL_TEX*)(nIndex * 104 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// edu sizes the array when loading, the same call Add uses to grow it, and edx moves the
+    /// records.
+    /// </summary>
+    public static unsafe void Serialize(ay* array, CArchive* archive) {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0) {
+            fae(archive, (uint)(*(int*)((nint)array + 8)));
+        } else {
+            uint count = fad(archive);
+            edu(array, (int)count, -1);
+        }
+        edx(archive, (VARS_TRACK_WALL_TEX*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+    }
+    public static unsafe int GetSize(az* array) {
+        return *(int*)((nint)array + 8);
+    }
+    /// <summary>
+    /// Elements are 28 bytes apart, the size Assign copies for _vars_track_material.
+    /// </summary>
+    public static unsafe _vars_track_material* ElementAt(az* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (_vars_track_material*)(nIndex * 28 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// Same steps as Add(ay), with edy growing the array and a 28-byte stride.
+    /// </summary>
+    public static unsafe int Add(az* array, _vars_track_material* newElement) {
+        int index = *(int*)((nint)array + 8);
+        if (index < 0) {
+            AfxThrowInvalidArgException();
+        }
+        edy(array, index + 1, -1);
+        Assign((_vars_track_material*)(index * 28 + *(int*)((nint)array + 4)), newElement);
+        return index;
+    }
+    /// <summary>
+    /// edy sizes the array when loading, and eea moves the material records.
+    /// </summary>
+    public static unsafe void Serialize(az* array, CArchive* archive) {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0) {
+            fae(archive, (uint)(*(int*)((nint)array + 8)));
+        } else {
+            uint count = fad(archive);
+            edy(array, (int)count, -1);
+        }
+        eea(archive, (_vars_track_material*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+    }
+    public static unsafe int GetSize(bc* array) {
+        return *(int*)((nint)array + 8);
+    }
+    /// <summary>
+    /// Elements are 16 bytes apart, the stride the _bump_floats SerializeElements uses.
+    /// </summary>
+    public static unsafe _bump_floats* ElementAt(bc* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (_bump_floats*)(nIndex * 16 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    public static unsafe int GetSize(bf* array) {
+        return *(int*)((nint)array + 8);
+    }
+    /// <summary>
+    /// Elements are 12 bytes apart, the stride the _traction_tex_coord SerializeElements uses.
+    /// </summary>
+    public static unsafe _traction_tex_coord* ElementAt(bf* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (_traction_tex_coord*)(nIndex * 12 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// Gives -1 for an empty array.
+    /// </summary>
+    public static unsafe int GetUpperBound(bo* array) {
+        return *(int*)((nint)array + 8) - 1;
+    }
+    /// <summary>
+    /// Elements are 20 bytes apart.
+    /// </summary>
+    public static unsafe _n1trk_wall* ElementAt(bo* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (_n1trk_wall*)(nIndex * 20 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// In this overload and the next two, the buffer address is passed to the element routine as a
+    /// plain int rather than a typed pointer.
+    /// </summary>
+    public static unsafe void Serialize(bt* array, CArchive* archive) {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0) {
+            fae(archive, (uint)(*(int*)((nint)array + 8)));
+        } else {
+            uint count = fad(archive);
+            eeh(array, (int)count, -1);
+        }
+        eei(archive, *(int*)((nint)array + 4), *(int*)((nint)array + 8));
+    }
+    /// <summary>
+    /// eej sizes the array when loading, and eek receives the buffer address and count.
+    /// </summary>
+    public static unsafe void Serialize(bu* array, CArchive* archive) {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0) {
+            fae(archive, (uint)(*(int*)((nint)array + 8)));
+        } else {
+            uint count = fad(archive);
+            eej(array, (int)count, -1);
+        }
+        eek(archive, *(int*)((nint)array + 4), *(int*)((nint)array + 8));
+    }
+    /// <summary>
+    /// eel sizes the array when loading, and eem receives the buffer address and count.
+    /// </summary>
+    public static unsafe void Serialize(bv* array, CArchive* archive) {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0) {
+            fae(archive, (uint)(*(int*)((nint)array + 8)));
+        } else {
+            uint count = fad(archive);
+            eel(array, (int)count, -1);
+        }
+        eem(archive, *(int*)((nint)array + 4), *(int*)((nint)array + 8));
+    }
+    public static unsafe int GetSize(bx* array) {
+        return *(int*)((nint)array + 8);
+    }
+    /// <summary>
+    /// Hands a non-null buffer to fac and clears the pointer, then zeroes the ints at 12 and 8, so
+    /// the count reads 0 afterwards. Nothing is done per element.
+    /// </summary>
+    public static unsafe void RemoveAll(bx* array) {
+        uint data = (uint)(*(int*)((nint)array + 4));
+        if (data != 0u) {
+            fac(data);
+            *(int*)((nint)array + 4) = 0;
+        }
+        *(int*)((nint)array + 12) = 0;
+        *(int*)((nint)array + 8) = 0;
+    }
+    /// <summary>
+    /// The element arrives by value. eer receives the current size as the index, so the returned
+    /// index is the size before the call.
+    /// </summary>
+    public static unsafe int Add(bx* array, _ptf_wall_tex newElement) {
+        int index = *(int*)((nint)array + 8);
+        eer(array, index, newElement);
+        return index;
+    }
+    /// <summary>
+    /// Elements are 16 bytes apart.
+    /// </summary>
+    public static unsafe _ptf_wall_tex* ElementAt(bx* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (_ptf_wall_tex*)(nIndex * 16 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    public static unsafe void Serialize(bx* array, CArchive* archive) {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0) {
+            fae(archive, (uint)(*(int*)((nint)array + 8)));
+        } else {
+            uint count = fad(archive);
+            eep(array, (int)count, -1);
+        }
+        // eep sizes the array when loading, and eet moves the 16-byte elements.
+        eet(archive, (_ptf_wall_tex*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+    }
+    public static unsafe int GetSize(gu* array) {
+        return *(int*)((nint)array + 8);
+    }
+    public static unsafe int GetUpperBound(gu* array) {
+        return *(int*)((nint)array + 8) - 1;
+    }
+    /// <summary>
+    /// Same release steps as RemoveAll(bx): fac receives the buffer only when it is non-null.
+    /// </summary>
+    public static unsafe void RemoveAll(gu* array) {
+        uint data = (uint)(*(int*)((nint)array + 4));
+        if (data != 0u) {
+            fac(data);
+            *(int*)((nint)array + 4) = 0;
+        }
+        *(int*)((nint)array + 12) = 0;
+        *(int*)((nint)array + 8) = 0;
+    }
+    public static unsafe double* ElementAt(gu* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (double*)(nIndex * 8 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// eeu sizes the array when loading, and the doubles then go through the chunked double
+    /// overload of this class.
+    /// </summary>
+    public static unsafe void Serialize(gu* array, CArchive* archive) {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0) {
+            fae(archive, (uint)(*(int*)((nint)array + 8)));
+        } else {
+            uint count = fad(archive);
+            eeu(array, (int)count, -1);
+        }
+        SerializeElements(archive, (double*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+    }
+    public static unsafe int GetSize(gw* array) {
+        return *(int*)((nint)array + 8);
+    }
+    /// <summary>
+    /// Elements are 32 bytes apart, the same stride RemoveAt uses.
+    /// </summary>
+    public static unsafe _n4trk_traction* ElementAt(gw* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (_n4trk_traction*)(nIndex * 32 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// Removes nCount elements starting at nIndex by sliding the tail down. A negative index or
+    /// count, or a range that runs past the size, throws instead.
+    /// </summary>
+    public static unsafe void RemoveAt(gw* array, int nIndex, int nCount) {
+        int size = *(int*)((nint)array + 8);
+        if (nIndex < 0 || nCount < 0 || nCount + nIndex > size) {
+            AfxThrowInvalidArgException();
+            return;
+        }
+        // Example: size 10, nIndex 2, nCount 3 gives end 5 and moveCount 5, so 160 bytes move from
+        // slot 5 to slot 2 and the size becomes 7.
+        int end = nCount + nIndex;
+        int moveCount = size - nIndex - nCount;
+        // When the removed range reaches the end, nothing moves, but the count still drops. The
+        // buffer keeps its capacity, and the freed tail slots keep their old bytes.
+        if (moveCount != 0) {
+            int data = *(int*)((nint)array + 4);
+            // memmove is used because source and destination overlap whenever the tail is longer
+            // than the removed range.
+            memmove((void*)(nIndex * 32 + data), (void*)(end * 32 + data), (uint)(moveCount * 32));
+        }
+        *(int*)((nint)array + 8) = *(int*)((nint)array + 8) - nCount;
+    }
+    public static unsafe int GetSize(gx* array) {
+        return *(int*)((nint)array + 8);
+    }
+    public static unsafe int GetUpperBound(gx* array) {
+        return *(int*)((nint)array + 8) - 1;
+    }
+    /// <summary>
+    /// Elements are 100 bytes apart, so index 2 lands at buffer + 200.
+    /// </summary>
+    public static unsafe F_SectionInfo* ElementAt(gx* array, int nIndex) {
+        if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
+            return (F_SectionInfo*)(nIndex * 100 + *(int*)((nint)array + 4));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+    /// <summary>
+    /// eey sizes the array when loading, and efb moves the 100-byte section records.
+    /// </summary>
+    public static unsafe void Serialize(gx* array, CArchive* archive) {
+        if ((~*(int*)((nint)archive + 24) & 1) != 0) {
+            fae(archive, (uint)(*(int*)((nint)array + 8)));
+        } else {
+            uint count = fad(archive);
+            eey(array, (int)count, -1);
+        }
+        efb(archive, (F_SectionInfo*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+    }
+}

@@ -1,0 +1,290 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace TrkMaker
+{
+	public partial class Form1 : Form
+    {
+        private Button GplToXnl;
+        private Button buttonOpenXML;
+        private Button Options;
+        private Button button1;
+        private Button button2;
+        private Button XMLto3DS;
+        private Button XMLtoMTS;
+        private Button XMLtorFactor;
+        private Button XmltoGTR;
+        private Button NewXML;
+        private Button Help;
+        private Button Exit;
+        private Button XMLtoGTL;
+        private Button Write3SE;
+        private Button XMLtoGTR2;
+        private Form[] ChildForms;
+        public int m_HelpID;
+        private System.ComponentModel.Container components;
+
+        public Form1()
+        {
+            m_HelpID = 0;
+            InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null)) {
+                components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(Form1));
+            GplToXnl = new System.Windows.Forms.Button();
+            buttonOpenXML = new System.Windows.Forms.Button();
+            Options = new System.Windows.Forms.Button();
+            button1 = new System.Windows.Forms.Button();
+            button2 = new System.Windows.Forms.Button();
+            XMLto3DS = new System.Windows.Forms.Button();
+            XMLtoMTS = new System.Windows.Forms.Button();
+            XMLtorFactor = new System.Windows.Forms.Button();
+            XmltoGTR = new System.Windows.Forms.Button();
+            NewXML = new System.Windows.Forms.Button();
+            Help = new System.Windows.Forms.Button();
+            Exit = new System.Windows.Forms.Button();
+            XMLtoGTL = new System.Windows.Forms.Button();
+            Write3SE = new System.Windows.Forms.Button();
+            XMLtoGTR2 = new System.Windows.Forms.Button();
+            SuspendLayout();
+            // 
+            // GplToXnl
+            // 
+            GplToXnl.BackColor = System.Drawing.Color.PaleGreen;
+            GplToXnl.ForeColor = System.Drawing.Color.Black;
+            GplToXnl.Location = new System.Drawing.Point(56, 32);
+            GplToXnl.Name = "GplToXnl";
+            GplToXnl.Size = new System.Drawing.Size(184, 23);
+            GplToXnl.TabIndex = 12;
+            GplToXnl.Text = "GPL .TRK to XML";
+            GplToXnl.Click += new System.EventHandler(GplToXnl_Click);
+            // 
+            // buttonOpenXML
+            // 
+            buttonOpenXML.BackColor = System.Drawing.Color.LemonChiffon;
+            buttonOpenXML.ForeColor = System.Drawing.Color.Black;
+            buttonOpenXML.Location = new System.Drawing.Point(56, 128);
+            buttonOpenXML.Name = "buttonOpenXML";
+            buttonOpenXML.Size = new System.Drawing.Size(184, 23);
+            buttonOpenXML.TabIndex = 13;
+            buttonOpenXML.Text = "Open XML";
+            buttonOpenXML.Click += new System.EventHandler(buttonOpenXML_Click);
+            // 
+            // Options
+            // 
+            Options.Location = new System.Drawing.Point(272, 48);
+            Options.Name = "Options";
+            Options.TabIndex = 14;
+            Options.Text = "Options";
+            Options.Click += new System.EventHandler(ButtonOptions_Click);
+            // 
+            // button1
+            // 
+            button1.BackColor = System.Drawing.Color.PaleGreen;
+            button1.ForeColor = System.Drawing.Color.Black;
+            button1.Location = new System.Drawing.Point(56, 64);
+            button1.Name = "button1";
+            button1.Size = new System.Drawing.Size(184, 23);
+            button1.TabIndex = 0;
+            button1.Text = "Nascar .PTF to XML";
+            button1.Click += new System.EventHandler(button1_Click);
+            // 
+            // button2
+            // 
+            button2.BackColor = System.Drawing.Color.LightSkyBlue;
+            button2.ForeColor = System.Drawing.Color.Black;
+            button2.Location = new System.Drawing.Point(56, 216);
+            button2.Name = "button2";
+            button2.Size = new System.Drawing.Size(184, 23);
+            button2.TabIndex = 2;
+            button2.Text = "XML to PTF";
+            button2.Click += new System.EventHandler(Button2_click);
+            // 
+            // XMLto3DS
+            // 
+            XMLto3DS.BackColor = System.Drawing.Color.LightSkyBlue;
+            XMLto3DS.ForeColor = System.Drawing.Color.Black;
+            XMLto3DS.Location = new System.Drawing.Point(56, 256);
+            XMLto3DS.Name = "XMLto3DS";
+            XMLto3DS.Size = new System.Drawing.Size(184, 23);
+            XMLto3DS.TabIndex = 15;
+            XMLto3DS.Text = "XML to 3DS";
+            XMLto3DS.Click += new System.EventHandler(XMLto3DS_Click);
+            // 
+            // XMLtoMTS
+            // 
+            XMLtoMTS.BackColor = System.Drawing.Color.LightSkyBlue;
+            XMLtoMTS.ForeColor = System.Drawing.Color.Black;
+            XMLtoMTS.Location = new System.Drawing.Point(56, 296);
+            XMLtoMTS.Name = "XMLtoMTS";
+            XMLtoMTS.Size = new System.Drawing.Size(184, 23);
+            XMLtoMTS.TabIndex = 16;
+            XMLtoMTS.Text = "XML to F1 MTS";
+            XMLtoMTS.Click += new System.EventHandler(XMLtoMTS_Click);
+            // 
+            // XMLtorFactor
+            // 
+            XMLtorFactor.BackColor = System.Drawing.Color.LightSkyBlue;
+            XMLtorFactor.ForeColor = System.Drawing.Color.Black;
+            XMLtorFactor.Location = new System.Drawing.Point(56, 376);
+            XMLtorFactor.Name = "XMLtorFactor";
+            XMLtorFactor.Size = new System.Drawing.Size(184, 23);
+            XMLtorFactor.TabIndex = 17;
+            XMLtorFactor.Text = "XML to rFactor";
+            XMLtorFactor.Click += new System.EventHandler(XMLtorFactor_Click);
+            // 
+            // XmltoGTR
+            // 
+            XmltoGTR.BackColor = System.Drawing.Color.LightSkyBlue;
+            XmltoGTR.ForeColor = System.Drawing.Color.Black;
+            XmltoGTR.Location = new System.Drawing.Point(56, 336);
+            XmltoGTR.Name = "XmltoGTR";
+            XmltoGTR.Size = new System.Drawing.Size(184, 23);
+            XmltoGTR.TabIndex = 18;
+            XmltoGTR.Text = "XML to GTR";
+            XmltoGTR.Click += new System.EventHandler(XmltoGTR_Click);
+            // 
+            // NewXML
+            // 
+            NewXML.BackColor = System.Drawing.Color.LemonChiffon;
+            NewXML.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            NewXML.ForeColor = System.Drawing.Color.Black;
+            NewXML.Location = new System.Drawing.Point(56, 96);
+            NewXML.Name = "NewXML";
+            NewXML.Size = new System.Drawing.Size(184, 23);
+            NewXML.TabIndex = 19;
+            NewXML.Text = "New XML";
+            NewXML.Click += new System.EventHandler(NewXML_Click);
+            // 
+            // Help
+            // 
+            Help.Location = new System.Drawing.Point(272, 88);
+            Help.Name = "Help";
+            Help.TabIndex = 20;
+            Help.Text = "Help";
+            Help.Click += new System.EventHandler(Help_Click);
+            // 
+            // Exit
+            // 
+            Exit.DialogResult = System.Windows.Forms.DialogResult.OK;
+            Exit.Location = new System.Drawing.Point(280, 456);
+            Exit.Name = "Exit";
+            Exit.TabIndex = 21;
+            Exit.Text = "Exit";
+            Exit.Click += new System.EventHandler(Exit_Click);
+            // 
+            // XMLtoGTL
+            // 
+            XMLtoGTL.BackColor = System.Drawing.Color.LightSkyBlue;
+            XMLtoGTL.ForeColor = System.Drawing.Color.Black;
+            XMLtoGTL.Location = new System.Drawing.Point(56, 416);
+            XMLtoGTL.Name = "XMLtoGTL";
+            XMLtoGTL.Size = new System.Drawing.Size(184, 23);
+            XMLtoGTL.TabIndex = 22;
+            XMLtoGTL.Text = "XML to GTL";
+            XMLtoGTL.Click += new System.EventHandler(XMLtoGTL_Click);
+            // 
+            // Write3SE
+            // 
+            Write3SE.BackColor = System.Drawing.Color.LightSkyBlue;
+            Write3SE.ForeColor = System.Drawing.Color.Black;
+            Write3SE.Location = new System.Drawing.Point(56, 184);
+            Write3SE.Name = "Write3SE";
+            Write3SE.Size = new System.Drawing.Size(184, 23);
+            Write3SE.TabIndex = 23;
+            Write3SE.Text = "XML to 3SE";
+            Write3SE.Click += new System.EventHandler(Write3SE_Click);
+            // 
+            // XMLtoGTR2
+            // 
+            XMLtoGTR2.BackColor = System.Drawing.Color.LightSkyBlue;
+            XMLtoGTR2.Location = new System.Drawing.Point(56, 456);
+            XMLtoGTR2.Name = "XMLtoGTR2";
+            XMLtoGTR2.Size = new System.Drawing.Size(184, 23);
+            XMLtoGTR2.TabIndex = 24;
+            XMLtoGTR2.Text = "XML to GTR2";
+            XMLtoGTR2.Click += new System.EventHandler(XMLtoGTR2_Click);
+            // 
+            // Form1
+            // 
+            AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+            ClientSize = new System.Drawing.Size(368, 502);
+            Controls.Add(XMLtoGTR2);
+            Controls.Add(Write3SE);
+            Controls.Add(XMLtoGTL);
+            Controls.Add(Exit);
+            Controls.Add(Help);
+            Controls.Add(NewXML);
+            Controls.Add(XmltoGTR);
+            Controls.Add(XMLtorFactor);
+            Controls.Add(XMLtoMTS);
+            Controls.Add(XMLto3DS);
+            Controls.Add(Options);
+            Controls.Add(buttonOpenXML);
+            Controls.Add(GplToXnl);
+            Controls.Add(button2);
+            Controls.Add(button1);
+            Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
+            Name = "Form1";
+            StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "TrackMaker  V1.11a";
+            Closing += new System.ComponentModel.CancelEventHandler(Form1_Closing);
+            Load += new System.EventHandler(Form1_Load);
+            this.HelpRequested += new System.Windows.Forms.HelpEventHandler(Form1_HelpRequested);
+            ResumeLayout(false);
+        }
+
+        private void Form1_Load(object sender, System.EventArgs e)
+        {
+            m_HelpID = 0x74;
+        }
+
+        private void Edit_Click(object sender, System.EventArgs e)
+        {
+        }
+
+        private void NewXML_Click(object sender, System.EventArgs e)
+        {
+            TrkMakerEdit trkMakerEdit = new TrkMakerEdit(this);
+            trkMakerEdit.m_XMLFileName = string.Empty;
+            trkMakerEdit.Text = "New...";
+            trkMakerEdit.Show();
+        }
+
+        private void ButtonOptions_Click(object sender, System.EventArgs e)
+        {
+            new TrkMakerOptions().ShowDialog();
+        }
+
+        private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+        }
+
+        private void dataGrid1_Navigate(object sender, System.Windows.Forms.NavigateEventArgs ne)
+        {
+        }
+
+        private void Help_Click(object sender, System.EventArgs e)
+        {
+            Form1_HelpRequested(sender, null);
+        }
+
+        private void Exit_Click(object sender, System.EventArgs e)
+        {
+            Close();
+        }
+    }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace TrkMaker
+{
+	public partial class TrkMakerOptions : Form
+    {
+        private CheckBox checkBox1;
+        private Button button1;
+        private Button button2;
+        private CheckBox CheckGPL;
+        private CheckBox AutoMaterialNames;
+        private System.ComponentModel.Container components;
+
+        public TrkMakerOptions()
+        {
+            InitializeComponent();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null)) {
+                components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            checkBox1 = new System.Windows.Forms.CheckBox();
+            button1 = new System.Windows.Forms.Button();
+            button2 = new System.Windows.Forms.Button();
+            CheckGPL = new System.Windows.Forms.CheckBox();
+            AutoMaterialNames = new System.Windows.Forms.CheckBox();
+            SuspendLayout();
+            // 
+            // checkBox1
+            // 
+            checkBox1.Location = new System.Drawing.Point(24, 32);
+            checkBox1.Name = "checkBox1";
+            checkBox1.Size = new System.Drawing.Size(216, 16);
+            checkBox1.TabIndex = 0;
+            checkBox1.Text = "Read PTF TSO Coordinates as XYZ";
+            // 
+            // button1
+            // 
+            button1.DialogResult = System.Windows.Forms.DialogResult.OK;
+            button1.Location = new System.Drawing.Point(256, 24);
+            button1.Name = "button1";
+            button1.TabIndex = 1;
+            button1.Text = "OK";
+            // 
+            // button2
+            // 
+            button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            button2.Location = new System.Drawing.Point(256, 56);
+            button2.Name = "button2";
+            button2.TabIndex = 2;
+            button2.Text = "Cancel";
+            // 
+            // CheckGPL
+            // 
+            CheckGPL.Location = new System.Drawing.Point(24, 72);
+            CheckGPL.Name = "CheckGPL";
+            CheckGPL.Size = new System.Drawing.Size(192, 16);
+            CheckGPL.TabIndex = 3;
+            CheckGPL.Text = "GPL .TRK create by GPLTRK";
+            // 
+            // AutoMaterialNames
+            // 
+            AutoMaterialNames.Location = new System.Drawing.Point(24, 104);
+            AutoMaterialNames.Name = "AutoMaterialNames";
+            AutoMaterialNames.Size = new System.Drawing.Size(216, 24);
+            AutoMaterialNames.TabIndex = 4;
+            AutoMaterialNames.Text = "Auto generate material names";
+            // 
+            // TrkMakerOptions
+            // 
+            AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+            ClientSize = new System.Drawing.Size(344, 142);
+            Controls.Add(AutoMaterialNames);
+            Controls.Add(CheckGPL);
+            Controls.Add(button2);
+            Controls.Add(button1);
+            Controls.Add(checkBox1);
+            Name = "TrkMakerOptions";
+            this.Text = "TrkMakerOptions";
+            Closing += new System.ComponentModel.CancelEventHandler(TrkMakerOptions_Closing);
+            Load += new System.EventHandler(TrkMakerOptions_Load);
+            Closed += new System.EventHandler(TrkMakerOptions_Closed);
+            ResumeLayout(false);
+        }
+
+        private void TrkMakerOptions_Closed(object sender, System.EventArgs e)
+        {
+        }
+    }
+}
