@@ -33,12 +33,12 @@ internal partial class Module
 
     public static unsafe int compare_glpoints(void* elem1, void* elem2)
     {
-        return coe(*(int*)elem1, *(int*)elem2);
+        return ComparePoint((CGlPoint*)*(int*)elem1, (CGlPoint*)*(int*)elem2);
     }
 
     public static unsafe int compare_glpoints_xyz(void* elem1, void* elem2)
     {
-        return cod(*(int*)elem1, *(int*)elem2);
+        return ComparePosition((CGlPoint*)*(int*)elem1, (CGlPoint*)*(int*)elem2);
     }
 
     public static unsafe void cpv(CGlFaceArray* self)
@@ -77,7 +77,7 @@ internal partial class Module
             CGlFace* face = (CGlFace*)(*(int*)((nint)self + 4) + offset);
             if (*(int*)((nint)face + 148) == 0)
             {
-                int flag = cns(Pts, face) == 0 ? 1 : 0;
+                int flag = HasDistinctPoints(Pts, face) == 0 ? 1 : 0;
                 *(int*)((nint)face + 148) = flag;
                 if (flag != 0)
                 {
@@ -377,7 +377,7 @@ internal partial class Module
                     remaining = (uint)nCount;
                     do
                     {
-                        cda((CGlTriangles*)(offset + *(int*)dataField));
+                        DestructTriangles((CGlTriangles*)(offset + *(int*)dataField));
                         offset = offset + 32;
                         remaining = remaining - 1;
                     }
@@ -439,7 +439,7 @@ internal partial class Module
                 {
                     int current = destAddress;
                     destAddress = destAddress + 88;
-                    che((CGlInsert*)current, (CGlInsert*)srcAddress);
+                    CopyInsert((CGlInsert*)current, (CGlInsert*)srcAddress);
                     srcAddress = srcAddress + 88;
                     remaining = remaining - 1;
                 }
@@ -590,7 +590,7 @@ internal partial class Module
             cuk(self, (int)size, -1);
         }
 
-        cgm(archive, (int*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
+        SerializeInts(archive, (int*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
     }
 
     public static unsafe int cto(FloatArray* self)
@@ -678,7 +678,7 @@ internal partial class Module
             {
                 CGlInsert* current = pDest;
                 pDest = (CGlInsert*)((nint)pDest + 88);
-                che(current, pSrc);
+                CopyInsert(current, pSrc);
                 pSrc = (CGlInsert*)((nint)pSrc + 88);
                 remaining = remaining - 1;
             }

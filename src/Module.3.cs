@@ -690,7 +690,7 @@ internal partial class Module {
 			do {
 				int dest = nNewSize2;
 				nNewSize2 += 88;
-				che((dest), unchecked((void*)(nOldSize)));
+				CopyInsert((CGlInsert*)(dest), (CGlInsert*)(nOldSize));
 				nOldSize += 88;
 				nMaxObjects -= 1;
 			} while (nMaxObjects > 0);
@@ -946,7 +946,7 @@ internal partial class Module {
 		} else {
 			fae((__unnamed000), (uint)(*(int*)((nint)a + 8)));
 		}
-		dgy((__unnamed000), *(int*)((nint)a + 4), *(int*)((nint)a + 8));
+		dgy((__unnamed000), (CGlPointArray**)*(int*)((nint)a + 4), *(int*)((nint)a + 8));
 	}
 
 	public static unsafe void dgj(ev* a, CArchive* __unnamed000) {

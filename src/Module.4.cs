@@ -26,7 +26,7 @@ internal unsafe partial class Module
 			uint n_old_size = fad(p_ar);
 			dgp(array, (int)n_old_size, -1);
 		}
-		cgm(p_ar, array->m_p_data, array->m_n_size);
+		SerializeInts(p_ar, array->m_p_data, array->m_n_size);
 
     }
     public static void dgy(CArchive* p_ar, CGlPointArray** p_elements, int n_count)
@@ -483,7 +483,7 @@ internal unsafe partial class Module
         sbyte *ptr;
         int l;
 
-        ptr = *((sbyte **)obj + 1) + 4;
+        ptr = (sbyte*)*((int *)obj + 1) + 4;
         if (ptr == null)
         {
             l = 0;
@@ -498,7 +498,7 @@ internal unsafe partial class Module
         {
             ptr += 1;
         }
-        return (uint)(ptr - *((sbyte **)obj + 1));
+        return (uint)(ptr - (sbyte*)*((int *)obj + 1));
     }
     public static void dma(CN5ObjTx* obj)
     {
@@ -523,7 +523,7 @@ internal unsafe partial class Module
 
         int n0, n1;
 
-        ptr = *((sbyte **)obj + 1);
+        ptr = (sbyte*)*((int *)obj + 1);
         n0 = *((int *)ptr);
         ptr += 4;
         if (ptr == null)
@@ -556,7 +556,7 @@ internal unsafe partial class Module
             }
             ptr += 1;
         }
-        return (uint)(ptr - *((sbyte **)obj + 1));
+        return (uint)(ptr - (sbyte*)*((int *)obj + 1));
     }
     public static void dnc(CN5ObjTo* obj)
     {
@@ -604,9 +604,9 @@ internal unsafe partial class Module
     {
         sbyte *ptr;
 
-        ptr = *((sbyte **)obj + 1) + 56;
+        ptr = (sbyte*)*((int *)obj + 1) + 56;
         ptr += dho(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
-        return (uint)(ptr - *((sbyte **)obj + 1));
+        return (uint)(ptr - (sbyte*)*((int *)obj + 1));
     }
     public static void dqb(CN5ObjGp* obj)
     {
@@ -617,7 +617,7 @@ internal unsafe partial class Module
         int l;
         uint i;
 
-        ptr = *((sbyte **)obj + 1);
+        ptr = (sbyte*)*((int *)obj + 1);
         uint n_len;
         n_len = *((uint *)ptr);
         ptr = ptr + 4;
@@ -638,7 +638,7 @@ internal unsafe partial class Module
         {
             ptr += dhp(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
         }
-        return (uint)(ptr - *((sbyte **)obj + 1));
+        return (uint)(ptr - (sbyte*)*((int *)obj + 1));
     }
     public static void dqh(CN5ObjSh* obj)
     {
@@ -688,9 +688,9 @@ internal unsafe partial class Module
     {
         sbyte *ptr;
 
-        ptr = *((sbyte **)obj + 1) + 104;
+        ptr = (sbyte*)*((int *)obj + 1) + 104;
         ptr += dhp(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
-        return (uint)(ptr - *((sbyte **)obj + 1));
+        return (uint)(ptr - (sbyte*)*((int *)obj + 1));
     }
     public static void drd(CN5ObjTf* obj)
     {
@@ -711,7 +711,7 @@ internal unsafe partial class Module
         uint result;
         uint i;
 
-        ptr = *((sbyte **)obj + 1) + 4;
+        ptr = (sbyte*)*((int *)obj + 1) + 4;
         ptr += dhp(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null) + 4;
         n = *((uint *)ptr);
         ptr += 4;
@@ -725,7 +725,7 @@ internal unsafe partial class Module
                 fbh((CDWordArray*)&obj->m_facets, obj->m_facets.m_n_size, result);
             }
         }
-        return (uint)(ptr - *((sbyte **)obj + 1));
+        return (uint)(ptr - (sbyte*)*((int *)obj + 1));
     }
     public static void drp(CN5ObjPo* obj)
     {
@@ -743,9 +743,9 @@ internal unsafe partial class Module
     {
         sbyte *ptr;
 
-        ptr = *((sbyte **)obj + 1) + 131;
+        ptr = (sbyte*)*((int *)obj + 1) + 131;
         ptr += dhp(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
-        return (uint)(ptr - *((sbyte **)obj + 1));
+        return (uint)(ptr - (sbyte*)*((int *)obj + 1));
     }
     public static void dsb(CN5ObjSl* obj)
     {
@@ -757,9 +757,9 @@ internal unsafe partial class Module
     {
         sbyte *ptr;
 
-        ptr = *((sbyte **)obj + 1) + 104;
+        ptr = (sbyte*)*((int *)obj + 1) + 104;
         ptr += dhp(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
-        return (uint)(ptr - *((sbyte **)obj + 1));
+        return (uint)(ptr - (sbyte*)*((int *)obj + 1));
     }
     public static void dsh(CN5ObjBl* obj)
     {
@@ -804,7 +804,7 @@ internal unsafe partial class Module
             uint n_old_size = fad(p_ar);
             dvq(array, (int)n_old_size, -1);
         }
-        dvr(p_ar, array->m_p_data, array->m_n_size);
+        SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
     public static int dtc(ba* array)
     {
@@ -830,7 +830,7 @@ internal unsafe partial class Module
             uint n_old_size = fad(p_ar);
             dvs(array, (int)n_old_size, -1);
         }
-        dvv(p_ar, array->m_p_data, array->m_n_size);
+        SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
     public static int dti(bb* array)
     {
@@ -856,7 +856,7 @@ internal unsafe partial class Module
             uint n_old_size = fad(p_ar);
             dvw(array, (int)n_old_size, -1);
         }
-        dvz(p_ar, array->m_p_data, array->m_n_size);
+        SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
     public static void dtp(bc* array, CArchive* p_ar)
     {
@@ -869,7 +869,7 @@ internal unsafe partial class Module
             uint n_old_size = fad(p_ar);
             dwa(array, (int)n_old_size, -1);
         }
-        dwb(p_ar, array->m_p_data, array->m_n_size);
+        SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
 
     public static int dtr(bd* array)
@@ -896,7 +896,7 @@ internal unsafe partial class Module
             uint n_old_size = fad(p_ar);
             dwc(array, (int)n_old_size, -1);
         }
-        dwf(p_ar, array->m_p_data, array->m_n_size);
+        SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
     public static int dtx(be* array)
     {
@@ -934,7 +934,7 @@ internal unsafe partial class Module
             uint n_old_size = fad(p_ar);
             dty(array, (int)n_old_size, -1);
         }
-        dwh(p_ar, array->m_p_data, array->m_n_size);
+        SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
     public static void duf(bf* array, CArchive* p_ar)
     {
@@ -947,7 +947,7 @@ internal unsafe partial class Module
             uint n_old_size = fad(p_ar);
             dwi(array, (int)n_old_size, -1);
         }
-        dwj(p_ar, array->m_p_data, array->m_n_size);
+        SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
     public static int duh(bg* array)
     {
@@ -980,7 +980,7 @@ internal unsafe partial class Module
             uint n_old_size = fad(p_ar);
             dwk(array, (int)n_old_size, -1);
         }
-        dwn(p_ar, array->m_p_data, array->m_n_size);
+        SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
     public static int dun(bi* array)
     {
@@ -1010,7 +1010,7 @@ internal unsafe partial class Module
             uint n_old_size = fad(p_ar);
             dwo(array, (int)n_old_size, -1);
         }
-        dwr(p_ar, array->m_p_data, array->m_n_size);
+        SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
     public static int duu(bj* array)
     {

@@ -157,7 +157,7 @@ internal partial class Module
 			edu(a, nIndex + 1, -1);
 		}
 		num = nIndex * 104 + *(int*)((nint)a + 4);
-		dyu((VARS_TRACK_WALL_TEX*)num, newElement);
+		Assign((VARS_TRACK_WALL_TEX*)num, newElement);
 	}
 
 	//SerializeElements for CTrackWallTexArray
@@ -231,7 +231,7 @@ internal partial class Module
 			edy(a, nIndex + 1, -1);
 		}
 		num = nIndex * 28 + *(int*)((nint)a + 4);
-		dxm((_vars_track_material*)num, newElement);
+		Assign((_vars_track_material*)num, newElement);
 	}
 
 	//SerializeElements for the track material array
@@ -948,7 +948,7 @@ internal partial class Module
 				{
 					int num5 = num;
 					num = num + 72;
-					dyq((VARS_TRACK_TRACTION_TEX*)num5, (VARS_TRACK_TRACTION_TEX*)num2);
+					Assign((VARS_TRACK_TRACTION_TEX*)num5, (VARS_TRACK_TRACTION_TEX*)num2);
 					num2 = num2 + 72;
 					num3 = num3 - 1u;
 				}
@@ -982,7 +982,7 @@ internal partial class Module
 				{
 					int num5 = num;
 					num = num + 104;
-					dyu((VARS_TRACK_WALL_TEX*)num5, (VARS_TRACK_WALL_TEX*)num2);
+					Assign((VARS_TRACK_WALL_TEX*)num5, (VARS_TRACK_WALL_TEX*)num2);
 					num2 = num2 + 104;
 					num3 = num3 - 1u;
 				}
@@ -1061,7 +1061,7 @@ internal partial class Module
 			{
 				pDest2 = pDest;
 				pDest = (VARS_TRACK_TRACTION_TEX*)((nint)pDest + 72);
-				dyq(pDest2, pSrc);
+				Assign(pDest2, pSrc);
 				pSrc = (VARS_TRACK_TRACTION_TEX*)((nint)pSrc + 72);
 				num = num - 1u;
 			}
@@ -1081,7 +1081,7 @@ internal partial class Module
 			{
 				pDest2 = pDest;
 				pDest = (VARS_TRACK_WALL_TEX*)((nint)pDest + 104);
-				dyu(pDest2, pSrc);
+				Assign(pDest2, pSrc);
 				pSrc = (VARS_TRACK_WALL_TEX*)((nint)pSrc + 104);
 				num = num - 1u;
 			}

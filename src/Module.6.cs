@@ -676,7 +676,7 @@ internal unsafe partial class Module
 			hr = error;
 		else
 			hr = error & 0xFFFFu | 0x80070000u;
-		cie((int)hr);
+		ThrowOleException((int)hr);
 	}
 
 	/// <summary>
@@ -720,7 +720,7 @@ internal unsafe partial class Module
 		*(int*)target = copy;
 		if (*(int*)src != 0 && copy == 0)
 		{
-			cie(-2147024882);
+			ThrowOleException(-2147024882);
 		}
 		return target;
 	}
@@ -886,7 +886,7 @@ internal unsafe partial class Module
 		sbyte* data = (sbyte*)malloc(nBytes);
 		if (data == null)
 		{
-			cie(-2147024882);
+			ThrowOleException(-2147024882);
 		}
 		*(int*)buffer = (int)data;
 	}
@@ -929,7 +929,7 @@ internal unsafe partial class Module
 			*(int*)conversion = allocated;
 			if (allocated == 0)
 			{
-				cie(-2147024882);
+				ThrowOleException(-2147024882);
 			}
 		}
 		if (WideCharToMultiByte(nCodePage, 0u, psz, lengthW, *(int*)conversion, lengthA, 0, 0) == 0)

@@ -102,7 +102,7 @@ internal partial class Module
     {
         if (index >= 0 && index < *(int*)((byte*)faces + 8))
         {
-            return (CGlFace*)(*(byte**)((byte*)faces + 4) + index * 172);
+            return (CGlFace*)((byte*)*(int*)((byte*)faces + 4) + index * 172);
         }
         AfxThrowInvalidArgException();
         return null;
@@ -148,11 +148,6 @@ internal partial class Module
         return str;
     }
 
-    public static unsafe void SetString(ATL.af* str, sbyte* pszSrc)
-    {
-        cek(str, pszSrc, GetStringLength(pszSrc));
-    }
-
     private static unsafe bool IsArchiveStoring(CArchive* archive)
     {
         return (*(int*)((byte*)archive + 24) & 1) == 0;
@@ -173,7 +168,7 @@ internal partial class Module
         {
             cgj(array, (int)fad(archive), -1);
         }
-        SerializeMaterialElements(archive, *(CGlMaterial**)((byte*)array + 4), GetArraySize(array));
+        SerializeMaterialElements(archive, (CGlMaterial*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
     public static unsafe void SerializeMips(ak* array, CArchive* archive)
@@ -186,7 +181,7 @@ internal partial class Module
         {
             cgn(array, (int)fad(archive), -1);
         }
-        SerializeMipElements(archive, *(CGlMip**)((byte*)array + 4), GetArraySize(array));
+        SerializeMipElements(archive, (CGlMip*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
     public static unsafe int GetPointCount(al* array)
@@ -198,7 +193,7 @@ internal partial class Module
     {
         if (nIndex >= 0 && nIndex < GetArraySize(array))
         {
-            return (CGlPoint*)(*(byte**)((byte*)array + 4) + nIndex * 112);
+            return (CGlPoint*)((byte*)*(int*)((byte*)array + 4) + nIndex * 112);
         }
         AfxThrowInvalidArgException();
         return null;
@@ -208,7 +203,7 @@ internal partial class Module
     {
         if (nIndex >= 0 && nIndex < GetArraySize(array))
         {
-            return (CGlPoint*)(*(byte**)((byte*)array + 4) + nIndex * 112);
+            return (CGlPoint*)((byte*)*(int*)((byte*)array + 4) + nIndex * 112);
         }
         AfxThrowInvalidArgException();
         return null;
@@ -224,7 +219,7 @@ internal partial class Module
         {
             cgp(array, (int)fad(archive), -1);
         }
-        SerializePointElements(archive, *(CGlPoint**)((byte*)array + 4), GetArraySize(array));
+        SerializePointElements(archive, (CGlPoint*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
     public static unsafe int GetFaceCount(am* array)
@@ -236,7 +231,7 @@ internal partial class Module
     {
         if (nIndex >= 0 && nIndex < GetArraySize(array))
         {
-            return (CGlFace*)(*(byte**)((byte*)array + 4) + nIndex * 172);
+            return (CGlFace*)((byte*)*(int*)((byte*)array + 4) + nIndex * 172);
         }
         AfxThrowInvalidArgException();
         return null;
@@ -246,7 +241,7 @@ internal partial class Module
     {
         if (nIndex >= 0 && nIndex < GetArraySize(array))
         {
-            return (CGlFace*)(*(byte**)((byte*)array + 4) + nIndex * 172);
+            return (CGlFace*)((byte*)*(int*)((byte*)array + 4) + nIndex * 172);
         }
         AfxThrowInvalidArgException();
         return null;
@@ -262,7 +257,7 @@ internal partial class Module
         {
             cgs(array, (int)fad(archive), -1);
         }
-        SerializeFaceElements(archive, *(CGlFace**)((byte*)array + 4), GetArraySize(array));
+        SerializeFaceElements(archive, (CGlFace*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
     public static unsafe void SerializeTriangles(an* array, CArchive* archive)
@@ -275,7 +270,7 @@ internal partial class Module
         {
             cgu(array, (int)fad(archive), -1);
         }
-        SerializeTriangleElements(archive, *(CGlTriangles**)((byte*)array + 4), GetArraySize(array));
+        SerializeTriangleElements(archive, (CGlTriangles*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
     public static unsafe int AddInsert(aq* array, CGlInsert* newElement)
@@ -286,7 +281,7 @@ internal partial class Module
             AfxThrowInvalidArgException();
         }
         cgw(array, index + 1, -1);
-        CopyInsert((CGlInsert*)(*(byte**)((byte*)array + 4) + index * 88), newElement);
+        CopyInsert((CGlInsert*)((byte*)*(int*)((byte*)array + 4) + index * 88), newElement);
         return index;
     }
 
@@ -300,7 +295,7 @@ internal partial class Module
         {
             cgw(array, (int)fad(archive), -1);
         }
-        SerializeInsertElements(archive, *(CGlInsert**)((byte*)array + 4), GetArraySize(array));
+        SerializeInsertElements(archive, (CGlInsert*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
     public static unsafe int GetBlockCount(at* array)
@@ -312,7 +307,7 @@ internal partial class Module
     {
         if (nIndex >= 0 && nIndex < GetArraySize(array))
         {
-            return (CGlBlock**)(*(byte**)((byte*)array + 4) + nIndex * 4);
+            return (CGlBlock**)((byte*)*(int*)((byte*)array + 4) + nIndex * 4);
         }
         AfxThrowInvalidArgException();
         return null;
@@ -328,7 +323,7 @@ internal partial class Module
         {
             cgz(array, (int)fad(archive), -1);
         }
-        SerializeBlockElements(archive, *(CGlBlock***)((byte*)array + 4), GetArraySize(array));
+        SerializeBlockElements(archive, (CGlBlock**)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
     public static unsafe void SerializeWayPoints(au* array, CArchive* archive)
@@ -341,7 +336,7 @@ internal partial class Module
         {
             chb(array, (int)fad(archive), -1);
         }
-        SerializeWayPointElements(archive, *(CGlWayPoint**)((byte*)array + 4), GetArraySize(array));
+        SerializeWayPointElements(archive, (CGlWayPoint*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
     public static unsafe void* DeleteMaterial(CGlMaterial* material, uint flags)
@@ -444,7 +439,7 @@ internal partial class Module
     {
         if (nIndex >= 0 && nIndex < GetArraySize(array))
         {
-            return (CGlPoint*)(*(byte**)((byte*)array + 4) + nIndex * 112);
+            return (CGlPoint*)((byte*)*(int*)((byte*)array + 4) + nIndex * 112);
         }
         AfxThrowInvalidArgException();
         return null;
@@ -475,7 +470,7 @@ internal partial class Module
         {
             cgw(array, nIndex + 1, -1);
         }
-        CopyInsert((CGlInsert*)(*(byte**)((byte*)array + 4) + nIndex * 88), newElement);
+        CopyInsert((CGlInsert*)((byte*)*(int*)((byte*)array + 4) + nIndex * 88), newElement);
     }
 
     public static unsafe void SerializeInsertElements(CArchive* ar, CGlInsert* pElements, int nCount)
@@ -535,7 +530,7 @@ internal partial class Module
 
     public static unsafe ATL.CStringData* GetStringData(ATL.af* str)
     {
-        return (ATL.CStringData*)(*(byte**)str - 16);
+        return (ATL.CStringData*)((byte*)*(int*)str - 16);
     }
 
     public static unsafe int GetStringLength(sbyte* psz)
@@ -559,7 +554,7 @@ internal partial class Module
         {
             PrepareWrite(str, nMinBufferLength);
         }
-        return *(sbyte**)str;
+        return (sbyte*)*(int*)str;
     }
 
     public static unsafe sbyte* GetBufferForLength(ATL.af* str, int nLength)
@@ -569,7 +564,7 @@ internal partial class Module
         {
             PrepareWrite(str, nLength);
         }
-        return *(sbyte**)str;
+        return (sbyte*)*(int*)str;
     }
 
     public static unsafe void PrepareWrite(ATL.af* str, int nLength)
@@ -616,7 +611,7 @@ internal partial class Module
 
     public static unsafe void Attach(ATL.af* str, ATL.CStringData* pData)
     {
-        *(byte**)str = (byte*)pData + 16;
+        *(int*)str = (int)((byte*)pData + 16);
     }
 
     public static unsafe int GetFormattedLength(sbyte* pszFormat, sbyte* args)
@@ -631,11 +626,6 @@ internal partial class Module
             AfxThrowMemoryException();
         }
         AfxThrowOleException(hr);
-    }
-
-    public static unsafe sbyte* GetString(ATL.af* str)
-    {
-        return *(sbyte**)str;
     }
 
     public static unsafe int AddString(CStringArray* array, ATL.n* newElement)
@@ -719,7 +709,7 @@ internal partial class Module
 
     public static unsafe int ReverseFind(ATL.n* str, sbyte ch)
     {
-        sbyte* chars = *(sbyte**)str;
+        sbyte* chars = (sbyte*)*(int*)str;
         sbyte* found = (sbyte*)_mbsrchr((byte*)chars, (byte)ch);
         if (found == null)
         {
@@ -756,15 +746,15 @@ internal partial class Module
 
     public static unsafe ATL.n* CopyConstructString(ATL.n* str, ATL.n* strSrc)
     {
-        ATL.CStringData* data = cjo((ATL.CStringData*)(*(byte**)strSrc - 16));
-        *(byte**)str = (byte*)data + 16;
+        ATL.CStringData* data = cjo((ATL.CStringData*)((byte*)*(int*)strSrc - 16));
+        *(int*)str = (int)((byte*)data + 16);
         return str;
     }
 
     public static unsafe ATL.af* CopyConstructSimpleString(ATL.af* str, ATL.af* strSrc)
     {
         ATL.CStringData* data = GetStringData(strSrc);
-        *(byte**)str = (byte*)cjo(data) + 16;
+        *(int*)str = (int)((byte*)cjo(data) + 16);
         return str;
     }
 

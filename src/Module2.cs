@@ -674,7 +674,7 @@ internal partial class Module {
             uint count = fad(archive);
             eeh(array, (int)count, -1);
         }
-        eei(archive, *(int*)((nint)array + 4), *(int*)((nint)array + 8));
+        eei(archive, (VARS_TRACK_VERTICALOBJ*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
     /// <summary>
     /// eej sizes the array when loading, and eek receives the buffer address and count.
@@ -686,7 +686,7 @@ internal partial class Module {
             uint count = fad(archive);
             eej(array, (int)count, -1);
         }
-        eek(archive, *(int*)((nint)array + 4), *(int*)((nint)array + 8));
+        eek(archive, (VARS_TRACK_INFIELDOBJ*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
     /// <summary>
     /// eel sizes the array when loading, and eem receives the buffer address and count.
@@ -698,7 +698,7 @@ internal partial class Module {
             uint count = fad(archive);
             eel(array, (int)count, -1);
         }
-        eem(archive, *(int*)((nint)array + 4), *(int*)((nint)array + 8));
+        eem(archive, (VARS_TRACK_OUTFIELDOBJ*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
     public static unsafe int GetSize(bx* array) {
         return *(int*)((nint)array + 8);

@@ -14,12 +14,12 @@ internal partial class Module
 
   public static unsafe sbyte* GetString(ATL.af* str)
   {
-    return *(sbyte**)str;
+    return (sbyte*)*(int*)str;
   }
 
   public static unsafe ATL.n* TrimRight(ATL.n* str)
   {
-    sbyte* text = *(sbyte**)str;
+    sbyte* text = (sbyte*)*(int*)str;
     sbyte* trailing = null;
     sbyte ch = *text;
 
@@ -41,7 +41,7 @@ internal partial class Module
       }
       while ( ch != 0 );
       if ( trailing != null )
-        ckd((ATL.af*)str, (int)(trailing - *(sbyte**)str));
+        ckd((ATL.af*)str, (int)(trailing - (sbyte*)*(int*)str));
     }
     return str;
   }
@@ -49,19 +49,19 @@ internal partial class Module
   public static unsafe ATL.n* SpanExcluding(ATL.n* str, ATL.n* result, sbyte* pszCharSet)
   {
     if ( pszCharSet == null )
-      cie(-2147024809);
+      ThrowOleException(-2147024809);
 
-    cjh(str, result, (int)_mbscspn(*(byte**)str, (byte*)pszCharSet));
+    cjh(str, result, (int)_mbscspn((byte*)*(int*)str, (byte*)pszCharSet));
     return result;
   }
 
   public static unsafe sbyte* GetWritableString(ATL.af* str)
   {
-    byte* data = *(byte**)str - 16;
+    byte* data = (byte*)*(int*)str - 16;
 
     if ( *(int*)(data + 12) > 1 )
       chx(str, *(int*)(data + 4));
-    return *(sbyte**)str;
+    return (sbyte*)*(int*)str;
   }
 
   public static unsafe sbyte* NextChar(sbyte* p)
@@ -96,7 +96,8 @@ internal partial class Module
 
   public static unsafe int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow)
   {
-    System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
+    if (System.Threading.Thread.CurrentThread.GetApartmentState() != System.Threading.ApartmentState.STA)
+      System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
     System.Windows.Forms.Application.Run(new TrkMaker.Form1());
     return 0;
   }
@@ -157,17 +158,17 @@ internal partial class Module
 
   public static unsafe int CompareNoCase(ATL.n* str, sbyte* psz)
   {
-    return _mbsicmp(*(byte**)str, (byte*)psz);
+    return _mbsicmp((byte*)*(int*)str, (byte*)psz);
   }
 
   public static unsafe bool StringEquals(ATL.n* str1, sbyte* psz2)
   {
-    return _mbscmp(*(byte**)str1, (byte*)psz2) == 0;
+    return _mbscmp((byte*)*(int*)str1, (byte*)psz2) == 0;
   }
 
   public static unsafe int Compare(ATL.n* str, sbyte* psz)
   {
-    return _mbscmp(*(byte**)str, (byte*)psz);
+    return _mbscmp((byte*)*(int*)str, (byte*)psz);
   }
 
   public static unsafe int CompareNoCase(sbyte* pszA, sbyte* pszB)
@@ -226,7 +227,7 @@ internal partial class Module
 
   public static unsafe int CompareElements(ATL.n* pElement1, sbyte** pElement2)
   {
-    return _mbscmp(*(byte**)pElement1, (byte*)*pElement2) == 0 ? 1 : 0;
+    return _mbscmp((byte*)*(int*)pElement1, (byte*)*pElement2) == 0 ? 1 : 0;
   }
 
   public static unsafe du.CAssoc* InitAssoc(du.CAssoc* assoc, sbyte* key)
@@ -384,7 +385,7 @@ internal partial class Module
         return;
       }
 
-      face = *(byte**)((byte*)faces + 4) + offset;
+      face = (byte*)*(int*)((byte*)faces + 4) + offset;
       if ( *(int*)(face + 148) == 0 && (bUpdateOnly == 0 || *(int*)(face + 140) == 0) )
         crd((CGlFace*)face, Pts);
 
@@ -413,7 +414,7 @@ internal partial class Module
         return 1;
       }
 
-      data = *(byte**)((byte*)points + 4);
+      data = (byte*)*(int*)((byte*)points + 4);
       point = (CGlPoint*)(data + index * 112);
       for ( uint j = i + 1; j < count; j++ )
       {
@@ -447,7 +448,7 @@ internal partial class Module
         return;
       }
 
-      face = *(byte**)((byte*)faces + 4) + offset;
+      face = (byte*)*(int*)((byte*)faces + 4) + offset;
       if ( *(int*)(face + 148) == 0 )
       {
         *(float*)(face + 124) = 0f;
@@ -463,7 +464,7 @@ internal partial class Module
             return;
           }
 
-          point = *(byte**)((byte*)Pts + 4) + pointIndex * 112;
+          point = (byte*)*(int*)((byte*)Pts + 4) + pointIndex * 112;
           *(float*)(point + 24) = 0f;
           *(float*)(point + 28) = 0f;
           *(float*)(point + 32) = 1f;
@@ -634,7 +635,7 @@ internal partial class Module
           return;
         }
 
-        item = *(byte**)((byte*)a + 4) + offset;
+        item = (byte*)*(int*)((byte*)a + 4) + offset;
         if ( Zrot != 0d )
         {
           value = *(float*)(item + 20) * cosZ + *(float*)(item + 16) * sinZ;
@@ -744,7 +745,7 @@ internal partial class Module
           return;
         }
 
-        item = *(byte**)((byte*)a + 4) + offset;
+        item = (byte*)*(int*)((byte*)a + 4) + offset;
         *(float*)(item + 12) = *(float*)(item + 12) * sx;
         *(float*)(item + 16) = *(float*)(item + 16) * sy;
         *(float*)(item + 20) = *(float*)(item + 20) * sz;
@@ -780,7 +781,7 @@ internal partial class Module
         return;
       }
 
-      item = *(byte**)((byte*)a + 4) + offset;
+      item = (byte*)*(int*)((byte*)a + 4) + offset;
       *(float*)(item + 24) = 0f;
       *(float*)(item + 28) = 0f;
       *(float*)(item + 32) = 0f;
@@ -806,7 +807,7 @@ internal partial class Module
         return;
       }
 
-      item = *(byte**)((byte*)a + 4) + offset;
+      item = (byte*)*(int*)((byte*)a + 4) + offset;
       if ( bXAxis != 0 )
       {
         *(float*)(item + 12) = *(float*)(item + 12) * -1f;
@@ -845,13 +846,13 @@ internal partial class Module
         return;
       }
 
-      face = *(byte**)((byte*)arFaces + 4) + offset;
+      face = (byte*)*(int*)((byte*)arFaces + 4) + offset;
       for ( int i = 0; i < *(int*)(face + 80); i++ )
       {
         pointIndex = ((int*)(face + 84))[i];
         if ( pointIndex >= 0 && pointIndex < *(int*)((byte*)a + 8) )
         {
-          point = *(byte**)((byte*)a + 4) + pointIndex * 112;
+          point = (byte*)*(int*)((byte*)a + 4) + pointIndex * 112;
           if ( *(point + 36) == 0 )
           {
             *(float*)(point + 24) = *(float*)(face + 124);

@@ -286,5 +286,122 @@ namespace TrkMaker
         {
             Close();
         }
+
+        private void buttonOpenXML_Click(object sender, System.EventArgs e)
+        {
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*";
+            if (openFileDialog.ShowDialog(this) == DialogResult.OK) {
+                OpenXML(openFileDialog.FileName);
+            }
+        }
+
+        /// <summary>
+        /// Opens an editor on an XML document, as NewXML_Click does with an empty name.
+        /// </summary>
+        internal TrkMakerEdit OpenXML(string fileName)
+        {
+            TrkMakerEdit trkMakerEdit = new TrkMakerEdit(this);
+            trkMakerEdit.m_XMLFileName = fileName;
+            trkMakerEdit.Text = fileName;
+            trkMakerEdit.Show();
+            return trkMakerEdit;
+        }
+
+        private void Form1_HelpRequested(object sender, HelpEventArgs hlpevent)
+        {
+            ShowHelp(this);
+            if (hlpevent != null) {
+                hlpevent.Handled = true;
+            }
+        }
+
+        /// <summary>
+        /// Shows the help text (the embedded resource TrkMaker.txt) in a read-only window.
+        /// </summary>
+        internal static void ShowHelp(IWin32Window owner)
+        {
+            TextBox text = new TextBox();
+            text.Multiline = true;
+            text.ReadOnly = true;
+            text.TabStop = false;
+            text.ScrollBars = ScrollBars.Vertical;
+            text.Dock = DockStyle.Fill;
+            text.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9);
+            using (System.IO.StreamReader reader = new System.IO.StreamReader(typeof(Form1).Assembly.GetManifestResourceStream("TrkMaker.TrkMaker.txt"))) {
+                text.Lines = reader.ReadToEnd().Replace("\r", "").Split('\n');
+            }
+            Button close = new Button();
+            close.Text = "Close";
+            close.DialogResult = DialogResult.OK;
+            close.Dock = DockStyle.Bottom;
+            using (Form form = new Form()) {
+                form.Text = "TrackMaker Help";
+                form.ClientSize = new System.Drawing.Size(600, 480);
+                form.StartPosition = FormStartPosition.CenterParent;
+                form.Controls.Add(text);
+                form.Controls.Add(close);
+                form.CancelButton = close;
+                form.ShowDialog(owner);
+            }
+        }
+
+        /// <summary>
+        /// Asks for a track file and the XML to write, and runs an import between them, showing its result.
+        /// </summary>
+        internal void RunImport(string inputFilter, Func<string, string, string> job)
+        {
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = inputFilter;
+            if (openFileDialog.ShowDialog(this) != DialogResult.OK) {
+                return;
+            }
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = "XML files (*.xml)|*.xml";
+            if (saveFileDialog.ShowDialog(this) == DialogResult.OK) {
+                Report(() => job(openFileDialog.FileName, saveFileDialog.FileName));
+            }
+        }
+
+        /// <summary>
+        /// Asks for an XML document and the file to write, and runs a conversion of that document, showing its result.
+        /// </summary>
+        internal void RunConversion(string outputFilter, Func<TrkDsc, string, string> job)
+        {
+            OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.Filter = "XML files (*.xml)|*.xml";
+            if (openFileDialog.ShowDialog(this) != DialogResult.OK) {
+                return;
+            }
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = outputFilter;
+            if (saveFileDialog.ShowDialog(this) == DialogResult.OK) {
+                Report(() => {
+                    TrkDsc doc = new TrkDsc();
+                    doc.ReadXml(openFileDialog.FileName);
+                    return job(doc, saveFileDialog.FileName);
+                });
+            }
+        }
+
+        private void Report(Func<string> job)
+        {
+            try {
+                MessageBox.Show(this, job(), Text);
+            } catch (Exception ex) {
+                MessageBox.Show(this, ex.Message, Text);
+            }
+        }
+
+        private void GplToXnl_Click(object sender, System.EventArgs e) { MessageBox.Show("GPL .TRK to XML: this conversion is not joined yet."); }
+        private void button1_Click(object sender, System.EventArgs e) { MessageBox.Show("Nascar .PTF to XML: this conversion is not joined yet."); }
+        private void Button2_click(object sender, System.EventArgs e) { MessageBox.Show("XML to PTF: this conversion is not joined yet."); }
+        private void XMLto3DS_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to 3DS: this conversion is not joined yet."); }
+        private void XMLtoMTS_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to F1 MTS: this conversion is not joined yet."); }
+        private void XMLtorFactor_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to rFactor: this conversion is not joined yet."); }
+        private void XmltoGTR_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to GTR: this conversion is not joined yet."); }
+        private void XMLtoGTL_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to GTL: this conversion is not joined yet."); }
+        private void Write3SE_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to 3SE: this conversion is not joined yet."); }
+        private void XMLtoGTR2_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to GTR2: this conversion is not joined yet."); }
     }
 }

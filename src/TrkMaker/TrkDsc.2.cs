@@ -19,10 +19,6 @@ namespace TrkMaker {
             /// <summary>
             ///Represents a strongly typed in-memory cache of data.
             ///</summary>
-            [global::System.Serializable()]
-            [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-            [global::System.ComponentModel.ToolboxItem(true)]
-            [global::System.Diagnostics.DebuggerStepThroughAttribute()]
             public partial class TrkDsc : DataSet {
 
                 
@@ -830,10 +826,6 @@ namespace TrkMaker {
                     /// </summary>
                     internal SectionDataTable(DataTable table) : 
                             base(table.TableName) {
-                        this.SectionRowChanged = null;
-                        this.SectionRowChanging = null;
-                        this.SectionRowDeleted = null;
-                        this.SectionRowDeleting = null;
                         if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
                             this.CaseSensitive = table.CaseSensitive;
                         }
@@ -853,10 +845,6 @@ namespace TrkMaker {
                     /// </summary>
                     internal SectionDataTable() : 
                             base("Section") {
-                        this.SectionRowChanged = null;
-                        this.SectionRowChanging = null;
-                        this.SectionRowDeleted = null;
-                        this.SectionRowDeleting = null;
                         InitClass();
                     }
                     
@@ -935,18 +923,6 @@ namespace TrkMaker {
                             return ((SectionRow)(this.Rows[index]));
                         }
                     }
-                    
-                    /// <summary>
-                    /// These typed section events are raised with the SectionRow and action of a
-                    /// change or deletion in this table.
-                    /// </summary>
-                    public event SectionRowChangeEventHandler SectionRowChanged;
-                    
-                    public event SectionRowChangeEventHandler SectionRowChanging;
-                    
-                    public event SectionRowChangeEventHandler SectionRowDeleted;
-                    
-                    public event SectionRowChangeEventHandler SectionRowDeleting;
                     
                     /// <summary>
                     /// Index is a ushort, from 0 to 65535, and Type is an sbyte, from -128 to 127,

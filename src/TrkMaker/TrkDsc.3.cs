@@ -1012,6 +1012,104 @@ namespace TrkMaker
         this.Rows.Add(ptfBumpRefRow);
         return ptfBumpRefRow;
       }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      public void AddPtfBumpRefRow(PtfBumpRefRow row)
+      {
+        this.Rows.Add(row);
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      public System.Collections.IEnumerator GetEnumerator()
+      {
+        return this.Rows.GetEnumerator();
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      public override DataTable Clone()
+      {
+        PtfBumpRefDataTable ptfBumpRefDataTable = (PtfBumpRefDataTable)base.Clone();
+        ptfBumpRefDataTable.InitVars();
+        return ptfBumpRefDataTable;
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      protected override DataTable CreateInstance()
+      {
+        return new PtfBumpRefDataTable();
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      internal void InitVars()
+      {
+        this.columnindex = base.Columns["index"];
+        this.columnlat_start = base.Columns["lat_start"];
+        this.columnlat_end = base.Columns["lat_end"];
+        this.columnSection_Id = base.Columns["Section_Id"];
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      private void InitClass()
+      {
+        this.columnindex = new DataColumn("index", typeof(long), null, MappingType.Element);
+        base.Columns.Add(this.columnindex);
+        this.columnlat_start = new DataColumn("lat_start", typeof(float), null, MappingType.Element);
+        base.Columns.Add(this.columnlat_start);
+        this.columnlat_end = new DataColumn("lat_end", typeof(float), null, MappingType.Element);
+        base.Columns.Add(this.columnlat_end);
+        this.columnSection_Id = new DataColumn("Section_Id", typeof(int), null, MappingType.Hidden);
+        base.Columns.Add(this.columnSection_Id);
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      public PtfBumpRefRow NewPtfBumpRefRow()
+      {
+        return (PtfBumpRefRow)this.NewRow();
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+      {
+        return new PtfBumpRefRow(builder);
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      protected override System.Type GetRowType()
+      {
+        return typeof(PtfBumpRefRow);
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      protected override void OnRowChanged(DataRowChangeEventArgs e)
+      {
+        base.OnRowChanged(e);
+        if (this.PtfBumpRefRowChanged != null)
+        {
+          this.PtfBumpRefRowChanged(this, new PtfBumpRefRowChangeEvent((PtfBumpRefRow)e.Row, e.Action));
+        }
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      protected override void OnRowChanging(DataRowChangeEventArgs e)
+      {
+        base.OnRowChanging(e);
+        if (this.PtfBumpRefRowChanging != null)
+        {
+          this.PtfBumpRefRowChanging(this, new PtfBumpRefRowChangeEvent((PtfBumpRefRow)e.Row, e.Action));
+        }
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      protected override void OnRowDeleted(DataRowChangeEventArgs e)
+      {
+        base.OnRowDeleted(e);
+        if (this.PtfBumpRefRowDeleted != null)
+        {
+          this.PtfBumpRefRowDeleted(this, new PtfBumpRefRowChangeEvent((PtfBumpRefRow)e.Row, e.Action));
+        }
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      protected override void OnRowDeleting(DataRowChangeEventArgs e)
+      {
+        base.OnRowDeleting(e);
+        if (this.PtfBumpRefRowDeleting != null)
+        {
+          this.PtfBumpRefRowDeleting(this, new PtfBumpRefRowChangeEvent((PtfBumpRefRow)e.Row, e.Action));
+        }
+      }
+      [global::System.Diagnostics.DebuggerNonUserCode]
+      public void RemovePtfBumpRefRow(PtfBumpRefRow row)
+      {
+        this.Rows.Remove(row);
+      }
     }
   }
 }

@@ -15,6 +15,150 @@ namespace TrkMaker {
 public partial class TrkDsc : DataSet {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class VerticalObjDataTable : DataTable, System.Collections.IEnumerable {
+        private DataColumn columnTitle;
+
+        private DataColumn columnLongSart;
+
+        private DataColumn columnLatStart;
+
+        private DataColumn columnLongEnd;
+
+        private DataColumn columnLatEnd;
+
+        private DataColumn columnElevation;
+
+        private DataColumn columnHeight;
+
+        private DataColumn columnMaterial;
+
+        private VerticalObjRowChangeEventHandler fey, fez, ffa, ffb;
+
+        internal VerticalObjDataTable(DataTable table) : 
+                base(table.TableName) {
+            if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                this.CaseSensitive = table.CaseSensitive;
+            }
+            if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                this.Locale = table.Locale;
+            }
+            if ((table.Namespace != table.DataSet.Namespace)) {
+                this.Namespace = table.Namespace;
+            }
+            this.Prefix = table.Prefix;
+            this.MinimumCapacity = table.MinimumCapacity;
+            this.DisplayExpression = table.DisplayExpression;
+        }
+
+        internal VerticalObjDataTable() : 
+                base("VerticalObj") {
+            this.InitClass();
+        }
+
+        [System.ComponentModel.Browsable(false)]
+        public int Count {
+            get {
+                return this.Rows.Count;
+            }
+        }
+
+        internal DataColumn TitleColumn {
+            get {
+                return this.columnTitle;
+            }
+        }
+
+        internal DataColumn LongSartColumn {
+            get {
+                return this.columnLongSart;
+            }
+        }
+
+        internal DataColumn LatStartColumn {
+            get {
+                return this.columnLatStart;
+            }
+        }
+
+        internal DataColumn LongEndColumn {
+            get {
+                return this.columnLongEnd;
+            }
+        }
+
+        internal DataColumn LatEndColumn {
+            get {
+                return this.columnLatEnd;
+            }
+        }
+
+        internal DataColumn ElevationColumn {
+            get {
+                return this.columnElevation;
+            }
+        }
+
+        internal DataColumn HeightColumn {
+            get {
+                return this.columnHeight;
+            }
+        }
+
+        internal DataColumn MaterialColumn {
+            get {
+                return this.columnMaterial;
+            }
+        }
+
+        public VerticalObjRow this[int index] {
+            get {
+                return ((VerticalObjRow)(this.Rows[index]));
+            }
+        }
+
+        public VerticalObjRow AddVerticalObjRow(string Title, float LongSart, float LatStart, float LongEnd, float LatEnd, float Elevation, float Height, string Material) {
+            VerticalObjRow rowVerticalObjRow = ((VerticalObjRow)(this.NewRow()));
+            rowVerticalObjRow.ItemArray = new object[] {
+                    Title,
+                    LongSart,
+                    LatStart,
+                    LongEnd,
+                    LatEnd,
+                    Elevation,
+                    Height,
+                    Material};
+            this.Rows.Add(rowVerticalObjRow);
+            return rowVerticalObjRow;
+        }
+
+        public void AddVerticalObjRow(VerticalObjRow row) {
+            this.Rows.Add(row);
+        }
+
+        public System.Collections.IEnumerator GetEnumerator() {
+            return this.Rows.GetEnumerator();
+        }
+
+        public override DataTable Clone() {
+            VerticalObjDataTable cln = ((VerticalObjDataTable)(base.Clone()));
+            cln.InitVars();
+            return cln;
+        }
+
+        protected override DataTable CreateInstance() {
+            return new VerticalObjDataTable();
+        }
+
+        internal void InitVars() {
+            this.columnTitle = base.Columns["Title"];
+            this.columnLongSart = base.Columns["LongSart"];
+            this.columnLatStart = base.Columns["LatStart"];
+            this.columnLongEnd = base.Columns["LongEnd"];
+            this.columnLatEnd = base.Columns["LatEnd"];
+            this.columnElevation = base.Columns["Elevation"];
+            this.columnHeight = base.Columns["Height"];
+            this.columnMaterial = base.Columns["Material"];
+        }
+
         /// <summary>
         /// Creates eight columns in a fixed order, so an ItemArray for this table reads as Title,
         /// LongSart, LatStart, LongEnd, LatEnd, Elevation, Height, Material, and reordering these
@@ -891,6 +1035,7 @@ public partial class TrkDsc : DataSet {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class TSODataTable : DataTable, System.Collections.IEnumerable {
+        private TSORowChangeEventHandler ffg, ffh, ffi, ffj;
         
         /// <summary>
         /// Column fields for the TSO table; like the other tables, the row properties index by

@@ -9,6 +9,7 @@ namespace TrkMaker {
     public partial class TrkDsc : global::System.Data.DataSet {
         
         public partial class SectionDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
+            private SectionRowChangeEventHandler fcy, fcz, fda, fdb;
 
             private void InitClass() {
                 this.columnIndex = new global::System.Data.DataColumn("Index", typeof(ushort), null, global::System.Data.MappingType.Element);

@@ -31,6 +31,7 @@ namespace TrkMaker
 		public string m_XMLFileName;
 		public System.Windows.Forms.DataGrid dataGrid1;
 		private System.Windows.Forms.ListBox listBox1;
+		private System.Windows.Forms.Button button1;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -67,6 +68,272 @@ namespace TrkMaker
 		}
 
 
+		/// <summary>
+		/// Required method for Designer support.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			dataGrid1 = new System.Windows.Forms.DataGrid();
+			listBox1 = new System.Windows.Forms.ListBox();
+			contextMenu1 = new System.Windows.Forms.ContextMenu();
+			menuItemCopy = new System.Windows.Forms.MenuItem();
+			menuItemPaste = new System.Windows.Forms.MenuItem();
+			buttonWriteXML = new System.Windows.Forms.Button();
+			ButtonUpdatePTF = new System.Windows.Forms.Button();
+			TsoFromPTF = new System.Windows.Forms.Button();
+			Write3DS = new System.Windows.Forms.Button();
+			WriteMTS = new System.Windows.Forms.Button();
+			WriteGTR = new System.Windows.Forms.Button();
+			WriterFactor = new System.Windows.Forms.Button();
+			WriteGTL = new System.Windows.Forms.Button();
+			Write3SE = new System.Windows.Forms.Button();
+			WriteAIW = new System.Windows.Forms.Button();
+			WriteGTR2 = new System.Windows.Forms.Button();
+			CamConverter = new System.Windows.Forms.Button();
+			button1 = new System.Windows.Forms.Button();
+			Help = new System.Windows.Forms.Button();
+			ButtonClose = new System.Windows.Forms.Button();
+			((System.ComponentModel.ISupportInitialize)dataGrid1).BeginInit();
+			SuspendLayout();
+			// 
+			// dataGrid1
+			// 
+			dataGrid1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			dataGrid1.DataMember = "";
+			dataGrid1.HeaderForeColor = System.Drawing.SystemColors.ControlText;
+			dataGrid1.Location = new System.Drawing.Point(0, 0);
+			dataGrid1.Name = "dataGrid1";
+			dataGrid1.Size = new System.Drawing.Size(620, 662);
+			dataGrid1.TabIndex = 0;
+			dataGrid1.MouseUp += new System.Windows.Forms.MouseEventHandler(dataGrid1_MouseUp);
+			// 
+			// listBox1
+			// 
+			listBox1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			listBox1.Location = new System.Drawing.Point(636, 4);
+			listBox1.Name = "listBox1";
+			listBox1.Size = new System.Drawing.Size(160, 258);
+			listBox1.TabIndex = 1;
+			listBox1.SelectedIndexChanged += new System.EventHandler(OnChangeTable);
+			// 
+			// contextMenu1
+			// 
+			contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuItemCopy, menuItemPaste });
+			contextMenu1.Popup += new System.EventHandler(contextMenu1_Popup);
+			// 
+			// menuItemCopy
+			// 
+			menuItemCopy.Index = 0;
+			menuItemCopy.Text = "Copy";
+			menuItemCopy.Click += new System.EventHandler(menuItemCopy_Click);
+			// 
+			// menuItemPaste
+			// 
+			menuItemPaste.Index = 1;
+			menuItemPaste.Text = "Paste";
+			menuItemPaste.Click += new System.EventHandler(menuItemPaste_Click);
+			// 
+			// buttonWriteXML
+			// 
+			buttonWriteXML.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			buttonWriteXML.Location = new System.Drawing.Point(636, 268);
+			buttonWriteXML.Name = "buttonWriteXML";
+			buttonWriteXML.Size = new System.Drawing.Size(160, 23);
+			buttonWriteXML.TabIndex = 2;
+			buttonWriteXML.Text = "Write XML";
+			buttonWriteXML.Click += new System.EventHandler(buttonWriteXML_Click);
+			// 
+			// ButtonUpdatePTF
+			// 
+			ButtonUpdatePTF.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			ButtonUpdatePTF.Location = new System.Drawing.Point(636, 294);
+			ButtonUpdatePTF.Name = "ButtonUpdatePTF";
+			ButtonUpdatePTF.Size = new System.Drawing.Size(160, 23);
+			ButtonUpdatePTF.TabIndex = 3;
+			ButtonUpdatePTF.Text = "Update PTF";
+			ButtonUpdatePTF.Click += new System.EventHandler(ButtonUpdatePTF_Click);
+			// 
+			// TsoFromPTF
+			// 
+			TsoFromPTF.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			TsoFromPTF.Location = new System.Drawing.Point(636, 320);
+			TsoFromPTF.Name = "TsoFromPTF";
+			TsoFromPTF.Size = new System.Drawing.Size(160, 23);
+			TsoFromPTF.TabIndex = 4;
+			TsoFromPTF.Text = "TSO from PTF";
+			TsoFromPTF.Click += new System.EventHandler(TsoFromPTF_Click);
+			// 
+			// Write3DS
+			// 
+			Write3DS.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			Write3DS.Location = new System.Drawing.Point(636, 346);
+			Write3DS.Name = "Write3DS";
+			Write3DS.Size = new System.Drawing.Size(160, 23);
+			Write3DS.TabIndex = 5;
+			Write3DS.Text = "3DS";
+			Write3DS.Click += new System.EventHandler(Write3DS_Click);
+			// 
+			// WriteMTS
+			// 
+			WriteMTS.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			WriteMTS.Location = new System.Drawing.Point(636, 372);
+			WriteMTS.Name = "WriteMTS";
+			WriteMTS.Size = new System.Drawing.Size(160, 23);
+			WriteMTS.TabIndex = 6;
+			WriteMTS.Text = "MTS";
+			WriteMTS.Click += new System.EventHandler(WriteMTS_Click);
+			// 
+			// WriteGTR
+			// 
+			WriteGTR.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			WriteGTR.Location = new System.Drawing.Point(636, 398);
+			WriteGTR.Name = "WriteGTR";
+			WriteGTR.Size = new System.Drawing.Size(160, 23);
+			WriteGTR.TabIndex = 7;
+			WriteGTR.Text = "GTR";
+			WriteGTR.Click += new System.EventHandler(WriteGTR_Click);
+			// 
+			// WriterFactor
+			// 
+			WriterFactor.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			WriterFactor.Location = new System.Drawing.Point(636, 424);
+			WriterFactor.Name = "WriterFactor";
+			WriterFactor.Size = new System.Drawing.Size(160, 23);
+			WriterFactor.TabIndex = 8;
+			WriterFactor.Text = "rFactor";
+			WriterFactor.Click += new System.EventHandler(WriterFactor_Click);
+			// 
+			// WriteGTL
+			// 
+			WriteGTL.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			WriteGTL.Location = new System.Drawing.Point(636, 450);
+			WriteGTL.Name = "WriteGTL";
+			WriteGTL.Size = new System.Drawing.Size(160, 23);
+			WriteGTL.TabIndex = 9;
+			WriteGTL.Text = "GTL";
+			WriteGTL.Click += new System.EventHandler(WriteGTL_Click);
+			// 
+			// Write3SE
+			// 
+			Write3SE.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			Write3SE.Location = new System.Drawing.Point(636, 476);
+			Write3SE.Name = "Write3SE";
+			Write3SE.Size = new System.Drawing.Size(160, 23);
+			Write3SE.TabIndex = 10;
+			Write3SE.Text = "3SE";
+			Write3SE.Click += new System.EventHandler(Write3SE_Click);
+			// 
+			// WriteAIW
+			// 
+			WriteAIW.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			WriteAIW.Location = new System.Drawing.Point(636, 502);
+			WriteAIW.Name = "WriteAIW";
+			WriteAIW.Size = new System.Drawing.Size(160, 23);
+			WriteAIW.TabIndex = 11;
+			WriteAIW.Text = "AIW";
+			WriteAIW.Click += new System.EventHandler(WriteAIW_Click);
+			// 
+			// WriteGTR2
+			// 
+			WriteGTR2.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			WriteGTR2.Location = new System.Drawing.Point(636, 528);
+			WriteGTR2.Name = "WriteGTR2";
+			WriteGTR2.Size = new System.Drawing.Size(160, 23);
+			WriteGTR2.TabIndex = 12;
+			WriteGTR2.Text = "GTR2";
+			WriteGTR2.Click += new System.EventHandler(WriteGTR2_Click);
+			// 
+			// CamConverter
+			// 
+			CamConverter.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			CamConverter.Location = new System.Drawing.Point(636, 554);
+			CamConverter.Name = "CamConverter";
+			CamConverter.Size = new System.Drawing.Size(160, 23);
+			CamConverter.TabIndex = 13;
+			CamConverter.Text = "CamConverter";
+			CamConverter.Click += new System.EventHandler(CamConverter_Click);
+			// 
+			// button1
+			// 
+			button1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			button1.Location = new System.Drawing.Point(636, 580);
+			button1.Name = "button1";
+			button1.Size = new System.Drawing.Size(160, 23);
+			button1.TabIndex = 14;
+			button1.Text = "Options";
+			button1.Click += new System.EventHandler(button1_Click);
+			// 
+			// Help
+			// 
+			Help.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			Help.Location = new System.Drawing.Point(636, 606);
+			Help.Name = "Help";
+			Help.Size = new System.Drawing.Size(160, 23);
+			Help.TabIndex = 15;
+			Help.Text = "Help";
+			Help.Click += new System.EventHandler(Help_Click);
+			// 
+			// ButtonClose
+			// 
+			ButtonClose.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			ButtonClose.Location = new System.Drawing.Point(636, 632);
+			ButtonClose.Name = "ButtonClose";
+			ButtonClose.Size = new System.Drawing.Size(160, 23);
+			ButtonClose.TabIndex = 16;
+			ButtonClose.Text = "Close";
+			ButtonClose.Click += new System.EventHandler(Close_Click);
+			// 
+			// TrkMakerEdit
+			// 
+			AutoScale = false;
+			ClientSize = new System.Drawing.Size(800, 662);
+			Controls.Add(ButtonClose);
+			Controls.Add(Help);
+			Controls.Add(button1);
+			Controls.Add(CamConverter);
+			Controls.Add(WriteGTR2);
+			Controls.Add(WriteAIW);
+			Controls.Add(Write3SE);
+			Controls.Add(WriteGTL);
+			Controls.Add(WriterFactor);
+			Controls.Add(WriteGTR);
+			Controls.Add(WriteMTS);
+			Controls.Add(Write3DS);
+			Controls.Add(TsoFromPTF);
+			Controls.Add(ButtonUpdatePTF);
+			Controls.Add(buttonWriteXML);
+			Controls.Add(listBox1);
+			Controls.Add(dataGrid1);
+			Name = "TrkMakerEdit";
+			Resize += new System.EventHandler(TrkMakerEdit_Resize);
+			HelpRequested += new System.Windows.Forms.HelpEventHandler(TrkMakerEdit_HelpRequested);
+			Load += new System.EventHandler(TrkMakerEdit_Load);
+			((System.ComponentModel.ISupportInitialize)dataGrid1).EndInit();
+			ResumeLayout(false);
+		}
+
+		private void TrkMakerEdit_Load(object sender, System.EventArgs e)
+		{
+			pDBase = new TrkDsc();
+			if (!string.IsNullOrEmpty(m_XMLFileName))
+			{
+				try
+				{
+					pDBase.ReadXml(m_XMLFileName);
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(this, ex.Message, m_XMLFileName);
+				}
+			}
+			foreach (DataTable pTable in pDBase.Tables)
+			{
+				listBox1.Items.Add(pTable.TableName);
+			}
+			// The grid always shows a table: Mono's DataGrid fails on losing the focus with none.
+			listBox1.SelectedIndex = 0;
+		}
+
 		private void OnChangeTable(object sender, System.EventArgs e)
 		{
 
@@ -86,6 +353,83 @@ namespace TrkMaker
 		{
 			TrkMakerOptions pTrkMakerOptions = new TrkMakerOptions();
 			pTrkMakerOptions.ShowDialog();
+		}
+
+		private void buttonWriteXML_Click(object sender, System.EventArgs e)
+		{
+			SaveFileDialog pSaveFileDialog = new SaveFileDialog();
+			pSaveFileDialog.Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*";
+			pSaveFileDialog.FileName = m_XMLFileName;
+			if (pSaveFileDialog.ShowDialog(this) == DialogResult.OK)
+			{
+				try
+				{
+					WriteXML(pSaveFileDialog.FileName);
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(this, ex.Message, "Write XML");
+				}
+			}
+		}
+
+		/// <summary>
+		/// Writes the document to an XML file, which becomes the editor's file.
+		/// </summary>
+		internal void WriteXML(string FileName)
+		{
+			if (dataGrid1.DataSource != null)
+			{
+				BindingContext[dataGrid1.DataSource, dataGrid1.DataMember].EndCurrentEdit();
+			}
+			pDBase.WriteXml(FileName);
+			m_XMLFileName = FileName;
+			Text = FileName;
+		}
+
+		/// <summary>
+		/// Asks for the file to write and runs a conversion of the loaded document into it, showing its result.
+		/// </summary>
+		internal void RunConversion(string outputFilter, Func<TrkDsc, string, string> job)
+		{
+			SaveFileDialog pSaveFileDialog = new SaveFileDialog();
+			pSaveFileDialog.Filter = outputFilter;
+			if (pSaveFileDialog.ShowDialog(this) == DialogResult.OK)
+			{
+				try
+				{
+					if (dataGrid1.DataSource != null)
+					{
+						BindingContext[dataGrid1.DataSource, dataGrid1.DataMember].EndCurrentEdit();
+					}
+					MessageBox.Show(this, job(pDBase, pSaveFileDialog.FileName), Text);
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(this, ex.Message, Text);
+				}
+			}
+		}
+
+		private void ButtonUpdatePTF_Click(object sender, System.EventArgs e) { MessageBox.Show("Update PTF: this conversion is not joined yet."); }
+		private void TsoFromPTF_Click(object sender, System.EventArgs e) { MessageBox.Show("TSO from PTF: this conversion is not joined yet."); }
+		private void Write3DS_Click(object sender, System.EventArgs e) { MessageBox.Show("3DS: this conversion is not joined yet."); }
+		private void WriteMTS_Click(object sender, System.EventArgs e) { MessageBox.Show("MTS: this conversion is not joined yet."); }
+		private void WriteGTR_Click(object sender, System.EventArgs e) { MessageBox.Show("GTR: this conversion is not joined yet."); }
+		private void WriterFactor_Click(object sender, System.EventArgs e) { MessageBox.Show("rFactor: this conversion is not joined yet."); }
+		private void WriteGTL_Click(object sender, System.EventArgs e) { MessageBox.Show("GTL: this conversion is not joined yet."); }
+		private void Write3SE_Click(object sender, System.EventArgs e) { MessageBox.Show("3SE: this conversion is not joined yet."); }
+		private void WriteAIW_Click(object sender, System.EventArgs e) { MessageBox.Show("AIW: this conversion is not joined yet."); }
+		private void WriteGTR2_Click(object sender, System.EventArgs e) { MessageBox.Show("GTR2: this conversion is not joined yet."); }
+		private void CamConverter_Click(object sender, System.EventArgs e) { MessageBox.Show("CamConverter: this conversion is not joined yet."); }
+
+		private void TrkMakerEdit_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
+		{
+			Form1.ShowHelp(this);
+			if (hlpevent != null)
+			{
+				hlpevent.Handled = true;
+			}
 		}
 
 		private void Help_Click(object sender, System.EventArgs e)
@@ -205,6 +549,43 @@ namespace TrkMaker
 					while (i < pDataRow.ItemArray.Length);
 				}
 				System.Windows.Forms.Clipboard.SetDataObject(result);
+			}
+		}
+
+		// The inverse of menuItemCopy_Click: the clipboard's fields go into the current row.
+		// The hidden key columns keep their values, so the row stays in its place.
+		private void menuItemPaste_Click(object sender, System.EventArgs e)
+		{
+			DataTable pDataTable = null;
+			DataRow pParentRow = null;
+			DataRow pDataRow = null;
+			CurrencyManager pCurrency = null;
+			DataView pDataView = null;
+
+			string Clip = System.Windows.Forms.Clipboard.GetText();
+			if (Clip.Length > 0 && GetCurrency(ref pCurrency, ref pDataView, ref pDataTable, ref pDataRow, ref pParentRow, -1) && pDataRow != null)
+			{
+				string[] Fields = Clip.Split('\t');
+				try
+				{
+					pDataRow.BeginEdit();
+					for (int i = 0; i < Fields.Length && i < pDataTable.Columns.Count; i++)
+					{
+						DataColumn pColumn = pDataTable.Columns[i];
+						if (pColumn.ColumnMapping != MappingType.Hidden)
+						{
+							string Dump = Fields[i].Replace('|', ' ');
+							pDataRow[i] = Dump.Length == 0 ? DBNull.Value : Convert.ChangeType(Dump, pColumn.DataType);
+						}
+					}
+					pDataRow.EndEdit();
+					dataGrid1.Invalidate();
+				}
+				catch (Exception ex)
+				{
+					pDataRow.CancelEdit();
+					MessageBox.Show(this, ex.Message, "Paste");
+				}
 			}
 		}
 	}

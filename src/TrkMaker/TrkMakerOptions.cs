@@ -14,6 +14,11 @@ namespace TrkMaker
         private CheckBox AutoMaterialNames;
         private System.ComponentModel.Container components;
 
+        /// <summary>Setting names of the three options, read by the jobs they name.</summary>
+        public const string TsoXYZSetting = "TsoXYZ";
+        public const string GplTrkSetting = "GplTrk";
+        public const string AutoMaterialNamesSetting = "AutoMaterialNames";
+
         public TrkMakerOptions()
         {
             InitializeComponent();
@@ -92,6 +97,22 @@ namespace TrkMaker
             Load += new System.EventHandler(TrkMakerOptions_Load);
             Closed += new System.EventHandler(TrkMakerOptions_Closed);
             ResumeLayout(false);
+        }
+
+        private void TrkMakerOptions_Load(object sender, System.EventArgs e)
+        {
+            checkBox1.Checked = Module.ReadRegistrySetting(TsoXYZSetting, 0) != 0;
+            CheckGPL.Checked = Module.ReadRegistrySetting(GplTrkSetting, 0) != 0;
+            AutoMaterialNames.Checked = Module.ReadRegistrySetting(AutoMaterialNamesSetting, 0) != 0;
+        }
+
+        private void TrkMakerOptions_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            if (DialogResult == DialogResult.OK) {
+                Module.WriteRegistrySetting(TsoXYZSetting, checkBox1.Checked ? 1 : 0);
+                Module.WriteRegistrySetting(GplTrkSetting, CheckGPL.Checked ? 1 : 0);
+                Module.WriteRegistrySetting(AutoMaterialNamesSetting, AutoMaterialNames.Checked ? 1 : 0);
+            }
         }
 
         private void TrkMakerOptions_Closed(object sender, System.EventArgs e)
