@@ -176,7 +176,9 @@ internal partial class Module {
 				}
 				p = (gmtr_write_material*)(*(int*)((nint)czGmtFile + 4) + nOffs2);
 				cuq((CGlMaterial*)(p), (CGlMaterial*)(nOffs + *(int*)((nint)a + 940 + 4) + 32));
-				clf((ATL.n*)((nint)p + 16));
+				if (bRfactor != 0) {
+					clf((ATL.n*)((nint)p + 16));
+				}
 				cxk(a, p);
 				nIndex += 1;
 				nOffs2 += 1372;
@@ -624,10 +626,14 @@ internal partial class Module {
 		return (sbyte*)(*(int*)((nint)a + 8) + unchecked((int)(Offs)));
 	}
 
+	/// <summary>Writes the atom's chunk header: its id (u16 +0) and length, 6 + its data length (+4).</summary>
 	public static unsafe void dau(CZMaxAtom* a, CFile* f) {
+		FileWriteChunkHeader(f, *(ushort*)a, (uint)(*(int*)((nint)a + 4) + 6));
 	}
 
+	/// <summary>Writes the atom's data: its length (+4) in bytes from its address (+8).</summary>
 	public static unsafe void dav(CZMaxAtom* a, CFile* f) {
+		FileWrite(f, dat(a, 0), (uint)*(int*)((nint)a + 4));
 	}
 
 	public static unsafe void day(ft* a) {
@@ -804,7 +810,17 @@ internal partial class Module {
 		return *(ushort*)((nint)a + 32);
 	}
 
+	/// <summary>
+	/// Writes a mesh part as its chunk (id u16 +32): header with the length its size function gives plus the
+	/// sub-chunks that follow it (+28), the u16 count, then the records from +4 (12, 8 or 8 bytes each).
+	/// </summary>
 	public static unsafe void dcs(CZMaxObj* a, CFile* f) {
+		ushort id = dcq(a);
+		uint size = id == 0x4110 ? dcv((CZMaxObjTriVertexl*)a) : id == 0x4140 ? dcz((CZMaxObjMappingCoords*)a) : dde((CZMaxObjTriFacel*)a);
+		FileWriteChunkHeader(f, id, size + (uint)*(int*)((nint)a + 28));
+		ushort count = (ushort)((size - 8) / (id == 0x4110 ? 12u : 8u));
+		FileWrite(f, &count, 2);
+		FileWrite(f, (void*)*(int*)((nint)a + 4), size - 8);
 	}
 
 	public static unsafe uint dcv(CZMaxObjTriVertexl* a) {

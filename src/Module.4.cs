@@ -676,6 +676,8 @@ internal unsafe partial class Module
             {
                 AfxThrowInvalidArgException();
             }
+            float* point = (float*)(*(int*)((byte*)&obj->m_gl_facet_points + 4) + i * 112 + 12);
+            dss(obj, (float)(obj->m_d_user_length * i / num_facets), 0, point, point + 1, point + 2, 0, 0, 0);
         }
     }
     public static void dqx(CN5ObjAn* obj)

@@ -486,7 +486,25 @@ internal partial class Module {
         cjl((ATL.af*)((nint)target + 96), (ATL.af*)((nint)source + 96));
         return target;
     }
+    /// <summary>
+    /// Places Insert where SetPlacement left ptf (track position at 464, lateral at 480, angle at 472) and
+    /// appends it to inserts: x and y at 32 and 36 become the world position there (scaled by baa when bMetres
+    /// is set), the track's z is added to the elevation at 40, and the yaw at 44 becomes the track bearing
+    /// there plus the angle, in degrees.
+    /// </summary>
     public static unsafe void AddInsert(CN5Ptf* ptf, CGlInsert* Insert, CGlInsertArray* inserts, int bMetres) {
+        double lng = *(double*)((nint)ptf + 464);
+        double x, y, z;
+        if (bMetres != 0) {
+            GetScaledPosition(ptf, lng, *(double*)((nint)ptf + 480), &x, &y, &z);
+        } else {
+            dzx(ptf, lng, *(double*)((nint)ptf + 480), &x, &y, &z);
+        }
+        *(float*)((nint)Insert + 32) = (float)x;
+        *(float*)((nint)Insert + 36) = (float)y;
+        *(float*)((nint)Insert + 40) = (float)(*(float*)((nint)Insert + 40) + z);
+        *(float*)((nint)Insert + 44) = (float)((TrackBearing(ptf, lng) + *(double*)((nint)ptf + 472)) * bbo);
+        AddInsert((aq*)inserts, Insert);
     }
     /// <summary>
     /// Writes Length to offset 464, AngleRadians to 472 and lateral to 480 of ptf. The angle sits

@@ -1,6 +1,279 @@
-// The GPL .TRK side: the track-position evaluator and its inverse, in track units (19685 a metre).
+// The GPL .TRK side: loading a CNTrk (inside its CNTrkGplDb) from the file, the track-position evaluator
+// and its inverse in track units (19685 a metre), and the job that writes the track document as XML.
+// CNTrk: +4 section headers (hg), +24 bank doubles (gu), +64 tractions (gw), +84 AFlags, +88, +92 TAbort.
+// CNTrkGplDb: the CNTrk, then +96 walls (bo), +116 tractions (bp), +136 banks (bq), +156 track bits (br),
+// +176 wall textures (ay), +196 traction textures (ax). The README's "GPL .TRK" section gives the file.
+using System;
+using System.IO;
+
 internal unsafe partial class Module
 {
-    public static void ekl(CNTrk* a, int pos, int LeftRight, double* x, double* y, double* z, int bExtendSlopes) => throw new System.NotImplementedException();
-    public static void elo(CNTrk* a, int XPos, int YPos, int ZPos, double* DLong, double* DLat, double* Dz) => throw new System.NotImplementedException();
+    /// <summary>Metres per track unit (1/19685).</summary>
+    private const double TrkMetre = 5.08001016002032e-05;
+
+    private delegate void ArraySerializer(void* array, CArchive* ar);
+
+    /// <summary>
+    /// Loads a .TRK into a new CNTrkGplDb in the arena and returns its CNTrk. The option "GPL .TRK
+    /// create by GPLTRK" says whether the file holds the _n1trk block (walls, tractions, banks, track bits).
+    /// A file cut short throws EndOfStreamException.
+    /// </summary>
+    public static CNTrk* LoadTrk(string fileName)
+    {
+        bool gplTrk = ReadRegistrySetting(TrkMaker.TrkMakerOptions.GplTrkSetting, 0) != 0;
+        byte* db = (byte*)@new(216);
+        using (FileStream stream = File.OpenRead(fileName))
+        {
+            CArchive* ar = OpenArchive(stream, true);
+            try
+            {
+                ReadExactly(ar, db + 84, 12);
+                LoadArray(ar, db + 4, 52, (p, r) => SerializeSectionHeaders((hg*)p, r));
+                LoadArray(ar, db + 24, 8, (p, r) => Serialize((gu*)p, r));
+                LoadArray(ar, db + 64, 32, (p, r) => SerializeTraction4Array((gw*)p, r));
+                if (gplTrk)
+                {
+                    LoadArray(ar, db + 96, 20, (p, r) => SerializeWallArray((bo*)p, r));
+                    LoadArray(ar, db + 116, 12, (p, r) => SerializeTractionArray((bp*)p, r));
+                    LoadArray(ar, db + 136, 32, (p, r) => SerializeBankArray((bq*)p, r));
+                    LoadArray(ar, db + 156, 112, (p, r) => SerializeTrackBitArray((br*)p, r));
+                }
+                LoadTextureTable(ar, db + 176, true);
+                LoadTextureTable(ar, db + 196, false);
+            }
+            finally
+            {
+                CloseArchive(ar);
+            }
+        }
+        return (CNTrk*)db;
+    }
+
+    /// <summary>Serializes one array from the archive and checks that its records were all there.</summary>
+    private static void LoadArray(CArchive* ar, void* array, int stride, ArraySerializer serialize)
+    {
+        Stream stream = StreamOf(ar->m_p_file);
+        long before = stream.Position;
+        serialize(array, ar);
+        int count = *ArraySize(array);
+        if (stream.Position - before != (count < 0xFFFF ? 2 : 6) + (long)count * stride)
+            throw new EndOfStreamException("CArchive: unexpected end of file");
+    }
+
+    /// <summary>
+    /// Reads a texture table: a count, then per texture the SetWallTex / SetTractionTex arguments
+    /// (u16 Grip, int SubGrip, int Flags, float LongRes, float LatRes, name as a count and its bytes).
+    /// </summary>
+    private static void LoadTextureTable(CArchive* ar, void* texs, bool wall)
+    {
+        uint count = fad(ar);
+        byte* entry = stackalloc byte[18];
+        for (uint index = 0; index < count; index++)
+        {
+            ReadExactly(ar, entry, 18);
+            uint length = fad(ar);
+            sbyte* name = (sbyte*)@new(length + 1);
+            ReadExactly(ar, name, length);
+            string text = ToManaged(name);
+            free(name);
+            StoreTexture(texs, wall, *(ushort*)entry, *(int*)(entry + 2), *(int*)(entry + 6), *(float*)(entry + 10), *(float*)(entry + 14), text);
+        }
+    }
+
+    /// <summary>The section header at index.</summary>
+    private static _n3trk_sheader* TrkSection(CNTrk* a, int index)
+    {
+        return (_n3trk_sheader*)ElementAddress((byte*)a + 4, index, 52);
+    }
+
+    /// <summary>The traction at index.</summary>
+    private static _n4trk_traction* TrkTraction(CNTrk* a, int index)
+    {
+        return (_n4trk_traction*)ElementAddress((byte*)a + 64, index, 32);
+    }
+
+    /// <summary>The bank (lateral slope, height per lateral unit) at the start of a section; 0 where the file has none.</summary>
+    private static double TrkBank(CNTrk* a, int index)
+    {
+        return index < *ArraySize((byte*)a + 24) ? *(double*)(ArrayData((byte*)a + 24) + index * 8) : 0.0;
+    }
+
+    /// <summary>The lateral span of a section's tractions (false when it has none).</summary>
+    private static bool TrkSpan(CNTrk* a, _n3trk_sheader* sh, out double left, out double right)
+    {
+        left = double.MaxValue;
+        right = double.MinValue;
+        for (int index = 0; index < sh->m_n_tractions; index++)
+        {
+            _n4trk_traction* traction = TrkTraction(a, sh->m_first_traction + index);
+            left = Math.Min(left, Math.Min(traction->m_lat_start, traction->m_lat_end));
+            right = Math.Max(right, Math.Max(traction->m_lat_start, traction->m_lat_end));
+        }
+        return sh->m_n_tractions > 0;
+    }
+
+    /// <summary>
+    /// x, y, z (track units) of the point d along section index and lat to its left. The centre line is
+    /// straight, or an arc turning by the section's angle change; the height runs linearly to the next
+    /// section's, plus the bank times the lateral offset, which stays within the tractions unless bExtendSlopes.
+    /// </summary>
+    private static void TrkPoint(CNTrk* a, int index, double d, double lat, int bExtendSlopes, double* x, double* y, double* z)
+    {
+        int count = *ArraySize((byte*)a + 4);
+        _n3trk_sheader* sh = TrkSection(a, index);
+        _n3trk_sheader* next = TrkSection(a, (index + 1) % count);
+        double t = d / sh->m_length;
+        double heading0 = ekb(a, sh->m_heading);
+        double heading = heading0 + ekb(a, sh->m_angle_change) * t;
+        double cx, cy;
+        if (sh->m_angle_change == 0)
+        {
+            cx = sh->m_x + d * Math.Cos(heading0);
+            cy = sh->m_y + d * Math.Sin(heading0);
+        }
+        else
+        {
+            double radius = sh->m_length / ekb(a, sh->m_angle_change);
+            cx = sh->m_x + radius * (Math.Sin(heading) - Math.Sin(heading0));
+            cy = sh->m_y - radius * (Math.Cos(heading) - Math.Cos(heading0));
+        }
+        *x = cx - lat * Math.Sin(heading);
+        *y = cy + lat * Math.Cos(heading);
+        double left, right;
+        double slopeLat = bExtendSlopes == 0 && TrkSpan(a, sh, out left, out right) ? Math.Max(left, Math.Min(right, lat)) : lat;
+        double bank = TrkBank(a, index) + (TrkBank(a, (index + 1) % count) - TrkBank(a, index)) * t;
+        *z = sh->m_z + (next->m_z - sh->m_z) * t + bank * slopeLat;
+    }
+
+    /// <summary>
+    /// NGetSLocFast: x, y, z in track units of the point at longitude pos (wrapped onto the lap) and
+    /// lateral offset LeftRight (positive to the left), both in track units.
+    /// </summary>
+    public static void ekl(CNTrk* a, int pos, int LeftRight, double* x, double* y, double* z, int bExtendSlopes)
+    {
+        int count = *ArraySize((byte*)a + 4);
+        _n3trk_sheader* first = TrkSection(a, 0);
+        _n3trk_sheader* last = TrkSection(a, count - 1);
+        long lap = (long)last->m_start + last->m_length - first->m_start;
+        long along = ((long)pos - first->m_start) % lap;
+        if (along < 0)
+            along += lap;
+        int index = 0;
+        while (index < count - 1 && first->m_start + along >= TrkSection(a, index + 1)->m_start)
+            index++;
+        TrkPoint(a, index, first->m_start + along - TrkSection(a, index)->m_start, LeftRight, bExtendSlopes, x, y, z);
+    }
+
+    /// <summary>
+    /// The inverse of ekl: the longitude, latitude and height above the track (in metres, as ekk gives
+    /// its points) of x, y, z in track units, on the section whose length holds it nearest its centre line.
+    /// </summary>
+    public static void elo(CNTrk* a, int XPos, int YPos, int ZPos, double* DLong, double* DLat, double* Dz)
+    {
+        int count = *ArraySize((byte*)a + 4);
+        int best = 0;
+        double bestOutside = double.MaxValue, bestD = 0.0, bestLat = 0.0;
+        for (int index = 0; index < count; index++)
+        {
+            _n3trk_sheader* sh = TrkSection(a, index);
+            double heading0 = ekb(a, sh->m_heading);
+            double d, lat;
+            if (sh->m_angle_change == 0)
+            {
+                d = (XPos - sh->m_x) * Math.Cos(heading0) + (YPos - sh->m_y) * Math.Sin(heading0);
+                lat = (YPos - sh->m_y) * Math.Cos(heading0) - (XPos - sh->m_x) * Math.Sin(heading0);
+            }
+            else
+            {
+                double change = ekb(a, sh->m_angle_change);
+                double radius = sh->m_length / change, side = Math.Sign(radius);
+                double vx = XPos - (sh->m_x - radius * Math.Sin(heading0));
+                double vy = YPos - (sh->m_y + radius * Math.Cos(heading0));
+                double distance = Math.Sqrt(vx * vx + vy * vy);
+                double heading = Math.Atan2(side * vx, -side * vy);
+                d = (Math.IEEERemainder(heading - heading0 - change / 2, 2 * Math.PI) + change / 2) * radius;
+                lat = radius - side * distance;
+            }
+            double outside = d < 0 ? -d : d > sh->m_length ? d - sh->m_length : 0.0;
+            if (outside < bestOutside || outside == bestOutside && Math.Abs(lat) < Math.Abs(bestLat))
+            {
+                best = index;
+                bestOutside = outside;
+                bestD = Math.Max(0.0, Math.Min(sh->m_length, d));
+                bestLat = lat;
+            }
+        }
+        double x, y, z;
+        TrkPoint(a, best, bestD, bestLat, 1, &x, &y, &z);
+        *DLong = (TrkSection(a, best)->m_start + bestD) * TrkMetre;
+        *DLat = bestLat * TrkMetre;
+        *Dz = (ZPos - z) * TrkMetre;
+    }
+
+    /// <summary>
+    /// "GPL .TRK to XML": loads the .TRK and writes its track document (summary, a Section row per
+    /// section header, Traction rows per strip, a Contour row of each section's start, texture tables).
+    /// </summary>
+    public static string GplTrkToXml(string inputFile, string xmlFile)
+    {
+        CNTrk* trk;
+        try
+        {
+            trk = LoadTrk(inputFile);
+        }
+        catch (EndOfStreamException)
+        {
+            return Path.GetFileName(inputFile) + " is cut short: no XML written.";
+        }
+        if (*ArraySize((byte*)trk + 4) == 0)
+            return Path.GetFileName(inputFile) + " holds no track sections: no XML written.";
+        TrkMaker.TrkDsc doc = new TrkMaker.TrkDsc();
+        int strips, walls;
+        FillTrkDocument(doc, trk, Path.GetFileNameWithoutExtension(inputFile), out strips, out walls);
+        doc.WriteXml(xmlFile);
+        return string.Format("Read {0} sections, {1} strips and {2} walls from {3} into {4}.",
+            doc.Section.Count, strips, walls, Path.GetFileName(inputFile), Path.GetFileName(xmlFile));
+    }
+
+    /// <summary>The bridge from a loaded CNTrk into the rows of the track document (metres and degrees).</summary>
+    private static void FillTrkDocument(TrkMaker.TrkDsc doc, CNTrk* a, string name, out int strips, out int walls)
+    {
+        int count = *ArraySize((byte*)a + 4);
+        _n3trk_sheader* first = TrkSection(a, 0);
+        _n3trk_sheader* last = TrkSection(a, count - 1);
+        double length = ((long)last->m_start + last->m_length - first->m_start) * TrkMetre;
+        double heading0 = ekb(a, first->m_heading);
+        doc.TrackSummary.AddTrackSummaryRow(name, "", length, length * 0.0006213711922373339, first->m_x * TrkMetre,
+            first->m_y * TrkMetre, first->m_z * TrkMetre, heading0 * bbo, 0.0, false, 0.0, 5f, 5f, 5f);
+        strips = 0;
+        walls = 0;
+        for (int index = 0; index < count; index++)
+        {
+            _n3trk_sheader* sh = TrkSection(a, index);
+            double change = ekb(a, sh->m_angle_change);
+            TrkMaker.TrkDsc.SectionRow section = doc.Section.AddSectionRow((ushort)index, (sbyte)sh->m_type, sh->m_start * TrkMetre,
+                sh->m_length * TrkMetre, (ekb(a, sh->m_heading) - heading0) * bbo, change * bbo,
+                sh->m_angle_change == 0 ? 0.0 : sh->m_length * TrkMetre / change, 0.0);
+            int wallCount, tractionCount;
+            ejx(a, (_n4trk_sheader*)sh, &wallCount, &tractionCount);
+            for (int strip = 0; strip < tractionCount; strip++)
+            {
+                _n4trk_traction* t = TrkTraction(a, sh->m_first_traction + strip);
+                doc.Traction.AddTractionRow(t->m_lat_start * TrkMetre, t->m_lat_end * TrkMetre, (ushort)t->m_grip, t->m_texture_index,
+                    t->m_straighten != 0, (float)(t->m_height * TrkMetre), (float)(t->m_height_end * TrkMetre),
+                    (float)(t->m_width * TrkMetre), (float)(t->m_width_end * TrkMetre), section);
+            }
+            strips += tractionCount;
+            walls += wallCount;
+            double left, right, x, y, zLeft, zRight;
+            if (TrkSpan(a, sh, out left, out right))
+            {
+                TrkPoint(a, index, 0.0, left, 1, &x, &y, &zLeft);
+                TrkPoint(a, index, 0.0, right, 1, &x, &y, &zRight);
+                double grad = right > left ? (zRight - zLeft) / (right - left) : 0.0;
+                doc.Contour.AddContourRow(left * TrkMetre, zLeft * TrkMetre, grad, right * TrkMetre, zRight * TrkMetre, grad, section);
+            }
+        }
+        FillTextureTables(doc, (ax*)((byte*)a + 196), (ay*)((byte*)a + 176));
+    }
 }

@@ -1,4 +1,8 @@
-// The track model's missing operations: face normals and the face checks of a block update.
+// The track model that every mesh writer starts from: built from the track document, with its face
+// normals and the face checks of a block update.
+using System;
+using System.Data;
+
 internal unsafe partial class Module
 {
     /// <summary>
@@ -44,9 +48,304 @@ internal unsafe partial class Module
     /// texture (name CString +16). A point holds x, y, z at +12/+16/+20 (metres: x east, y north,
     /// z up), its normal at +24..+32 and u, v at +40/+44; a face holds its point count at +80,
     /// its point indices from +84, its material index at +4 and its normal at +124..+132.
+    /// Faces are quads (4 points, counter-clockwise seen from above, their u, v also as face
+    /// values +24/+28); FreeTrackModel releases what this builds.
     /// </summary>
-    public static void BuildTrackModel(TrkMaker.TrkDsc doc, at* blocks, ag* materials) => throw new System.NotImplementedException();
+    public static void BuildTrackModel(TrkMaker.TrkDsc doc, at* blocks, ag* materials)
+    {
+        DataRow summary = doc.TrackSummary.Rows.Count > 0 ? doc.TrackSummary.Rows[0] : null;
+        double longRes = Resolution(summary, "LongitudinalResolution");
+        double latRes = Resolution(summary, "LateralResolution");
+        double arcRes = Resolution(summary, "ArcResolution");
+        BuildMaterials(doc, materials);
 
-    /// <summary>Called by cpw when faces were newly flagged degenerate.</summary>
-    public static void cnt(CGlFaceArray* faces) => throw new System.NotImplementedException();
+        SectionFrame[] frames = SectionFrames(doc);
+        cgz(blocks, frames.Length, -1);
+        for (int k = 0; k < frames.Length; k++)
+        {
+            byte* block = (byte*)@new(756);
+            ConstructStrings(block, 0);
+            FromManaged((ATL.n*)block, "SEC" + k);
+            *(int*)(ArrayData(blocks) + k * 4) = (int)block;
+            foreach (TrkMaker.TrkDsc.TractionRow traction in frames[k].Row.GetTractionRows())
+                AddTractionStrip(doc, frames[k], traction, block, longRes, latRes, arcRes);
+        }
+        foreach (DataRow row in doc.VerticalObj.Rows)
+            AddTrackInsert(blocks, frames, Text(row, "Title"), Value(row, "LongSart", 0), Value(row, "LatStart", 0), Value(row, "Elevation", 0), 0, 0, 0, false);
+        foreach (DataRow row in doc.InfieldObj.Rows)
+            AddTrackInsert(blocks, frames, Text(row, "Title"), Value(row, "LongStart", 0), Value(row, "LatStart", 0), Value(row, "Elevation", 0), Value(row, "Angle", 0), 0, 0, false);
+        foreach (DataRow row in doc.OutfieldObj.Rows)
+            AddTrackInsert(blocks, frames, Text(row, "Title"), Value(row, "LongStart", 0), Value(row, "LatStart", 0), Value(row, "Elevation", 0), Value(row, "Angle", 0), 0, 0, false);
+        foreach (DataRow row in doc.TSO.Rows)
+            AddTrackInsert(blocks, frames, Text(row, "Name"), Value(row, "X", 0), Value(row, "Y", 0), Value(row, "Z", 0), Value(row, "A", 0), Value(row, "B", 0), Value(row, "C", 0),
+                Value(row, "WorldXYZ", 1) != 0, Value(row, "WorldAngle", 0) != 0);
+
+        for (int k = 0; k < frames.Length; k++)
+        {
+            byte* block = (byte*)*(int*)(ArrayData(blocks) + k * 4);
+            UpdateBlock((CGlBlock*)block);
+            ApplyFaceNormals((CGlPointArray*)(block + 296), (CGlFaceArray*)(block + 344));
+            BlockBounds(block);
+        }
+    }
+
+    /// <summary>Releases the blocks and materials of BuildTrackModel.</summary>
+    public static void FreeTrackModel(at* blocks, ag* materials)
+    {
+        for (int k = 0; k < GetArraySize(blocks); k++)
+        {
+            byte* block = (byte*)*(int*)(ArrayData(blocks) + k * 4);
+            ClearBlock((CGlBlock*)block);
+            DestructStrings(block, 0);
+            delete(block);
+        }
+        cgz(blocks, 0, -1);
+        cgj(materials, 0, -1);
+    }
+
+    /// <summary>
+    /// Removes the faces that cpw flagged degenerate (+148): the face array is compacted with
+    /// RemoveAt (ejo), the order of the others kept.
+    /// </summary>
+    public static void cnt(CGlFaceArray* faces)
+    {
+        for (int index = GetArraySize(faces) - 1; index >= 0; index--)
+        {
+            if (*(int*)(ArrayData(faces) + index * 172 + 148) != 0)
+                ejo((am*)faces, index, 1);
+        }
+    }
+
+    /// <summary>Where a section lies: start point and bearing (radians, anticlockwise from x), angle change (radians), radius, length, distance from the track start.</summary>
+    private struct SectionFrame
+    {
+        public TrkMaker.TrkDsc.SectionRow Row;
+        public double X, Y, Z, Bearing, Change, Radius, Length, Start;
+    }
+
+    /// <summary>
+    /// The sections in table order, chained: the first starts at the summary's origin, each next at
+    /// the end of the one before; a section's bearing is the summary's StartAngle plus its Angle_Start.
+    /// </summary>
+    private static SectionFrame[] SectionFrames(TrkMaker.TrkDsc doc)
+    {
+        DataRow summary = doc.TrackSummary.Rows.Count > 0 ? doc.TrackSummary.Rows[0] : null;
+        SectionFrame[] frames = new SectionFrame[doc.Section.Rows.Count];
+        double x = Value(summary, "X_Origin", 0), y = Value(summary, "Y_Origin", 0), start = 0;
+        for (int k = 0; k < frames.Length; k++)
+        {
+            DataRow row = doc.Section.Rows[k];
+            frames[k].Row = (TrkMaker.TrkDsc.SectionRow)row;
+            frames[k].X = x;
+            frames[k].Y = y;
+            frames[k].Z = Value(summary, "Z_Origin", 0);
+            frames[k].Bearing = (Value(summary, "StartAngle", 0) + Value(row, "Angle_Start", 0)) * ud;
+            frames[k].Change = Value(row, "Angle_Change", 0) * ud;
+            frames[k].Radius = Value(row, "Radius", 0);
+            frames[k].Length = Value(row, "Length", 0);
+            frames[k].Start = start;
+            CentreLine(frames[k], 1, 0, out x, out y, out _);
+            start += frames[k].Length;
+        }
+        return frames;
+    }
+
+    /// <summary>
+    /// The point at fraction t along a section, lat metres to the left of its centre line, and the
+    /// bearing there. A section with a radius is an arc (centre to the left for a positive radius,
+    /// as dqk places it), turning by t times the angle change; one without is straight.
+    /// </summary>
+    private static void CentreLine(SectionFrame s, double t, double lat, out double x, out double y, out double bearing)
+    {
+        bearing = s.Bearing + s.Change * t;
+        if (s.Radius != 0)
+        {
+            double startAngle = s.Bearing - 1.5707963250000001;
+            double centreX = s.X - Math.Cos(startAngle) * s.Radius;
+            double centreY = s.Y - Math.Sin(startAngle) * s.Radius;
+            x = centreX + Math.Cos(startAngle + s.Change * t) * s.Radius;
+            y = centreY + Math.Sin(startAngle + s.Change * t) * s.Radius;
+        }
+        else
+        {
+            x = s.X + Math.Cos(s.Bearing) * s.Length * t;
+            y = s.Y + Math.Sin(s.Bearing) * s.Length * t;
+        }
+        x -= Math.Sin(bearing) * lat;
+        y += Math.Cos(bearing) * lat;
+    }
+
+    /// <summary>
+    /// The ground height at fraction t and lateral lat of a section: its contours, each interpolated
+    /// from its start (Latitude, Z, Grad) to its end values, give z + grad * (lat - latitude) from the
+    /// nearest contour at or right of lat (a point right of every contour takes the rightmost); none give 0.
+    /// </summary>
+    private static double ContourZ(SectionFrame s, double t, double lat)
+    {
+        double bestLat = double.NaN, z = 0;
+        foreach (DataRow row in s.Row.GetContourRows())
+        {
+            double cLat = Lerp(Value(row, "Latitude", 0), Value(row, "Latitude_End", 0), t);
+            bool better = double.IsNaN(bestLat) || (cLat <= lat ? bestLat > lat || cLat > bestLat : bestLat > lat && cLat < bestLat);
+            if (!better)
+                continue;
+            bestLat = cLat;
+            z = Lerp(Value(row, "Z", 0), Value(row, "Z_End", 0), t) + Lerp(Value(row, "Grad", 0), Value(row, "Grad_End", 0), t) * (lat - cLat);
+        }
+        return z;
+    }
+
+    /// <summary>
+    /// One traction as a strip of quads: along the section in n steps (an arc: its angle change over
+    /// the arc resolution in degrees; a straight: its length over the longitudinal resolution), across
+    /// in m steps (the widest width over the lateral resolution), at least one each. The strip runs
+    /// from Lat_Start (at the section start) / Lat_End (at its end) leftwards over Width / WidthEnd,
+    /// raised by Height / HeightEnd over the contours; u, v are metres across / along over the LatRes /
+    /// LongRes of the traction's texture (TractionTex row TextureIndex, which is its material).
+    /// </summary>
+    private static void AddTractionStrip(TrkMaker.TrkDsc doc, SectionFrame s, DataRow traction, byte* block, double longRes, double latRes, double arcRes)
+    {
+        double latStart = Value(traction, "Lat_Start", 0), latEnd = Value(traction, "Lat_End", latStart);
+        double width = Value(traction, "Width", 0), widthEnd = Value(traction, "WidthEnd", width);
+        double height = Value(traction, "Height", 0), heightEnd = Value(traction, "HeightEnd", height);
+        int texture = (int)Value(traction, "TextureIndex", -1);
+        DataRow tex = texture >= 0 && texture < doc.TractionTex.Rows.Count ? doc.TractionTex.Rows[texture] : null;
+        double uRes = Value(tex, "LatRes", 1), vRes = Value(tex, "LongRes", 1);
+        uRes = uRes > 0 ? uRes : 1;
+        vRes = vRes > 0 ? vRes : 1;
+        int n = Math.Max(1, (int)Math.Ceiling(s.Radius != 0 ? Math.Abs(s.Change * bbo) / arcRes : s.Length / longRes - 1e-9));
+        int m = Math.Max(1, (int)Math.Ceiling(Math.Max(Math.Abs(width), Math.Abs(widthEnd)) / latRes - 1e-9));
+
+        al* points = (al*)(block + 296);
+        int first = GetArraySize(points);
+        cgp(points, first + (n + 1) * (m + 1), -1);
+        for (int i = 0; i <= n; i++)
+        {
+            double t = (double)i / n;
+            for (int j = 0; j <= m; j++)
+            {
+                double across = Lerp(width, widthEnd, t) * j / m;
+                double lat = Lerp(latStart, latEnd, t) + across;
+                byte* p = (byte*)GetPointAt(points, first + i * (m + 1) + j);
+                CentreLine(s, t, lat, out double x, out double y, out _);
+                *(float*)(p + 12) = (float)x;
+                *(float*)(p + 16) = (float)y;
+                *(float*)(p + 20) = (float)(s.Z + ContourZ(s, t, lat) + Lerp(height, heightEnd, t));
+                *(float*)(p + 40) = (float)(across / uRes);
+                *(float*)(p + 44) = (float)(s.Length * t / vRes);
+            }
+        }
+
+        am* faces = (am*)(block + 344);
+        int firstFace = GetArraySize(faces);
+        cgs(faces, firstFace + n * m, -1);
+        for (int i = 0; i < n; i++)
+        {
+            for (int j = 0; j < m; j++)
+            {
+                CGlFace* face = GetFaceItem(faces, firstFace + i * m + j);
+                *(int*)((byte*)face + 4) = tex != null ? texture : -1;
+                int corner = first + i * (m + 1) + j;
+                foreach (int index in new[] { corner, corner + m + 1, corner + m + 2, corner + 1 })
+                {
+                    AddPointIndex(face, index);
+                    AddUvValue(face, *(float*)((byte*)GetPointAt(points, index) + 40));
+                    AddUvValue(face, *(float*)((byte*)GetPointAt(points, index) + 44));
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The materials: one per TractionTex row and per WallTex row (named by TexName), then one per
+    /// Material row (named by Name), in that order. A material without a name is named "Material"
+    /// and its index when the option "Auto generate material names" is set.
+    /// </summary>
+    private static void BuildMaterials(TrkMaker.TrkDsc doc, ag* materials)
+    {
+        var names = new System.Collections.Generic.List<string>();
+        foreach (DataRow row in doc.TractionTex.Rows)
+            names.Add(Text(row, "TexName"));
+        foreach (DataRow row in doc.WallTex.Rows)
+            names.Add(Text(row, "TexName"));
+        foreach (DataRow row in doc.Material.Rows)
+            names.Add(Text(row, "Name"));
+        bool autoNames = ReadRegistrySetting(TrkMaker.TrkMakerOptions.AutoMaterialNamesSetting, 0) != 0;
+        cgj(materials, names.Count, -1);
+        for (int index = 0; index < names.Count; index++)
+        {
+            string name = names[index].Length == 0 && autoNames ? "Material" + index : names[index];
+            FromManaged((ATL.n*)(ArrayData(materials) + index * 376 + 16), name);
+        }
+    }
+
+    /// <summary>
+    /// Places an object as an insert (name +0, x, y, z +32/+36/+40, yaw, roll, pitch in degrees
+    /// +44/+48/+52) in the block of the section at its longitudinal position: at (long, lat) over the
+    /// contours plus elevation, turned by the track's bearing there unless worldAngle. An object given
+    /// in world x, y, z (worldXYZ) is placed there as is, in the first block.
+    /// </summary>
+    private static void AddTrackInsert(at* blocks, SectionFrame[] frames, string name, double along, double lat, double elevation, double yaw, double roll, double pitch, bool worldXYZ, bool worldAngle = false)
+    {
+        if (frames.Length == 0)
+            return;
+        int k = 0;
+        while (!worldXYZ && k + 1 < frames.Length && along >= frames[k + 1].Start)
+            k++;
+        double x = along, y = lat, z = elevation, bearing = frames[k].Bearing;
+        if (!worldXYZ)
+        {
+            double t = frames[k].Length != 0 ? (along - frames[k].Start) / frames[k].Length : 0;
+            CentreLine(frames[k], t, lat, out x, out y, out bearing);
+            z = frames[k].Z + ContourZ(frames[k], t, lat) + elevation;
+        }
+        aq* inserts = (aq*)(*(int*)(ArrayData(blocks) + k * 4) + 724);
+        int index = GetArraySize(inserts);
+        cgw(inserts, index + 1, -1);
+        byte* insert = ArrayData(inserts) + index * 88;
+        FromManaged((ATL.n*)insert, name);
+        *(float*)(insert + 32) = (float)x;
+        *(float*)(insert + 36) = (float)y;
+        *(float*)(insert + 40) = (float)z;
+        *(float*)(insert + 44) = (float)(yaw + (worldAngle ? 0 : bearing * bbo));
+        *(float*)(insert + 48) = (float)roll;
+        *(float*)(insert + 52) = (float)pitch;
+    }
+
+    /// <summary>The block's bounds: the least x, y, z of its points in the CGlPoint at +480, the greatest in the one at +592.</summary>
+    private static void BlockBounds(byte* block)
+    {
+        al* points = (al*)(block + 296);
+        for (int index = 0; index < GetArraySize(points); index++)
+        {
+            CGlPoint* point = GetPointAt(points, index);
+            MinPoint((CGlPoint*)(block + 480), index == 0 ? point : (CGlPoint*)(block + 480), point);
+            MaxPoint((CGlPoint*)(block + 592), index == 0 ? point : (CGlPoint*)(block + 592), point);
+        }
+    }
+
+    /// <summary>A resolution of the track summary; 5.0 where it is missing or not positive.</summary>
+    private static double Resolution(DataRow summary, string column)
+    {
+        double value = Value(summary, column, 5.0);
+        return value > 0 ? value : 5.0;
+    }
+
+    /// <summary>A row's numeric (or bool) column; missing where the row, the column or the value is absent.</summary>
+    private static double Value(DataRow row, string column, double missing)
+    {
+        if (row == null || !row.Table.Columns.Contains(column) || row.IsNull(column))
+            return missing;
+        return Convert.ToDouble(row[column]);
+    }
+
+    /// <summary>A row's text column; "" where it is absent.</summary>
+    private static string Text(DataRow row, string column)
+    {
+        if (row == null || !row.Table.Columns.Contains(column) || row.IsNull(column))
+            return "";
+        return (string)row[column];
+    }
+
+    private static double Lerp(double start, double end, double t) => start + (end - start) * t;
 }

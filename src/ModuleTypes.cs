@@ -129,14 +129,15 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 56)] internal struct _gplcam { }
 [StructLayout(LayoutKind.Explicit, Size = 24)] internal struct _lpline { }
 [StructLayout(LayoutKind.Explicit, Size = 40)] internal struct _map_grip_entry { }
+/// <summary>An MTS object's transform: position x, z, y +0, angles y, x, z +12 (dgc), rotation matrix +24..+56 and flag +60 (dgb).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 64)] internal struct _mts_asm { }
 [StructLayout(LayoutKind.Explicit, Size = 32)] internal struct _n1trk_bank { }
 [StructLayout(LayoutKind.Explicit, Size = 12)] internal struct _n1trk_traction { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct _n1trk_wall { }
 [StructLayout(LayoutKind.Explicit, Size = 112)] internal struct _n1trkbit { }
-[StructLayout(LayoutKind.Explicit, Size = 52)] internal struct _n3trk_sheader { }
+[StructLayout(LayoutKind.Explicit, Size = 52)] internal struct _n3trk_sheader { [FieldOffset(0)] public int m_start; [FieldOffset(4)] public int m_length; [FieldOffset(8)] public int m_heading; [FieldOffset(12)] public int m_angle_change; [FieldOffset(16)] public int m_x; [FieldOffset(20)] public int m_y; [FieldOffset(24)] public int m_z; [FieldOffset(40)] public int m_n_tractions; [FieldOffset(44)] public int m_first_traction; [FieldOffset(48)] public int m_type; }
 [StructLayout(LayoutKind.Explicit, Size = 48)] internal struct _n4trk_sheader { }
-[StructLayout(LayoutKind.Explicit, Size = 32)] internal struct _n4trk_traction { }
+[StructLayout(LayoutKind.Explicit, Size = 32)] internal struct _n4trk_traction { [FieldOffset(0)] public int m_lat_start; [FieldOffset(4)] public int m_lat_end; [FieldOffset(8)] public int m_grip; [FieldOffset(12)] public ushort m_texture_index; [FieldOffset(14)] public ushort m_straighten; [FieldOffset(16)] public int m_height; [FieldOffset(20)] public int m_height_end; [FieldOffset(24)] public int m_width; [FieldOffset(28)] public int m_width_end; }
 [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct _ptf_wall_tex { }
 [StructLayout(LayoutKind.Explicit, Size = 48)] internal struct _track_section { }
 [StructLayout(LayoutKind.Explicit, Size = 104)] internal struct _track_summary { }
@@ -169,6 +170,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 24)] internal struct gmt_lighting_vectors { }
 [StructLayout(LayoutKind.Explicit, Size = 132)] internal struct gmtr_material { }
 [StructLayout(LayoutKind.Explicit, Size = 1372)] internal struct gmtr_write_material { }
+/// <summary>An entry of an MTS object's texture list: texture index +0, first face using it +4, number of faces using it +8.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 12)] internal struct mts_texture_ptrs { }
 [StructLayout(LayoutKind.Explicit, Size = 12)] internal struct uvpair { }
 [StructLayout(LayoutKind.Explicit, Size = 40)] internal struct VARS_TRACK_INFIELDOBJ { }
@@ -182,8 +184,9 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 216)] internal struct CNTrkGplDb { }
 [StructLayout(LayoutKind.Explicit, Size = 560)] internal struct CSim { }
 [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct CTrkMaker { }
-[StructLayout(LayoutKind.Explicit, Size = 4)] internal struct CZ3se { }
-[StructLayout(LayoutKind.Explicit, Size = 4)] internal struct CZ3sm { }
+/// <summary>CSim (points +540, faces +112) and the 3SE job's inputs: blocks at* +560, materials ag* +564, file name CString +568, track name CString +572; the title CString +576; faces cef wrote +580.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 584)] internal struct CZ3se { }
+[StructLayout(LayoutKind.Explicit, Size = 584)] internal struct CZ3sm { }
 [StructLayout(LayoutKind.Explicit, Size = 1140)] internal struct CZGmtFile { }
 [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct CZMax { }
 [StructLayout(LayoutKind.Explicit, Size = 12)] internal struct CZMaxAtom { }
@@ -192,11 +195,12 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 56)] internal struct CZMaxObjMappingCoords { }
 [StructLayout(LayoutKind.Explicit, Size = 48)] internal struct CZMaxObjTriFacel { }
 [StructLayout(LayoutKind.Explicit, Size = 56)] internal struct CZMaxObjTriVertexl { }
+/// <summary>The MTS writer: objects (ev of CMtsObj) +0, their transforms (ew of _mts_asm) +20, the current transform (int slot) +804.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 808)] internal struct CZMts { }
 [StructLayout(LayoutKind.Explicit, Size = 520)] internal struct CN5Ptf { }
 [StructLayout(LayoutKind.Explicit, Size = 568)] internal struct CN5PtfDb { }
 
-[StructLayout(LayoutKind.Explicit, Size = 64)] internal unsafe struct CN5Root { [FieldOffset(4)] private int _m_p_obj; public sbyte* m_p_obj { get { return (sbyte*)_m_p_obj; } set { _m_p_obj = (int)value; } } [FieldOffset(12)] public gm m_TempObjects; }
+[StructLayout(LayoutKind.Explicit, Size = 64)] internal unsafe struct CN5Root { [FieldOffset(4)] private int _m_p_obj; public sbyte* m_p_obj { get { return (sbyte*)_m_p_obj; } set { _m_p_obj = (int)value; } } [FieldOffset(8)] public uint m_n_obj_size; [FieldOffset(12)] public gm m_TempObjects; [FieldOffset(32)] public uint m_n_obj_capacity; }
 
 /// <summary>The N5 objects share one base: vtable 0, record pointer 4, owner 8, parent 12, children 16, type 36, an int at 72.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 76)]
@@ -269,7 +273,8 @@ internal unsafe struct CN5ObjFs
     [FieldOffset(16)] public gm m_Children;
     [FieldOffset(36)] public int m_n_obj_type;
 }
-[StructLayout(LayoutKind.Explicit, Size = 76)]
+/// <summary>The object group of a PTF: +140 the pointer array (gm) of its track-side objects.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 160)]
 internal unsafe struct CN5ObjGm
 {
     [FieldOffset(8)] private int _m_p_owner;
@@ -413,6 +418,7 @@ internal unsafe struct CN5ObjTf
     [FieldOffset(16)] public gm m_Children;
     [FieldOffset(36)] public int m_n_obj_type;
 }
+/// <summary>The track of a PTF: +76 name, +80 the version whose summary is read, +88 / +96 origin, +104 start bearing, +361 night, +362 ambient, +386 north-south angle.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 392)]
 internal unsafe struct CN5ObjTk
 {
@@ -423,7 +429,8 @@ internal unsafe struct CN5ObjTk
     [FieldOffset(16)] public gm m_Children;
     [FieldOffset(36)] public int m_n_obj_type;
 }
-[StructLayout(LayoutKind.Explicit, Size = 76)]
+/// <summary>The texture list of a PTF: +40 traction textures (ax), +60 wall textures (ay).</summary>
+[StructLayout(LayoutKind.Explicit, Size = 80)]
 internal unsafe struct CN5ObjTl
 {
     [FieldOffset(8)] private int _m_p_owner;
@@ -445,7 +452,8 @@ internal unsafe struct CN5ObjTo
     [FieldOffset(44)] public ATL.n m_2c;
     [FieldOffset(48)] public ATL.n m_tool_name;
 }
-[StructLayout(LayoutKind.Explicit, Size = 76)]
+/// <summary>A track-side object of a PTF: +40 its _vars_track_tso.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 112)]
 internal unsafe struct CN5ObjTs
 {
     [FieldOffset(8)] private int _m_p_owner;
@@ -499,6 +507,7 @@ internal unsafe struct CN5ObjWs
     [FieldOffset(64)] public float m_start_elevation;
     [FieldOffset(68)] public float m_end_elevation;
 }
+/// <summary>A cross-section of a PTF: +40 its tractions (aw), +60 its contours (av).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 188)]
 internal unsafe struct CN5ObjXs
 {

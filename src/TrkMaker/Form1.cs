@@ -393,15 +393,15 @@ namespace TrkMaker
             }
         }
 
-        private void GplToXnl_Click(object sender, System.EventArgs e) { MessageBox.Show("GPL .TRK to XML: this conversion is not joined yet."); }
-        private void button1_Click(object sender, System.EventArgs e) { MessageBox.Show("Nascar .PTF to XML: this conversion is not joined yet."); }
-        private void Button2_click(object sender, System.EventArgs e) { MessageBox.Show("XML to PTF: this conversion is not joined yet."); }
-        private void XMLto3DS_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to 3DS: this conversion is not joined yet."); }
-        private void XMLtoMTS_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to F1 MTS: this conversion is not joined yet."); }
-        private void XMLtorFactor_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to rFactor: this conversion is not joined yet."); }
-        private void XmltoGTR_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to GTR: this conversion is not joined yet."); }
-        private void XMLtoGTL_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to GTL: this conversion is not joined yet."); }
-        private void Write3SE_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to 3SE: this conversion is not joined yet."); }
-        private void XMLtoGTR2_Click(object sender, System.EventArgs e) { MessageBox.Show("XML to GTR2: this conversion is not joined yet."); }
+        private void GplToXnl_Click(object sender, System.EventArgs e) { RunImport("GPL track files (*.trk)|*.trk", Module.GplTrkToXml); }
+        private void button1_Click(object sender, System.EventArgs e) { RunImport("PTF files (*.ptf)|*.ptf", Module.ReadPtf); }
+        private void Button2_click(object sender, System.EventArgs e) { RunConversion("PTF files (*.ptf)|*.ptf", Module.WritePtf); }
+        private void XMLto3DS_Click(object sender, System.EventArgs e) { RunConversion("3DS files (*.3ds)|*.3ds", Module.WriteThreeDs); }
+        private void XMLtoMTS_Click(object sender, System.EventArgs e) { RunConversion("F1 MTS files (*.mts)|*.mts", Module.WriteMts); }
+        private void XMLtorFactor_Click(object sender, System.EventArgs e) { RunConversion("GMT files (*.gmt)|*.gmt", Module.WriteRfactorGmt); }
+        private void XmltoGTR_Click(object sender, System.EventArgs e) { RunConversion("GMT files (*.gmt)|*.gmt", Module.WriteGmt); }
+        private void XMLtoGTL_Click(object sender, System.EventArgs e) { RunConversion("GMT files (*.gmt)|*.gmt", Module.WriteGmt); }
+        private void Write3SE_Click(object sender, System.EventArgs e) { RunConversion("3SE files (*.3se)|*.3se", Module.WriteThreeSe); }
+        private void XMLtoGTR2_Click(object sender, System.EventArgs e) { RunConversion("GMT files (*.gmt)|*.gmt", Module.WriteGmt); }
     }
 }

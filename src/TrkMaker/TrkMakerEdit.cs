@@ -411,17 +411,17 @@ namespace TrkMaker
 			}
 		}
 
-		private void ButtonUpdatePTF_Click(object sender, System.EventArgs e) { MessageBox.Show("Update PTF: this conversion is not joined yet."); }
-		private void TsoFromPTF_Click(object sender, System.EventArgs e) { MessageBox.Show("TSO from PTF: this conversion is not joined yet."); }
-		private void Write3DS_Click(object sender, System.EventArgs e) { MessageBox.Show("3DS: this conversion is not joined yet."); }
-		private void WriteMTS_Click(object sender, System.EventArgs e) { MessageBox.Show("MTS: this conversion is not joined yet."); }
-		private void WriteGTR_Click(object sender, System.EventArgs e) { MessageBox.Show("GTR: this conversion is not joined yet."); }
-		private void WriterFactor_Click(object sender, System.EventArgs e) { MessageBox.Show("rFactor: this conversion is not joined yet."); }
-		private void WriteGTL_Click(object sender, System.EventArgs e) { MessageBox.Show("GTL: this conversion is not joined yet."); }
-		private void Write3SE_Click(object sender, System.EventArgs e) { MessageBox.Show("3SE: this conversion is not joined yet."); }
-		private void WriteAIW_Click(object sender, System.EventArgs e) { MessageBox.Show("AIW: this conversion is not joined yet."); }
-		private void WriteGTR2_Click(object sender, System.EventArgs e) { MessageBox.Show("GTR2: this conversion is not joined yet."); }
-		private void CamConverter_Click(object sender, System.EventArgs e) { MessageBox.Show("CamConverter: this conversion is not joined yet."); }
+		private void ButtonUpdatePTF_Click(object sender, System.EventArgs e) { RunConversion("PTF files (*.ptf)|*.ptf", Module.UpdatePtf); }
+		private void TsoFromPTF_Click(object sender, System.EventArgs e) { RunConversion("PTF files (*.ptf)|*.ptf", Module.TsoFromPtf); }
+		private void Write3DS_Click(object sender, System.EventArgs e) { RunConversion("3DS files (*.3ds)|*.3ds", Module.WriteThreeDs); }
+		private void WriteMTS_Click(object sender, System.EventArgs e) { RunConversion("F1 MTS files (*.mts)|*.mts", Module.WriteMts); }
+		private void WriteGTR_Click(object sender, System.EventArgs e) { RunConversion("GMT files (*.gmt)|*.gmt", Module.WriteGmt); }
+		private void WriterFactor_Click(object sender, System.EventArgs e) { RunConversion("GMT files (*.gmt)|*.gmt", Module.WriteRfactorGmt); }
+		private void WriteGTL_Click(object sender, System.EventArgs e) { RunConversion("GMT files (*.gmt)|*.gmt", Module.WriteGmt); }
+		private void Write3SE_Click(object sender, System.EventArgs e) { RunConversion("3SE files (*.3se)|*.3se", Module.WriteThreeSe); }
+		private void WriteAIW_Click(object sender, System.EventArgs e) { RunConversion("AIW files (*.aiw)|*.aiw", Module.WriteAiw); }
+		private void WriteGTR2_Click(object sender, System.EventArgs e) { RunConversion("GMT files (*.gmt)|*.gmt", Module.WriteGmt); }
+		private void CamConverter_Click(object sender, System.EventArgs e) { OpenFileDialog trk = new OpenFileDialog { Filter = "GPL tracks (*.trk)|*.trk" }, cam = new OpenFileDialog { Filter = "GPL cameras (*.cam)|*.cam|All files (*.*)|*.*" }; if (trk.ShowDialog(this) == DialogResult.OK && cam.ShowDialog(this) == DialogResult.OK) RunConversion("Camera files (*.cam)|*.cam", (doc, file) => Module.ConvertCameras(trk.FileName, cam.FileName, file)); }
 
 		private void TrkMakerEdit_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
 		{

@@ -1,0 +1,152 @@
+// The 3SE / 3SM writer: the track model's blocks merged into one CSim mesh and written with its title
+// and textures (layout in the README's "3SE" section).
+using System.IO;
+
+internal unsafe partial class Module
+{
+    /// <summary>
+    /// XML to 3SE: builds the track model of doc and writes it as the 3SE scene fileName and its 3SM
+    /// form beside it (same name, extension .3sm). A document without sections writes nothing.
+    /// </summary>
+    public static string WriteThreeSe(TrkMaker.TrkDsc doc, string fileName)
+    {
+        if (doc.Section.Count == 0)
+            return "The document has no sections: no 3SE written.";
+        at* blocks = (at*)@new(20);
+        ag* materials = (ag*)@new(20);
+        byte* a = (byte*)@new(584);
+        ConstructStrings(a, 568, 572, 576);
+        try
+        {
+            BuildTrackModel(doc, blocks, materials);
+            *(int*)(a + 560) = (int)blocks;
+            *(int*)(a + 564) = (int)materials;
+            FromManaged((ATL.n*)(a + 568), fileName);
+            FromManaged((ATL.n*)(a + 572), doc.TrackSummary.Count > 0 && !doc.TrackSummary[0].IsNameNull() ? doc.TrackSummary[0].Name : "");
+            eyz((CZ3se*)a);
+            ezi((CZ3sm*)a);
+            return string.Format("Wrote {0} points and {1} faces with {2} textures to {3} and {4}",
+                GetPointCount((al*)(a + 540)), *(int*)(a + 580), materials->m_n_size,
+                Path.GetFileName(ThreeSeFileName((CZ3se*)a, 0)), Path.GetFileName(ThreeSeFileName((CZ3se*)a, 1)));
+        }
+        finally
+        {
+            cgp(a + 540, 0, -1);
+            cgs(a + 112, 0, -1);
+            DestructStrings(a, 568, 572, 576);
+            delete(a);
+            FreeTrackModel(blocks, materials);
+            delete(blocks);
+            delete(materials);
+        }
+    }
+
+    /// <summary>
+    /// The 3SE / 3SM driver (bSm 0: the .3se scene, 1: the .3sm form): prepares the sim, sets the track's
+    /// name as its title, merges the model's blocks with their textures into the sim's point and face
+    /// arrays, and exports them; the number of faces cef wrote is kept at +580.
+    /// </summary>
+    public static void eza(CZ3se* a, int bSm)
+    {
+        ThreeSePrepare(a);
+        ThreeSeSetTitle(a, (ATL.n*)((byte*)a + 572));
+        ThreeSeWriteBlocks(a, (at*)*(int*)((byte*)a + 560));
+        sbyte* fileName = ToAnsi(ThreeSeFileName(a, bSm));
+        try
+        {
+            *(int*)((byte*)a + 580) = cef((CSim*)a, fileName, (CGlPointArray*)((byte*)a + 540), (CGlFaceArray*)((byte*)a + 112), -1);
+        }
+        finally
+        {
+            free(fileName);
+        }
+    }
+
+    /// <summary>The file name of the CZ3se (+568) with the extension of its form: .3se, or .3sm when bSm is set.</summary>
+    private static string ThreeSeFileName(CZ3se* a, int bSm)
+    {
+        return Path.ChangeExtension(ToManaged((ATL.n*)((byte*)a + 568)), bSm != 0 ? ".3sm" : ".3se");
+    }
+
+    /// <summary>The CZ3se's SimPrepare: empties the sim's point (+540) and face (+112) arrays and its title (+576).</summary>
+    private static void ThreeSePrepare(CZ3se* a)
+    {
+        cgp((byte*)a + 540, 0, -1);
+        cgs((byte*)a + 112, 0, -1);
+        FromManaged((ATL.n*)((byte*)a + 576), null);
+    }
+
+    /// <summary>The CZ3se's SimSetTitle: keeps Title as the scene's title (+576).</summary>
+    private static void ThreeSeSetTitle(CZ3se* a, ATL.n* Title)
+    {
+        cjl((ATL.af*)((byte*)a + 576), (ATL.af*)Title);
+    }
+
+    /// <summary>
+    /// The CZ3se's SimWriteBlocks: appends every block's points (+296) and faces (+344) to the sim's arrays;
+    /// a face's point indices (+84, count +80) move by the points merged before its block, and its texture
+    /// (+4) stays the index of its material among the model's materials (+564), whose names cef writes.
+    /// </summary>
+    private static void ThreeSeWriteBlocks(CZ3se* a, at* Blocks)
+    {
+        al* points = (al*)((byte*)a + 540);
+        am* faces = (am*)((byte*)a + 112);
+        for (int i = 0; i < GetBlockCount(Blocks); i++)
+        {
+            byte* block = (byte*)*(int*)GetBlockAt(Blocks, i);
+            al* blockPoints = (al*)(block + 296);
+            am* blockFaces = (am*)(block + 344);
+            int firstPoint = GetPointCount(points);
+            int firstFace = GetFaceCount(faces);
+            int pointCount = GetPointCount(blockPoints);
+            int faceCount = GetFaceCount(blockFaces);
+            cgp(points, firstPoint + pointCount, -1);
+            cgs(faces, firstFace + faceCount, -1);
+            if (pointCount > 0)
+                memmove(GetPointAt(points, firstPoint), GetPointAt(blockPoints, 0), (uint)(pointCount * 112));
+            for (int f = 0; f < faceCount; f++)
+            {
+                byte* face = (byte*)GetFaceItem(faces, firstFace + f);
+                memmove(face, GetFaceItem(blockFaces, f), 172);
+                for (int k = 0; k < *(int*)(face + 80); k++)
+                    ((int*)(face + 84))[k] += firstPoint;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Writes a sim's mesh to FileName through a CArchive: the title (+576), the texture names (the names,
+    /// +16, of the materials at +564), then Pts and Faces by their serializers. nSel is the face selection;
+    /// SimExport passes -1, every face, the only value the program uses. Returns the number of faces written.
+    /// </summary>
+    public static int cef(CSim* sim, sbyte* FileName, CGlPointArray* Pts, CGlFaceArray* Faces, short nSel)
+    {
+        ag* textures = (ag*)*(int*)((byte*)sim + 564);
+        using (FileStream stream = new FileStream(ToManaged(FileName), FileMode.Create, FileAccess.Write))
+        {
+            CArchive* ar = OpenArchive(stream, false);
+            try
+            {
+                WriteArchiveString(ar, (ATL.n*)((byte*)sim + 576));
+                fae(ar, (uint)textures->m_n_size);
+                for (int i = 0; i < textures->m_n_size; i++)
+                    WriteArchiveString(ar, (ATL.n*)(*(int*)((byte*)textures + 4) + i * 376 + 16));
+                SerializePoints((al*)Pts, ar);
+                SerializeFaces((am*)Faces, ar);
+            }
+            finally
+            {
+                CloseArchive(ar);
+            }
+        }
+        return GetFaceCount((am*)Faces);
+    }
+
+    /// <summary>Writes a CString as its length (CArchive count) and its characters.</summary>
+    private static void WriteArchiveString(CArchive* ar, ATL.n* str)
+    {
+        int length = GetStringData((ATL.af*)str)->nDataLength;
+        fae(ar, (uint)length);
+        fah(ar, (void*)*(int*)str, (uint)length);
+    }
+}

@@ -1,0 +1,133 @@
+using System.Data;
+using System.IO;
+
+// The editor's AIW and camera jobs: the AI waypoints of a track document as aiwe records (je, exz / eyf),
+// and a GPL camera set (_gplcam records, jj, eym / eyr) placed on its track with the GPL evaluator.
+internal unsafe partial class Module
+{
+    /// <summary>
+    /// Writes the AI waypoints of a document: one aiwe every LongitudinalResolution metres along the
+    /// centre line of the sections (the model's section geometry), from the start of the first section
+    /// up to the end of the last, written with exz as [count][192-byte records] (README, "AIW").
+    /// </summary>
+    public static string WriteAiw(TrkMaker.TrkDsc doc, string fileName)
+    {
+        if (doc.Section.Rows.Count == 0)
+            return "The document has no sections: no AIW written.";
+        SectionFrame[] frames = SectionFrames(doc);
+        SectionFrame last = frames[frames.Length - 1];
+        double length = last.Start + last.Length;
+        double resolution = Resolution(doc.TrackSummary.Rows.Count > 0 ? doc.TrackSummary.Rows[0] : null, "LongitudinalResolution");
+        int count = (int)System.Math.Ceiling(length / resolution - 1e-9);
+        if (count <= 0)
+            return "The sections have no length: no AIW written.";
+        DataRow aiInfo = doc.AIInfo.Rows.Count > 0 ? doc.AIInfo.Rows[0] : null;
+
+        je* waypoints = (je*)@new(20);
+        try
+        {
+            exu(waypoints, count, -1);
+            for (int index = 0; index < count; index++)
+                SetWaypoint(exx(waypoints, index), index, index * resolution, frames, aiInfo);
+            using (FileStream stream = File.Create(fileName))
+            {
+                CArchive* ar = OpenArchive(stream, false);
+                exz(waypoints, ar);
+                CloseArchive(ar);
+            }
+        }
+        finally
+        {
+            exu(waypoints, 0, -1);
+            delete(waypoints);
+        }
+        return "Wrote " + count + " waypoints to " + fileName;
+    }
+
+    /// <summary>
+    /// Fills one aiwe: its index (int +0), the index of its section (int +4), its distance from the
+    /// track start (double +8), its centre-line point x, y, z (doubles +16/+24/+32, metres, z over the
+    /// contours), its bearing (double +40, radians anticlockwise from x), then the AIInfo row in column
+    /// order: MergePitIn, MergePitOut, StallsLongStart, StallsLatStart, StallsLongEnd, StallsLatEnd,
+    /// GridLat (floats +48..+72) and PollPositionLeft (int +76); +80..+191 stay 0.
+    /// </summary>
+    private static void SetWaypoint(aiwe* waypoint, int index, double along, SectionFrame[] frames, DataRow aiInfo)
+    {
+        byte* w = (byte*)waypoint;
+        int k = 0;
+        while (k + 1 < frames.Length && along >= frames[k + 1].Start)
+            k++;
+        double t = frames[k].Length != 0 ? (along - frames[k].Start) / frames[k].Length : 0;
+        CentreLine(frames[k], t, 0, out double x, out double y, out double bearing);
+        *(int*)w = index;
+        *(int*)(w + 4) = k;
+        *(double*)(w + 8) = along;
+        *(double*)(w + 16) = x;
+        *(double*)(w + 24) = y;
+        *(double*)(w + 32) = frames[k].Z + ContourZ(frames[k], t, 0);
+        *(double*)(w + 40) = bearing;
+        string[] columns = { "MergePitIn", "MergePitOut", "StallsLongStart", "StallsLatStart", "StallsLongEnd", "StallsLatEnd", "GridLat" };
+        for (int column = 0; column < columns.Length; column++)
+            *(float*)(w + 48 + column * 4) = (float)Value(aiInfo, columns[column], 0);
+        *(int*)(w + 76) = Value(aiInfo, "PollPositionLeft", 0) != 0 ? 1 : 0;
+    }
+
+    /// <summary>
+    /// The camera converter: loads the GPL track (LoadTrk) and its camera file ([count][56-byte
+    /// _gplcam records], read with eym), places every camera on the track (ConvertCamera) and writes
+    /// the converted set with eym in the same layout (README, "Cameras").
+    /// </summary>
+    public static string ConvertCameras(string trkFile, string cameraFile, string fileName)
+    {
+        CNTrk* trk = LoadTrk(trkFile);
+        if (*ArraySize((byte*)trk + 4) == 0)
+            return Path.GetFileName(trkFile) + " holds no track sections: no cameras written.";
+        jj* cameras = (jj*)@new(20);
+        try
+        {
+            using (FileStream stream = File.OpenRead(cameraFile))
+            {
+                CArchive* ar = OpenArchive(stream, true);
+                try
+                {
+                    LoadArray(ar, cameras, 56, (p, r) => eym((jj*)p, r));
+                }
+                finally
+                {
+                    CloseArchive(ar);
+                }
+            }
+            int count = eyi(cameras);
+            if (count == 0)
+                return Path.GetFileName(cameraFile) + " holds no cameras: nothing written.";
+            for (int index = 0; index < count; index++)
+                ConvertCamera(trk, eyk(cameras, index));
+            using (FileStream stream = File.Create(fileName))
+            {
+                CArchive* ar = OpenArchive(stream, false);
+                eym(cameras, ar);
+                CloseArchive(ar);
+            }
+            return "Converted " + count + " cameras to " + fileName;
+        }
+        finally
+        {
+            eyo(cameras, 0, -1);
+            delete(cameras);
+        }
+    }
+
+    /// <summary>
+    /// Places one camera: its track position, longitude (double +0) and latitude (double +8, to the
+    /// left) in metres, goes through the track evaluator ekk to x, y, z (doubles +32/+40/+48, metres),
+    /// its height over the track (double +16) added to z; its heading (double +24, radians, GPL's
+    /// convention) becomes exj's.
+    /// </summary>
+    private static void ConvertCamera(CNTrk* trk, _gplcam* camera)
+    {
+        byte* c = (byte*)camera;
+        ekk(trk, *(double*)c, *(double*)(c + 8), (double*)(c + 32), (double*)(c + 40), (double*)(c + 48), 1);
+        *(double*)(c + 48) += *(double*)(c + 16);
+        *(double*)(c + 24) = exj(*(double*)(c + 24));
+    }
+}

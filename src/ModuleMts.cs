@@ -1,0 +1,191 @@
+// The F1 MTS writer: one CMtsObj per block of the track model, written through CArchive (README "MTS").
+using System.IO;
+
+internal unsafe partial class Module
+{
+    /// <summary>
+    /// Writes the track model of doc as an F1 .MTS file: the texture list, then per block a CMtsObj
+    /// with its texture list, points and faces, then the objects' transforms.
+    /// </summary>
+    public static string WriteMts(TrkMaker.TrkDsc doc, string fileName)
+    {
+        if (doc.Section.Rows.Count == 0)
+            return "The document has no sections: nothing written.";
+        at* blocks = (at*)@new(20);
+        ag* materials = (ag*)@new(20);
+        CZMts* mts = (CZMts*)@new(808);
+        try
+        {
+            BuildTrackModel(doc, blocks, materials);
+            int count = GetArraySize(blocks);
+            if (count == 0)
+                return "The document has no sections: nothing written.";
+            MakeMtsObjects(mts, blocks, materials);
+            using (FileStream stream = new FileStream(fileName, FileMode.Create, FileAccess.Write))
+            {
+                CArchive* ar = OpenArchive(stream, false);
+                WriteMtsFile(mts, ar, blocks, materials);
+                CloseArchive(ar);
+            }
+            return "Wrote " + count + " objects to " + fileName;
+        }
+        finally
+        {
+            cwt((ev*)mts, 0, -1);
+            czq((ew*)((byte*)mts + 20), 0, -1);
+            delete(mts);
+            FreeTrackModel(blocks, materials);
+            delete(blocks);
+            delete(materials);
+        }
+    }
+
+    /// <summary>
+    /// Fills the CZMts: per block a CMtsObj (ev at +0: index +0, its material's index +4, block name +8,
+    /// texture name +12, the material itself +32, taken from the block's first face) and a transform
+    /// (_mts_asm, ew at +20) set through dgc at the origin, the points being world coordinates.
+    /// </summary>
+    private static void MakeMtsObjects(CZMts* mts, at* blocks, ag* materials)
+    {
+        int count = GetArraySize(blocks);
+        cwt((ev*)mts, count, -1);
+        czq((ew*)((byte*)mts + 20), count, -1);
+        for (int k = 0; k < count; k++)
+        {
+            byte* block = (byte*)*(int*)(ArrayData(blocks) + k * 4);
+            byte* obj = (byte*)cwu((ev*)mts, k);
+            am* faces = (am*)(block + 344);
+            int material = GetArraySize(faces) > 0 ? *(int*)((byte*)GetFaceItem(faces, 0) + 4) : -1;
+            if (material >= GetArraySize(materials))
+                material = -1;
+            *(int*)obj = k;
+            *(int*)(obj + 4) = material;
+            cjl((ATL.af*)(obj + 8), (ATL.af*)block);
+            if (material >= 0)
+            {
+                CGlMaterial* source = (CGlMaterial*)(ArrayData(materials) + material * 376);
+                cjl((ATL.af*)(obj + 12), (ATL.af*)((byte*)source + 16));
+                cuq((CGlMaterial*)(obj + 32), source);
+            }
+            *(int*)((byte*)mts + 804) = (int)czp((ew*)((byte*)mts + 20), k);
+            dgc(mts, 0, 0, 0, 0, 0, 0);
+        }
+        *(int*)((byte*)mts + 804) = 0;
+    }
+
+    /// <summary>
+    /// Writes the file: count and names of the textures (the model's materials), count of objects and
+    /// per object its record (WriteMtsObj), texture list (cwb), points (SerializePoints) and faces
+    /// (SerializeFaces) with y and z swapped as dgc stores them, then the transforms (dgm).
+    /// </summary>
+    private static void WriteMtsFile(CZMts* mts, CArchive* ar, at* blocks, ag* materials)
+    {
+        int textures = GetArraySize(materials);
+        fae(ar, (uint)textures);
+        for (int t = 0; t < textures; t++)
+            WriteMtsString(ar, ArrayData(materials) + t * 376 + 16);
+        int count = GetArraySize(blocks);
+        fae(ar, (uint)count);
+        CMtsTexturesPtrArray* list = (CMtsTexturesPtrArray*)@new(20);
+        al* points = (al*)@new(20);
+        am* faces = (am*)@new(20);
+        for (int k = 0; k < count; k++)
+        {
+            byte* block = (byte*)*(int*)(ArrayData(blocks) + k * 4);
+            WriteMtsObj(ar, (byte*)cwu((ev*)mts, k));
+            MtsTextureList(list, (am*)(block + 344));
+            cwb(list, ar);
+            CopySwapped(points, (al*)(block + 296), 112, 12, 24);
+            SerializePoints(points, ar);
+            CopySwapped(faces, (am*)(block + 344), 172, 124);
+            SerializeFaces(faces, ar);
+        }
+        cwq(list, 0, -1);
+        cgp(points, 0, -1);
+        cgs(faces, 0, -1);
+        delete(list);
+        delete(points);
+        delete(faces);
+        dgm((ew*)((byte*)mts + 20), ar);
+    }
+
+    /// <summary>A CMtsObj as its 408 bytes, each CString (+8, +12, material name +32+16) written as a string.</summary>
+    private static void WriteMtsObj(CArchive* ar, byte* obj)
+    {
+        fah(ar, obj, 8);
+        WriteMtsString(ar, obj + 8);
+        WriteMtsString(ar, obj + 12);
+        fah(ar, obj + 16, 16 + 16);
+        WriteMtsString(ar, obj + 32 + 16);
+        fah(ar, obj + 32 + 20, 376 - 20);
+    }
+
+    /// <summary>A CString as its length (a CArchive count) and its bytes.</summary>
+    private static void WriteMtsString(CArchive* ar, byte* str)
+    {
+        int length = GetStringData((ATL.af*)str)->nDataLength;
+        fae(ar, (uint)length);
+        fah(ar, (void*)*(int*)str, (uint)length);
+    }
+
+    /// <summary>
+    /// The texture list of a block: one mts_texture_ptrs per texture its faces use, in order of first
+    /// use: texture index +0, first face using it +4, number of faces using it +8.
+    /// </summary>
+    private static void MtsTextureList(CMtsTexturesPtrArray* list, am* faces)
+    {
+        cwq(list, 0, -1);
+        for (int f = 0; f < GetArraySize(faces); f++)
+        {
+            int texture = *(int*)((byte*)GetFaceItem(faces, f) + 4);
+            int t = 0;
+            while (t < cvx(list) && *(int*)cvy(list, t) != texture)
+                t++;
+            if (t == cvx(list))
+            {
+                cwq(list, t + 1, -1);
+                *(int*)cvy(list, t) = texture;
+                *((int*)cvy(list, t) + 1) = f;
+            }
+            *((int*)cvy(list, t) + 2) += 1;
+        }
+    }
+
+    /// <summary>Copies a plain record array into copy and swaps y and z of the float triples at the given offsets of each record.</summary>
+    private static void CopySwapped(void* copy, void* source, int stride, params int[] offsets)
+    {
+        ArraySetSize(copy, GetArraySize(source), -1, stride);
+        memmove(ArrayData(copy), ArrayData(source), (uint)(GetArraySize(source) * stride));
+        for (int i = 0; i < GetArraySize(copy); i++)
+        {
+            foreach (int offset in offsets)
+            {
+                float* v = (float*)(ArrayData(copy) + i * stride + offset);
+                float y = v[1];
+                v[1] = v[2];
+                v[2] = y;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Completes the transform dgc stored at the current object (*(a + 804): x, z, y at +0, the angles
+    /// y, x, z in degrees at +12): its rotation matrix Ry * Rx * Rz, row by row, at +24..+56 and flag at +60.
+    /// </summary>
+    public static void dgb(CZMts* a, int flag)
+    {
+        float* c = (float*)*(int*)((byte*)a + 804);
+        double sy = System.Math.Sin(c[3] * ud), cy = System.Math.Cos(c[3] * ud);
+        double sx = System.Math.Sin(c[4] * ud), cx = System.Math.Cos(c[4] * ud);
+        double sz = System.Math.Sin(c[5] * ud), cz = System.Math.Cos(c[5] * ud);
+        double[] m =
+        {
+            cy * cz + sy * sx * sz, -cy * sz + sy * sx * cz, sy * cx,
+            cx * sz, cx * cz, -sx,
+            -sy * cz + cy * sx * sz, sy * sz + cy * sx * cz, cy * cx,
+        };
+        for (int i = 0; i < 9; i++)
+            c[6 + i] = (float)m[i];
+        *(int*)(c + 15) = flag;
+    }
+}

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Text;
+using Xunit;
+
+namespace TrkMaker.Tests
+{
+    /// <summary>XML to 3SE: the model written as a .3se (and .3sm), read back by the README's layout.</summary>
+    public class ThreeSeTests
+    {
+        static DataRow AddRow(DataTable table, DataRow parent, params object[] namesAndValues)
+        {
+            DataRow row = table.NewRow();
+            for (int i = 0; i < namesAndValues.Length; i += 2)
+                row[(string)namesAndValues[i]] = namesAndValues[i + 1];
+            if (parent != null)
+                row.SetParentRow(parent);
+            table.Rows.Add(row);
+            return row;
+        }
+
+        /// <summary>A 100 m straight and a curve, each with one textured strip.</summary>
+        static TrkDsc TwoSections()
+        {
+            TrkDsc doc = new TrkDsc();
+            AddRow(doc.TrackSummary, null, "Name", "Test Ring", "LongitudinalResolution", 50f, "LateralResolution", 10f, "ArcResolution", 15f);
+            AddRow(doc.TractionTex, null, "Grip", (ushort)0, "TexName", "asphalt");
+            DataRow straight = AddRow(doc.Section, null, "Index", (ushort)0, "Type", (sbyte)0, "Start", 0.0, "Length", 100.0, "Angle_Start", 0.0, "Angle_Change", 0.0, "Radius", 0.0);
+            DataRow curve = AddRow(doc.Section, null, "Index", (ushort)1, "Type", (sbyte)1, "Start", 100.0, "Length", 157.08, "Angle_Start", 0.0, "Angle_Change", 90.0, "Radius", 100.0);
+            foreach (DataRow section in new[] { straight, curve })
+                AddRow(doc.Traction, section, "Lat_Start", -5.0, "Lat_End", 5.0, "Grip", (ushort)0, "TextureIndex", (ushort)0, "Width", 10f, "WidthEnd", 10f, "Height", 0f, "HeightEnd", 0f);
+            return doc;
+        }
+
+        static int Count(BinaryReader r)
+        {
+            ushort word = r.ReadUInt16();
+            return word != 0xFFFF ? word : (int)r.ReadUInt32();
+        }
+
+        static string Text(BinaryReader r) => Encoding.GetEncoding("iso-8859-1").GetString(r.ReadBytes(Count(r)));
+
+        static byte[] Bytes(int address, int count)
+        {
+            byte[] bytes = new byte[count];
+            Marshal.Copy(new IntPtr(address), bytes, 0, count);
+            return bytes;
+        }
+
+        [Fact]
+        public unsafe void WritesTheModelsPointsAndFacesUnderTheTracksName()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ThreeSeTests-" + Guid.NewGuid().ToString("N") + ".3se");
+            try
+            {
+                TrkDsc doc = TwoSections();
+                string message = Module.WriteThreeSe(doc, file);
+
+                at* blocks = (at*)Module.@new(20);
+                ag* materials = (ag*)Module.@new(20);
+                Module.BuildTrackModel(doc, blocks, materials);
+                var points = new List<byte[]>();
+                var faces = new List<int[]>();
+                for (int b = 0; b < Module.GetBlockCount(blocks); b++)
+                {
+                    byte* block = (byte*)*(int*)Module.GetBlockAt(blocks, b);
+                    int first = points.Count;
+                    for (int i = 0; i < Module.GetPointCount((al*)(block + 296)); i++)
+                        points.Add(Bytes((int)Module.GetPointAt((al*)(block + 296), i), 112));
+                    for (int i = 0; i < Module.GetFaceCount((am*)(block + 344)); i++)
+                    {
+                        byte* f = (byte*)Module.GetFaceItem((am*)(block + 344), i);
+                        var face = new List<int> { *(int*)(f + 4), *(int*)(f + 80) };
+                        for (int k = 0; k < *(int*)(f + 80); k++)
+                            face.Add(((int*)(f + 84))[k] + first);
+                        faces.Add(face.ToArray());
+                    }
+                }
+                Assert.NotEmpty(faces);
+                Assert.Contains(faces.Count + " faces", message);
+
+                using (BinaryReader r = new BinaryReader(File.OpenRead(file)))
+                {
+                    Assert.Equal("Test Ring", Text(r));
+                    int textures = Count(r);
+                    Assert.Equal(materials->m_n_size, textures);
+                    for (int i = 0; i < textures; i++)
+                        Assert.Equal(Module.ToManaged((ATL.n*)(*(int*)((byte*)materials + 4) + i * 376 + 16)), Text(r));
+                    Assert.Equal(points.Count, Count(r));
+                    foreach (byte[] point in points)
+                        Assert.Equal(point, r.ReadBytes(112));
+                    Assert.Equal(faces.Count, Count(r));
+                    foreach (int[] face in faces)
+                    {
+                        byte[] record = r.ReadBytes(172);
+                        var read = new List<int> { BitConverter.ToInt32(record, 4), BitConverter.ToInt32(record, 80) };
+                        for (int k = 0; k < read[1]; k++)
+                            read.Add(BitConverter.ToInt32(record, 84 + 4 * k));
+                        Assert.Equal(face, read);
+                    }
+                    Assert.Equal(r.BaseStream.Length, r.BaseStream.Position);
+                }
+                Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(Path.ChangeExtension(file, ".3sm")));
+            }
+            finally
+            {
+                File.Delete(file);
+                File.Delete(Path.ChangeExtension(file, ".3sm"));
+            }
+        }
+
+        [Fact]
+        public void NoSectionsGivesAMessageAndNoFile()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ThreeSeTests-" + Guid.NewGuid().ToString("N") + ".3se");
+            TrkDsc doc = new TrkDsc();
+            doc.TrackSummary.Rows.Add(doc.TrackSummary.NewRow());
+            string message = Module.WriteThreeSe(doc, file);
+            Assert.Contains("no sections", message);
+            Assert.False(File.Exists(file));
+            Assert.False(File.Exists(Path.ChangeExtension(file, ".3sm")));
+        }
+    }
+}
