@@ -141,12 +141,4 @@ internal unsafe partial class Module
         }
         return GetFaceCount((am*)Faces);
     }
-
-    /// <summary>Writes a CString as its length (CArchive count) and its characters.</summary>
-    private static void WriteArchiveString(CArchive* ar, ATL.n* str)
-    {
-        int length = GetStringData((ATL.af*)str)->nDataLength;
-        fae(ar, (uint)length);
-        fah(ar, (void*)*(int*)str, (uint)length);
-    }
 }

@@ -1,6 +1,7 @@
 // The bridge between the texture tables of the track document (TractionTex, WallTex) and the
 // native VARS_TRACK_TRACTION_TEX (72 bytes) / VARS_TRACK_WALL_TEX (104 bytes) records: one column per
-// native field, in offset order (notes/ui.md section 5), the setters SetTractionTex / SetWallTex.
+// native field, in offset order (notes/ui.md section 5), the setters SetTractionTex / SetWallTex; and
+// the archive form of a CString that the writers share.
 internal unsafe partial class Module
 {
     /// <summary>
@@ -79,5 +80,13 @@ internal unsafe partial class Module
             SetTractionTex(null, (CTrackTractionTexArray*)texs, grip, subGrip, flags, longRes, latRes, name);
         }
         free(name);
+    }
+
+    /// <summary>Writes a CString as its length (CArchive count) and its characters.</summary>
+    private static void WriteArchiveString(CArchive* ar, ATL.n* str)
+    {
+        int length = GetStringData((ATL.af*)str)->nDataLength;
+        fae(ar, (uint)length);
+        fah(ar, (void*)*(int*)str, (uint)length);
     }
 }

@@ -126,10 +126,8 @@ internal unsafe partial class Module
         for (int i = 0; i < cxy(materials); i++)
         {
             byte* p = (byte*)cya(materials, i);
-            int length = GetStringData((ATL.af*)(p + 16))->nDataLength;
             fah(ar, p, 16);
-            fae(ar, (uint)length);
-            fah(ar, (void*)*(int*)(p + 16), (uint)length);
+            WriteArchiveString(ar, (ATL.n*)(p + 16));
             fah(ar, p + 20, 1372 - 20);
         }
     }

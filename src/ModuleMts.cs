@@ -83,7 +83,7 @@ internal unsafe partial class Module
         int textures = GetArraySize(materials);
         fae(ar, (uint)textures);
         for (int t = 0; t < textures; t++)
-            WriteMtsString(ar, ArrayData(materials) + t * 376 + 16);
+            WriteArchiveString(ar, (ATL.n*)(ArrayData(materials) + t * 376 + 16));
         int count = GetArraySize(blocks);
         fae(ar, (uint)count);
         CMtsTexturesPtrArray* list = (CMtsTexturesPtrArray*)@new(20);
@@ -113,20 +113,13 @@ internal unsafe partial class Module
     private static void WriteMtsObj(CArchive* ar, byte* obj)
     {
         fah(ar, obj, 8);
-        WriteMtsString(ar, obj + 8);
-        WriteMtsString(ar, obj + 12);
+        WriteArchiveString(ar, (ATL.n*)(obj + 8));
+        WriteArchiveString(ar, (ATL.n*)(obj + 12));
         fah(ar, obj + 16, 16 + 16);
-        WriteMtsString(ar, obj + 32 + 16);
+        WriteArchiveString(ar, (ATL.n*)(obj + 32 + 16));
         fah(ar, obj + 32 + 20, 376 - 20);
     }
 
-    /// <summary>A CString as its length (a CArchive count) and its bytes.</summary>
-    private static void WriteMtsString(CArchive* ar, byte* str)
-    {
-        int length = GetStringData((ATL.af*)str)->nDataLength;
-        fae(ar, (uint)length);
-        fah(ar, (void*)*(int*)str, (uint)length);
-    }
 
     /// <summary>
     /// The texture list of a block: one mts_texture_ptrs per texture its faces use, in order of first

@@ -4,19 +4,19 @@ using System.Runtime.InteropServices;
 
 /// <summary>MFC CArray instances: vtable 0, data 4, size 8, max 12, grow-by 16.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ag { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ak { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ak { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct al { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct am { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct an { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ap { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct aq { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct at { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct au { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct am { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct an { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ap { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct aq { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct at { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct au { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct av { [FieldOffset(4)] private int _m_p_data; public _trck_contour* m_p_data { get { return (_trck_contour*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct aw { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ax { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ay { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct az { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct aw { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ax { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ay { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct az { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ba { [FieldOffset(4)] private int _m_p_data; public _vars_track_bump_ref* m_p_data { get { return (_vars_track_bump_ref*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bb { [FieldOffset(4)] private int _m_p_data; public _vars_track_bump_scale* m_p_data { get { return (_vars_track_bump_scale*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bc { [FieldOffset(4)] private int _m_p_data; public _bump_floats* m_p_data { get { return (_bump_floats*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
@@ -24,62 +24,62 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct be { [FieldOffset(4)] private int _m_p_data; public _dtu* m_p_data { get { return (_dtu*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; [FieldOffset(12)] public int m_n_allocated; }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bf { [FieldOffset(4)] private int _m_p_data; public _traction_tex_coord* m_p_data { get { return (_traction_tex_coord*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bg { [FieldOffset(4)] private int _m_p_data; public _ApTuPair* m_p_data { get { return (_ApTuPair*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bh { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bh { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bi { [FieldOffset(4)] private int _m_p_data; public double* m_p_data { get { return (double*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bj { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bk { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bo { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bp { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bq { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct br { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bk { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bo { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bp { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bq { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct br { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bs { [FieldOffset(4)] private int _m_p_data; public int* m_p_data { get { return (int*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bt { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bu { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bv { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bx { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CGlBlockArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CGlBlockPtrArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CGlFaceArray { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bt { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bu { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bv { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bx { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlBlockArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlBlockPtrArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlFaceArray { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CGlInsertArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CGlMipArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CGlPointArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CGlTriangleMeshArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CMtsAnimationBlockArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CMtsObjArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CMtsTexturesPtrArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CTrackTractionTexArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CTrackWallTexArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ee { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct eg { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ev { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ew { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ex { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ey { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ez { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct fh { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct fj { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct FloatArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct FloatXYZArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct fq { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct fr { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ft { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlMipArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlPointArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlTriangleMeshArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CMtsAnimationBlockArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CMtsObjArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CMtsTexturesPtrArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CTrackTractionTexArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CTrackWallTexArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ee { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct eg { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ev { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ew { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ex { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ey { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ez { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct fh { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct fj { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct FloatArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct FloatXYZArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct fq { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct fr { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ft { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct gm { [FieldOffset(4)] private int _m_p_data; public CN5Obj** m_p_data { get { return (CN5Obj**)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct gu { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct gw { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct gx { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct gz { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct gu { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct gw { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct gx { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct gz { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ha { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct hc { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct hd { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct hf { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct hg { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct IntArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct iu { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct je { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct jj { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ModelIxAnimInfoArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ModelMaterialArray { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ModelMipArray { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct hc { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct hd { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct hf { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct hg { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct IntArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct iu { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct je { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct jj { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ModelIxAnimInfoArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ModelMaterialArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ModelMipArray { }
 
 /// <summary>MFC CMap instances: vtable 0, hash table 4, table size 8, count 12, free list 16, blocks 20, block size 24; a node holds its key at +0.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 28)] internal struct bl
@@ -213,147 +213,43 @@ internal unsafe struct CN5Obj
     [FieldOffset(16)] public gm m_Children;
     [FieldOffset(36)] public int m_n_obj_type;
 }
-[StructLayout(LayoutKind.Explicit, Size = 76)]
-internal unsafe struct CN5ObjAn
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
-[StructLayout(LayoutKind.Explicit, Size = 76)]
-internal unsafe struct CN5ObjAp
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
+[StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjAn { }
+[StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjAp { }
 [StructLayout(LayoutKind.Explicit, Size = 76)]
 internal unsafe struct CN5ObjBl
 {
     [FieldOffset(8)] private int _m_p_owner;
     public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
     [FieldOffset(36)] public int m_n_obj_type;
 }
-[StructLayout(LayoutKind.Explicit, Size = 76)]
-internal unsafe struct CN5ObjEm
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
-[StructLayout(LayoutKind.Explicit, Size = 76)]
-internal unsafe struct CN5ObjFn
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
-[StructLayout(LayoutKind.Explicit, Size = 76)]
-internal unsafe struct CN5ObjFs
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
+[StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjEm { }
+[StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjFn { }
+[StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjFs { }
 /// <summary>The object group of a PTF: +140 the pointer array (gm) of its track-side objects.</summary>
-[StructLayout(LayoutKind.Explicit, Size = 160)]
-internal unsafe struct CN5ObjGm
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
+[StructLayout(LayoutKind.Explicit, Size = 160)] internal struct CN5ObjGm { }
 [StructLayout(LayoutKind.Explicit, Size = 76)]
 internal unsafe struct CN5ObjGp
 {
     [FieldOffset(8)] private int _m_p_owner;
     public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
     [FieldOffset(36)] public int m_n_obj_type;
 }
-[StructLayout(LayoutKind.Explicit, Size = 76)]
-internal unsafe struct CN5ObjLw
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
-[StructLayout(LayoutKind.Explicit, Size = 76)]
-internal unsafe struct CN5ObjMl
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
-[StructLayout(LayoutKind.Explicit, Size = 76)]
-internal unsafe struct CN5ObjNo
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
+[StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjLw { }
+[StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjMl { }
+[StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjNo { }
 [StructLayout(LayoutKind.Explicit, Size = 76)]
 internal unsafe struct CN5ObjPo
 {
     [FieldOffset(8)] private int _m_p_owner;
     public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
     [FieldOffset(36)] public int m_n_obj_type;
     [FieldOffset(40)] public CDWordArray m_facets;
 }
-[StructLayout(LayoutKind.Explicit, Size = 76)]
-internal unsafe struct CN5ObjRo
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
+[StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjRo { }
 [StructLayout(LayoutKind.Explicit, Size = 368)]
 internal unsafe struct CN5ObjSg
 {
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
     [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
     [FieldOffset(160)] public al m_gl_facet_points;
     [FieldOffset(184)] public double m_d_radius;
     [FieldOffset(192)] public double m_d_start_pt_x;
@@ -372,9 +268,6 @@ internal unsafe struct CN5ObjSh
 {
     [FieldOffset(8)] private int _m_p_owner;
     public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
     [FieldOffset(36)] public int m_n_obj_type;
     [FieldOffset(44)] public ATL.n m_name;
 }
@@ -383,126 +276,43 @@ internal unsafe struct CN5ObjSl
 {
     [FieldOffset(8)] private int _m_p_owner;
     public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
     [FieldOffset(36)] public int m_n_obj_type;
 }
-[StructLayout(LayoutKind.Explicit, Size = 76)]
-internal unsafe struct CN5ObjSw
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
-[StructLayout(LayoutKind.Explicit, Size = 76)]
-internal unsafe struct CN5ObjTd
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
+[StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjSw { }
+[StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjTd { }
 [StructLayout(LayoutKind.Explicit, Size = 76)]
 internal unsafe struct CN5ObjTf
 {
     [FieldOffset(8)] private int _m_p_owner;
     public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
     [FieldOffset(36)] public int m_n_obj_type;
 }
 /// <summary>The track of a PTF: +76 name, +80 the version whose summary is read, +88 / +96 origin, +104 start bearing, +361 night, +362 ambient, +386 north-south angle.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 392)]
 internal unsafe struct CN5ObjTk
 {
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
     [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
 }
 /// <summary>The texture list of a PTF: +40 traction textures (ax), +60 wall textures (ay).</summary>
-[StructLayout(LayoutKind.Explicit, Size = 80)]
-internal unsafe struct CN5ObjTl
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
+[StructLayout(LayoutKind.Explicit, Size = 80)] internal struct CN5ObjTl { }
 [StructLayout(LayoutKind.Explicit, Size = 112)]
 internal unsafe struct CN5ObjTo
 {
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
     [FieldOffset(44)] public ATL.n m_2c;
     [FieldOffset(48)] public ATL.n m_tool_name;
 }
 /// <summary>A track-side object of a PTF: +40 its _vars_track_tso.</summary>
-[StructLayout(LayoutKind.Explicit, Size = 112)]
-internal unsafe struct CN5ObjTs
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
-[StructLayout(LayoutKind.Explicit, Size = 76)]
-internal unsafe struct CN5ObjTu
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
+[StructLayout(LayoutKind.Explicit, Size = 112)] internal struct CN5ObjTs { }
+[StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjTu { }
 [StructLayout(LayoutKind.Explicit, Size = 76)]
 internal unsafe struct CN5ObjTx
 {
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
     [FieldOffset(48)] public ATL.n m_tool_name;
 }
-[StructLayout(LayoutKind.Explicit, Size = 76)]
-internal unsafe struct CN5ObjVl
-{
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
-}
+[StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjVl { }
 [StructLayout(LayoutKind.Explicit, Size = 76)]
 internal unsafe struct CN5ObjWs
 {
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
     [FieldOffset(60)] public byte m_byte_3c;
     [FieldOffset(64)] public float m_start_elevation;
     [FieldOffset(68)] public float m_end_elevation;
@@ -511,12 +321,6 @@ internal unsafe struct CN5ObjWs
 [StructLayout(LayoutKind.Explicit, Size = 188)]
 internal unsafe struct CN5ObjXs
 {
-    [FieldOffset(8)] private int _m_p_owner;
-    public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
-    [FieldOffset(12)] private int _m_p_parent;
-    public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(36)] public int m_n_obj_type;
     [FieldOffset(80)] public double m_start_bearing;
     [FieldOffset(88)] public double m_end_bearing;
     [FieldOffset(96)] public double m_d_css;

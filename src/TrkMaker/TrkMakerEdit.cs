@@ -388,13 +388,14 @@ namespace TrkMaker
 		}
 
 		/// <summary>
-		/// Asks for the file to write and runs a conversion of the loaded document into it, showing its result.
+		/// Asks for the file to write (or, with existingFile, the file to read or update) and runs a
+		/// conversion of the loaded document with it, showing its result.
 		/// </summary>
-		internal void RunConversion(string outputFilter, Func<TrkDsc, string, string> job)
+		internal void RunConversion(string fileFilter, Func<TrkDsc, string, string> job, bool existingFile = false)
 		{
-			SaveFileDialog pSaveFileDialog = new SaveFileDialog();
-			pSaveFileDialog.Filter = outputFilter;
-			if (pSaveFileDialog.ShowDialog(this) == DialogResult.OK)
+			FileDialog pFileDialog = existingFile ? (FileDialog)new OpenFileDialog() : new SaveFileDialog();
+			pFileDialog.Filter = fileFilter;
+			if (pFileDialog.ShowDialog(this) == DialogResult.OK)
 			{
 				try
 				{
@@ -402,7 +403,7 @@ namespace TrkMaker
 					{
 						BindingContext[dataGrid1.DataSource, dataGrid1.DataMember].EndCurrentEdit();
 					}
-					MessageBox.Show(this, job(pDBase, pSaveFileDialog.FileName), Text);
+					MessageBox.Show(this, job(pDBase, pFileDialog.FileName), Text);
 				}
 				catch (Exception ex)
 				{
@@ -411,8 +412,8 @@ namespace TrkMaker
 			}
 		}
 
-		private void ButtonUpdatePTF_Click(object sender, System.EventArgs e) { RunConversion("PTF files (*.ptf)|*.ptf", Module.UpdatePtf); }
-		private void TsoFromPTF_Click(object sender, System.EventArgs e) { RunConversion("PTF files (*.ptf)|*.ptf", Module.TsoFromPtf); }
+		private void ButtonUpdatePTF_Click(object sender, System.EventArgs e) { RunConversion("PTF files (*.ptf)|*.ptf", Module.UpdatePtf, true); }
+		private void TsoFromPTF_Click(object sender, System.EventArgs e) { RunConversion("PTF files (*.ptf)|*.ptf", Module.TsoFromPtf, true); }
 		private void Write3DS_Click(object sender, System.EventArgs e) { RunConversion("3DS files (*.3ds)|*.3ds", Module.WriteThreeDs); }
 		private void WriteMTS_Click(object sender, System.EventArgs e) { RunConversion("F1 MTS files (*.mts)|*.mts", Module.WriteMts); }
 		private void WriteGTR_Click(object sender, System.EventArgs e) { RunConversion("GMT files (*.gmt)|*.gmt", Module.WriteGmt); }
@@ -421,7 +422,15 @@ namespace TrkMaker
 		private void Write3SE_Click(object sender, System.EventArgs e) { RunConversion("3SE files (*.3se)|*.3se", Module.WriteThreeSe); }
 		private void WriteAIW_Click(object sender, System.EventArgs e) { RunConversion("AIW files (*.aiw)|*.aiw", Module.WriteAiw); }
 		private void WriteGTR2_Click(object sender, System.EventArgs e) { RunConversion("GMT files (*.gmt)|*.gmt", Module.WriteGmt); }
-		private void CamConverter_Click(object sender, System.EventArgs e) { OpenFileDialog trk = new OpenFileDialog { Filter = "GPL tracks (*.trk)|*.trk" }, cam = new OpenFileDialog { Filter = "GPL cameras (*.cam)|*.cam|All files (*.*)|*.*" }; if (trk.ShowDialog(this) == DialogResult.OK && cam.ShowDialog(this) == DialogResult.OK) RunConversion("Camera files (*.cam)|*.cam", (doc, file) => Module.ConvertCameras(trk.FileName, cam.FileName, file)); }
+		private void CamConverter_Click(object sender, System.EventArgs e)
+		{
+			OpenFileDialog trk = new OpenFileDialog { Filter = "GPL tracks (*.trk)|*.trk" };
+			OpenFileDialog cam = new OpenFileDialog { Filter = "GPL cameras (*.cam)|*.cam|All files (*.*)|*.*" };
+			if (trk.ShowDialog(this) == DialogResult.OK && cam.ShowDialog(this) == DialogResult.OK)
+			{
+				RunConversion("Camera files (*.cam)|*.cam", (doc, file) => Module.ConvertCameras(trk.FileName, cam.FileName, file));
+			}
+		}
 
 		private void TrkMakerEdit_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hlpevent)
 		{

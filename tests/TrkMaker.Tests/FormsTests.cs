@@ -7,6 +7,7 @@ using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static TrkMaker.Tests.TestDocuments;
 
 namespace TrkMaker.Tests
 {
@@ -33,17 +34,6 @@ namespace TrkMaker.Tests
 
         static void Click(object form, string handler) =>
             form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
-
-        static DataRow AddRow(DataTable table, DataRow parent, params object[] namesAndValues)
-        {
-            DataRow row = table.NewRow();
-            for (int i = 0; i < namesAndValues.Length; i += 2)
-                row[(string)namesAndValues[i]] = namesAndValues[i + 1];
-            if (parent != null)
-                row.SetParentRow(parent);
-            table.Rows.Add(row);
-            return row;
-        }
 
         /// <summary>Makes the given row of the editor's grid the current one, as a click on its header does.</summary>
         static void SelectRow(TrkMakerEdit edit, int index)

@@ -5,34 +5,22 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Xunit;
+using static TrkMaker.Tests.TestDocuments;
 
 namespace TrkMaker.Tests
 {
     /// <summary>XML to GTR / rFactor / GTL / GTR2: one GMT file per object, read back by the README's layout.</summary>
     public class GmtTests
     {
-        static DataRow AddRow(DataTable table, DataRow parent, params object[] namesAndValues)
+        /// <summary>
+        /// The shared two sections with "Asphalt" capitalised (so rFactor's lower-casing shows) and the curve's
+        /// asphalt strip turned to grass (so the curve uses only a material that is not the model's first).
+        /// </summary>
+        static TrkDsc TwoSectionsForGmt()
         {
-            DataRow row = table.NewRow();
-            for (int i = 0; i < namesAndValues.Length; i += 2)
-                row[(string)namesAndValues[i]] = namesAndValues[i + 1];
-            if (parent != null)
-                row.SetParentRow(parent);
-            table.Rows.Add(row);
-            return row;
-        }
-
-        /// <summary>A 100 m straight textured "Asphalt" and a 90 degree curve textured "Grass", one 10 m strip each.</summary>
-        static TrkDsc TwoSections()
-        {
-            TrkDsc doc = new TrkDsc();
-            AddRow(doc.TrackSummary, null, "Name", "Test", "LongitudinalResolution", 50f, "LateralResolution", 10f, "ArcResolution", 45f);
-            AddRow(doc.TractionTex, null, "Grip", (ushort)0, "TexName", "Asphalt");
-            AddRow(doc.TractionTex, null, "Grip", (ushort)1, "TexName", "Grass");
-            DataRow straight = AddRow(doc.Section, null, "Index", (ushort)0, "Length", 100.0, "Angle_Start", 0.0, "Angle_Change", 0.0, "Radius", 0.0);
-            DataRow curve = AddRow(doc.Section, null, "Index", (ushort)1, "Length", 50 * Math.PI / 2, "Angle_Start", 0.0, "Angle_Change", 90.0, "Radius", 50.0);
-            AddRow(doc.Traction, straight, "Lat_Start", -5.0, "Lat_End", -5.0, "Width", 10f, "WidthEnd", 10f, "TextureIndex", (ushort)0);
-            AddRow(doc.Traction, curve, "Lat_Start", -5.0, "Lat_End", -5.0, "Width", 10f, "WidthEnd", 10f, "TextureIndex", (ushort)1);
+            TrkDsc doc = TwoSections();
+            doc.TractionTex.Rows[0]["TexName"] = "Asphalt";
+            doc.Section.Rows[1].GetChildRows("Section_Traction")[0]["TextureIndex"] = (ushort)1;
             return doc;
         }
 
@@ -41,12 +29,6 @@ namespace TrkMaker.Tests
             public List<byte[]> Points = new List<byte[]>(), Faces = new List<byte[]>(), Lighting = new List<byte[]>();
             public List<string> MaterialNames = new List<string>();
             public List<byte[]> Materials = new List<byte[]>();
-        }
-
-        static int Count(BinaryReader r)
-        {
-            ushort word = r.ReadUInt16();
-            return word != 0xFFFF ? word : (int)r.ReadUInt32();
         }
 
         static List<byte[]> Records(BinaryReader r, int size) => Enumerable.Range(0, Count(r)).Select(_ => r.ReadBytes(size)).ToList();
@@ -78,29 +60,33 @@ namespace TrkMaker.Tests
             Directory.CreateDirectory(dir);
             try
             {
-                string message = Module.WriteGmt(TwoSections(), Path.Combine(dir, "gtr.gmt"), false);
+                string message = Module.WriteGmt(TwoSectionsForGmt(), Path.Combine(dir, "gtr.gmt"), false);
                 Assert.Contains("gtr_SEC0.gmt", message);
-                Module.WriteGmt(TwoSections(), Path.Combine(dir, "rf.gmt"), true);
+                Module.WriteGmt(TwoSectionsForGmt(), Path.Combine(dir, "rf.gmt"), true);
 
+                // The straight: two strips (lateral 0..5, then 5..10), each 20 steps of 5 m along and one across,
+                // so 21 rows of 2 points per strip, row by row, and 20 quads per strip.
                 GmtFile straight = Read(Path.Combine(dir, "gtr_SEC0.gmt"));
-                Assert.Equal(6, straight.Points.Count);
-                Assert.Equal(new[] { 0f, 0f, 50f, 50f, 100f, 100f }, straight.Points.Select(p => (float)Math.Round(F(p, 12), 3)));
-                Assert.Equal(new[] { -5f, 5f, -5f, 5f, -5f, 5f }, straight.Points.Select(p => (float)Math.Round(F(p, 16), 3)));
-                Assert.Equal(2, straight.Faces.Count);
+                Assert.Equal(2 * 21 * 2, straight.Points.Count);
+                Assert.Equal(Enumerable.Range(0, 2).SelectMany(s => Enumerable.Range(0, 21).SelectMany(i => new[] { 5f * i, 5f * i })),
+                    straight.Points.Select(p => (float)Math.Round(F(p, 12), 3)));
+                Assert.Equal(Enumerable.Range(0, 2).SelectMany(s => Enumerable.Range(0, 21).SelectMany(i => new[] { 5f * s, 5f * s + 5 })),
+                    straight.Points.Select(p => (float)Math.Round(F(p, 16), 3)));
+                Assert.Equal(2 * 20, straight.Faces.Count);
                 Assert.All(straight.Faces, f => Assert.Equal(4, BitConverter.ToInt32(f, 80)));
                 Assert.Equal(new[] { 0, 2, 3, 1 }, Enumerable.Range(0, 4).Select(k => BitConverter.ToInt32(straight.Faces[0], 84 + 4 * k)));
                 Assert.Equal(straight.Points.Select(p => p.Skip(24).Take(12).Concat(p.Skip(56).Take(12))), straight.Lighting);
-                Assert.Equal(new[] { "Asphalt" }, straight.MaterialNames);
+                Assert.Equal(new[] { "Asphalt", "grass" }, straight.MaterialNames);
                 Assert.Equal(1f, F(straight.Materials[0], 376 + 68));
 
-                // The curve's file holds only its own material, and its faces index it from 0.
+                // The curve's file holds only its own material (the model's second), and its faces index it from 0.
                 GmtFile curve = Read(Path.Combine(dir, "gtr_SEC1.gmt"));
-                Assert.Equal(new[] { "Grass" }, curve.MaterialNames);
+                Assert.Equal(new[] { "grass" }, curve.MaterialNames);
                 Assert.All(curve.Faces, f => Assert.Equal(0, BitConverter.ToInt32(f, 4)));
 
                 // rFactor: the same bytes but for the lower-cased names.
                 GmtFile rfactor = Read(Path.Combine(dir, "rf_SEC0.gmt"));
-                Assert.Equal(new[] { "asphalt" }, rfactor.MaterialNames);
+                Assert.Equal(new[] { "asphalt", "grass" }, rfactor.MaterialNames);
                 byte[] gtrBytes = File.ReadAllBytes(Path.Combine(dir, "gtr_SEC0.gmt")), rfBytes = File.ReadAllBytes(Path.Combine(dir, "rf_SEC0.gmt"));
                 Encoding latin1 = Encoding.GetEncoding(28591);
                 Assert.Equal(latin1.GetString(gtrBytes).Replace("Asphalt", "asphalt"), latin1.GetString(rfBytes));

@@ -5,40 +5,13 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Xunit;
+using static TrkMaker.Tests.TestDocuments;
 
 namespace TrkMaker.Tests
 {
     /// <summary>The track model that the mesh writers share, and the 3DS job read back chunk by chunk.</summary>
     public unsafe class ModelTests
     {
-        static DataRow AddRow(DataTable table, DataRow parent, params object[] namesAndValues)
-        {
-            DataRow row = table.NewRow();
-            for (int i = 0; i < namesAndValues.Length; i += 2)
-                row[(string)namesAndValues[i]] = namesAndValues[i + 1];
-            if (parent != null)
-                row.SetParentRow(parent);
-            table.Rows.Add(row);
-            return row;
-        }
-
-        /// <summary>A 100 m straight, then a 90 degree curve of radius 50 m to the left; two 5 m tractions each (asphalt, then grass to its left).</summary>
-        static TrkDsc TwoSections()
-        {
-            TrkDsc doc = new TrkDsc();
-            AddRow(doc.TrackSummary, null, "Name", "test", "LongitudinalResolution", 5f, "LateralResolution", 5f, "ArcResolution", 5f);
-            AddRow(doc.TractionTex, null, "Grip", (ushort)1, "SubGrip", 0, "LongRes", 5f, "LatRes", 5f, "TexName", "asphalt");
-            AddRow(doc.TractionTex, null, "Grip", (ushort)2, "SubGrip", 0, "LongRes", 5f, "LatRes", 5f, "TexName", "grass");
-            DataRow straight = AddRow(doc.Section, null, "Index", (ushort)0, "Length", 100.0, "Angle_Start", 0.0, "Angle_Change", 0.0, "Radius", 0.0);
-            DataRow curve = AddRow(doc.Section, null, "Index", (ushort)1, "Length", 50 * Math.PI / 2, "Angle_Start", 0.0, "Angle_Change", 90.0, "Radius", 50.0);
-            foreach (DataRow section in new[] { straight, curve })
-            {
-                AddRow(doc.Traction, section, "Lat_Start", 0.0, "Lat_End", 0.0, "Width", 5f, "WidthEnd", 5f, "TextureIndex", (ushort)0);
-                AddRow(doc.Traction, section, "Lat_Start", 5.0, "Lat_End", 5.0, "Width", 5f, "WidthEnd", 5f, "TextureIndex", (ushort)1);
-            }
-            return doc;
-        }
-
         class Chunk
         {
             public ushort Id;

@@ -5,42 +5,13 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 using Xunit;
+using static TrkMaker.Tests.TestDocuments;
 
 namespace TrkMaker.Tests
 {
     /// <summary>XML to 3SE: the model written as a .3se (and .3sm), read back by the README's layout.</summary>
     public class ThreeSeTests
     {
-        static DataRow AddRow(DataTable table, DataRow parent, params object[] namesAndValues)
-        {
-            DataRow row = table.NewRow();
-            for (int i = 0; i < namesAndValues.Length; i += 2)
-                row[(string)namesAndValues[i]] = namesAndValues[i + 1];
-            if (parent != null)
-                row.SetParentRow(parent);
-            table.Rows.Add(row);
-            return row;
-        }
-
-        /// <summary>A 100 m straight and a curve, each with one textured strip.</summary>
-        static TrkDsc TwoSections()
-        {
-            TrkDsc doc = new TrkDsc();
-            AddRow(doc.TrackSummary, null, "Name", "Test Ring", "LongitudinalResolution", 50f, "LateralResolution", 10f, "ArcResolution", 15f);
-            AddRow(doc.TractionTex, null, "Grip", (ushort)0, "TexName", "asphalt");
-            DataRow straight = AddRow(doc.Section, null, "Index", (ushort)0, "Type", (sbyte)0, "Start", 0.0, "Length", 100.0, "Angle_Start", 0.0, "Angle_Change", 0.0, "Radius", 0.0);
-            DataRow curve = AddRow(doc.Section, null, "Index", (ushort)1, "Type", (sbyte)1, "Start", 100.0, "Length", 157.08, "Angle_Start", 0.0, "Angle_Change", 90.0, "Radius", 100.0);
-            foreach (DataRow section in new[] { straight, curve })
-                AddRow(doc.Traction, section, "Lat_Start", -5.0, "Lat_End", 5.0, "Grip", (ushort)0, "TextureIndex", (ushort)0, "Width", 10f, "WidthEnd", 10f, "Height", 0f, "HeightEnd", 0f);
-            return doc;
-        }
-
-        static int Count(BinaryReader r)
-        {
-            ushort word = r.ReadUInt16();
-            return word != 0xFFFF ? word : (int)r.ReadUInt32();
-        }
-
         static string Text(BinaryReader r) => Encoding.GetEncoding("iso-8859-1").GetString(r.ReadBytes(Count(r)));
 
         static byte[] Bytes(int address, int count)
@@ -57,6 +28,7 @@ namespace TrkMaker.Tests
             try
             {
                 TrkDsc doc = TwoSections();
+                doc.TrackSummary.Rows[0]["Name"] = "Test Ring";
                 string message = Module.WriteThreeSe(doc, file);
 
                 at* blocks = (at*)Module.@new(20);
