@@ -198,15 +198,15 @@ internal unsafe partial class Module
     /// <summary>
     /// One traction as a strip of quads: along the section in n steps (an arc: its angle change over
     /// the arc resolution in degrees; a straight: its length over the longitudinal resolution), across
-    /// in m steps (the widest width over the lateral resolution), at least one each. The strip runs
-    /// from Lat_Start (at the section start) / Lat_End (at its end) leftwards over Width / WidthEnd,
+    /// in m steps (its width over the lateral resolution), at least one each. The strip spans across
+    /// between its edges Lat_Start and Lat_End (the smaller, its right edge, to the larger) all along,
     /// raised by Height / HeightEnd over the contours; u, v are metres across / along over the LatRes /
     /// LongRes of the traction's texture (TractionTex row TextureIndex, which is its material).
     /// </summary>
     private static void AddTractionStrip(TrkMaker.TrkDsc doc, SectionFrame s, DataRow traction, byte* block, double longRes, double latRes, double arcRes)
     {
         double latStart = Value(traction, "Lat_Start", 0), latEnd = Value(traction, "Lat_End", latStart);
-        double width = Value(traction, "Width", 0), widthEnd = Value(traction, "WidthEnd", width);
+        double low = Math.Min(latStart, latEnd), width = Math.Abs(latEnd - latStart);
         double height = Value(traction, "Height", 0), heightEnd = Value(traction, "HeightEnd", height);
         int texture = (int)Value(traction, "TextureIndex", -1);
         DataRow tex = texture >= 0 && texture < doc.TractionTex.Rows.Count ? doc.TractionTex.Rows[texture] : null;
@@ -214,7 +214,7 @@ internal unsafe partial class Module
         uRes = uRes > 0 ? uRes : 1;
         vRes = vRes > 0 ? vRes : 1;
         int n = Math.Max(1, (int)Math.Ceiling(s.Radius != 0 ? Math.Abs(s.Change * bbo) / arcRes : s.Length / longRes - 1e-9));
-        int m = Math.Max(1, (int)Math.Ceiling(Math.Max(Math.Abs(width), Math.Abs(widthEnd)) / latRes - 1e-9));
+        int m = Math.Max(1, (int)Math.Ceiling(width / latRes - 1e-9));
 
         al* points = (al*)(block + 296);
         int first = GetArraySize(points);
@@ -224,8 +224,8 @@ internal unsafe partial class Module
             double t = (double)i / n;
             for (int j = 0; j <= m; j++)
             {
-                double across = Lerp(width, widthEnd, t) * j / m;
-                double lat = Lerp(latStart, latEnd, t) + across;
+                double across = width * j / m;
+                double lat = low + across;
                 byte* p = (byte*)GetPointAt(points, first + i * (m + 1) + j);
                 CentreLine(s, t, lat, out double x, out double y, out _);
                 *(float*)(p + 12) = (float)x;

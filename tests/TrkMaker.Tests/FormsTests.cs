@@ -51,7 +51,7 @@ namespace TrkMaker.Tests
                 EventHandler idle = null;
                 idle = (s, e) => {
                     Application.Idle -= idle;
-                    Form main = Application.OpenForms[0];
+                    Form main = Application.OpenForms.OfType<Form1>().First();
                     title = main.Text;
                     buttons = main.Controls.OfType<Button>().Count();
                     main.Close();

@@ -105,7 +105,8 @@ namespace TrkMaker.Tests
 
         /// <summary>
         /// The model's rules that the writers rest on: 5 m resolutions where the summary is missing, a right
-        /// turn by a negative radius and angle, heights from the contours plus the traction's height,
+        /// turn by a negative radius and angle, a strip from the smaller of its edges to the larger (given here
+        /// larger first), heights from the contours plus the traction's height,
         /// material indices from TextureIndex, names made up for unnamed
         /// materials under the option, degenerate faces dropped, objects as inserts on the track.
         /// </summary>
@@ -117,8 +118,8 @@ namespace TrkMaker.Tests
             AddRow(doc.TractionTex, null, "Grip", (ushort)2, "SubGrip", 0);
             DataRow curve = AddRow(doc.Section, null, "Length", 25 * Math.PI / 2, "Angle_Start", 90.0, "Angle_Change", -90.0, "Radius", -25.0);
             AddRow(doc.Contour, curve, "Latitude", 0.0, "Z", 2.0, "Grad", 0.1, "Latitude_End", 0.0, "Z_End", 4.0, "Grad_End", 0.1);
-            AddRow(doc.Traction, curve, "Lat_Start", 0.0, "Lat_End", 0.0, "Width", 10f, "WidthEnd", 10f, "Height", 0.5f, "HeightEnd", 0.5f, "TextureIndex", (ushort)0);
-            AddRow(doc.Traction, curve, "Lat_Start", -3.0, "Lat_End", -3.0, "Width", 0f, "WidthEnd", 0f, "TextureIndex", (ushort)0);
+            AddRow(doc.Traction, curve, "Lat_Start", 10.0, "Lat_End", 0.0, "Height", 0.5f, "HeightEnd", 0.5f, "TextureIndex", (ushort)0);
+            AddRow(doc.Traction, curve, "Lat_Start", -3.0, "Lat_End", -3.0, "TextureIndex", (ushort)0);
             AddRow(doc.VerticalObj, null, "Title", "pole", "LongSart", 0f, "LatStart", -2f, "Elevation", 1f);
 
             at* blocks = (at*)Module.@new(20);

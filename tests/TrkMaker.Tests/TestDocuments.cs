@@ -22,7 +22,7 @@ namespace TrkMaker.Tests
             return row;
         }
 
-        /// <summary>A 100 m straight, then a 90 degree curve of radius 50 m to the left; two 5 m tractions each (asphalt, then grass to its left).</summary>
+        /// <summary>A 100 m straight, then a 90 degree curve of radius 50 m to the left; two 5 m tractions each, given by their edges (asphalt 0..5, then grass 5..10 to its left).</summary>
         public static TrkDsc TwoSections()
         {
             TrkDsc doc = new TrkDsc();
@@ -33,8 +33,8 @@ namespace TrkMaker.Tests
             DataRow curve = AddRow(doc.Section, null, "Index", (ushort)1, "Length", 50 * Math.PI / 2, "Angle_Start", 0.0, "Angle_Change", 90.0, "Radius", 50.0);
             foreach (DataRow section in new[] { straight, curve })
             {
-                AddRow(doc.Traction, section, "Lat_Start", 0.0, "Lat_End", 0.0, "Width", 5f, "WidthEnd", 5f, "TextureIndex", (ushort)0);
-                AddRow(doc.Traction, section, "Lat_Start", 5.0, "Lat_End", 5.0, "Width", 5f, "WidthEnd", 5f, "TextureIndex", (ushort)1);
+                AddRow(doc.Traction, section, "Lat_Start", 0.0, "Lat_End", 5.0, "TextureIndex", (ushort)0);
+                AddRow(doc.Traction, section, "Lat_Start", 5.0, "Lat_End", 10.0, "TextureIndex", (ushort)1);
             }
             return doc;
         }
