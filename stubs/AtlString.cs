@@ -97,7 +97,7 @@ internal unsafe partial class Module
     {
         CStringData* data = GetStringData(str);
         if (nLength < 0 || nLength > data->nAllocLength)
-            cie(E_INVALIDARG);
+            ThrowOleException(E_INVALIDARG);
         data->nDataLength = nLength;
         ((sbyte*)*(int*)str)[nLength] = 0;
     }
@@ -106,7 +106,7 @@ internal unsafe partial class Module
     public static void cii(af* str, sbyte* pch, int nLength, IAtlStringMgr* pStringMgr)
     {
         if (pch == null && nLength != 0)
-            cie(E_INVALIDARG);
+            ThrowOleException(E_INVALIDARG);
         CStringData* data = AllocateStringData(pStringMgr, nLength);
         if (data == null)
             ThrowMemoryException();
@@ -136,7 +136,7 @@ internal unsafe partial class Module
             return;
         }
         if (pszSrc == null)
-            cie(E_INVALIDARG);
+            ThrowOleException(E_INVALIDARG);
         int oldLength = GetStringData(str)->nDataLength;
         long offset = pszSrc - (sbyte*)*(int*)str;
         sbyte* buffer = GetBuffer(str, nLength);
@@ -226,7 +226,7 @@ internal unsafe partial class Module
     public static void ckd(af* str, int nNewLength)
     {
         if (nNewLength > GetStringData(str)->nDataLength)
-            cie(E_INVALIDARG);
+            ThrowOleException(E_INVALIDARG);
         GetBuffer(str, nNewLength);
         SetStringLength(str, nNewLength);
     }

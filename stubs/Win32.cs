@@ -1,6 +1,6 @@
 // Replaces the Win32 and COM calls (GetLastError, GetVersion, Interlocked*, WideCharToMultiByte, lstrlenW,
-// SysAllocStringByteLen, SysStringByteLen, VariantCopy), MFC's exception throwers and module state, ATL's
-// AtlThrow, and MSVC's RTTI (typeid, type_info::name) with a class-name registry.
+// SysAllocStringByteLen, SysStringByteLen, VariantCopy), MFC's exception throwers and module state,
+// and MSVC's RTTI (typeid, type_info::name) with a class-name registry.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -136,12 +136,6 @@ internal unsafe partial class Module
             *(int*)(dest + 8) = (int)copy;
         }
         return 0;
-    }
-
-    /// <summary>AtlThrow: E_OUTOFMEMORY as a memory exception, any other HRESULT as an OLE exception.</summary>
-    public static void cie(int hr)
-    {
-        ThrowOleException(hr);
     }
 
     /// <summary>AfxThrowInvalidArgException (CInvalidArgException).</summary>
