@@ -212,7 +212,7 @@ internal unsafe partial class Module
 
     /// <summary>
     /// "GPL .TRK to XML": loads the .TRK and writes its track document (summary, a Section row per
-    /// section header, Traction rows per strip, a Contour row of each section's start, texture tables).
+    /// section header, Traction rows per strip, a Contour row per section from its start to its end, texture tables).
     /// </summary>
     public static string GplTrkToXml(string inputFile, string xmlFile)
     {
@@ -265,13 +265,13 @@ internal unsafe partial class Module
             }
             strips += tractionCount;
             walls += wallCount;
-            double left, right, x, y, zLeft, zRight;
+            double left, right, x, y, zStart, zEnd;
             if (TrkSpan(a, sh, out left, out right))
             {
-                TrkPoint(a, index, 0.0, left, 1, &x, &y, &zLeft);
-                TrkPoint(a, index, 0.0, right, 1, &x, &y, &zRight);
-                double grad = right > left ? (zRight - zLeft) / (right - left) : 0.0;
-                doc.Contour.AddContourRow(left * TrkMetre, zLeft * TrkMetre, grad, right * TrkMetre, zRight * TrkMetre, grad, section);
+                TrkPoint(a, index, 0.0, left, 1, &x, &y, &zStart);
+                TrkPoint(a, index, sh->m_length, left, 1, &x, &y, &zEnd);
+                doc.Contour.AddContourRow(left * TrkMetre, (zStart - first->m_z) * TrkMetre, TrkBank(a, index),
+                    left * TrkMetre, (zEnd - first->m_z) * TrkMetre, TrkBank(a, (index + 1) % count), section);
             }
         }
         FillTextureTables(doc, (ax*)((byte*)a + 196), (ay*)((byte*)a + 176));

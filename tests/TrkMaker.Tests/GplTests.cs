@@ -13,14 +13,14 @@ namespace TrkMaker.Tests
         const int Quarter = 536870912; // 2^29: a quarter turn as a signed binary angle (2^31 = 2 pi)
         static readonly int CurveLength = (int)(100 * U * Math.PI / 2);
 
-        /// <summary>A straight of 100 m and a 100 m radius left quarter turn rising 2 m, three strips each.</summary>
+        /// <summary>A straight of 100 m rising from 1 m to 3 m, then a 100 m radius left quarter turn banked 0.05 back down to 1 m; three strips each.</summary>
         static byte[] MakeTrk(bool gplTrk)
         {
             var s = new MemoryStream();
             var w = new BinaryWriter(s);
             w.Write(new byte[12]);
             w.Write((ushort)2);
-            foreach (int[] sh in new[] { new[] { 0, 100 * U, 0, 0, 0, 0, 0 }, new[] { 100 * U, CurveLength, 0, Quarter, 100 * U, 0, 2 * U } })
+            foreach (int[] sh in new[] { new[] { 0, 100 * U, 0, 0, 0, 0, U }, new[] { 100 * U, CurveLength, 0, Quarter, 100 * U, 0, 3 * U } })
             {
                 foreach (int v in sh) w.Write(v);
                 w.Write(new byte[12]);
@@ -77,7 +77,9 @@ namespace TrkMaker.Tests
             var strips = doc.Section[1].GetTractionRows();
             Assert.Equal(new object[] { (ushort)1, (ushort)10, (ushort)2001 }, strips.Select(t => t["Grip"]));
             Assert.Equal(-6.0, D(strips[1], "Lat_Start"), 6);
-            Assert.Equal(2.0 + 0.05 * 7, D(doc.Section[1].GetContourRows().Single(), "Z_End"), 6);
+            var contour = doc.Section[0].GetContourRows().Single(); // the right edge, over Z_Origin 1 m, to the bank at the curve's start
+            Assert.Equal(new[] { -7.0, 0.0, 0.0, -7.0, 2.0 - 0.05 * 7, 0.05 },
+                new[] { "Latitude", "Z", "Grad", "Latitude_End", "Z_End", "Grad_End" }.Select(c => Math.Round(D(contour, c), 6)));
             Assert.Equal(new object[] { (ushort)10, "road.mip", 1.5f }, new[] { "Grip", "TexName", "LongRes" }.Select(c => doc.TractionTex.Rows[0][c]));
             Assert.Equal("wall.mip", doc.WallTex.Rows[0]["TexName"]);
         }
