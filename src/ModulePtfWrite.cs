@@ -273,7 +273,7 @@ internal unsafe partial class Module
     {
         byte* tso = (byte*)@new(72);
         ConstructStrings(tso, 0, 64);
-        foreach (DataRow row in doc.TSO.Select())
+        foreach (DataRow row in doc.TSO.Rows)
         {
             FromManaged((ATL.n*)tso, PtfColumn<string>(row, "Name"));
             *(int*)(tso + 4) = PtfColumn<bool>(row, "WorldXYZ") ? 1 : 0;

@@ -80,12 +80,17 @@ namespace TrkMaker.Tests
         {
             string ptf = Temp(".ptf");
             TrkDsc first = Track();
-            first.TSO.AddTSORow("Tree", false, 50, 10, 2, false, 0, 0, 0, "by the road");
-            Module.WritePtf(first, ptf);
+            first.TSO.AddTSORow("Flag", false, 50, 10, 2, false, 0, 0, 0, "by the road");
+            first.TSO.AddTSORow("Cone", false, 60, 10, 2, false, 0, 0, 0, "");
+            string xml = Temp(".xml");
+            first.WriteXml(xml);
+            TrkDsc loaded = new TrkDsc();
+            loaded.ReadXml(xml); // as "XML to PTF" reads it: Select() would give its TSO rows sorted by Name
+            Module.WritePtf(loaded, ptf);
 
             TrkDsc changed = new TrkDsc();
             changed.Section.AddSectionRow(0, 0, 0, 80, 0, 0, 0, 0);
-            Assert.Equal("Wrote 1 sections and 1 track-side objects to " + Path.GetFileName(ptf), Module.UpdatePtf(changed, ptf));
+            Assert.Equal("Wrote 1 sections and 2 track-side objects to " + Path.GetFileName(ptf), Module.UpdatePtf(changed, ptf));
 
             TrkDsc doc = ReadBack(ptf);
             Assert.Equal(new object[] { 80.0 }, Column(doc.Section, "Length"));
@@ -93,7 +98,7 @@ namespace TrkMaker.Tests
             Assert.Equal(new object[] { "asphalt", "grass" }, Column(doc.TractionTex, "TexName"));
             TrkDsc tsos = new TrkDsc();
             Module.TsoFromPtf(tsos, ptf);
-            Assert.Equal(new object[] { "Tree" }, Column(tsos.TSO, "Name"));
+            Assert.Equal(new object[] { "Flag", "Cone" }, Column(tsos.TSO, "Name"));
         }
 
         [Theory]
