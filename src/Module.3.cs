@@ -655,7 +655,7 @@ internal partial class Module {
 		} else if (summ < -0.998) {
 			axs1 = angle * 0.5;
 			*heading = (float)(Math.Atan2(Math.Sin(axs1) * x, Math.Cos(axs1)) * -2.0);
-			*attitude = 1.5707964f;
+			*attitude = -1.5707964f;
 			*bank = 0f;
 		} else {
 			scale = z * z;

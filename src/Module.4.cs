@@ -439,7 +439,7 @@ internal unsafe partial class Module
         obj->m_d_user_length = user_length;
         obj->m_d_user_angle_change = angle_change;
         obj->m_d_radius = 0;
-        if (arc_type == 1)
+        if (arc_type == 1 && angle_change != 0)
         {
             double radius;
             double start_angle;

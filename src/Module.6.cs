@@ -611,14 +611,14 @@ internal unsafe partial class Module
 	/// </summary>
 	public static string ReadRegistrySetting(string Section, string Default)
 	{
-		RegistryKey key = Registry.LocalMachine.OpenSubKey(new string(qv));
+		using RegistryKey key = Registry.LocalMachine.OpenSubKey(new string(qv));
 		if (key != null)
 		{
 			object value = key.GetValue(Section);
 			if (value != null)
 			{
 				string text = value.ToString();
-				if (text.Length > 1)
+				if (text.Length > 0)
 				{
 					return text;
 				}
@@ -632,7 +632,7 @@ internal unsafe partial class Module
 	/// </summary>
 	public static int ReadRegistrySetting(string Section, int Default)
 	{
-		RegistryKey key = Registry.LocalMachine.OpenSubKey(new string(qv));
+		using RegistryKey key = Registry.LocalMachine.OpenSubKey(new string(qv));
 		if (key != null)
 		{
 			object value = key.GetValue(Section);
@@ -649,7 +649,8 @@ internal unsafe partial class Module
 	/// </summary>
 	public static void WriteRegistrySetting(string Section, string Value)
 	{
-		Registry.LocalMachine.CreateSubKey(new string(qv)).SetValue(Section, Value);
+		using RegistryKey key = Registry.LocalMachine.CreateSubKey(new string(qv));
+		key.SetValue(Section, Value);
 	}
 
 	/// <summary>
@@ -657,7 +658,7 @@ internal unsafe partial class Module
 	/// </summary>
 	public static void WriteRegistrySetting(string Section, int Value)
 	{
-		RegistryKey key = Registry.LocalMachine.CreateSubKey(new string(qv));
+		using RegistryKey key = Registry.LocalMachine.CreateSubKey(new string(qv));
 		key.SetValue(Section, Value);
 	}
 

@@ -17,8 +17,8 @@ internal partial class Module {
     /// One routine handles both directions, chosen by bit 0 of the archive's int at offset 24. When
     /// that bit is clear, the current count from offset 8 is handed to fae. When it is set, a count
     /// comes from fad and is passed to duv together with -1. The buffer address and count are read
-    /// only after this branch, so on loading the element bytes go into whatever buffer and count
-    /// duv leaves in the array.
+    /// only after this branch, so on loading the elements are read into the ones duv leaves in
+    /// the array.
     /// </summary>
     public static unsafe void Serialize(bj* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
@@ -27,8 +27,7 @@ internal partial class Module {
             uint count = fad(archive);
             duv(array, (int)count, -1);
         }
-        // The elements are moved as raw bytes by the CDWordArray overload below, and nothing
-        // inside each 20-byte element is followed or adjusted.
+        // Each element goes as its own count and values, by the CDWordArray overload below.
         SerializeElements(archive, (CDWordArray*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
     /// <summary>
@@ -318,23 +317,19 @@ internal partial class Module {
         return null;
     }
     /// <summary>
-    /// Each 20-byte element is written or read verbatim. 107374182 × 20 = 2147483640 bytes per
-    /// block at most.
+    /// Each element is an array of DWORDs and goes as CDWordArray::Serialize puts it: its count,
+    /// then its values, which on loading go into its own buffer, sized for that count.
     /// </summary>
     public static unsafe void SerializeElements(CArchive* ar, CDWordArray* pElements, int nCount) {
         bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
-        uint remaining = (uint)nCount;
-        byte* cursor = (byte*)pElements;
-        while (remaining > 0u) {
-            uint chunk = remaining < 107374182u ? remaining : 107374182u;
-            uint bytes = chunk * 20u;
+        for (CDWordArray* element = pElements; element < pElements + nCount; element++) {
             if (storing) {
-                fah(ar, cursor, bytes);
+                fae(ar, (uint)element->m_n_size);
+                fah(ar, (void*)*(int*)((nint)element + 4), (uint)element->m_n_size * 4u);
             } else {
-                fag(ar, cursor, bytes);
+                ArraySetSize(element, (int)fad(ar), -1, 4);
+                fag(ar, (void*)*(int*)((nint)element + 4), (uint)element->m_n_size * 4u);
             }
-            remaining -= chunk;
-            cursor += bytes;
         }
     }
     /// <summary>

@@ -266,7 +266,8 @@ namespace TrkMaker
 
         private void ButtonOptions_Click(object sender, System.EventArgs e)
         {
-            new TrkMakerOptions().ShowDialog();
+            using TrkMakerOptions options = new TrkMakerOptions();
+            options.ShowDialog();
         }
 
         private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)

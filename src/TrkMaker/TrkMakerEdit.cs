@@ -351,7 +351,7 @@ namespace TrkMaker
 
 		private void button1_Click(object sender, System.EventArgs e)
 		{
-			TrkMakerOptions pTrkMakerOptions = new TrkMakerOptions();
+			using TrkMakerOptions pTrkMakerOptions = new TrkMakerOptions();
 			pTrkMakerOptions.ShowDialog();
 		}
 
