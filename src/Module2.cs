@@ -317,19 +317,12 @@ internal partial class Module {
         return null;
     }
     /// <summary>
-    /// Each element is an array of DWORDs and goes as CDWordArray::Serialize puts it: its count,
-    /// then its values, which on loading go into its own buffer, sized for that count.
+    /// Each element is an array of DWORDs and goes as its count, then its values, which on loading
+    /// go into its own buffer, sized for that count: ctm, the 4-byte array's Serialize.
     /// </summary>
     public static unsafe void SerializeElements(CArchive* ar, CDWordArray* pElements, int nCount) {
-        bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
         for (CDWordArray* element = pElements; element < pElements + nCount; element++) {
-            if (storing) {
-                fae(ar, (uint)element->m_n_size);
-                fah(ar, (void*)*(int*)((nint)element + 4), (uint)element->m_n_size * 4u);
-            } else {
-                ArraySetSize(element, (int)fad(ar), -1, 4);
-                fag(ar, (void*)*(int*)((nint)element + 4), (uint)element->m_n_size * 4u);
-            }
+            ctm((IntArray*)element, ar);
         }
     }
     /// <summary>
