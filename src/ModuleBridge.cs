@@ -1,6 +1,6 @@
 // The bridge between the texture tables of the track document (TractionTex, WallTex) and the
 // native VARS_TRACK_TRACTION_TEX (72 bytes) / VARS_TRACK_WALL_TEX (104 bytes) records: one column per
-// native field, in offset order (notes/ui.md section 5), the setters SetTractionTex / SetWallTex; and
+// native field, in offset order, the setters SetTractionTex / SetWallTex; and
 // the archive form of a CString that the writers share.
 internal unsafe partial class Module
 {

@@ -1,4 +1,4 @@
-// The native records of the program: 32-bit layouts, each at the stride the code uses (DESIGN.md section 2).
+// The native records of the program: 32-bit layouts, each at the stride the code uses.
 // A typed pointer member is an int-backed property over its 4-byte slot.
 using System.Runtime.InteropServices;
 

@@ -1,7 +1,7 @@
 internal static class Program
 {
     /// <summary>
-    /// The start: the first commit's WinMain sets up the thread and runs Form1.
+    /// The start: Module.WinMain sets up the thread and runs Form1.
     /// </summary>
     [System.STAThread]
     private static unsafe void Main()

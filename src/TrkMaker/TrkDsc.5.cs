@@ -1,7 +1,6 @@
 /*
- * The typed tables that TrkDsc names but the first commit left without classes: the Section
- * children PtfBumpScale and Mesh, and the top-level texture, material, detail and object tables.
- * One column per field of the native record, in offset order (notes/ui.md section 5); a Section
+ * The Section children PtfBumpScale and Mesh, and the top-level texture, material, detail and
+ * object tables of TrkDsc. One column per field of the native record, in offset order; a Section
  * child ends with the hidden Section_Id that its Add method takes from the parent's ordinal 8.
  * Also the row and event classes of PtfBumpRef, whose table is in TrkDsc.3.cs.
  */
