@@ -7,11 +7,11 @@ namespace TrkMaker
 {
 	public partial class Form1 : Form
     {
-        private Button GplToXnl;
+        private Button GplToXml;
         private Button buttonOpenXML;
         private Button Options;
-        private Button button1;
-        private Button button2;
+        private Button PtfToXml;
+        private Button XmlToPtf;
         private Button XMLto3DS;
         private Button XMLtoMTS;
         private Button XMLtorFactor;
@@ -44,11 +44,11 @@ namespace TrkMaker
         private void InitializeComponent()
         {
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(Form1));
-            GplToXnl = new System.Windows.Forms.Button();
+            GplToXml = new System.Windows.Forms.Button();
             buttonOpenXML = new System.Windows.Forms.Button();
             Options = new System.Windows.Forms.Button();
-            button1 = new System.Windows.Forms.Button();
-            button2 = new System.Windows.Forms.Button();
+            PtfToXml = new System.Windows.Forms.Button();
+            XmlToPtf = new System.Windows.Forms.Button();
             XMLto3DS = new System.Windows.Forms.Button();
             XMLtoMTS = new System.Windows.Forms.Button();
             XMLtorFactor = new System.Windows.Forms.Button();
@@ -61,16 +61,16 @@ namespace TrkMaker
             XMLtoGTR2 = new System.Windows.Forms.Button();
             SuspendLayout();
             // 
-            // GplToXnl
+            // GplToXml
             // 
-            GplToXnl.BackColor = System.Drawing.Color.PaleGreen;
-            GplToXnl.ForeColor = System.Drawing.Color.Black;
-            GplToXnl.Location = new System.Drawing.Point(56, 32);
-            GplToXnl.Name = "GplToXnl";
-            GplToXnl.Size = new System.Drawing.Size(184, 23);
-            GplToXnl.TabIndex = 12;
-            GplToXnl.Text = "GPL .TRK to XML";
-            GplToXnl.Click += new System.EventHandler(GplToXnl_Click);
+            GplToXml.BackColor = System.Drawing.Color.PaleGreen;
+            GplToXml.ForeColor = System.Drawing.Color.Black;
+            GplToXml.Location = new System.Drawing.Point(56, 32);
+            GplToXml.Name = "GplToXml";
+            GplToXml.Size = new System.Drawing.Size(184, 23);
+            GplToXml.TabIndex = 12;
+            GplToXml.Text = "GPL .TRK to XML";
+            GplToXml.Click += new System.EventHandler(GplToXml_Click);
             // 
             // buttonOpenXML
             // 
@@ -91,27 +91,27 @@ namespace TrkMaker
             Options.Text = "Options";
             Options.Click += new System.EventHandler(ButtonOptions_Click);
             // 
-            // button1
+            // PtfToXml
             // 
-            button1.BackColor = System.Drawing.Color.PaleGreen;
-            button1.ForeColor = System.Drawing.Color.Black;
-            button1.Location = new System.Drawing.Point(56, 64);
-            button1.Name = "button1";
-            button1.Size = new System.Drawing.Size(184, 23);
-            button1.TabIndex = 0;
-            button1.Text = "Nascar .PTF to XML";
-            button1.Click += new System.EventHandler(button1_Click);
+            PtfToXml.BackColor = System.Drawing.Color.PaleGreen;
+            PtfToXml.ForeColor = System.Drawing.Color.Black;
+            PtfToXml.Location = new System.Drawing.Point(56, 64);
+            PtfToXml.Name = "PtfToXml";
+            PtfToXml.Size = new System.Drawing.Size(184, 23);
+            PtfToXml.TabIndex = 0;
+            PtfToXml.Text = "Nascar .PTF to XML";
+            PtfToXml.Click += new System.EventHandler(PtfToXml_Click);
             // 
-            // button2
+            // XmlToPtf
             // 
-            button2.BackColor = System.Drawing.Color.LightSkyBlue;
-            button2.ForeColor = System.Drawing.Color.Black;
-            button2.Location = new System.Drawing.Point(56, 216);
-            button2.Name = "button2";
-            button2.Size = new System.Drawing.Size(184, 23);
-            button2.TabIndex = 2;
-            button2.Text = "XML to PTF";
-            button2.Click += new System.EventHandler(Button2_click);
+            XmlToPtf.BackColor = System.Drawing.Color.LightSkyBlue;
+            XmlToPtf.ForeColor = System.Drawing.Color.Black;
+            XmlToPtf.Location = new System.Drawing.Point(56, 216);
+            XmlToPtf.Name = "XmlToPtf";
+            XmlToPtf.Size = new System.Drawing.Size(184, 23);
+            XmlToPtf.TabIndex = 2;
+            XmlToPtf.Text = "XML to PTF";
+            XmlToPtf.Click += new System.EventHandler(XmlToPtf_Click);
             // 
             // XMLto3DS
             // 
@@ -234,9 +234,9 @@ namespace TrkMaker
             Controls.Add(XMLto3DS);
             Controls.Add(Options);
             Controls.Add(buttonOpenXML);
-            Controls.Add(GplToXnl);
-            Controls.Add(button2);
-            Controls.Add(button1);
+            Controls.Add(GplToXml);
+            Controls.Add(XmlToPtf);
+            Controls.Add(PtfToXml);
             Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             Name = "Form1";
             StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
@@ -394,9 +394,9 @@ namespace TrkMaker
             }
         }
 
-        private void GplToXnl_Click(object sender, System.EventArgs e) { RunImport("GPL track files (*.trk)|*.trk", Module.GplTrkToXml); }
-        private void button1_Click(object sender, System.EventArgs e) { RunImport("PTF files (*.ptf)|*.ptf", Module.ReadPtf); }
-        private void Button2_click(object sender, System.EventArgs e) { RunConversion("PTF files (*.ptf)|*.ptf", Module.WritePtf); }
+        private void GplToXml_Click(object sender, System.EventArgs e) { RunImport("GPL track files (*.trk)|*.trk", Module.GplTrkToXml); }
+        private void PtfToXml_Click(object sender, System.EventArgs e) { RunImport("PTF files (*.ptf)|*.ptf", Module.ReadPtf); }
+        private void XmlToPtf_Click(object sender, System.EventArgs e) { RunConversion("PTF files (*.ptf)|*.ptf", Module.WritePtf); }
         private void XMLto3DS_Click(object sender, System.EventArgs e) { RunConversion("3DS files (*.3ds)|*.3ds", Module.WriteThreeDs); }
         private void XMLtoMTS_Click(object sender, System.EventArgs e) { RunConversion("F1 MTS files (*.mts)|*.mts", Module.WriteMts); }
         private void XMLtorFactor_Click(object sender, System.EventArgs e) { RunConversion("GMT files (*.gmt)|*.gmt", Module.WriteRfactorGmt); }

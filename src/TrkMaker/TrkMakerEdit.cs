@@ -22,16 +22,16 @@ namespace TrkMaker
 		private System.Windows.Forms.Button WriteGTL;
 		private System.Windows.Forms.Button Write3SE;
 		private System.Windows.Forms.Button WriteAIW;
-		private System.Windows.Forms.ContextMenu contextMenu1;
+		private System.Windows.Forms.ContextMenu contextMenuGrid;
 		private System.Windows.Forms.MenuItem menuItemPaste;
 		private System.Windows.Forms.MenuItem menuItemCopy;
 		private System.Windows.Forms.Button WriteGTR2;
 		private System.Windows.Forms.Button CamConverter;
 		Form1 pForm1;
 		public string m_XMLFileName;
-		public System.Windows.Forms.DataGrid dataGrid1;
-		private System.Windows.Forms.ListBox listBox1;
-		private System.Windows.Forms.Button button1;
+		public System.Windows.Forms.DataGrid dataGrid;
+		private System.Windows.Forms.ListBox listBoxTables;
+		private System.Windows.Forms.Button ButtonOptions;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -73,9 +73,9 @@ namespace TrkMaker
 		/// </summary>
 		private void InitializeComponent()
 		{
-			dataGrid1 = new System.Windows.Forms.DataGrid();
-			listBox1 = new System.Windows.Forms.ListBox();
-			contextMenu1 = new System.Windows.Forms.ContextMenu();
+			dataGrid = new System.Windows.Forms.DataGrid();
+			listBoxTables = new System.Windows.Forms.ListBox();
+			contextMenuGrid = new System.Windows.Forms.ContextMenu();
 			menuItemCopy = new System.Windows.Forms.MenuItem();
 			menuItemPaste = new System.Windows.Forms.MenuItem();
 			buttonWriteXML = new System.Windows.Forms.Button();
@@ -90,36 +90,36 @@ namespace TrkMaker
 			WriteAIW = new System.Windows.Forms.Button();
 			WriteGTR2 = new System.Windows.Forms.Button();
 			CamConverter = new System.Windows.Forms.Button();
-			button1 = new System.Windows.Forms.Button();
+			ButtonOptions = new System.Windows.Forms.Button();
 			Help = new System.Windows.Forms.Button();
 			ButtonClose = new System.Windows.Forms.Button();
-			((System.ComponentModel.ISupportInitialize)dataGrid1).BeginInit();
+			((System.ComponentModel.ISupportInitialize)dataGrid).BeginInit();
 			SuspendLayout();
 			// 
-			// dataGrid1
+			// dataGrid
 			// 
-			dataGrid1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
-			dataGrid1.DataMember = "";
-			dataGrid1.HeaderForeColor = System.Drawing.SystemColors.ControlText;
-			dataGrid1.Location = new System.Drawing.Point(0, 0);
-			dataGrid1.Name = "dataGrid1";
-			dataGrid1.Size = new System.Drawing.Size(620, 662);
-			dataGrid1.TabIndex = 0;
-			dataGrid1.MouseUp += new System.Windows.Forms.MouseEventHandler(dataGrid1_MouseUp);
+			dataGrid.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
+			dataGrid.DataMember = "";
+			dataGrid.HeaderForeColor = System.Drawing.SystemColors.ControlText;
+			dataGrid.Location = new System.Drawing.Point(0, 0);
+			dataGrid.Name = "dataGrid";
+			dataGrid.Size = new System.Drawing.Size(620, 662);
+			dataGrid.TabIndex = 0;
+			dataGrid.MouseUp += new System.Windows.Forms.MouseEventHandler(dataGrid_MouseUp);
 			// 
-			// listBox1
+			// listBoxTables
 			// 
-			listBox1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-			listBox1.Location = new System.Drawing.Point(636, 4);
-			listBox1.Name = "listBox1";
-			listBox1.Size = new System.Drawing.Size(160, 258);
-			listBox1.TabIndex = 1;
-			listBox1.SelectedIndexChanged += new System.EventHandler(OnChangeTable);
+			listBoxTables.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			listBoxTables.Location = new System.Drawing.Point(636, 4);
+			listBoxTables.Name = "listBoxTables";
+			listBoxTables.Size = new System.Drawing.Size(160, 258);
+			listBoxTables.TabIndex = 1;
+			listBoxTables.SelectedIndexChanged += new System.EventHandler(OnChangeTable);
 			// 
-			// contextMenu1
+			// contextMenuGrid
 			// 
-			contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuItemCopy, menuItemPaste });
-			contextMenu1.Popup += new System.EventHandler(contextMenu1_Popup);
+			contextMenuGrid.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] { menuItemCopy, menuItemPaste });
+			contextMenuGrid.Popup += new System.EventHandler(contextMenuGrid_Popup);
 			// 
 			// menuItemCopy
 			// 
@@ -253,15 +253,15 @@ namespace TrkMaker
 			CamConverter.Text = "CamConverter";
 			CamConverter.Click += new System.EventHandler(CamConverter_Click);
 			// 
-			// button1
+			// ButtonOptions
 			// 
-			button1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-			button1.Location = new System.Drawing.Point(636, 580);
-			button1.Name = "button1";
-			button1.Size = new System.Drawing.Size(160, 23);
-			button1.TabIndex = 14;
-			button1.Text = "Options";
-			button1.Click += new System.EventHandler(button1_Click);
+			ButtonOptions.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+			ButtonOptions.Location = new System.Drawing.Point(636, 580);
+			ButtonOptions.Name = "ButtonOptions";
+			ButtonOptions.Size = new System.Drawing.Size(160, 23);
+			ButtonOptions.TabIndex = 14;
+			ButtonOptions.Text = "Options";
+			ButtonOptions.Click += new System.EventHandler(ButtonOptions_Click);
 			// 
 			// Help
 			// 
@@ -289,7 +289,7 @@ namespace TrkMaker
 			ClientSize = new System.Drawing.Size(800, 662);
 			Controls.Add(ButtonClose);
 			Controls.Add(Help);
-			Controls.Add(button1);
+			Controls.Add(ButtonOptions);
 			Controls.Add(CamConverter);
 			Controls.Add(WriteGTR2);
 			Controls.Add(WriteAIW);
@@ -302,13 +302,13 @@ namespace TrkMaker
 			Controls.Add(TsoFromPTF);
 			Controls.Add(ButtonUpdatePTF);
 			Controls.Add(buttonWriteXML);
-			Controls.Add(listBox1);
-			Controls.Add(dataGrid1);
+			Controls.Add(listBoxTables);
+			Controls.Add(dataGrid);
 			Name = "TrkMakerEdit";
 			Resize += new System.EventHandler(TrkMakerEdit_Resize);
 			HelpRequested += new System.Windows.Forms.HelpEventHandler(TrkMakerEdit_HelpRequested);
 			Load += new System.EventHandler(TrkMakerEdit_Load);
-			((System.ComponentModel.ISupportInitialize)dataGrid1).EndInit();
+			((System.ComponentModel.ISupportInitialize)dataGrid).EndInit();
 			ResumeLayout(false);
 		}
 
@@ -328,28 +328,28 @@ namespace TrkMaker
 			}
 			foreach (DataTable pTable in pDBase.Tables)
 			{
-				listBox1.Items.Add(pTable.TableName);
+				listBoxTables.Items.Add(pTable.TableName);
 			}
 			// The grid always shows a table: Mono's DataGrid fails on losing the focus with none.
-			listBox1.SelectedIndex = 0;
+			listBoxTables.SelectedIndex = 0;
 		}
 
 		private void OnChangeTable(object sender, System.EventArgs e)
 		{
 
-			if (listBox1.SelectedIndex >= 0)
+			if (listBoxTables.SelectedIndex >= 0)
 			{
-				string sTableName = (string)(listBox1.SelectedItem.ToString());
+				string sTableName = (string)(listBoxTables.SelectedItem.ToString());
 				if (sTableName.Length > 0)
 				{
-					dataGrid1.DataSource = (object)(pDBase.Tables[sTableName]);
+					dataGrid.DataSource = (object)(pDBase.Tables[sTableName]);
 				}
 
 			}
 		}
 
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void ButtonOptions_Click(object sender, System.EventArgs e)
 		{
 			using TrkMakerOptions pTrkMakerOptions = new TrkMakerOptions();
 			pTrkMakerOptions.ShowDialog();
@@ -378,9 +378,9 @@ namespace TrkMaker
 		/// </summary>
 		internal void WriteXML(string FileName)
 		{
-			if (dataGrid1.DataSource != null)
+			if (dataGrid.DataSource != null)
 			{
-				BindingContext[dataGrid1.DataSource, dataGrid1.DataMember].EndCurrentEdit();
+				BindingContext[dataGrid.DataSource, dataGrid.DataMember].EndCurrentEdit();
 			}
 			pDBase.WriteXml(FileName);
 			m_XMLFileName = FileName;
@@ -399,9 +399,9 @@ namespace TrkMaker
 			{
 				try
 				{
-					if (dataGrid1.DataSource != null)
+					if (dataGrid.DataSource != null)
 					{
-						BindingContext[dataGrid1.DataSource, dataGrid1.DataMember].EndCurrentEdit();
+						BindingContext[dataGrid.DataSource, dataGrid.DataMember].EndCurrentEdit();
 					}
 					MessageBox.Show(this, job(pDBase, pFileDialog.FileName), Text);
 				}
@@ -458,11 +458,11 @@ namespace TrkMaker
 			System.Drawing.Size formSize;
 			Control ctrl = sender as Control;
 			formSize = ctrl.Size;
-			dataGrid1.Width = formSize.Width - 180;
+			dataGrid.Width = formSize.Width - 180;
 		  
 		}
 
-		private void dataGrid1_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void dataGrid_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			DataTable pDataTable = null;
 			DataRow pDataRow = null;
@@ -471,7 +471,7 @@ namespace TrkMaker
 			if (e.Button == System.Windows.Forms.MouseButtons.Right)
 			{
 
-				DataGrid.HitTestInfo hti =  dataGrid1.HitTest(e.X, e.Y);
+				DataGrid.HitTestInfo hti =  dataGrid.HitTest(e.X, e.Y);
 				if (hti.Type == DataGrid.HitTestType.RowHeader)
 				{
 					CurrencyManager pCurrency = null;
@@ -482,14 +482,14 @@ namespace TrkMaker
 						Point origin = new Point();
 						origin.X = e.X;
 						origin.Y = e.Y;
-						this.contextMenu1.Show(dataGrid1,origin);
+						this.contextMenuGrid.Show(dataGrid,origin);
 					}
 
 				}
 			}
 		}
 
-		private void contextMenu1_Popup(object sender, System.EventArgs e)
+		private void contextMenuGrid_Popup(object sender, System.EventArgs e)
 		{
 
 		}
@@ -500,11 +500,11 @@ namespace TrkMaker
 				DataView dv;
 				CurrencyManager pCurr;
 
-				if (dataGrid1.DataSource == null)
+				if (dataGrid.DataSource == null)
 				{
 					return false;
 				}
-				pCurr = this.dataGrid1.BindingContext[dataGrid1.DataSource, dataGrid1.DataMember] as CurrencyManager;
+				pCurr = this.dataGrid.BindingContext[dataGrid.DataSource, dataGrid.DataMember] as CurrencyManager;
 				pCurrency = pCurr;
 				if (RowIndex >= 0)
 				{
@@ -517,7 +517,7 @@ namespace TrkMaker
 				if (pCurrency.Position >= 0)
 				{
 					pDataRow = pDataView[pCurrency.Position].Row;
-					pParentRow = pDataRow.GetParentRow(dataGrid1.DataMember);
+					pParentRow = pDataRow.GetParentRow(dataGrid.DataMember);
 				}
 				return true;
 			
@@ -588,7 +588,7 @@ namespace TrkMaker
 						}
 					}
 					pDataRow.EndEdit();
-					dataGrid1.Invalidate();
+					dataGrid.Invalidate();
 				}
 				catch (Exception ex)
 				{

@@ -7,9 +7,9 @@ namespace TrkMaker
 {
 	public partial class TrkMakerOptions : Form
     {
-        private CheckBox checkBox1;
-        private Button button1;
-        private Button button2;
+        private CheckBox CheckTsoXYZ;
+        private Button ButtonOK;
+        private Button ButtonCancel;
         private CheckBox CheckGPL;
         private CheckBox AutoMaterialNames;
         private System.ComponentModel.Container components;
@@ -35,36 +35,36 @@ namespace TrkMaker
 
         private void InitializeComponent()
         {
-            checkBox1 = new System.Windows.Forms.CheckBox();
-            button1 = new System.Windows.Forms.Button();
-            button2 = new System.Windows.Forms.Button();
+            CheckTsoXYZ = new System.Windows.Forms.CheckBox();
+            ButtonOK = new System.Windows.Forms.Button();
+            ButtonCancel = new System.Windows.Forms.Button();
             CheckGPL = new System.Windows.Forms.CheckBox();
             AutoMaterialNames = new System.Windows.Forms.CheckBox();
             SuspendLayout();
             // 
-            // checkBox1
+            // CheckTsoXYZ
             // 
-            checkBox1.Location = new System.Drawing.Point(24, 32);
-            checkBox1.Name = "checkBox1";
-            checkBox1.Size = new System.Drawing.Size(216, 16);
-            checkBox1.TabIndex = 0;
-            checkBox1.Text = "Read PTF TSO Coordinates as XYZ";
+            CheckTsoXYZ.Location = new System.Drawing.Point(24, 32);
+            CheckTsoXYZ.Name = "CheckTsoXYZ";
+            CheckTsoXYZ.Size = new System.Drawing.Size(216, 16);
+            CheckTsoXYZ.TabIndex = 0;
+            CheckTsoXYZ.Text = "Read PTF TSO Coordinates as XYZ";
             // 
-            // button1
+            // ButtonOK
             // 
-            button1.DialogResult = System.Windows.Forms.DialogResult.OK;
-            button1.Location = new System.Drawing.Point(256, 24);
-            button1.Name = "button1";
-            button1.TabIndex = 1;
-            button1.Text = "OK";
+            ButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            ButtonOK.Location = new System.Drawing.Point(256, 24);
+            ButtonOK.Name = "ButtonOK";
+            ButtonOK.TabIndex = 1;
+            ButtonOK.Text = "OK";
             // 
-            // button2
+            // ButtonCancel
             // 
-            button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            button2.Location = new System.Drawing.Point(256, 56);
-            button2.Name = "button2";
-            button2.TabIndex = 2;
-            button2.Text = "Cancel";
+            ButtonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            ButtonCancel.Location = new System.Drawing.Point(256, 56);
+            ButtonCancel.Name = "ButtonCancel";
+            ButtonCancel.TabIndex = 2;
+            ButtonCancel.Text = "Cancel";
             // 
             // CheckGPL
             // 
@@ -88,9 +88,9 @@ namespace TrkMaker
             ClientSize = new System.Drawing.Size(344, 142);
             Controls.Add(AutoMaterialNames);
             Controls.Add(CheckGPL);
-            Controls.Add(button2);
-            Controls.Add(button1);
-            Controls.Add(checkBox1);
+            Controls.Add(ButtonCancel);
+            Controls.Add(ButtonOK);
+            Controls.Add(CheckTsoXYZ);
             Name = "TrkMakerOptions";
             this.Text = "TrkMakerOptions";
             Closing += new System.ComponentModel.CancelEventHandler(TrkMakerOptions_Closing);
@@ -101,7 +101,7 @@ namespace TrkMaker
 
         private void TrkMakerOptions_Load(object sender, System.EventArgs e)
         {
-            checkBox1.Checked = Module.ReadRegistrySetting(TsoXYZSetting, 0) != 0;
+            CheckTsoXYZ.Checked = Module.ReadRegistrySetting(TsoXYZSetting, 0) != 0;
             CheckGPL.Checked = Module.ReadRegistrySetting(GplTrkSetting, 0) != 0;
             AutoMaterialNames.Checked = Module.ReadRegistrySetting(AutoMaterialNamesSetting, 0) != 0;
         }
@@ -109,7 +109,7 @@ namespace TrkMaker
         private void TrkMakerOptions_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             if (DialogResult == DialogResult.OK) {
-                Module.WriteRegistrySetting(TsoXYZSetting, checkBox1.Checked ? 1 : 0);
+                Module.WriteRegistrySetting(TsoXYZSetting, CheckTsoXYZ.Checked ? 1 : 0);
                 Module.WriteRegistrySetting(GplTrkSetting, CheckGPL.Checked ? 1 : 0);
                 Module.WriteRegistrySetting(AutoMaterialNamesSetting, AutoMaterialNames.Checked ? 1 : 0);
             }

@@ -79,7 +79,7 @@ namespace TrkMaker.Tests
                     edit.m_XMLFileName = string.Empty;
                     edit.Show();
                     DataSet doc = Field<DataSet>(edit, "pDBase");
-                    Assert.Equal(18, Field<ListBox>(edit, "listBox1").Items.Count);
+                    Assert.Equal(18, Field<ListBox>(edit, "listBoxTables").Items.Count);
                     DataRow section = AddRow(doc.Tables["Section"], null, "Index", 1, "Type", 2, "Length", 120.5, "Radius", 300.0);
                     AddRow(doc.Tables["Traction"], section, "Lat_Start", -6.0, "Lat_End", 6.0, "Grip", 3, "Width", 12f);
                     edit.WriteXML(file);
@@ -111,7 +111,7 @@ namespace TrkMaker.Tests
                 DataTable sections = Field<DataSet>(edit, "pDBase").Tables["Section"];
                 DataRow copied = AddRow(sections, null, "Index", 4, "Type", -1, "Start", 10.25, "Length", 50.0, "Angle_Change", 0.5, "Radius", 80.0);
                 DataRow pasted = AddRow(sections, null, "Index", 5, "Type", 1, "Start", 60.25, "Length", 20.0);
-                Field<ListBox>(edit, "listBox1").SelectedItem = "Section";
+                Field<ListBox>(edit, "listBoxTables").SelectedItem = "Section";
                 SelectRow(edit, 0);
                 Click(edit, "menuItemCopy_Click");
                 SelectRow(edit, 1);
@@ -132,12 +132,12 @@ namespace TrkMaker.Tests
             try {
                 Module.WriteRegistrySetting(name, 0);
                 bool reloaded = false;
-                Sta(() => RunOptions(options => Field<CheckBox>(options, "CheckGPL").Checked = true, "button1"));
+                Sta(() => RunOptions(options => Field<CheckBox>(options, "CheckGPL").Checked = true, "ButtonOK"));
                 Assert.Equal(1, Module.ReadRegistrySetting(name, 0));
                 Sta(() => RunOptions(options => {
                     reloaded = Field<CheckBox>(options, "CheckGPL").Checked;
                     Field<CheckBox>(options, "CheckGPL").Checked = false;
-                }, "button2"));
+                }, "ButtonCancel"));
                 Assert.True(reloaded);
                 Assert.Equal(1, Module.ReadRegistrySetting(name, 0));
             } finally {
@@ -145,7 +145,7 @@ namespace TrkMaker.Tests
             }
         }
 
-        /// <summary>Shows the options dialog, lets <paramref name="act"/> work on it, then presses OK (button1) or Cancel (button2).</summary>
+        /// <summary>Shows the options dialog, lets <paramref name="act"/> work on it, then presses OK or Cancel.</summary>
         static void RunOptions(Action<TrkMakerOptions> act, string button)
         {
             using (TrkMakerOptions options = new TrkMakerOptions()) {
