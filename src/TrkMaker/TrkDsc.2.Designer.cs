@@ -105,12 +105,12 @@ namespace TrkMaker
 				[MethodImpl(MethodImplOptions.Synchronized)]
 				add
 				{
-					this.ffg = (TrkDsc.TSORowChangeEventHandler)Delegate.Combine(this.ffg, value);
+					this.tsoRowChanged = (TrkDsc.TSORowChangeEventHandler)Delegate.Combine(this.tsoRowChanged, value);
 				}
 				[MethodImpl(MethodImplOptions.Synchronized)]
 				remove
 				{
-					this.ffg = (TrkDsc.TSORowChangeEventHandler)Delegate.Remove(this.ffg, value);
+					this.tsoRowChanged = (TrkDsc.TSORowChangeEventHandler)Delegate.Remove(this.tsoRowChanged, value);
 				}
 			}
 
@@ -119,12 +119,12 @@ namespace TrkMaker
 				[MethodImpl(MethodImplOptions.Synchronized)]
 				add
 				{
-					this.ffh = (TrkDsc.TSORowChangeEventHandler)Delegate.Combine(this.ffh, value);
+					this.tsoRowChanging = (TrkDsc.TSORowChangeEventHandler)Delegate.Combine(this.tsoRowChanging, value);
 				}
 				[MethodImpl(MethodImplOptions.Synchronized)]
 				remove
 				{
-					this.ffh = (TrkDsc.TSORowChangeEventHandler)Delegate.Remove(this.ffh, value);
+					this.tsoRowChanging = (TrkDsc.TSORowChangeEventHandler)Delegate.Remove(this.tsoRowChanging, value);
 				}
 			}
 
@@ -133,12 +133,12 @@ namespace TrkMaker
 				[MethodImpl(MethodImplOptions.Synchronized)]
 				add
 				{
-					this.ffi = (TrkDsc.TSORowChangeEventHandler)Delegate.Combine(this.ffi, value);
+					this.tsoRowDeleted = (TrkDsc.TSORowChangeEventHandler)Delegate.Combine(this.tsoRowDeleted, value);
 				}
 				[MethodImpl(MethodImplOptions.Synchronized)]
 				remove
 				{
-					this.ffi = (TrkDsc.TSORowChangeEventHandler)Delegate.Remove(this.ffi, value);
+					this.tsoRowDeleted = (TrkDsc.TSORowChangeEventHandler)Delegate.Remove(this.tsoRowDeleted, value);
 				}
 			}
 
@@ -147,19 +147,19 @@ namespace TrkMaker
 				[MethodImpl(MethodImplOptions.Synchronized)]
 				add
 				{
-					this.ffj = (TrkDsc.TSORowChangeEventHandler)Delegate.Combine(this.ffj, value);
+					this.tsoRowDeleting = (TrkDsc.TSORowChangeEventHandler)Delegate.Combine(this.tsoRowDeleting, value);
 				}
 				[MethodImpl(MethodImplOptions.Synchronized)]
 				remove
 				{
-					this.ffj = (TrkDsc.TSORowChangeEventHandler)Delegate.Remove(this.ffj, value);
+					this.tsoRowDeleting = (TrkDsc.TSORowChangeEventHandler)Delegate.Remove(this.tsoRowDeleting, value);
 				}
 			}
 
 			public TSORow AddTSORow(string Name, bool WorldXYZ, double X, double Y, double Z, bool WorldAngle, float A, float B, float C, string Comment)
 			{
-				TSORow tSORow = (TSORow)this.NewRow();
-				tSORow.ItemArray = new object[]
+				TSORow tsoRow = (TSORow)this.NewRow();
+				tsoRow.ItemArray = new object[]
 				{
 					Name,
 					WorldXYZ,
@@ -172,8 +172,8 @@ namespace TrkMaker
 					C,
 					Comment
 				};
-				this.Rows.Add(tSORow);
-				return tSORow;
+				this.Rows.Add(tsoRow);
+				return tsoRow;
 			}
 
 			public void AddTSORow(TSORow row)
@@ -257,36 +257,36 @@ namespace TrkMaker
 			protected override void OnRowChanged(DataRowChangeEventArgs e)
 			{
 				base.OnRowChanged(e);
-				if (this.ffg != null)
+				if (this.tsoRowChanged != null)
 				{
-					this.ffg(this, new TrkDsc.TSORowChangeEvent((TrkDsc.TSORow)e.Row, e.Action));
+					this.tsoRowChanged(this, new TrkDsc.TSORowChangeEvent((TrkDsc.TSORow)e.Row, e.Action));
 				}
 			}
 
 			protected override void OnRowChanging(DataRowChangeEventArgs e)
 			{
 				base.OnRowChanging(e);
-				if (this.ffh != null)
+				if (this.tsoRowChanging != null)
 				{
-					this.ffh(this, new TrkDsc.TSORowChangeEvent((TrkDsc.TSORow)e.Row, e.Action));
+					this.tsoRowChanging(this, new TrkDsc.TSORowChangeEvent((TrkDsc.TSORow)e.Row, e.Action));
 				}
 			}
 
 			protected override void OnRowDeleted(DataRowChangeEventArgs e)
 			{
 				base.OnRowDeleted(e);
-				if (this.ffi != null)
+				if (this.tsoRowDeleted != null)
 				{
-					this.ffi(this, new TrkDsc.TSORowChangeEvent((TrkDsc.TSORow)e.Row, e.Action));
+					this.tsoRowDeleted(this, new TrkDsc.TSORowChangeEvent((TrkDsc.TSORow)e.Row, e.Action));
 				}
 			}
 
 			protected override void OnRowDeleting(DataRowChangeEventArgs e)
 			{
 				base.OnRowDeleting(e);
-				if (this.ffj != null)
+				if (this.tsoRowDeleting != null)
 				{
-					this.ffj(this, new TrkDsc.TSORowChangeEvent((TrkDsc.TSORow)e.Row, e.Action));
+					this.tsoRowDeleting(this, new TrkDsc.TSORowChangeEvent((TrkDsc.TSORow)e.Row, e.Action));
 				}
 			}
 

@@ -31,7 +31,7 @@ public partial class TrkDsc : DataSet {
 
         private DataColumn columnMaterial;
 
-        private VerticalObjRowChangeEventHandler fey, fez, ffa, ffb;
+        private VerticalObjRowChangeEventHandler verticalObjRowChanged, verticalObjRowChanging, verticalObjRowDeleted, verticalObjRowDeleting;
 
         internal VerticalObjDataTable(DataTable table) : 
                 base(table.TableName) {
@@ -211,13 +211,13 @@ public partial class TrkDsc : DataSet {
 
         /// <summary>
         /// The base handler runs first, so untyped RowChanged subscribers see the change before the
-        /// typed ones. The typed event is raised only when fey holds at least one handler. Casting
+        /// typed ones. The typed event is raised only when verticalObjRowChanged holds at least one handler. Casting
         /// e.Row cannot fail because this table only ever makes VerticalObjRow.
         /// </summary>
         protected override void OnRowChanged(DataRowChangeEventArgs e) {
             base.OnRowChanged(e);
-            if ((this.fey != null)) {
-                this.fey(this, new VerticalObjRowChangeEvent(((VerticalObjRow)(e.Row)), e.Action));
+            if ((this.verticalObjRowChanged != null)) {
+                this.verticalObjRowChanged(this, new VerticalObjRowChangeEvent(((VerticalObjRow)(e.Row)), e.Action));
             }
         }
 
@@ -227,8 +227,8 @@ public partial class TrkDsc : DataSet {
         /// </summary>
         protected override void OnRowChanging(DataRowChangeEventArgs e) {
             base.OnRowChanging(e);
-            if ((this.fez != null)) {
-                this.fez(this, new VerticalObjRowChangeEvent(((VerticalObjRow)(e.Row)), e.Action));
+            if ((this.verticalObjRowChanging != null)) {
+                this.verticalObjRowChanging(this, new VerticalObjRowChangeEvent(((VerticalObjRow)(e.Row)), e.Action));
             }
         }
 
@@ -238,8 +238,8 @@ public partial class TrkDsc : DataSet {
         /// </summary>
         protected override void OnRowDeleted(DataRowChangeEventArgs e) {
             base.OnRowDeleted(e);
-            if ((this.ffa != null)) {
-                this.ffa(this, new VerticalObjRowChangeEvent(((VerticalObjRow)(e.Row)), e.Action));
+            if ((this.verticalObjRowDeleted != null)) {
+                this.verticalObjRowDeleted(this, new VerticalObjRowChangeEvent(((VerticalObjRow)(e.Row)), e.Action));
             }
         }
 
@@ -249,8 +249,8 @@ public partial class TrkDsc : DataSet {
         /// </summary>
         protected override void OnRowDeleting(DataRowChangeEventArgs e) {
             base.OnRowDeleting(e);
-            if ((this.ffb != null)) {
-                this.ffb(this, new VerticalObjRowChangeEvent(((VerticalObjRow)(e.Row)), e.Action));
+            if ((this.verticalObjRowDeleting != null)) {
+                this.verticalObjRowDeleting(this, new VerticalObjRowChangeEvent(((VerticalObjRow)(e.Row)), e.Action));
             }
         }
 
@@ -264,52 +264,52 @@ public partial class TrkDsc : DataSet {
         }
 
         /// <summary>
-        /// Each add combines the handler into fey, so a handler added twice runs twice. Remove
-        /// takes off one occurrence, and removing the last handler sets fey back to null, which is
+        /// Each add combines the handler into verticalObjRowChanged, so a handler added twice runs twice. Remove
+        /// takes off one occurrence, and removing the last handler sets verticalObjRowChanged back to null, which is
         /// the case OnRowChanged checks for before raising.
         /// </summary>
         public event VerticalObjRowChangeEventHandler VerticalObjRowChanged {
             add {
-                this.fey = ((VerticalObjRowChangeEventHandler)(System.Delegate.Combine(this.fey, value)));
+                this.verticalObjRowChanged = ((VerticalObjRowChangeEventHandler)(System.Delegate.Combine(this.verticalObjRowChanged, value)));
             }
             remove {
-                this.fey = ((VerticalObjRowChangeEventHandler)(System.Delegate.Remove(this.fey, value)));
+                this.verticalObjRowChanged = ((VerticalObjRowChangeEventHandler)(System.Delegate.Remove(this.verticalObjRowChanged, value)));
             }
         }
 
         /// <summary>
-        /// Same combine and remove pattern over fez, which OnRowChanging reads.
+        /// Same combine and remove pattern over verticalObjRowChanging, which OnRowChanging reads.
         /// </summary>
         public event VerticalObjRowChangeEventHandler VerticalObjRowChanging {
             add {
-                this.fez = ((VerticalObjRowChangeEventHandler)(System.Delegate.Combine(this.fez, value)));
+                this.verticalObjRowChanging = ((VerticalObjRowChangeEventHandler)(System.Delegate.Combine(this.verticalObjRowChanging, value)));
             }
             remove {
-                this.fez = ((VerticalObjRowChangeEventHandler)(System.Delegate.Remove(this.fez, value)));
+                this.verticalObjRowChanging = ((VerticalObjRowChangeEventHandler)(System.Delegate.Remove(this.verticalObjRowChanging, value)));
             }
         }
 
         /// <summary>
-        /// Same pattern over ffa, which OnRowDeleted reads.
+        /// Same pattern over verticalObjRowDeleted, which OnRowDeleted reads.
         /// </summary>
         public event VerticalObjRowChangeEventHandler VerticalObjRowDeleted {
             add {
-                this.ffa = ((VerticalObjRowChangeEventHandler)(System.Delegate.Combine(this.ffa, value)));
+                this.verticalObjRowDeleted = ((VerticalObjRowChangeEventHandler)(System.Delegate.Combine(this.verticalObjRowDeleted, value)));
             }
             remove {
-                this.ffa = ((VerticalObjRowChangeEventHandler)(System.Delegate.Remove(this.ffa, value)));
+                this.verticalObjRowDeleted = ((VerticalObjRowChangeEventHandler)(System.Delegate.Remove(this.verticalObjRowDeleted, value)));
             }
         }
 
         /// <summary>
-        /// Same pattern over ffb, which OnRowDeleting reads.
+        /// Same pattern over verticalObjRowDeleting, which OnRowDeleting reads.
         /// </summary>
         public event VerticalObjRowChangeEventHandler VerticalObjRowDeleting {
             add {
-                this.ffb = ((VerticalObjRowChangeEventHandler)(System.Delegate.Combine(this.ffb, value)));
+                this.verticalObjRowDeleting = ((VerticalObjRowChangeEventHandler)(System.Delegate.Combine(this.verticalObjRowDeleting, value)));
             }
             remove {
-                this.ffb = ((VerticalObjRowChangeEventHandler)(System.Delegate.Remove(this.ffb, value)));
+                this.verticalObjRowDeleting = ((VerticalObjRowChangeEventHandler)(System.Delegate.Remove(this.verticalObjRowDeleting, value)));
             }
         }
     }
@@ -1035,7 +1035,7 @@ public partial class TrkDsc : DataSet {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class TSODataTable : DataTable, System.Collections.IEnumerable {
-        private TSORowChangeEventHandler ffg, ffh, ffi, ffj;
+        private TSORowChangeEventHandler tsoRowChanged, tsoRowChanging, tsoRowDeleted, tsoRowDeleting;
         
         /// <summary>
         /// Column fields for the TSO table; like the other tables, the row properties index by

@@ -9,7 +9,7 @@ namespace TrkMaker {
     public partial class TrkDsc : global::System.Data.DataSet {
         
         public partial class SectionDataTable : global::System.Data.DataTable, global::System.Collections.IEnumerable {
-            private SectionRowChangeEventHandler fcy, fcz, fda, fdb;
+            private SectionRowChangeEventHandler sectionRowChanged, sectionRowChanging, sectionRowDeleted, sectionRowDeleting;
 
             private void InitClass() {
                 this.columnIndex = new global::System.Data.DataColumn("Index", typeof(ushort), null, global::System.Data.MappingType.Element);
@@ -65,7 +65,7 @@ namespace TrkMaker {
             ///</summary>
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.fcy != null)) {
+                if ((this.sectionRowChanged != null)) {
                     this.raise_SectionRowChanged(this, new SectionRowChangeEvent(((SectionRow)(e.Row)), e.Action));
                 }
             }
@@ -75,7 +75,7 @@ namespace TrkMaker {
             ///</summary>
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.fcz != null)) {
+                if ((this.sectionRowChanging != null)) {
                     this.raise_SectionRowChanging(this, new SectionRowChangeEvent(((SectionRow)(e.Row)), e.Action));
                 }
             }
@@ -85,7 +85,7 @@ namespace TrkMaker {
             ///</summary>
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.fda != null)) {
+                if ((this.sectionRowDeleted != null)) {
                     this.raise_SectionRowDeleted(this, new SectionRowChangeEvent(((SectionRow)(e.Row)), e.Action));
                 }
             }
@@ -95,7 +95,7 @@ namespace TrkMaker {
             ///</summary>
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.fdb != null)) {
+                if ((this.sectionRowDeleting != null)) {
                     this.raise_SectionRowDeleting(this, new SectionRowChangeEvent(((SectionRow)(e.Row)), e.Action));
                 }
             }
@@ -110,72 +110,72 @@ namespace TrkMaker {
             public event SectionRowChangeEventHandler SectionRowChanged {
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.fcy = ((SectionRowChangeEventHandler)(global::System.Delegate.Combine(this.fcy, value)));
+                    this.sectionRowChanged = ((SectionRowChangeEventHandler)(global::System.Delegate.Combine(this.sectionRowChanged, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.fcy = ((SectionRowChangeEventHandler)(global::System.Delegate.Remove(this.fcy, value)));
+                    this.sectionRowChanged = ((SectionRowChangeEventHandler)(global::System.Delegate.Remove(this.sectionRowChanged, value)));
                 }
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            protected void raise_SectionRowChanged(object i1, SectionRowChangeEvent i2) {
-                if (this.fcy != null) {
-                    this.fcy(i1, i2);
+            protected void raise_SectionRowChanged(object sender, SectionRowChangeEvent e) {
+                if (this.sectionRowChanged != null) {
+                    this.sectionRowChanged(sender, e);
                 }
             }
 
             public event SectionRowChangeEventHandler SectionRowChanging {
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.fcz = ((SectionRowChangeEventHandler)(global::System.Delegate.Combine(this.fcz, value)));
+                    this.sectionRowChanging = ((SectionRowChangeEventHandler)(global::System.Delegate.Combine(this.sectionRowChanging, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.fcz = ((SectionRowChangeEventHandler)(global::System.Delegate.Remove(this.fcz, value)));
+                    this.sectionRowChanging = ((SectionRowChangeEventHandler)(global::System.Delegate.Remove(this.sectionRowChanging, value)));
                 }
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            protected void raise_SectionRowChanging(object i1, SectionRowChangeEvent i2) {
-                if (this.fcz != null) {
-                    this.fcz(i1, i2);
+            protected void raise_SectionRowChanging(object sender, SectionRowChangeEvent e) {
+                if (this.sectionRowChanging != null) {
+                    this.sectionRowChanging(sender, e);
                 }
             }
 
             public event SectionRowChangeEventHandler SectionRowDeleted {
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.fda = ((SectionRowChangeEventHandler)(global::System.Delegate.Combine(this.fda, value)));
+                    this.sectionRowDeleted = ((SectionRowChangeEventHandler)(global::System.Delegate.Combine(this.sectionRowDeleted, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.fda = ((SectionRowChangeEventHandler)(global::System.Delegate.Remove(this.fda, value)));
+                    this.sectionRowDeleted = ((SectionRowChangeEventHandler)(global::System.Delegate.Remove(this.sectionRowDeleted, value)));
                 }
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            protected void raise_SectionRowDeleted(object i1, SectionRowChangeEvent i2) {
-                if (this.fda != null) {
-                    this.fda(i1, i2);
+            protected void raise_SectionRowDeleted(object sender, SectionRowChangeEvent e) {
+                if (this.sectionRowDeleted != null) {
+                    this.sectionRowDeleted(sender, e);
                 }
             }
 
             public event SectionRowChangeEventHandler SectionRowDeleting {
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.fdb = ((SectionRowChangeEventHandler)(global::System.Delegate.Combine(this.fdb, value)));
+                    this.sectionRowDeleting = ((SectionRowChangeEventHandler)(global::System.Delegate.Combine(this.sectionRowDeleting, value)));
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.fdb = ((SectionRowChangeEventHandler)(global::System.Delegate.Remove(this.fdb, value)));
+                    this.sectionRowDeleting = ((SectionRowChangeEventHandler)(global::System.Delegate.Remove(this.sectionRowDeleting, value)));
                 }
             }
 
             [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            protected void raise_SectionRowDeleting(object i1, SectionRowChangeEvent i2) {
-                if (this.fdb != null) {
-                    this.fdb(i1, i2);
+            protected void raise_SectionRowDeleting(object sender, SectionRowChangeEvent e) {
+                if (this.sectionRowDeleting != null) {
+                    this.sectionRowDeleting(sender, e);
                 }
             }
         }
@@ -598,9 +598,9 @@ namespace TrkMaker {
             public event TractionRowChangeEventHandler TractionRowChanged;
 
 
-            protected void raise_TractionRowChanged(object i1, TractionRowChangeEvent i2) {
+            protected void raise_TractionRowChanged(object sender, TractionRowChangeEvent e) {
                 if (this.TractionRowChanged != null) {
-                    this.TractionRowChanged(i1, i2);
+                    this.TractionRowChanged(sender, e);
                 }
             }
 
@@ -608,27 +608,27 @@ namespace TrkMaker {
             public event TractionRowChangeEventHandler TractionRowChanging;
 
 
-            protected void raise_TractionRowChanging(object i1, TractionRowChangeEvent i2) {
+            protected void raise_TractionRowChanging(object sender, TractionRowChangeEvent e) {
                 if (this.TractionRowChanging != null) {
-                    this.TractionRowChanging(i1, i2);
+                    this.TractionRowChanging(sender, e);
                 }
             }
 
             public event TractionRowChangeEventHandler TractionRowDeleted;
 
 
-            protected void raise_TractionRowDeleted(object i1, TractionRowChangeEvent i2) {
+            protected void raise_TractionRowDeleted(object sender, TractionRowChangeEvent e) {
                 if (this.TractionRowDeleted != null) {
-                    this.TractionRowDeleted(i1, i2);
+                    this.TractionRowDeleted(sender, e);
                 }
             }
 
             public event TractionRowChangeEventHandler TractionRowDeleting;
 
 
-            protected void raise_TractionRowDeleting(object i1, TractionRowChangeEvent i2) {
+            protected void raise_TractionRowDeleting(object sender, TractionRowChangeEvent e) {
                 if (this.TractionRowDeleting != null) {
-                    this.TractionRowDeleting(i1, i2);
+                    this.TractionRowDeleting(sender, e);
                 }
             }
         }
