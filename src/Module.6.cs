@@ -721,7 +721,7 @@ internal unsafe partial class Module
 		*(int*)target = copy;
 		if (*(int*)src != 0 && copy == 0)
 		{
-			ThrowOleException(-2147024882);
+			ThrowOleException(E_OUTOFMEMORY);
 		}
 		return target;
 	}
@@ -887,7 +887,7 @@ internal unsafe partial class Module
 		sbyte* data = (sbyte*)malloc(nBytes);
 		if (data == null)
 		{
-			ThrowOleException(-2147024882);
+			ThrowOleException(E_OUTOFMEMORY);
 		}
 		*(int*)buffer = (int)data;
 	}
@@ -930,7 +930,7 @@ internal unsafe partial class Module
 			*(int*)conversion = allocated;
 			if (allocated == 0)
 			{
-				ThrowOleException(-2147024882);
+				ThrowOleException(E_OUTOFMEMORY);
 			}
 		}
 		if (WideCharToMultiByte(nCodePage, 0u, psz, lengthW, *(int*)conversion, lengthA, 0, 0) == 0)

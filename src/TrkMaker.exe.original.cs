@@ -49,7 +49,7 @@ internal partial class Module
   public static unsafe ATL.n* SpanExcluding(ATL.n* str, ATL.n* result, sbyte* pszCharSet)
   {
     if ( pszCharSet == null )
-      ThrowOleException(-2147024809);
+      ThrowOleException(E_INVALIDARG);
 
     cjh(str, result, (int)_mbscspn((byte*)*(int*)str, (byte*)pszCharSet));
     return result;
