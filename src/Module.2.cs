@@ -61,7 +61,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe void cpw(CGlFaceArray* self, CGlPointArray* Pts)
+    public static unsafe void FlagAndDropDegenerateFaces(CGlFaceArray* self, CGlPointArray* Pts)
     {
         int offset = 0;
         int index = 0;
@@ -91,7 +91,7 @@ internal partial class Module
         }
         if (changed != 0)
         {
-            cnt(self);
+            RemoveDegenerateFaces(self);
         }
     }
 
@@ -118,22 +118,22 @@ internal partial class Module
         return 0;
     }
 
-    public static unsafe int cre(ModelMaterialArray* self)
+    public static unsafe int GetMaterialCount(ModelMaterialArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int crf(ModelMaterialArray* self)
+    public static unsafe int GetMaterialArraySize(ModelMaterialArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int crg(ModelMaterialArray* self)
+    public static unsafe int GetMaterialUpperBound(ModelMaterialArray* self)
     {
         return *(int*)((nint)self + 8) - 1;
     }
 
-    public static unsafe CGlMaterial* crh(ModelMaterialArray* self, int nIndex)
+    public static unsafe CGlMaterial* GetMaterialAt(ModelMaterialArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -143,7 +143,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe int cri(ModelMaterialArray* self, CGlMaterial* newElement)
+    public static unsafe int AddMaterial(ModelMaterialArray* self, CGlMaterial* newElement)
     {
         int index;
         index = *(int*)((nint)self + 8);
@@ -151,12 +151,12 @@ internal partial class Module
         {
             AfxThrowInvalidArgException();
         }
-        cgj(self, index + 1, -1);
-        cuq((CGlMaterial*)(index * 376 + *(int*)((nint)self + 4)), newElement);
+        SetMaterialArraySize(self, index + 1, -1);
+        AssignMaterial((CGlMaterial*)(index * 376 + *(int*)((nint)self + 4)), newElement);
         return index;
     }
 
-    public static unsafe CGlMaterial* crj(ModelMaterialArray* self, int nIndex)
+    public static unsafe CGlMaterial* MaterialElementAt(ModelMaterialArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -166,7 +166,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void crk(ModelMaterialArray* self, int nIndex, int nCount)
+    public static unsafe void RemoveMaterialAt(ModelMaterialArray* self, int nIndex, int nCount)
     {
         if (nIndex >= 0 && nCount >= 0)
         {
@@ -183,7 +183,7 @@ internal partial class Module
                     remaining = (uint)nCount;
                     do
                     {
-                        ccn((CGlMaterial*)(offset + *(int*)dataField));
+                        DestructMaterial((CGlMaterial*)(offset + *(int*)dataField));
                         offset = offset + 376;
                         remaining = remaining - 1;
                     }
@@ -203,22 +203,22 @@ internal partial class Module
         AfxThrowInvalidArgException();
     }
 
-    public static unsafe void crm(CSigMap* self, sbyte* key, int* newValue)
+    public static unsafe void SetSigMapAt(CSigMap* self, sbyte* key, int* newValue)
     {
-        *chg(self, key) = *newValue;
+        *StringToIntValueSlot(self, key) = *newValue;
     }
 
-    public static unsafe int crn(ModelMipArray* self)
+    public static unsafe int GetMipCount(ModelMipArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int cro(ModelMipArray* self)
+    public static unsafe int GetMipUpperBound(ModelMipArray* self)
     {
         return *(int*)((nint)self + 8) - 1;
     }
 
-    public static unsafe CGlMip* crp(ModelMipArray* self, int nIndex)
+    public static unsafe CGlMip* GetMipAt(ModelMipArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -228,7 +228,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe int crq(ModelMipArray* self, CGlMip* newElement)
+    public static unsafe int AddMip(ModelMipArray* self, CGlMip* newElement)
     {
         int index;
         index = *(int*)((nint)self + 8);
@@ -236,12 +236,12 @@ internal partial class Module
         {
             AfxThrowInvalidArgException();
         }
-        cgn(self, index + 1, -1);
-        cur((CGlMip*)(index * 56 + *(int*)((nint)self + 4)), newElement);
+        SetMipArraySize(self, index + 1, -1);
+        AssignMip((CGlMip*)(index * 56 + *(int*)((nint)self + 4)), newElement);
         return index;
     }
 
-    public static unsafe CGlMip* crr(ModelMipArray* self, int nIndex)
+    public static unsafe CGlMip* MipElementAt(ModelMipArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -251,7 +251,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void crs(ModelMipArray* self, int nIndex, int nCount)
+    public static unsafe void RemoveMipAt(ModelMipArray* self, int nIndex, int nCount)
     {
         if (nIndex >= 0 && nCount >= 0)
         {
@@ -268,7 +268,7 @@ internal partial class Module
                     remaining = (uint)nCount;
                     do
                     {
-                        cgi((CGlMip*)(offset + *(int*)dataField));
+                        DestructMip((CGlMip*)(offset + *(int*)dataField));
                         offset = offset + 56;
                         remaining = remaining - 1;
                     }
@@ -288,32 +288,32 @@ internal partial class Module
         AfxThrowInvalidArgException();
     }
 
-    public static unsafe int crt(ModelIxAnimInfoArray* self)
+    public static unsafe int GetIxAnimInfoCount(ModelIxAnimInfoArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int cru(ModelIxAnimInfoArray* self)
+    public static unsafe int GetIxAnimInfoUpperBound(ModelIxAnimInfoArray* self)
     {
         return *(int*)((nint)self + 8) - 1;
     }
 
-    public static unsafe int csa(CGlFaceArray* self)
+    public static unsafe int GetFaceCount(CGlFaceArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int csb(CGlFaceArray* self)
+    public static unsafe int IsFaceArrayEmpty(CGlFaceArray* self)
     {
         return *(int*)((nint)self + 8) == 0 ? 1 : 0;
     }
 
-    public static unsafe void csc(CGlFaceArray* self)
+    public static unsafe void RemoveAllFaces(CGlFaceArray* self)
     {
-        cgs(self, 0, -1);
+        SetFaceArraySize(self, 0, -1);
     }
 
-    public static unsafe CGlFace* csd(CGlFaceArray* self, int nIndex)
+    public static unsafe CGlFace* FaceElementAt(CGlFaceArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -323,34 +323,34 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe int csj(CGlTriangleMeshArray* self)
+    public static unsafe int GetTrianglesCount(CGlTriangleMeshArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int csk(CGlTriangleMeshArray* self)
+    public static unsafe int GetTrianglesArraySize(CGlTriangleMeshArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int csl(CGlTriangleMeshArray* self)
+    public static unsafe int GetTrianglesUpperBound(CGlTriangleMeshArray* self)
     {
         return *(int*)((nint)self + 8) - 1;
     }
 
-    public static unsafe void csm(CGlTriangleMeshArray* self)
+    public static unsafe void RemoveAllTriangles(CGlTriangleMeshArray* self)
     {
-        cgu(self, 0, -1);
+        SetTrianglesArraySize(self, 0, -1);
     }
 
-    public static unsafe int csn(CGlTriangleMeshArray* self, CGlTriangles* newElement)
+    public static unsafe int AddTriangles(CGlTriangleMeshArray* self, CGlTriangles* newElement)
     {
         int index = *(int*)((nint)self + 8);
-        cud(self, index, newElement);
+        SetTrianglesAtGrow(self, index, newElement);
         return index;
     }
 
-    public static unsafe CGlTriangles* cso(CGlTriangleMeshArray* self, int nIndex)
+    public static unsafe CGlTriangles* GetTrianglesAt(CGlTriangleMeshArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -360,7 +360,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void csp(CGlTriangleMeshArray* self, int nIndex, int nCount)
+    public static unsafe void RemoveTrianglesAt(CGlTriangleMeshArray* self, int nIndex, int nCount)
     {
         if (nIndex >= 0 && nCount >= 0)
         {
@@ -397,22 +397,22 @@ internal partial class Module
         AfxThrowInvalidArgException();
     }
 
-    public static unsafe int csq(CGlInsertArray* self)
+    public static unsafe int GetInsertCount(CGlInsertArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int csr(CGlInsertArray* self)
+    public static unsafe int GetInsertArraySize(CGlInsertArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int css(CGlInsertArray* self)
+    public static unsafe int GetInsertUpperBound(CGlInsertArray* self)
     {
         return *(int*)((nint)self + 8) - 1;
     }
 
-    public static unsafe CGlInsert* cst(CGlInsertArray* self, int nIndex)
+    public static unsafe CGlInsert* GetInsertAt(CGlInsertArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -422,11 +422,11 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void csu(CGlInsertArray* self, CGlInsertArray* src)
+    public static unsafe void CopyInsertArray(CGlInsertArray* self, CGlInsertArray* src)
     {
         if ((nint)self != (nint)src)
         {
-            cgw(self, *(int*)((nint)src + 8), -1);
+            SetInsertArraySize(self, *(int*)((nint)src + 8), -1);
             uint remaining;
             int destAddress, srcAddress;
             int count = *(int*)((nint)src + 8);
@@ -448,7 +448,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe CGlInsert* csv(CGlInsertArray* self, int nIndex)
+    public static unsafe CGlInsert* InsertElementAt(CGlInsertArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -458,7 +458,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void csw(CGlInsertArray* self, int nIndex, int nCount)
+    public static unsafe void RemoveInsertAt(CGlInsertArray* self, int nIndex, int nCount)
     {
         if (nIndex >= 0 && nCount >= 0)
         {
@@ -475,7 +475,7 @@ internal partial class Module
                     remaining = (uint)nCount;
                     do
                     {
-                        cdw((CGlInsert*)(offset + *(int*)dataField));
+                        DestructInsert((CGlInsert*)(offset + *(int*)dataField));
                         offset = offset + 88;
                         remaining = remaining - 1;
                     }
@@ -495,17 +495,17 @@ internal partial class Module
         AfxThrowInvalidArgException();
     }
 
-    public static unsafe int csx(CGlBlockPtrArray* self)
+    public static unsafe int GetBlockPtrCount(CGlBlockPtrArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int csy(CGlBlockPtrArray* self)
+    public static unsafe int GetBlockPtrUpperBound(CGlBlockPtrArray* self)
     {
         return *(int*)((nint)self + 8) - 1;
     }
 
-    public static unsafe CGlBlock** cta(CGlBlockPtrArray* self, int nIndex)
+    public static unsafe CGlBlock** GetBlockPtrAt(CGlBlockPtrArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -515,7 +515,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void ctb(CGlBlockPtrArray* self, int nIndex, int nCount)
+    public static unsafe void RemoveBlockPtrAt(CGlBlockPtrArray* self, int nIndex, int nCount)
     {
         if (nIndex >= 0 && nCount >= 0)
         {
@@ -538,7 +538,7 @@ internal partial class Module
         AfxThrowInvalidArgException();
     }
 
-    public static unsafe _float_xyz* cte(FloatXYZArray* self, int nIndex)
+    public static unsafe _float_xyz* GetFloatXyzAt(FloatXYZArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -548,27 +548,27 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void ctg(FloatXYZArray* self, CArchive* archive)
+    public static unsafe void SerializeFloatXyzArray(FloatXYZArray* self, CArchive* archive)
     {
         if ((~*(int*)((nint)archive + 24) & 1) != 0)
         {
-            fae(archive, (uint)(*(int*)((nint)self + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)self + 8)));
         }
         else
         {
-            uint size = fad(archive);
-            ctd(self, (int)size, -1);
+            uint size = ReadArchiveCount(archive);
+            SetFloatXyzArraySize(self, (int)size, -1);
         }
 
-        cuj(archive, (_float_xyz*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
+        SerializeFloatXyzElements(archive, (_float_xyz*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
     }
 
-    public static unsafe int cti(IntArray* self)
+    public static unsafe int GetIntUpperBound(IntArray* self)
     {
         return *(int*)((nint)self + 8) - 1;
     }
 
-    public static unsafe int* ctk(IntArray* self, int nIndex)
+    public static unsafe int* GetIntAt(IntArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -578,27 +578,27 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void ctm(IntArray* self, CArchive* archive)
+    public static unsafe void SerializeIntArray(IntArray* self, CArchive* archive)
     {
         if ((~*(int*)((nint)archive + 24) & 1) != 0)
         {
-            fae(archive, (uint)(*(int*)((nint)self + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)self + 8)));
         }
         else
         {
-            uint size = fad(archive);
-            cuk(self, (int)size, -1);
+            uint size = ReadArchiveCount(archive);
+            SetIntArraySize(self, (int)size, -1);
         }
 
         SerializeInts(archive, (int*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
     }
 
-    public static unsafe int cto(FloatArray* self)
+    public static unsafe int GetFloatCount(FloatArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe float* ctp(FloatArray* self, int nIndex)
+    public static unsafe float* GetFloatAt(FloatArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -608,22 +608,22 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void cts(FloatArray* self, CArchive* archive)
+    public static unsafe void SerializeFloatArray(FloatArray* self, CArchive* archive)
     {
         if ((~*(int*)((nint)archive + 24) & 1) != 0)
         {
-            fae(archive, (uint)(*(int*)((nint)self + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)self + 8)));
         }
         else
         {
-            uint size = fad(archive);
-            cun(self, (int)size, -1);
+            uint size = ReadArchiveCount(archive);
+            SetFloatArraySize(self, (int)size, -1);
         }
 
-        cup(archive, (float*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
+        SerializeFloatElements(archive, (float*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
     }
 
-    public static unsafe void ctw(ModelMaterialArray* self, int nIndex, CGlMaterial* newElement)
+    public static unsafe void SetMaterialAtGrow(ModelMaterialArray* self, int nIndex, CGlMaterial* newElement)
     {
         if (nIndex < 0)
         {
@@ -631,12 +631,12 @@ internal partial class Module
         }
         if (nIndex >= *(int*)((nint)self + 8))
         {
-            cgj(self, nIndex + 1, -1);
+            SetMaterialArraySize(self, nIndex + 1, -1);
         }
-        cuq((CGlMaterial*)(nIndex * 376 + *(int*)((nint)self + 4)), newElement);
+        AssignMaterial((CGlMaterial*)(nIndex * 376 + *(int*)((nint)self + 4)), newElement);
     }
 
-    public static unsafe void ctx(ModelMipArray* self, int nIndex, CGlMip* newElement)
+    public static unsafe void SetMipAtGrow(ModelMipArray* self, int nIndex, CGlMip* newElement)
     {
         if (nIndex < 0)
         {
@@ -644,12 +644,12 @@ internal partial class Module
         }
         if (nIndex >= *(int*)((nint)self + 8))
         {
-            cgn(self, nIndex + 1, -1);
+            SetMipArraySize(self, nIndex + 1, -1);
         }
-        cur((CGlMip*)(nIndex * 56 + *(int*)((nint)self + 4)), newElement);
+        AssignMip((CGlMip*)(nIndex * 56 + *(int*)((nint)self + 4)), newElement);
     }
 
-    public static unsafe CGlTriangles* cuc(CGlTriangleMeshArray* self, int nIndex)
+    public static unsafe CGlTriangles* TrianglesElementAt(CGlTriangleMeshArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -659,7 +659,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe CGlInsert* cue(CGlInsertArray* self, int nIndex)
+    public static unsafe CGlInsert* InsertItemAt(CGlInsertArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -669,7 +669,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void cuf(CGlInsert* pDest, CGlInsert* pSrc, int nCount)
+    public static unsafe void CopyInsertElements(CGlInsert* pDest, CGlInsert* pSrc, int nCount)
     {
         if (nCount != 0)
         {
@@ -686,7 +686,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe CGlBlock** cug(CGlBlockPtrArray* self, int nIndex)
+    public static unsafe CGlBlock** BlockPtrElementAt(CGlBlockPtrArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -696,7 +696,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe _float_xyz* cui(FloatXYZArray* self, int nIndex)
+    public static unsafe _float_xyz* FloatXyzElementAt(FloatXYZArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -706,7 +706,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void cuj(CArchive* ar, _float_xyz* pElements, int nCount)
+    public static unsafe void SerializeFloatXyzElements(CArchive* ar, _float_xyz* pElements, int nCount)
     {
         uint readLeft, readChunk, writeLeft;
         _float_xyz* readCursor;
@@ -730,7 +730,7 @@ internal partial class Module
                         writeChunk = 178956970u;
                     }
                     uint writeBytes = writeChunk * 12u;
-                    fah(ar, (void*)writeCursor, writeBytes);
+                    WriteArchive(ar, (void*)writeCursor, writeBytes);
                     writeLeft = writeLeft - writeChunk;
                     writeCursor = (_float_xyz*)((int)writeBytes + (nint)writeCursor);
                 }
@@ -754,7 +754,7 @@ internal partial class Module
                         readChunk = 178956970u;
                     }
                     readBytes = readChunk * 12u;
-                    fag(ar, (void*)readCursor, readBytes);
+                    ReadArchive(ar, (void*)readCursor, readBytes);
                     readLeft = readLeft - readChunk;
                     readCursor = (_float_xyz*)((int)readBytes + (nint)readCursor);
                 }
@@ -763,7 +763,7 @@ internal partial class Module
         }
     }
 
-    public static unsafe int* cul(IntArray* self, int nIndex)
+    public static unsafe int* IntElementAt(IntArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -773,7 +773,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe float* cuo(FloatArray* self, int nIndex)
+    public static unsafe float* FloatElementAt(FloatArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -783,7 +783,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void cup(CArchive* ar, float* pElements, int nCount)
+    public static unsafe void SerializeFloatElements(CArchive* ar, float* pElements, int nCount)
     {
         uint writeChunk, writeLeft, readLeft, readChunk;
         float* readCursor;
@@ -803,7 +803,7 @@ internal partial class Module
                     {
                         writeChunk = 536870911u;
                     }
-                    fah(ar, (void*)writeCursor, writeChunk * 4u);
+                    WriteArchive(ar, (void*)writeCursor, writeChunk * 4u);
                     writeLeft = writeLeft - writeChunk;
                     writeCursor = (float*)((int)(writeChunk * 4u) + (nint)writeCursor);
                 }
@@ -827,7 +827,7 @@ internal partial class Module
                         readChunk = 536870911u;
                     }
                     uint readBytes = readChunk * 4u;
-                    fag(ar, (void*)readCursor, readBytes);
+                    ReadArchive(ar, (void*)readCursor, readBytes);
                     readLeft = readLeft - readChunk;
                     readCursor = (float*)((int)readBytes + (nint)readCursor);
                 }
@@ -837,7 +837,7 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe CGlMip* cur(CGlMip* dest, CGlMip* src)
+    public static unsafe CGlMip* AssignMip(CGlMip* dest, CGlMip* src)
     {
         *(sbyte*)dest = *(sbyte*)src;
         *(int*)((nint)dest + 4) = *(int*)((nint)src + 4);
@@ -848,10 +848,10 @@ internal partial class Module
         *(int*)((nint)dest + 24) = *(int*)((nint)src + 24);
         *(int*)((nint)dest + 28) = *(int*)((nint)src + 28);
         *(int*)((nint)dest + 32) = *(int*)((nint)src + 32);
-        cjl((ATL.af*)((nint)dest + 36), (ATL.af*)((nint)src + 36));
-        cjl((ATL.af*)((nint)dest + 40), (ATL.af*)((nint)src + 40));
-        cjl((ATL.af*)((nint)dest + 44), (ATL.af*)((nint)src + 44));
-        cjl((ATL.af*)((nint)dest + 48), (ATL.af*)((nint)src + 48));
+        AssignSimpleString((ATL.af*)((nint)dest + 36), (ATL.af*)((nint)src + 36));
+        AssignSimpleString((ATL.af*)((nint)dest + 40), (ATL.af*)((nint)src + 40));
+        AssignSimpleString((ATL.af*)((nint)dest + 44), (ATL.af*)((nint)src + 44));
+        AssignSimpleString((ATL.af*)((nint)dest + 48), (ATL.af*)((nint)src + 48));
         CGlMip* cursor = (CGlMip*)((nint)dest + 52);
         uint remaining;
         CGlMip* distance = (CGlMip*)((nint)src - (nint)dest);
@@ -867,9 +867,9 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe CGlMatShader* cus(CGlMatShader* dest, CGlMatShader* src)
+    public static unsafe CGlMatShader* AssignMaterialShader(CGlMatShader* dest, CGlMatShader* src)
     {
-        cjl((ATL.af*)dest, (ATL.af*)src);
+        AssignSimpleString((ATL.af*)dest, (ATL.af*)src);
         *(float*)((nint)dest + 4) = *(float*)((nint)src + 4);
         *(int*)((nint)dest + 8) = *(int*)((nint)src + 8);
         *(short*)((nint)dest + 12) = *(short*)((nint)src + 12);
@@ -889,7 +889,7 @@ internal partial class Module
             *(float*)((nint)destTex + 8) = *(float*)srcTex;
             *(float*)((nint)destTex + 12) = *(float*)((nint)srcTex + 4);
             *(float*)((nint)destTex + 16) = *(float*)((nint)srcTex + 8);
-            cjl((ATL.af*)((nint)destTex + 20), (ATL.af*)((nint)srcTex + 12));
+            AssignSimpleString((ATL.af*)((nint)destTex + 20), (ATL.af*)((nint)srcTex + 12));
             *(short*)((nint)destTex + 24) = *(short*)((nint)srcTex + 16);
             *(short*)((nint)destTex + 26) = *(short*)((nint)srcTex + 18);
             srcTex = (CGlMatShader*)((nint)srcTex + 32);
@@ -901,7 +901,7 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe CGlShaderTex* cut(CGlShaderTex* dest, CGlShaderTex* src)
+    public static unsafe CGlShaderTex* AssignShaderTex(CGlShaderTex* dest, CGlShaderTex* src)
     {
         *(int*)dest = *(int*)src;
         *(int*)((nint)dest + 4) = *(int*)((nint)src + 4);
@@ -909,28 +909,28 @@ internal partial class Module
         *(float*)((nint)dest + 12) = *(float*)((nint)src + 12);
         *(float*)((nint)dest + 16) = *(float*)((nint)src + 16);
         *(float*)((nint)dest + 20) = *(float*)((nint)src + 20);
-        cjl((ATL.af*)((nint)dest + 24), (ATL.af*)((nint)src + 24));
+        AssignSimpleString((ATL.af*)((nint)dest + 24), (ATL.af*)((nint)src + 24));
         *(short*)((nint)dest + 28) = *(short*)((nint)src + 28);
         *(short*)((nint)dest + 30) = *(short*)((nint)src + 30);
         return dest;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe CSigMap.CAssoc* cuu(CSigMap.CAssoc* self, sbyte* key)
+    public static unsafe CSigMap.CAssoc* ConstructSigMapAssoc(CSigMap.CAssoc* self, sbyte* key)
     {
-        cih((ATL.n*)self, key);
+        ConstructStringFromChars((ATL.n*)self, key);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe CSigMap.CPair* cuv(CSigMap.CPair* self, sbyte* keyval)
+    public static unsafe CSigMap.CPair* ConstructSigMapPair(CSigMap.CPair* self, sbyte* keyval)
     {
-        cih((ATL.n*)self, keyval);
+        ConstructStringFromChars((ATL.n*)self, keyval);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe CSize* cuw(CSize* self)
+    public static unsafe CSize* ConstructSize(CSize* self)
     {
         return self;
     }
@@ -945,12 +945,12 @@ internal partial class Module
         return (float)System.Math.Abs((double)_X);
     }
 
-    public static unsafe int cux(CDWordArray* self)
+    public static unsafe int GetDWordCount(CDWordArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int cuy(CByteArray* self)
+    public static unsafe int GetByteCount(CByteArray* self)
     {
         return *(int*)((nint)self + 8);
     }
@@ -975,19 +975,19 @@ internal partial class Module
         return (float)System.Math.Cos((double)_X);
     }
 
-    public static unsafe int cva(CDWordArray* self, uint newElement)
+    public static unsafe int AddDWord(CDWordArray* self, uint newElement)
     {
         int index = *(int*)((nint)self + 8);
-        fbh(self, index, newElement);
+        SetDWordAtGrow(self, index, newElement);
         return index;
     }
 
-    public static unsafe int cvb(CByteArray* self)
+    public static unsafe int GetByteArraySize(CByteArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe uint* cvc(CDWordArray* self, int nIndex)
+    public static unsafe uint* GetDWordAt(CDWordArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -997,7 +997,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe uint* cvd(CDWordArray* self, int nIndex)
+    public static unsafe uint* DWordElementAt(CDWordArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -1007,7 +1007,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe int cve(CDWordArray* self)
+    public static unsafe int GetDWordArraySize(CDWordArray* self)
     {
         return *(int*)((nint)self + 8);
     }
@@ -1022,7 +1022,7 @@ internal partial class Module
         return (float)System.Math.Sqrt((double)_X);
     }
 
-    public static unsafe byte* cvf(CByteArray* self, int nIndex)
+    public static unsafe byte* GetByteAt(CByteArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -1032,7 +1032,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe byte* cvg(CByteArray* self, int nIndex)
+    public static unsafe byte* ByteElementAt(CByteArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -1042,7 +1042,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe int cvh(CGlMatShader* self, int MapType)
+    public static unsafe int CountShaderTexWithMapType(CGlMatShader* self, int MapType)
     {
         uint remaining;
         CGlMatShader* mapType;
@@ -1063,7 +1063,7 @@ internal partial class Module
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe CFileStatus* cvt(CFileStatus* self)
+    public static unsafe CFileStatus* ConstructFileStatus(CFileStatus* self)
     {
         *(long*)self = 0L;
         *(long*)((nint)self + 8) = 0L;
@@ -1071,7 +1071,7 @@ internal partial class Module
         return self;
     }
 
-    public static unsafe CGlMaterial* cvv(ModelMaterialArray* self, int nIndex)
+    public static unsafe CGlMaterial* MaterialItemAt(ModelMaterialArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -1081,12 +1081,12 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe int cvx(CMtsTexturesPtrArray* self)
+    public static unsafe int GetMtsTextureCount(CMtsTexturesPtrArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe mts_texture_ptrs* cvy(CMtsTexturesPtrArray* self, int nIndex)
+    public static unsafe mts_texture_ptrs* GetMtsTextureAt(CMtsTexturesPtrArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -1096,32 +1096,32 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void cwb(CMtsTexturesPtrArray* self, CArchive* archive)
+    public static unsafe void SerializeMtsTextureArray(CMtsTexturesPtrArray* self, CArchive* archive)
     {
         if ((~*(int*)((nint)archive + 24) & 1) != 0)
         {
-            fae(archive, (uint)(*(int*)((nint)self + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)self + 8)));
         }
         else
         {
-            uint size = fad(archive);
-            cwq(self, (int)size, -1);
+            uint size = ReadArchiveCount(archive);
+            SetMtsTextureArraySize(self, (int)size, -1);
         }
 
-        cws(archive, (mts_texture_ptrs*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
+        SerializeMtsTexturePtrElements(archive, (mts_texture_ptrs*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
     }
 
-    public static unsafe int cwc(CMtsObjArray* self)
+    public static unsafe int GetMtsObjCount(CMtsObjArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int cwd(CMtsObjArray* self)
+    public static unsafe int GetMtsObjArraySize(CMtsObjArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int cwe(CMtsObjArray* self, CMtsObj* newElement)
+    public static unsafe int AddMtsObj(CMtsObjArray* self, CMtsObj* newElement)
     {
         int index;
         index = *(int*)((nint)self + 8);
@@ -1129,12 +1129,12 @@ internal partial class Module
         {
             AfxThrowInvalidArgException();
         }
-        cwt(self, index + 1, -1);
-        cxa((CMtsObj*)(index * 408 + *(int*)((nint)self + 4)), newElement);
+        SetMtsObjArraySize(self, index + 1, -1);
+        AssignMtsObj((CMtsObj*)(index * 408 + *(int*)((nint)self + 4)), newElement);
         return index;
     }
 
-    public static unsafe CMtsObj* cwf(CMtsObjArray* self, int nIndex)
+    public static unsafe CMtsObj* GetMtsObjAt(CMtsObjArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -1144,17 +1144,17 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe int cwh(CMtsAnimationBlockArray* self)
+    public static unsafe int GetAnimationBlockCount(CMtsAnimationBlockArray* self)
     {
         return *(int*)((nint)self + 8);
     }
 
-    public static unsafe int cwi(CMtsAnimationBlockArray* self)
+    public static unsafe int IsAnimationBlockArrayEmpty(CMtsAnimationBlockArray* self)
     {
         return *(int*)((nint)self + 8) == 0 ? 1 : 0;
     }
 
-    public static unsafe _gmt_asm* cwk(CMtsAnimationBlockArray* self, int nIndex)
+    public static unsafe _gmt_asm* GetAnimationBlockAt(CMtsAnimationBlockArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
@@ -1164,24 +1164,24 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void cwm(CMtsAnimationBlockArray* self, CArchive* archive)
+    public static unsafe void SerializeAnimationBlockArray(CMtsAnimationBlockArray* self, CArchive* archive)
     {
         if ((~*(int*)((nint)archive + 24) & 1) != 0)
         {
-            fae(archive, (uint)(*(int*)((nint)self + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)self + 8)));
         }
         else
         {
-            uint size = fad(archive);
-            cww(self, (int)size, -1);
+            uint size = ReadArchiveCount(archive);
+            SetAnimationBlockArraySize(self, (int)size, -1);
         }
 
-        cwz(archive, (_gmt_asm*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
+        SerializeAnimationBlockElements(archive, (_gmt_asm*)(*(int*)((nint)self + 4)), *(int*)((nint)self + 8));
     }
 
-    public static unsafe void* cwo(CMtsObj* self, uint flags)
+    public static unsafe void* DeleteMtsObj(CMtsObj* self, uint flags)
     {
-        cvj(self);
+        DestructMtsObj(self);
         if ((flags & 1u) != 0u)
         {
             delete((void*)self);

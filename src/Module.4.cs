@@ -2,7 +2,7 @@ using System;
 
 internal unsafe partial class Module
 {
-    public static int* dgq (bs* array, int n_index)
+    public static int* GetBsAt (bs* array, int n_index)
     {
 		if (n_index >= 0 && n_index < array->m_n_size) 
 		{
@@ -15,21 +15,21 @@ internal unsafe partial class Module
 		}
 
     }
-    public static void dgs (bs* array, CArchive* p_ar)
+    public static void SerializeBsArray (bs* array, CArchive* p_ar)
     {
 		if ((p_ar->m_n_mode & 1) == 0)
 		{
-			fae(p_ar, (uint)array->m_n_size);
+			WriteArchiveCount(p_ar, (uint)array->m_n_size);
 		}
 		else
 		{
-			uint n_old_size = fad(p_ar);
-			dgp(array, (int)n_old_size, -1);
+			uint n_old_size = ReadArchiveCount(p_ar);
+			SetBsArraySize(array, (int)n_old_size, -1);
 		}
 		SerializeInts(p_ar, array->m_p_data, array->m_n_size);
 
     }
-    public static void dgy(CArchive* p_ar, CGlPointArray** p_elements, int n_count)
+    public static void SerializePointArrayListElements(CArchive* p_ar, CGlPointArray** p_elements, int n_count)
     {
 		if ((p_ar->m_n_mode & 1) == 0)
 		{
@@ -46,7 +46,7 @@ internal unsafe partial class Module
                 {
                     n_bytes = n_count_1;
                 }
-                fah(p_ar, pElements_1, n_bytes << 2);
+                WriteArchive(p_ar, pElements_1, n_bytes << 2);
                 n_count_1 -= n_bytes;
                 pElements_1 = (CGlPointArray**)((uint)pElements_1 + (n_bytes << 2));
             }
@@ -66,13 +66,13 @@ internal unsafe partial class Module
                 {
                     n_bytes_1 = n_count_2;
                 }
-                fag(p_ar, pElements_2, n_bytes_1 << 2);
+                ReadArchive(p_ar, pElements_2, n_bytes_1 << 2);
                 n_count_2 -= n_bytes_1;
                 pElements_2 = (CGlPointArray**)((uint)pElements_2 + (n_bytes_1 << 2));
             }
         }
     }
-    public static void dgz(CArchive* p_ar, CMtsObj* p_elements, int n_count)
+    public static void SerializeMtsObjElements(CArchive* p_ar, CMtsObj* p_elements, int n_count)
     {
 		if ((p_ar->m_n_mode & 1) == 0)
 		{
@@ -89,7 +89,7 @@ internal unsafe partial class Module
                 {
                     n_bytes = n_count_1;
                 }
-                fah(p_ar, pElements_1, n_bytes * 408U);
+                WriteArchive(p_ar, pElements_1, n_bytes * 408U);
                 n_count_1 -= n_bytes;
                 pElements_1 = (CMtsObj*)((uint)pElements_1 + n_bytes * 408U);
             }
@@ -109,13 +109,13 @@ internal unsafe partial class Module
                 {
                     n_bytes_1 = n_count_2;
                 }
-                fag(p_ar, pElements_2, n_bytes_1 * 408U);
+                ReadArchive(p_ar, pElements_2, n_bytes_1 * 408U);
                 n_count_2 -= n_bytes_1;
                 pElements_2 = (CMtsObj*)((uint)pElements_2 + n_bytes_1 * 408U);
             }
         }
     }
-    public static void dha(CArchive* p_ar, _mts_asm* p_elements, int n_count)
+    public static void SerializeMtsTransformElements(CArchive* p_ar, _mts_asm* p_elements, int n_count)
     {
 		if ((p_ar->m_n_mode & 1) == 0)
 		{
@@ -132,7 +132,7 @@ internal unsafe partial class Module
                 {
                     n_bytes = n_count_1;
                 }
-                fah(p_ar, pElements_1, n_bytes << 6);
+                WriteArchive(p_ar, pElements_1, n_bytes << 6);
                 n_count_1 -= n_bytes;
                 pElements_1 = (_mts_asm*)((uint)pElements_1 + (n_bytes << 6));
             }
@@ -152,13 +152,13 @@ internal unsafe partial class Module
                 {
                     n_bytes_1 = n_count_2;
                 }
-                fag(p_ar, pElements_2, n_bytes_1 << 6);
+                ReadArchive(p_ar, pElements_2, n_bytes_1 << 6);
                 n_count_2 -= n_bytes_1;
                 pElements_2 = (_mts_asm*)((uint)pElements_2 + (n_bytes_1 << 6));
             }
         }
     }
-    public static int* dhb (bs* array, int n_index)
+    public static int* BsElementAt (bs* array, int n_index)
     {
 		if (n_index >= 0 && n_index < array->m_n_size) 
 		{
@@ -171,7 +171,7 @@ internal unsafe partial class Module
 		}
 
     }
-    public static ATL.n* dhc (CStringArray* array, int n_index)
+    public static ATL.n* GetStringAt (CStringArray* array, int n_index)
     {
 		if (n_index >= 0 && n_index < *((int *)array+2)) 
 		{
@@ -184,7 +184,7 @@ internal unsafe partial class Module
 		}
 
     }
-    public static ATL.n* dhd (CStringArray* array, int n_index)
+    public static ATL.n* StringElementAt (CStringArray* array, int n_index)
     {
 		if (n_index >= 0 && n_index < *((int *)array+2)) 
 		{
@@ -201,15 +201,15 @@ internal unsafe partial class Module
     {
         return AfxGetModuleState()->m_p_cur_win_app;
     }
-    public static void dhi(gm* array)
+    public static void DestructPtfObjectArray(gm* array)
     {
-        fbv((CPtrArray*)array);
+        DestructPtrArray((CPtrArray*)array);
     }
-    public static void dhm(CN5Root* root)
+    public static void ReadPtfObjectTree(CN5Root* root)
     {
-        dhn(root, 0, 0, null, null);
+        ReadPtfObject(root, 0, 0, null, null);
     }
-    public static uint dho(CN5Root* root, sbyte *ptr, int level, CN5Obj* pParent, gm* pObjArray)
+    public static uint ReadPtfChildList(CN5Root* root, sbyte *ptr, int level, CN5Obj* pParent, gm* pObjArray)
     {
         uint count;
         uint processed;
@@ -226,7 +226,7 @@ internal unsafe partial class Module
                 uint read;
 
                 offset = (uint)(ptr - root->m_p_obj);
-                read = dhn(root, offset, level, pParent, pObjArray);
+                read = ReadPtfObject(root, offset, level, pParent, pObjArray);
                 if (read == 0)
                 {
                     break;
@@ -236,35 +236,35 @@ internal unsafe partial class Module
         }
         return (uint)(ptr - start);
     }
-    public static uint dhp(CN5Root* root, sbyte *ptr, int level, CN5Obj* pParent, gm* pObjArray)
+    public static uint ReadPtfChild(CN5Root* root, sbyte *ptr, int level, CN5Obj* pParent, gm* pObjArray)
     {
         uint offset;
 
         offset = (uint)(ptr - root->m_p_obj);
-        return dhn(root, offset, level, pParent, pObjArray);
+        return ReadPtfObject(root, offset, level, pParent, pObjArray);
     }
-    public static void dhv(CN5Root* root, CN5Obj* obj, CN5Obj* pParent, gm* Array)
+    public static void RegisterPtfObject(CN5Root* root, CN5Obj* obj, CN5Obj* pParent, gm* Array)
     {
         obj->m_p_owner = root;
         if (pParent != null)
         {
-            fbw((CPtrArray*)&pParent->m_Children, pParent->m_Children.m_n_size, obj);
+            SetPtrAtGrow((CPtrArray*)&pParent->m_Children, pParent->m_Children.m_n_size, obj);
         }
         if (Array != null)
         {
-            fbw((CPtrArray*)Array, Array->m_n_size, obj);
+            SetPtrAtGrow((CPtrArray*)Array, Array->m_n_size, obj);
         }
         obj->m_p_parent = pParent;
-        fbw((CPtrArray*)&root->m_TempObjects, root->m_TempObjects.m_n_size, obj);
+        SetPtrAtGrow((CPtrArray*)&root->m_TempObjects, root->m_TempObjects.m_n_size, obj);
     }
-    public static int dhy(gm* array, CN5Obj* newElement)
+    public static int AddPtfObject(gm* array, CN5Obj* newElement)
     {
         int r;
         r = array->m_n_size;
-        fbw((CPtrArray*)array, r, newElement);
+        SetPtrAtGrow((CPtrArray*)array, r, newElement);
         return r;
     }
-    public static CN5Obj** dhz(gm* array, int nIndex)
+    public static CN5Obj** PtfObjectElementAt(gm* array, int nIndex)
     {
 		if (nIndex >= 0 && nIndex < array->m_n_size) 
 		{
@@ -277,19 +277,19 @@ internal unsafe partial class Module
 		}
 
     }
-    public static void dic(bl* map, uint key, ATL.n* new_value)
+    public static void SetAt(bl* map, uint key, ATL.n* new_value)
     {
-        cjl((ATL.af*)dit(map, key), (ATL.af*)new_value);
+        AssignSimpleString((ATL.af*)UIntToStringValueSlot(map, key), (ATL.af*)new_value);
     }
-    public static void dih(bm* map, uint key, uint new_value)
+    public static void SetAt(bm* map, uint key, uint new_value)
     {
-        *dix(map, key) = new_value;
+        *UIntToUIntValueSlot(map, key) = new_value;
     }
-    public static void dim(bn* map, sbyte *key, uint new_value)
+    public static void SetAt(bn* map, sbyte *key, uint new_value)
     {
-        *dja(map, key) = new_value;
+        *StringToUIntValueSlot(map, key) = new_value;
     }
-    public static void diw(CArchive* p_ar, uint* p_elements, int n_count)
+    public static void SerializeUIntElements(CArchive* p_ar, uint* p_elements, int n_count)
     {
 		if ((p_ar->m_n_mode & 1) == 0)
 		{
@@ -306,7 +306,7 @@ internal unsafe partial class Module
                 {
                     n_bytes = n_count_1;
                 }
-                fah(p_ar, pElements_1, n_bytes << 2);
+                WriteArchive(p_ar, pElements_1, n_bytes << 2);
                 n_count_1 -= n_bytes;
                 pElements_1 = (uint*)((uint)pElements_1 + (n_bytes << 2));
             }
@@ -326,41 +326,41 @@ internal unsafe partial class Module
                 {
                     n_bytes_1 = n_count_2;
                 }
-                fag(p_ar, pElements_2, n_bytes_1 << 2);
+                ReadArchive(p_ar, pElements_2, n_bytes_1 << 2);
                 n_count_2 -= n_bytes_1;
                 pElements_2 = (uint*)((uint)pElements_2 + (n_bytes_1 << 2));
             }
         }
     }
-    public static uint djj(uint key)
+    public static uint HashKey(uint key)
     {
         return key >> 4;
     }
-    public static int djk(uint* pElement1, uint* pElement2)
+    public static int CompareElements(uint* pElement1, uint* pElement2)
     {
         return *pElement1 == *pElement2 ? 1 : 0;
     }
-    public static bm.CAssoc* djq(bm.CAssoc* assoc, uint key)
+    public static bm.CAssoc* InitAssoc(bm.CAssoc* assoc, uint key)
     {
         assoc->m_key = key;
         return assoc;
     }
-    public static bn.CAssoc* djr(bn.CAssoc* assoc, sbyte *key)
+    public static bn.CAssoc* InitAssoc(bn.CAssoc* assoc, sbyte *key)
     {
-        cih(&assoc->m_key, key);
+        ConstructStringFromChars(&assoc->m_key, key);
         return assoc;
     }
-    public static bm.CPair* djt(bm.CPair* pair, uint keyval)
+    public static bm.CPair* InitPair(bm.CPair* pair, uint keyval)
     {
         pair->m_key = keyval;
         return pair;
     }
-    public static bn.CPair* dju(bn.CPair* pair, sbyte *keyval)
+    public static bn.CPair* InitPair(bn.CPair* pair, sbyte *keyval)
     {
-        cih(&pair->m_key, keyval);
+        ConstructStringFromChars(&pair->m_key, keyval);
         return pair;
     }
-    public static int djv(CPtrArray* array)
+    public static int GetPtrCount(CPtrArray* array)
     {
         return array->m_n_size;
     }
@@ -382,31 +382,31 @@ internal unsafe partial class Module
         rv = 8;
         return rv;
     }
-    public static uint dkh(CN5Obj* obj, sbyte *ptr, gm* pObjArray)
+    public static uint ReadObjectChildList(CN5Obj* obj, sbyte *ptr, gm* pObjArray)
     {
-        return dho(obj->m_p_owner, ptr, obj->m_n_obj_type, obj, pObjArray);
+        return ReadPtfChildList(obj->m_p_owner, ptr, obj->m_n_obj_type, obj, pObjArray);
     }
-    public static uint dki(CN5Obj* obj, sbyte *ptr, gm* pObjArray)
+    public static uint ReadObjectChild(CN5Obj* obj, sbyte *ptr, gm* pObjArray)
     {
-        return dhp(obj->m_p_owner, ptr, obj->m_n_obj_type, obj, pObjArray);
+        return ReadPtfChild(obj->m_p_owner, ptr, obj->m_n_obj_type, obj, pObjArray);
     }
     public static void dkj(CN5Obj* obj, sbyte *the_name)
     {
     }
-    public static ATL.n* dkk(CN5Obj* obj, ATL.n* rv)
+    public static ATL.n* GetObjectClassName(CN5Obj* obj, ATL.n* rv)
     {
-        cih(rv, fci((type_info*)__RTtypeid(obj)));
+        ConstructStringFromChars(rv, GetTypeInfoName((type_info*)__RTtypeid(obj)));
         return rv;
     }
-    public static uint dkm(CN5Obj* obj, void *ptr, uint len)
+    public static uint AppendObjectBytes(CN5Obj* obj, void *ptr, uint len)
     {
-        return dhr(obj->m_p_owner, ptr, len);
+        return AppendPtfBytes(obj->m_p_owner, ptr, len);
     }
-    public static uint dkn(CN5Obj* obj, uint len)
+    public static uint ReserveObjectBytes(CN5Obj* obj, uint len)
     {
-        return dhs(obj->m_p_owner, len);
+        return ReservePtfBytes(obj->m_p_owner, len);
     }
-    public static uint dkr(CN5Obj* obj, sbyte *ptr, ATL.n* String)
+    public static uint ReadRecordString(CN5Obj* obj, sbyte *ptr, ATL.n* String)
     {
         uint len;
         int l;
@@ -423,7 +423,7 @@ internal unsafe partial class Module
             {
                 l = (int)strlen(ptr);
             }
-            cjm((ATL.af*)String, ptr, l);
+            SetString((ATL.af*)String, ptr, l);
         }
         return len + 4;
     }
@@ -433,7 +433,7 @@ internal unsafe partial class Module
     public static void dld(CN5ObjSg* obj)
     {
     }
-    public static void dlf(CN5ObjSg* obj, int arc_type, double user_length, double angle_change)
+    public static void SetSectionShape(CN5ObjSg* obj, int arc_type, double user_length, double angle_change)
     {
         obj->m_n_arc_type = arc_type;
         obj->m_d_user_length = user_length;
@@ -478,7 +478,7 @@ internal unsafe partial class Module
     public static void dlu(CN5ObjAp* obj)
     {
     }
-    public static uint dlz(CN5ObjTx* obj)
+    public static uint ParseTxObject(CN5ObjTx* obj)
     {
         sbyte *ptr;
         int l;
@@ -492,7 +492,7 @@ internal unsafe partial class Module
         {
             l = (int)strlen(ptr);
         }
-        cjm((ATL.af*)&obj->m_tool_name, ptr, l);
+        SetString((ATL.af*)&obj->m_tool_name, ptr, l);
         ptr = ptr + strlen(ptr) + 1;
         if (*((int *)obj + 18) == 2)
         {
@@ -509,14 +509,14 @@ internal unsafe partial class Module
     public static void dmo(CN5ObjFs* obj)
     {
     }
-    public static void dmv(CN5ObjWs* obj, CN5ObjSg* pSg, float lng_f, float lat_f, float offset, float* x, float* y, float* z)
+    public static void WallPointAt(CN5ObjWs* obj, CN5ObjSg* pSg, float lng_f, float lat_f, float offset, float* x, float* y, float* z)
     {
-        dss(pSg, lng_f, lat_f + offset, x, y, z, obj->m_byte_3c, (float)(obj->m_start_elevation + offset), (float)(obj->m_end_elevation + offset));
+        SectionPointAt(pSg, lng_f, lat_f + offset, x, y, z, obj->m_byte_3c, (float)(obj->m_start_elevation + offset), (float)(obj->m_end_elevation + offset));
     }
     public static void dmw(CN5ObjWs* obj)
     {
     }
-    public static uint dnb(CN5ObjTo* obj)
+    public static uint ParseToObject(CN5ObjTo* obj)
     {
         sbyte *ptr;
         int l0, l1;
@@ -534,7 +534,7 @@ internal unsafe partial class Module
         {
             l0 = (int)strlen(ptr);
         }
-        cjm((ATL.af*)&obj->m_tool_name, ptr, l0);
+        SetString((ATL.af*)&obj->m_tool_name, ptr, l0);
         ptr += n0;
         n1 = *((int *)ptr);
         ptr += 4;
@@ -546,7 +546,7 @@ internal unsafe partial class Module
         {
             l1 = (int)strlen(ptr);
         }
-        cjm((ATL.af*)&obj->m_2c, ptr, l1);
+        SetString((ATL.af*)&obj->m_2c, ptr, l1);
         ptr += n1;
         if (*((int *)obj + 18) == 3)
         {
@@ -576,7 +576,7 @@ internal unsafe partial class Module
     public static void doc(CN5ObjGm* obj)
     {
     }
-    public static uint doh(CN5ObjEm* obj)
+    public static uint ParseEmObject(CN5ObjEm* obj)
     {
         return 0;
     }
@@ -586,7 +586,7 @@ internal unsafe partial class Module
     public static void dop(CN5ObjSw* obj)
     {
     }
-    public static uint dow(CN5Obj* obj, sbyte *ptr, uint* l)
+    public static uint ReadRecordUInt(CN5Obj* obj, sbyte *ptr, uint* l)
     {
         *l = *((uint *)ptr);
         return 4;
@@ -600,18 +600,18 @@ internal unsafe partial class Module
     public static void dpq(CN5ObjTl* obj)
     {
     }
-    public static uint dqa(CN5ObjGp* obj)
+    public static uint ParseGpObject(CN5ObjGp* obj)
     {
         sbyte *ptr;
 
         ptr = (sbyte*)*((int *)obj + 1) + 56;
-        ptr += dho(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
+        ptr += ReadPtfChildList(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
         return (uint)(ptr - (sbyte*)*((int *)obj + 1));
     }
     public static void dqb(CN5ObjGp* obj)
     {
     }
-    public static uint dqg(CN5ObjSh* obj)
+    public static uint ParseShObject(CN5ObjSh* obj)
     {
         sbyte *ptr;
         int l;
@@ -631,12 +631,12 @@ internal unsafe partial class Module
             {
                 l = (int)strlen(ptr);
             }
-            cjm ((ATL.af*)&obj->m_name, ptr, l);
+            SetString ((ATL.af*)&obj->m_name, ptr, l);
         }
         ptr += n_len + 8;
         for (i = 2; i > 0; i -= 1)
         {
-            ptr += dhp(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
+            ptr += ReadPtfChild(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
         }
         return (uint)(ptr - (sbyte*)*((int *)obj + 1));
     }
@@ -646,7 +646,7 @@ internal unsafe partial class Module
     public static void dqj(CN5Obj* obj)
     {
     }
-    public static void dqk(CN5ObjSg* obj)
+    public static void ComputeSegmentFacetPoints(CN5ObjSg* obj)
     {
         int num_facets;
         int i;
@@ -677,7 +677,7 @@ internal unsafe partial class Module
                 AfxThrowInvalidArgException();
             }
             float* point = (float*)(*(int*)((byte*)&obj->m_gl_facet_points + 4) + i * 112 + 12);
-            dss(obj, (float)(obj->m_d_user_length * i / num_facets), 0, point, point + 1, point + 2, 0, 0, 0);
+            SectionPointAt(obj, (float)(obj->m_d_user_length * i / num_facets), 0, point, point + 1, point + 2, 0, 0, 0);
         }
     }
     public static void dqx(CN5ObjAn* obj)
@@ -686,12 +686,12 @@ internal unsafe partial class Module
     public static void dqy(CN5ObjAn* obj)
     {
     }
-    public static uint drc(CN5ObjTf* obj)
+    public static uint ParseTfObject(CN5ObjTf* obj)
     {
         sbyte *ptr;
 
         ptr = (sbyte*)*((int *)obj + 1) + 104;
-        ptr += dhp(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
+        ptr += ReadPtfChild(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
         return (uint)(ptr - (sbyte*)*((int *)obj + 1));
     }
     public static void drd(CN5ObjTf* obj)
@@ -706,7 +706,7 @@ internal unsafe partial class Module
     public static void drk(CN5ObjFn* obj)
     {
     }
-    public static uint dro(CN5ObjPo* obj)
+    public static uint ParsePoObject(CN5ObjPo* obj)
     {
         uint n; 
         sbyte *ptr; 
@@ -714,7 +714,7 @@ internal unsafe partial class Module
         uint i;
 
         ptr = (sbyte*)*((int *)obj + 1) + 4;
-        ptr += dhp(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null) + 4;
+        ptr += ReadPtfChild(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null) + 4;
         n = *((uint *)ptr);
         ptr += 4;
         n >>= 2;
@@ -724,7 +724,7 @@ internal unsafe partial class Module
             {
                 result = *((uint *)ptr);
                 ptr += 4;
-                fbh((CDWordArray*)&obj->m_facets, obj->m_facets.m_n_size, result);
+                SetDWordAtGrow((CDWordArray*)&obj->m_facets, obj->m_facets.m_n_size, result);
             }
         }
         return (uint)(ptr - (sbyte*)*((int *)obj + 1));
@@ -741,12 +741,12 @@ internal unsafe partial class Module
     public static void drw(CN5ObjMl* obj)
     {
     }
-    public static uint dsa(CN5ObjSl* obj)
+    public static uint ParseSlObject(CN5ObjSl* obj)
     {
         sbyte *ptr;
 
         ptr = (sbyte*)*((int *)obj + 1) + 131;
-        ptr += dhp(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
+        ptr += ReadPtfChild(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
         return (uint)(ptr - (sbyte*)*((int *)obj + 1));
     }
     public static void dsb(CN5ObjSl* obj)
@@ -755,12 +755,12 @@ internal unsafe partial class Module
     public static void dsc(CN5ObjSl* obj)
     {
     }
-    public static uint dsg(CN5ObjBl* obj)
+    public static uint ParseBlObject(CN5ObjBl* obj)
     {
         sbyte *ptr;
 
         ptr = (sbyte*)*((int *)obj + 1) + 104;
-        ptr += dhp(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
+        ptr += ReadPtfChild(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null);
         return (uint)(ptr - (sbyte*)*((int *)obj + 1));
     }
     public static void dsh(CN5ObjBl* obj)
@@ -775,7 +775,7 @@ internal unsafe partial class Module
     public static void dso(CN5ObjNo* obj)
     {
     }
-    public static void dsp(CN5ObjXs* obj, double Length, double radius)
+    public static void ComputeTransitionDeflections(CN5ObjXs* obj, double Length, double radius)
     {
         double v5;
         double v6;
@@ -789,30 +789,30 @@ internal unsafe partial class Module
         obj->m_d_lss_deflection = v7 - v5 - v6;
     }
 
-    public static bool clh(ATL.n* str1, ATL.n* str2)
+    public static bool StringEquals(ATL.n* str1, ATL.n* str2)
     {
         int strs2;
         strs2 = *(int *)str2;
         return _mbscmp(*(int *)str1, strs2) == 0;
     }
-    public static void dta(av* array, CArchive* p_ar)
+    public static void SerializeContourArray(av* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
-            fae(p_ar, (uint)array->m_n_size);
+            WriteArchiveCount(p_ar, (uint)array->m_n_size);
         }
         else
         {
-            uint n_old_size = fad(p_ar);
-            dvq(array, (int)n_old_size, -1);
+            uint n_old_size = ReadArchiveCount(p_ar);
+            SetContourArraySize(array, (int)n_old_size, -1);
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static int dtc(ba* array)
+    public static int GetBumpRefCount(ba* array)
     {
         return array->m_n_size;
     }
-    public static _vars_track_bump_ref* dte(ba* array, int nIndex)
+    public static _vars_track_bump_ref* GetBumpRefAt(ba* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < array->m_n_size)
         {
@@ -821,24 +821,24 @@ internal unsafe partial class Module
         AfxThrowInvalidArgException();
         return null;
     }
-    public static void dtg(ba* array, CArchive* p_ar)
+    public static void SerializeBumpRefArray(ba* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
-            fae(p_ar, (uint)array->m_n_size);
+            WriteArchiveCount(p_ar, (uint)array->m_n_size);
         }
         else
         {
-            uint n_old_size = fad(p_ar);
-            dvs(array, (int)n_old_size, -1);
+            uint n_old_size = ReadArchiveCount(p_ar);
+            SetBumpRefArraySize(array, (int)n_old_size, -1);
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static int dti(bb* array)
+    public static int GetBumpScaleCount(bb* array)
     {
         return array->m_n_size;
     }
-    public static _vars_track_bump_scale* dtk(bb* array, int nIndex)
+    public static _vars_track_bump_scale* GetBumpScaleAt(bb* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < array->m_n_size)
         {
@@ -847,38 +847,38 @@ internal unsafe partial class Module
         AfxThrowInvalidArgException();
         return null;
     }
-    public static void dtm(bb* array, CArchive* p_ar)
+    public static void SerializeBumpScaleArray(bb* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
-            fae(p_ar, (uint)array->m_n_size);
+            WriteArchiveCount(p_ar, (uint)array->m_n_size);
         }
         else
         {
-            uint n_old_size = fad(p_ar);
-            dvw(array, (int)n_old_size, -1);
+            uint n_old_size = ReadArchiveCount(p_ar);
+            SetBumpScaleArraySize(array, (int)n_old_size, -1);
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static void dtp(bc* array, CArchive* p_ar)
+    public static void SerializeBumpFloatsArray(bc* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
-            fae(p_ar, (uint)array->m_n_size);
+            WriteArchiveCount(p_ar, (uint)array->m_n_size);
         }
         else
         {
-            uint n_old_size = fad(p_ar);
-            dwa(array, (int)n_old_size, -1);
+            uint n_old_size = ReadArchiveCount(p_ar);
+            SetBumpFloatsArraySize(array, (int)n_old_size, -1);
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
 
-    public static int dtr(bd* array)
+    public static int GetBumpDefCount(bd* array)
     {
         return array->m_n_size;
     }
-    public static _vars_track_bump_defs* dtt(bd* array, int nIndex)
+    public static _vars_track_bump_defs* GetBumpDefAt(bd* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < array->m_n_size)
         {
@@ -887,36 +887,36 @@ internal unsafe partial class Module
         AfxThrowInvalidArgException();
         return null;
     }
-    public static void dtv(bd* array, CArchive* p_ar)
+    public static void SerializeBumpDefArray(bd* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
-            fae(p_ar, (uint)array->m_n_size);
+            WriteArchiveCount(p_ar, (uint)array->m_n_size);
         }
         else
         {
-            uint n_old_size = fad(p_ar);
-            dwc(array, (int)n_old_size, -1);
+            uint n_old_size = ReadArchiveCount(p_ar);
+            SetBumpDefArraySize(array, (int)n_old_size, -1);
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static int dtx(be* array)
+    public static int GetDtuCount(be* array)
     {
         return array->m_n_size;
     }
-    public static void dtz(be* array)
+    public static void RemoveAllDtus(be* array)
     {
         uint data = (uint)array->m_p_data;
         
         if (data != 0)
         {
-            fac(data);
+            DeleteArray(data);
             array->m_p_data = null;
         }
         array->m_n_allocated = 0;
         array->m_n_size = 0;
     }
-    public static _dtu* dua(be* array, int nIndex)
+    public static _dtu* GetDtuAt(be* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < array->m_n_size)
         {
@@ -925,44 +925,44 @@ internal unsafe partial class Module
         AfxThrowInvalidArgException();
         return null;
     }
-    public static void duc(be* array, CArchive* p_ar)
+    public static void SerializeDtuArray(be* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
-            fae(p_ar, (uint)array->m_n_size);
+            WriteArchiveCount(p_ar, (uint)array->m_n_size);
         }
         else
         {
-            uint n_old_size = fad(p_ar);
-            dty(array, (int)n_old_size, -1);
+            uint n_old_size = ReadArchiveCount(p_ar);
+            SetDtuArraySize(array, (int)n_old_size, -1);
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static void duf(bf* array, CArchive* p_ar)
+    public static void SerializeTractionTexCoordArray(bf* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
-            fae(p_ar, (uint)array->m_n_size);
+            WriteArchiveCount(p_ar, (uint)array->m_n_size);
         }
         else
         {
-            uint n_old_size = fad(p_ar);
-            dwi(array, (int)n_old_size, -1);
+            uint n_old_size = ReadArchiveCount(p_ar);
+            SetTractionTexCoordArraySize(array, (int)n_old_size, -1);
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static int duh(bg* array)
+    public static int GetApTuPairCount(bg* array)
     {
         return array->m_n_size;
     }
-    public static int dui(bg* array, _ApTuPair newElement)
+    public static int AddApTuPair(bg* array, _ApTuPair newElement)
     {
         int r;
         r = array->m_n_size;
-        dwm(array, r, newElement);
+        SetApTuPairAtGrow(array, r, newElement);
         return r;
     }
-    public static _ApTuPair* duj(bg* array, int nIndex)
+    public static _ApTuPair* GetApTuPairAt(bg* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < array->m_n_size)
         {
@@ -971,28 +971,28 @@ internal unsafe partial class Module
         AfxThrowInvalidArgException();
         return null;
     }
-    public static void dul(bg* array, CArchive* p_ar)
+    public static void SerializeApTuPairArray(bg* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
-            fae(p_ar, (uint)array->m_n_size);
+            WriteArchiveCount(p_ar, (uint)array->m_n_size);
         }
         else
         {
-            uint n_old_size = fad(p_ar);
-            dwk(array, (int)n_old_size, -1);
+            uint n_old_size = ReadArchiveCount(p_ar);
+            SetApTuPairArraySize(array, (int)n_old_size, -1);
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static int dun(bi* array)
+    public static int GetDoubleCount(bi* array)
     {
         return array->m_n_size;
     }
-    public static int duo(bi* array)
+    public static int GetDoubleUpperBound(bi* array)
     {
         return array->m_n_size - 1;
     }
-    public static double* duq(bi* array, int nIndex)
+    public static double* GetDoubleAt(bi* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < array->m_n_size)
         {
@@ -1001,20 +1001,20 @@ internal unsafe partial class Module
         AfxThrowInvalidArgException();
         return null;
     }
-    public static void dus(bi* array, CArchive* p_ar)
+    public static void SerializeDoubleArray(bi* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
-            fae(p_ar, (uint)array->m_n_size);
+            WriteArchiveCount(p_ar, (uint)array->m_n_size);
         }
         else
         {
-            uint n_old_size = fad(p_ar);
-            dwo(array, (int)n_old_size, -1);
+            uint n_old_size = ReadArchiveCount(p_ar);
+            SetDoubleArraySize(array, (int)n_old_size, -1);
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static int duu(bj* array)
+    public static int GetDWordArraySize(bj* array)
     {
         return array->m_n_size;
     }

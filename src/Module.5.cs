@@ -4,9 +4,9 @@ using ATL;
 
 internal partial class Module
 {
-	public static unsafe void* ecz(VARS_TRACK_TRACTION_TEX* a, uint b)
+	public static unsafe void* DeleteTractionTex(VARS_TRACK_TRACTION_TEX* a, uint b)
 	{
-		dwz(a);
+		DestructTractionTex(a);
 		if ((b & 1u) != 0u)
 		{
 			delete((void*)a);
@@ -14,9 +14,9 @@ internal partial class Module
 		return (void*)a;
 	}
 
-	public static unsafe void* edb(VARS_TRACK_WALL_TEX* a, uint b)
+	public static unsafe void* DeleteWallTex(VARS_TRACK_WALL_TEX* a, uint b)
 	{
-		dxe(a);
+		DestructWallTex(a);
 		if ((b & 1u) != 0u)
 		{
 			delete((void*)a);
@@ -24,9 +24,9 @@ internal partial class Module
 		return (void*)a;
 	}
 
-	public static unsafe void* edd(_vars_track_material* a, uint b)
+	public static unsafe void* DeleteTrackMaterial(_vars_track_material* a, uint b)
 	{
-		dyx(a);
+		DestructTrackMaterial(a);
 		if ((b & 1u) != 0u)
 		{
 			delete((void*)a);
@@ -34,9 +34,9 @@ internal partial class Module
 		return (void*)a;
 	}
 
-	public static unsafe void* edf(VARS_TRACK_VERTICALOBJ* a, uint b)
+	public static unsafe void* DeleteVerticalObj(VARS_TRACK_VERTICALOBJ* a, uint b)
 	{
-		edo(a);
+		DestructVerticalObj(a);
 		if ((b & 1u) != 0u)
 		{
 			delete((void*)a);
@@ -44,9 +44,9 @@ internal partial class Module
 		return (void*)a;
 	}
 
-	public static unsafe void* edh(VARS_TRACK_INFIELDOBJ* a, uint b)
+	public static unsafe void* DeleteInfieldObj(VARS_TRACK_INFIELDOBJ* a, uint b)
 	{
-		edp(a);
+		DestructInfieldObj(a);
 		if ((b & 1u) != 0u)
 		{
 			delete((void*)a);
@@ -54,9 +54,9 @@ internal partial class Module
 		return (void*)a;
 	}
 
-	public static unsafe void* edj(VARS_TRACK_OUTFIELDOBJ* a, uint b)
+	public static unsafe void* DeleteOutfieldObj(VARS_TRACK_OUTFIELDOBJ* a, uint b)
 	{
-		edq(a);
+		DestructOutfieldObj(a);
 		if ((b & 1u) != 0u)
 		{
 			delete((void*)a);
@@ -65,7 +65,7 @@ internal partial class Module
 	}
 
 	//CTrackTractionTexArray::GetAt
-	public static unsafe VARS_TRACK_TRACTION_TEX* eds(ax* a, int nIndex)
+	public static unsafe VARS_TRACK_TRACTION_TEX* GetTractionTexAt(ax* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -76,7 +76,7 @@ internal partial class Module
 	}
 
 	//SerializeElements for CTrackTractionTexArray
-	public static unsafe void edt(CArchive* ar, VARS_TRACK_TRACTION_TEX* pElements, int nCount)
+	public static unsafe void SerializeTractionTexElements(CArchive* ar, VARS_TRACK_TRACTION_TEX* pElements, int nCount)
 	{
 		uint a;
 		uint b;
@@ -102,7 +102,7 @@ internal partial class Module
 						e = 29826161u;
 					}
 					uint o = e * 72u;
-					fah(ar, (void*)f, o);
+					WriteArchive(ar, (void*)f, o);
 					b = b - e;
 					f = (VARS_TRACK_TRACTION_TEX*)((int)o + (nint)f);
 				}
@@ -125,7 +125,7 @@ internal partial class Module
 					c = 29826161u;
 				}
 				l = c * 72u;
-				fag(ar, (void*)d, l);
+				ReadArchive(ar, (void*)d, l);
 				a = a - c;
 				d = (VARS_TRACK_TRACTION_TEX*)((int)l + (nint)d);
 			}
@@ -134,7 +134,7 @@ internal partial class Module
 	}
 
 	//CTrackWallTexArray::GetAt
-	public static unsafe VARS_TRACK_WALL_TEX* edv(ay* a, int nIndex)
+	public static unsafe VARS_TRACK_WALL_TEX* GetWallTexAt(ay* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -145,7 +145,7 @@ internal partial class Module
 	}
 
 	//CTrackWallTexArray::SetAt
-	public static unsafe void edw(ay* a, int nIndex, VARS_TRACK_WALL_TEX* newElement)
+	public static unsafe void SetWallTexAtGrow(ay* a, int nIndex, VARS_TRACK_WALL_TEX* newElement)
 	{
 		int num;
 		if (nIndex < 0)
@@ -154,14 +154,14 @@ internal partial class Module
 		}
 		if (nIndex >= *(int*)((nint)a + 8))
 		{
-			edu(a, nIndex + 1, -1);
+			SetWallTexArraySize(a, nIndex + 1, -1);
 		}
 		num = nIndex * 104 + *(int*)((nint)a + 4);
 		Assign((VARS_TRACK_WALL_TEX*)num, newElement);
 	}
 
 	//SerializeElements for CTrackWallTexArray
-	public static unsafe void edx(CArchive* ar, VARS_TRACK_WALL_TEX* pElements, int nCount)
+	public static unsafe void SerializeWallTexElements(CArchive* ar, VARS_TRACK_WALL_TEX* pElements, int nCount)
 	{
 		uint a;
 		uint b;
@@ -187,7 +187,7 @@ internal partial class Module
 						e = 20648881u;
 					}
 					uint o = e * 104u;
-					fah(ar, (void*)f, o);
+					WriteArchive(ar, (void*)f, o);
 					b = b - e;
 					f = (VARS_TRACK_WALL_TEX*)((int)o + (nint)f);
 				}
@@ -210,7 +210,7 @@ internal partial class Module
 					c = 20648881u;
 				}
 				l = c * 104u;
-				fag(ar, (void*)d, l);
+				ReadArchive(ar, (void*)d, l);
 				a = a - c;
 				d = (VARS_TRACK_WALL_TEX*)((int)l + (nint)d);
 			}
@@ -219,7 +219,7 @@ internal partial class Module
 	}
 
 	//SetAt for the track material array
-	public static unsafe void edz(az* a, int nIndex, _vars_track_material* newElement)
+	public static unsafe void SetTrackMaterialAtGrow(az* a, int nIndex, _vars_track_material* newElement)
 	{
 		int num;
 		if (nIndex < 0)
@@ -228,14 +228,14 @@ internal partial class Module
 		}
 		if (nIndex >= *(int*)((nint)a + 8))
 		{
-			edy(a, nIndex + 1, -1);
+			SetTrackMaterialArraySize(a, nIndex + 1, -1);
 		}
 		num = nIndex * 28 + *(int*)((nint)a + 4);
 		Assign((_vars_track_material*)num, newElement);
 	}
 
 	//SerializeElements for the track material array
-	public static unsafe void eea(CArchive* ar, _vars_track_material* pElements, int nCount)
+	public static unsafe void SerializeTrackMaterialElements(CArchive* ar, _vars_track_material* pElements, int nCount)
 	{
 		uint a;
 		uint b;
@@ -261,7 +261,7 @@ internal partial class Module
 						e = 76695844u;
 					}
 					uint o = e * 28u;
-					fah(ar, (void*)f, o);
+					WriteArchive(ar, (void*)f, o);
 					b = b - e;
 					f = (_vars_track_material*)((int)o + (nint)f);
 				}
@@ -284,7 +284,7 @@ internal partial class Module
 					c = 76695844u;
 				}
 				l = c * 28u;
-				fag(ar, (void*)d, l);
+				ReadArchive(ar, (void*)d, l);
 				a = a - c;
 				d = (_vars_track_material*)((int)l + (nint)d);
 			}
@@ -293,7 +293,7 @@ internal partial class Module
 	}
 
 	//GetAt for bump floats
-	public static unsafe _bump_floats* eeb(bc* a, int nIndex)
+	public static unsafe _bump_floats* GetBumpFloatsAt(bc* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -304,7 +304,7 @@ internal partial class Module
 	}
 
 	//GetAt for traction texture coords
-	public static unsafe _traction_tex_coord* eee(bf* a, int nIndex)
+	public static unsafe _traction_tex_coord* GetTractionTexCoordAt(bf* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -315,7 +315,7 @@ internal partial class Module
 	}
 
 	//GetAt for walls
-	public static unsafe _n1trk_wall* eeg(bo* a, int nIndex)
+	public static unsafe _n1trk_wall* GetWallAt(bo* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -326,7 +326,7 @@ internal partial class Module
 	}
 
 	//SerializeElements for vertical objects
-	public static unsafe void eei(CArchive* ar, VARS_TRACK_VERTICALOBJ* pElements, int nCount)
+	public static unsafe void SerializeVerticalObjElements(CArchive* ar, VARS_TRACK_VERTICALOBJ* pElements, int nCount)
 	{
 		uint a;
 		uint b;
@@ -352,7 +352,7 @@ internal partial class Module
 						e = 67108863u;
 					}
 					uint o = e * 32u;
-					fah(ar, (void*)f, o);
+					WriteArchive(ar, (void*)f, o);
 					b = b - e;
 					f = (VARS_TRACK_VERTICALOBJ*)((int)o + (nint)f);
 				}
@@ -375,7 +375,7 @@ internal partial class Module
 					c = 67108863u;
 				}
 				l = c * 32u;
-				fag(ar, (void*)d, l);
+				ReadArchive(ar, (void*)d, l);
 				a = a - c;
 				d = (VARS_TRACK_VERTICALOBJ*)((int)l + (nint)d);
 			}
@@ -384,7 +384,7 @@ internal partial class Module
 	}
 
 	//SerializeElements for infield objects
-	public static unsafe void eek(CArchive* ar, VARS_TRACK_INFIELDOBJ* pElements, int nCount)
+	public static unsafe void SerializeInfieldObjElements(CArchive* ar, VARS_TRACK_INFIELDOBJ* pElements, int nCount)
 	{
 		uint a;
 		uint b;
@@ -410,7 +410,7 @@ internal partial class Module
 						e = 53687091u;
 					}
 					uint o = e * 40u;
-					fah(ar, (void*)f, o);
+					WriteArchive(ar, (void*)f, o);
 					b = b - e;
 					f = (VARS_TRACK_INFIELDOBJ*)((int)o + (nint)f);
 				}
@@ -433,7 +433,7 @@ internal partial class Module
 					c = 53687091u;
 				}
 				l = c * 40u;
-				fag(ar, (void*)d, l);
+				ReadArchive(ar, (void*)d, l);
 				a = a - c;
 				d = (VARS_TRACK_INFIELDOBJ*)((int)l + (nint)d);
 			}
@@ -442,7 +442,7 @@ internal partial class Module
 	}
 
 	//SerializeElements for outfield objects
-	public static unsafe void eem(CArchive* ar, VARS_TRACK_OUTFIELDOBJ* pElements, int nCount)
+	public static unsafe void SerializeOutfieldObjElements(CArchive* ar, VARS_TRACK_OUTFIELDOBJ* pElements, int nCount)
 	{
 		uint a;
 		uint b;
@@ -468,7 +468,7 @@ internal partial class Module
 						e = 48806446u;
 					}
 					uint o = e * 44u;
-					fah(ar, (void*)f, o);
+					WriteArchive(ar, (void*)f, o);
 					b = b - e;
 					f = (VARS_TRACK_OUTFIELDOBJ*)((int)o + (nint)f);
 				}
@@ -491,7 +491,7 @@ internal partial class Module
 					c = 48806446u;
 				}
 				l = c * 44u;
-				fag(ar, (void*)d, l);
+				ReadArchive(ar, (void*)d, l);
 				a = a - c;
 				d = (VARS_TRACK_OUTFIELDOBJ*)((int)l + (nint)d);
 			}
@@ -500,7 +500,7 @@ internal partial class Module
 	}
 
 	//SerializeElements for map grip entries
-	public static unsafe void eeo(CArchive* ar, _map_grip_entry* pElements, int nCount)
+	public static unsafe void SerializeGripEntryElements(CArchive* ar, _map_grip_entry* pElements, int nCount)
 	{
 		uint a;
 		uint b;
@@ -526,7 +526,7 @@ internal partial class Module
 						e = 53687091u;
 					}
 					uint o = e * 40u;
-					fah(ar, (void*)f, o);
+					WriteArchive(ar, (void*)f, o);
 					b = b - e;
 					f = (_map_grip_entry*)((int)o + (nint)f);
 				}
@@ -549,7 +549,7 @@ internal partial class Module
 					c = 53687091u;
 				}
 				l = c * 40u;
-				fag(ar, (void*)d, l);
+				ReadArchive(ar, (void*)d, l);
 				a = a - c;
 				d = (_map_grip_entry*)((int)l + (nint)d);
 			}
@@ -558,7 +558,7 @@ internal partial class Module
 	}
 
 	//GetAt for wall textures
-	public static unsafe _ptf_wall_tex* eeq(bx* a, int nIndex)
+	public static unsafe _ptf_wall_tex* GetPtfWallTexAt(bx* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -569,7 +569,7 @@ internal partial class Module
 	}
 
 	//SerializeElements for wall textures
-	public static unsafe void eet(CArchive* ar, _ptf_wall_tex* pElements, int nCount)
+	public static unsafe void SerializePtfWallTexElements(CArchive* ar, _ptf_wall_tex* pElements, int nCount)
 	{
 		uint a;
 		uint b;
@@ -595,7 +595,7 @@ internal partial class Module
 						e = 134217727u;
 					}
 					uint o = e * 16u;
-					fah(ar, (void*)f, o);
+					WriteArchive(ar, (void*)f, o);
 					b = b - e;
 					f = (_ptf_wall_tex*)((int)o + (nint)f);
 				}
@@ -618,7 +618,7 @@ internal partial class Module
 					c = 134217727u;
 				}
 				l = c * 16u;
-				fag(ar, (void*)d, l);
+				ReadArchive(ar, (void*)d, l);
 				a = a - c;
 				d = (_ptf_wall_tex*)((int)l + (nint)d);
 			}
@@ -627,7 +627,7 @@ internal partial class Module
 	}
 
 	//GetAt for doubles
-	public static unsafe double* eev(gu* a, int nIndex)
+	public static unsafe double* GetDoubleAt(gu* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -638,7 +638,7 @@ internal partial class Module
 	}
 
 	//GetAt for tractions
-	public static unsafe _n4trk_traction* eex(gw* a, int nIndex)
+	public static unsafe _n4trk_traction* GetTraction4At(gw* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -649,7 +649,7 @@ internal partial class Module
 	}
 
 	//GetAt for section infos
-	public static unsafe F_SectionInfo* eez(gx* a, int nIndex)
+	public static unsafe F_SectionInfo* GetSectionInfoAt(gx* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -660,7 +660,7 @@ internal partial class Module
 	}
 
 	//SerializeElements for section infos
-	public static unsafe void efb(CArchive* ar, F_SectionInfo* pElements, int nCount)
+	public static unsafe void SerializeSectionInfoElements(CArchive* ar, F_SectionInfo* pElements, int nCount)
 	{
 		uint a;
 		uint b;
@@ -686,7 +686,7 @@ internal partial class Module
 						e = 21474836u;
 					}
 					uint o = e * 100u;
-					fah(ar, (void*)f, o);
+					WriteArchive(ar, (void*)f, o);
 					b = b - e;
 					f = (F_SectionInfo*)((int)o + (nint)f);
 				}
@@ -709,7 +709,7 @@ internal partial class Module
 					c = 21474836u;
 				}
 				l = c * 100u;
-				fag(ar, (void*)d, l);
+				ReadArchive(ar, (void*)d, l);
 				a = a - c;
 				d = (F_SectionInfo*)((int)l + (nint)d);
 			}
@@ -718,9 +718,9 @@ internal partial class Module
 	}
 
 	//Clear a pointer array
-	public static unsafe void efi(CPtrArray* a)
+	public static unsafe void RemoveAllPointers(CPtrArray* a)
 	{
-		fck(a, 0, -1);
+		SetPtrArraySize(a, 0, -1);
 	}
 
 	//atan
@@ -736,9 +736,9 @@ internal partial class Module
 	}
 
 	//Clear a word array
-	public static unsafe void efj(CWordArray* a)
+	public static unsafe void RemoveAllWords(CWordArray* a)
 	{
-		fbo(a, 0, -1);
+		SetWordArraySize(a, 0, -1);
 	}
 
 	//Convert radians to degrees in [0, 360)
@@ -758,14 +758,14 @@ internal partial class Module
 	}
 
 	//SetupSummary
-	public static unsafe void efs(CN5PtfDb* a, _track_summary* summary)
+	public static unsafe void SetupPtfSummary(CN5PtfDb* a, _track_summary* summary)
 	{
-		dya((CN5Ptf*)a);
+		LaySectionsEndToEnd((CN5Ptf*)a);
 		*(double*)((nint)summary + 8) = *(double*)((nint)a + 400);
 		*(double*)((nint)summary + 16) = *(double*)((nint)a + 400) * 0.0006213711922373339;
-		//cjl copies CStrings
-		cjl((af*)summary, (af*)((nint)a + 456));
-		CN5ObjTk* track = dyk((CN5Ptf*)a);
+		//AssignSimpleString copies CStrings
+		AssignSimpleString((af*)summary, (af*)((nint)a + 456));
+		CN5ObjTk* track = GetPtfTrack((CN5Ptf*)a);
 		if (track != null)
 		{
 			if (*(int*)((nint)track + 72) == *(int*)((nint)track + 80))
@@ -778,7 +778,7 @@ internal partial class Module
 			*(double*)((nint)summary + 80) = 5.0;
 			*(double*)((nint)summary + 96) = 5.0;
 		}
-		if (dxy((CN5Ptf*)a, 0) != null)
+		if (PtfSectionAt((CN5Ptf*)a, 0) != null)
 		{
 			*(double*)((nint)summary + 48) = *(double*)((nint)a + 512) * bbo;
 			*(double*)((nint)summary + 24) = *(double*)((nint)a + 488);
@@ -789,10 +789,10 @@ internal partial class Module
 	}
 
 	//SetupSection
-	public static unsafe void eft(CN5PtfDb* a, int Num, _track_section* Section)
+	public static unsafe void SetupPtfSection(CN5PtfDb* a, int Num, _track_section* Section)
 	{
 		double num;
-		CN5ObjSg* ptr = dxy((CN5Ptf*)a, Num);
+		CN5ObjSg* ptr = PtfSectionAt((CN5Ptf*)a, Num);
 		if (ptr != null)
 		{
 			num = *(double*)((nint)ptr + 312) - *(double*)((nint)ptr + 288);
@@ -815,69 +815,69 @@ internal partial class Module
 	}
 
 	//Get a TractionTexs
-	public static unsafe void egg(CN5PtfDb* a, CTrackTractionTexArray* TractionTexs)
+	public static unsafe void GetPtfTractionTexs(CN5PtfDb* a, CTrackTractionTexArray* TractionTexs)
 	{
-		eho((ax*)TractionTexs, (ax*)((nint)a + 548));
+		CopyTractionTexArray((ax*)TractionTexs, (ax*)((nint)a + 548));
 	}
 
 	//Get a WallTexs
-	public static unsafe void egh(CN5PtfDb* a, CTrackWallTexArray* WallTexs)
+	public static unsafe void GetPtfWallTexs(CN5PtfDb* a, CTrackWallTexArray* WallTexs)
 	{
-		ehr((ay*)WallTexs, (ay*)((nint)a + 528));
+		CopyWallTexArray((ay*)WallTexs, (ay*)((nint)a + 528));
 	}
 
 	//Copy the bump refs of a section
-	public static unsafe void egr(CN5PtfDb* a, int Num, ba* BumpRefs)
+	public static unsafe void GetPtfBumpRefs(CN5PtfDb* a, int Num, ba* BumpRefs)
 	{
-		CN5ObjSg* ptr = dxy((CN5Ptf*)a, Num);
+		CN5ObjSg* ptr = PtfSectionAt((CN5Ptf*)a, Num);
 		if (ptr != null)
 		{
-			ehu(BumpRefs, (ba*)((nint)ptr + 120));
+			CopyBumpRefArray(BumpRefs, (ba*)((nint)ptr + 120));
 		}
 	}
 
 	//Copy the bump scales of a section
-	public static unsafe void egs(CN5PtfDb* a, int Num, bb* BumpScales)
+	public static unsafe void GetPtfBumpScales(CN5PtfDb* a, int Num, bb* BumpScales)
 	{
-		CN5ObjSg* ptr = dxy((CN5Ptf*)a, Num);
+		CN5ObjSg* ptr = PtfSectionAt((CN5Ptf*)a, Num);
 		if (ptr != null)
 		{
-			ehv(BumpScales, (bb*)((nint)ptr + 140));
+			CopyBumpScaleArray(BumpScales, (bb*)((nint)ptr + 140));
 		}
 	}
 
 	//Copy a pointer array
-	public static unsafe void egx(gm* a, gm* src)
+	public static unsafe void CopyPtfObjectArray(gm* a, gm* src)
 	{
-		fcn((CPtrArray*)a, (CPtrArray*)src);
+		CopyPtrArray((CPtrArray*)a, (CPtrArray*)src);
 	}
 
 	//GetCount
-	public static unsafe int egy(av* a)
+	public static unsafe int GetContourCount(av* a)
 	{
 		return *(int*)((nint)a + 8);
 	}
 
 	//GetSize
-	public static unsafe int egz(av* a)
+	public static unsafe int GetContourSize(av* a)
 	{
 		return *(int*)((nint)a + 8);
 	}
 
 	//IsEmpty
-	public static unsafe int eha(av* a)
+	public static unsafe int IsContourArrayEmpty(av* a)
 	{
 		return *(int*)((nint)a + 8) == 0 ? 1 : 0;
 	}
 
 	//GetUpperBound
-	public static unsafe int ehb(av* a)
+	public static unsafe int GetContourUpperBound(av* a)
 	{
 		return *(int*)((nint)a + 8) - 1;
 	}
 
 	//GetAt
-	public static unsafe _trck_contour* ehd(av* a, int nIndex)
+	public static unsafe _trck_contour* GetContourAt(av* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -888,7 +888,7 @@ internal partial class Module
 	}
 
 	//ElementAt
-	public static unsafe _trck_contour* ehg(av* a, int nIndex)
+	public static unsafe _trck_contour* ContourElementAt(av* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -899,13 +899,13 @@ internal partial class Module
 	}
 
 	//CTrackTractionArray - GetCount
-	public static unsafe int ehi(aw* a)
+	public static unsafe int GetTrackTractionCount(aw* a)
 	{
 		return *(int*)((nint)a + 8);
 	}
 
 	//CTrackTractionArray - GetAt
-	public static unsafe _track_traction* ehj(aw* a, int nIndex)
+	public static unsafe _track_traction* GetTrackTractionAt(aw* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -916,27 +916,27 @@ internal partial class Module
 	}
 
 	//CTrackTractionArray - Add
-	public static unsafe int ehk(aw* a, _track_traction newElement)
+	public static unsafe int AddTrackTraction(aw* a, _track_traction newElement)
 	{
 		int num = *(int*)((nint)a + 8);
-		eif(a, num, newElement);
+		SetTrackTractionAtGrow(a, num, newElement);
 		return num;
 	}
 
 	//CTrackTractionTexArray - GetUpperBound
-	public static unsafe int ehm(ax* a)
+	public static unsafe int GetTractionTexUpperBound(ax* a)
 	{
 		return *(int*)((nint)a + 8) - 1;
 	}
 
 	//CTrackTractionTexArray - Copy
-	public static unsafe void eho(ax* a, ax* src)
+	public static unsafe void CopyTractionTexArray(ax* a, ax* src)
 	{
 		if ((nint)a != (nint)src)
 		{
 			int num;
 			int num2;
-			edr(a, *(int*)((nint)src + 8), -1);
+			SetTractionTexArraySize(a, *(int*)((nint)src + 8), -1);
 			uint num3;
 			int num4 = *(int*)((nint)src + 8);
 			num2 = *(int*)((nint)src + 4);
@@ -958,19 +958,19 @@ internal partial class Module
 	}
 
 	//CTrackWallTexArray - GetUpperBound
-	public static unsafe int ehq(ay* a)
+	public static unsafe int GetWallTexUpperBound(ay* a)
 	{
 		return *(int*)((nint)a + 8) - 1;
 	}
 
 	//CTrackWallTexArray - Copy
-	public static unsafe void ehr(ay* a, ay* src)
+	public static unsafe void CopyWallTexArray(ay* a, ay* src)
 	{
 		if ((nint)a != (nint)src)
 		{
 			int num;
 			int num2;
-			edu(a, *(int*)((nint)src + 8), -1);
+			SetWallTexArraySize(a, *(int*)((nint)src + 8), -1);
 			uint num3;
 			int num4 = *(int*)((nint)src + 8);
 			num2 = *(int*)((nint)src + 4);
@@ -992,45 +992,45 @@ internal partial class Module
 	}
 
 	//Track material array - Copy
-	public static unsafe void eht(az* a, az* src)
+	public static unsafe void CopyTrackMaterialArray(az* a, az* src)
 	{
 		if ((nint)a != (nint)src)
 		{
-			edy(a, *(int*)((nint)src + 8), -1);
-			eij((_vars_track_material*)*(int*)((nint)a + 4), (_vars_track_material*)*(int*)((nint)src + 4), *(int*)((nint)src + 8));
+			SetTrackMaterialArraySize(a, *(int*)((nint)src + 8), -1);
+			CopyTrackMaterialElements((_vars_track_material*)*(int*)((nint)a + 4), (_vars_track_material*)*(int*)((nint)src + 4), *(int*)((nint)src + 8));
 		}
 	}
 
 	//Add for the track detail array
-	public static unsafe int ehy(gz* a, _vars_track_detail* newElement)
+	public static unsafe int AddTrackDetail(gz* a, _vars_track_detail* newElement)
 	{
 		int num = *(int*)((nint)a + 8);
 		if (num < 0)
 		{
 			AfxThrowInvalidArgException();
 		}
-		ein(a, num + 1, -1);
-		eir((_vars_track_detail*)(num * 64 + *(int*)((nint)a + 4)), newElement);
+		SetTrackDetailArraySize(a, num + 1, -1);
+		AssignTrackDetail((_vars_track_detail*)(num * 64 + *(int*)((nint)a + 4)), newElement);
 		return num;
 	}
 
 	//Add for the track TSO array
-	public static unsafe int ehz(ha* a, _vars_track_tso* newElement)
+	public static unsafe int AddTso(ha* a, _vars_track_tso* newElement)
 	{
 		int num = *(int*)((nint)a + 8);
 		if (num < 0)
 		{
 			AfxThrowInvalidArgException();
 		}
-		eip(a, num + 1, -1);
-		eis((_vars_track_tso*)(num * 72 + *(int*)((nint)a + 4)), newElement);
+		SetTsoArraySize(a, num + 1, -1);
+		AssignTso((_vars_track_tso*)(num * 72 + *(int*)((nint)a + 4)), newElement);
 		return num;
 	}
 
 	//Destroy a track detail
-	public static unsafe void* eia(_vars_track_detail* a, uint b)
+	public static unsafe void* DeleteTrackDetail(_vars_track_detail* a, uint b)
 	{
-		efz(a);
+		DestructTrackDetail(a);
 		if ((b & 1u) != 0u)
 		{
 			delete((void*)a);
@@ -1039,9 +1039,9 @@ internal partial class Module
 	}
 
 	//Destroy a track TSO
-	public static unsafe void* eib(_vars_track_tso* a, uint b)
+	public static unsafe void* DeleteTso(_vars_track_tso* a, uint b)
 	{
-		ego(a);
+		DestructTso(a);
 		if ((b & 1u) != 0u)
 		{
 			delete((void*)a);
@@ -1050,7 +1050,7 @@ internal partial class Module
 	}
 
 	//Copy CTrackTractionTexArray Objects
-	public static unsafe void eih(VARS_TRACK_TRACTION_TEX* pDest, VARS_TRACK_TRACTION_TEX* pSrc, int nCount)
+	public static unsafe void CopyTractionTexElements(VARS_TRACK_TRACTION_TEX* pDest, VARS_TRACK_TRACTION_TEX* pSrc, int nCount)
 	{
 		VARS_TRACK_TRACTION_TEX* pDest2;
 		uint num;
@@ -1070,7 +1070,7 @@ internal partial class Module
 	}
 
 	//Copy CTrackWallTexArray Objects
-	public static unsafe void eii(VARS_TRACK_WALL_TEX* pDest, VARS_TRACK_WALL_TEX* pSrc, int nCount)
+	public static unsafe void CopyWallTexElements(VARS_TRACK_WALL_TEX* pDest, VARS_TRACK_WALL_TEX* pSrc, int nCount)
 	{
 		VARS_TRACK_WALL_TEX* pDest2;
 		uint num;
@@ -1090,7 +1090,7 @@ internal partial class Module
 	}
 
 	//Copy track material Objects
-	public static unsafe void eij(_vars_track_material* pDest, _vars_track_material* pSrc, int nCount)
+	public static unsafe void CopyTrackMaterialElements(_vars_track_material* pDest, _vars_track_material* pSrc, int nCount)
 	{
 		uint num;
 		if (nCount != 0)
@@ -1100,13 +1100,13 @@ internal partial class Module
 			{
 				_vars_track_material* num2 = (_vars_track_material*)pDest;
 				pDest = (_vars_track_material*)((nint)pDest + 28);
-				cjl((af*)num2, (af*)pSrc);
-				cjl((af*)((nint)num2 + 4), (af*)((nint)pSrc + 4));
-				cjl((af*)((nint)num2 + 8), (af*)((nint)pSrc + 8));
+				AssignSimpleString((af*)num2, (af*)pSrc);
+				AssignSimpleString((af*)((nint)num2 + 4), (af*)((nint)pSrc + 4));
+				AssignSimpleString((af*)((nint)num2 + 8), (af*)((nint)pSrc + 8));
 				*(short*)((nint)num2 + 12) = *(short*)((nint)pSrc + 12);
 				*(int*)((nint)num2 + 16) = *(int*)((nint)pSrc + 16);
-				cjl((af*)((nint)num2 + 20), (af*)((nint)pSrc + 20));
-				cjl((af*)((nint)num2 + 24), (af*)((nint)pSrc + 24));
+				AssignSimpleString((af*)((nint)num2 + 20), (af*)((nint)pSrc + 20));
+				AssignSimpleString((af*)((nint)num2 + 24), (af*)((nint)pSrc + 24));
 				pSrc = (_vars_track_material*)((nint)pSrc + 28);
 				num = num - 1u;
 			}
@@ -1115,7 +1115,7 @@ internal partial class Module
 	}
 
 	//Track detail array - SetAt
-	public static unsafe void eio(gz* a, int nIndex, _vars_track_detail* newElement)
+	public static unsafe void SetTrackDetailAtGrow(gz* a, int nIndex, _vars_track_detail* newElement)
 	{
 		int num;
 		if (nIndex < 0)
@@ -1124,14 +1124,14 @@ internal partial class Module
 		}
 		if (nIndex >= *(int*)((nint)a + 8))
 		{
-			ein(a, nIndex + 1, -1);
+			SetTrackDetailArraySize(a, nIndex + 1, -1);
 		}
 		num = nIndex * 64 + *(int*)((nint)a + 4);
-		eir((_vars_track_detail*)num, newElement);
+		AssignTrackDetail((_vars_track_detail*)num, newElement);
 	}
 
 	//Track TSO array - SetAt
-	public static unsafe void eiq(ha* a, int nIndex, _vars_track_tso* newElement)
+	public static unsafe void SetTsoAtGrow(ha* a, int nIndex, _vars_track_tso* newElement)
 	{
 		int num;
 		if (nIndex < 0)
@@ -1140,15 +1140,15 @@ internal partial class Module
 		}
 		if (nIndex >= *(int*)((nint)a + 8))
 		{
-			eip(a, nIndex + 1, -1);
+			SetTsoArraySize(a, nIndex + 1, -1);
 		}
 		num = nIndex * 72 + *(int*)((nint)a + 4);
-		eis((_vars_track_tso*)num, newElement);
+		AssignTso((_vars_track_tso*)num, newElement);
 	}
 
 	//operator= for _vars_track_detail
 	[SpecialName]
-	public static unsafe _vars_track_detail* eir(_vars_track_detail* a, _vars_track_detail* b)
+	public static unsafe _vars_track_detail* AssignTrackDetail(_vars_track_detail* a, _vars_track_detail* b)
 	{
 		*(double*)a = *(double*)b;
 		*(double*)((nint)a + 8) = *(double*)((nint)b + 8);
@@ -1157,15 +1157,15 @@ internal partial class Module
 		*(double*)((nint)a + 32) = *(double*)((nint)b + 32);
 		*(double*)((nint)a + 40) = *(double*)((nint)b + 40);
 		*(double*)((nint)a + 48) = *(double*)((nint)b + 48);
-		cjl((af*)((nint)a + 56), (af*)((nint)b + 56));
+		AssignSimpleString((af*)((nint)a + 56), (af*)((nint)b + 56));
 		return a;
 	}
 
 	//operator= for _vars_track_tso
 	[SpecialName]
-	public static unsafe _vars_track_tso* eis(_vars_track_tso* a, _vars_track_tso* b)
+	public static unsafe _vars_track_tso* AssignTso(_vars_track_tso* a, _vars_track_tso* b)
 	{
-		cjl((af*)a, (af*)b);
+		AssignSimpleString((af*)a, (af*)b);
 		*(int*)((nint)a + 4) = *(int*)((nint)b + 4);
 		*(double*)((nint)a + 8) = *(double*)((nint)b + 8);
 		*(double*)((nint)a + 16) = *(double*)((nint)b + 16);
@@ -1174,24 +1174,24 @@ internal partial class Module
 		*(double*)((nint)a + 40) = *(double*)((nint)b + 40);
 		*(double*)((nint)a + 48) = *(double*)((nint)b + 48);
 		*(double*)((nint)a + 56) = *(double*)((nint)b + 56);
-		cjl((af*)((nint)a + 64), (af*)((nint)b + 64));
+		AssignSimpleString((af*)((nint)a + 64), (af*)((nint)b + 64));
 		return a;
 	}
 
 	//GetCount
-	public static unsafe int ejl(bj* a)
+	public static unsafe int GetDWordArrayCount(bj* a)
 	{
 		return *(int*)((nint)a + 8);
 	}
 
 	//Copy a CGlMip array
-	public static unsafe void ejn(ak* a, ak* src)
+	public static unsafe void CopyMipArray(ak* a, ak* src)
 	{
 		if ((nint)a != (nint)src)
 		{
 			int num;
 			int num2;
-			cgn(a, *(int*)((nint)src + 8), -1);
+			SetMipArraySize(a, *(int*)((nint)src + 8), -1);
 			uint num3;
 			int num4 = *(int*)((nint)src + 8);
 			num2 = *(int*)((nint)src + 4);
@@ -1203,7 +1203,7 @@ internal partial class Module
 				{
 					int num5 = num;
 					num = num + 56;
-					cur((CGlMip*)num5, (CGlMip*)num2);
+					AssignMip((CGlMip*)num5, (CGlMip*)num2);
 					num2 = num2 + 56;
 					num3 = num3 - 1u;
 				}
@@ -1213,7 +1213,7 @@ internal partial class Module
 	}
 
 	//RemoveAt
-	public static unsafe void ejo(am* a, int nIndex, int nCount)
+	public static unsafe void RemoveFaceAt(am* a, int nIndex, int nCount)
 	{
 		int num;
 		int num2;
@@ -1238,7 +1238,7 @@ internal partial class Module
 	}
 
 	//CGLMip Copy
-	public static unsafe void ejq(CGlMip* pDest, CGlMip* pSrc, int nCount)
+	public static unsafe void CopyMipElements(CGlMip* pDest, CGlMip* pSrc, int nCount)
 	{
 		CGlMip* pDest2;
 		uint num;
@@ -1249,7 +1249,7 @@ internal partial class Module
 			{
 				pDest2 = pDest;
 				pDest = (CGlMip*)((nint)pDest + 56);
-				cur(pDest2, pSrc);
+				AssignMip(pDest2, pSrc);
 				pSrc = (CGlMip*)((nint)pSrc + 56);
 				num = num - 1u;
 			}
@@ -1258,7 +1258,7 @@ internal partial class Module
 	}
 
 	//CheckTrkMembers
-	public static unsafe void ejx(CNTrk* a, _n4trk_sheader* sh, int* WallCount, int* TractionCount)
+	public static unsafe void CountWallsAndTractions(CNTrk* a, _n4trk_sheader* sh, int* WallCount, int* TractionCount)
 	{
 		_n4trk_traction* ptr;
 		_n4trk_traction* ptr2 = (_n4trk_traction*)(*(int*)((nint)sh + 44) * 32 + *(int*)((nint)a + 68));
@@ -1288,46 +1288,46 @@ internal partial class Module
 	}
 
 	//Scale an unsigned value to radians
-	public static unsafe double ekb(CNTrk* a, uint val)
+	public static unsafe double TrkAngleToRadians(CNTrk* a, uint val)
 	{
 		return (double)val * 6.28318 * 2.3283064370807974e-10;
 	}
 
 	//Scale a signed value to radians
-	public static unsafe double ekb(CNTrk* a, int val)
+	public static unsafe double TrkAngleToRadians(CNTrk* a, int val)
 	{
 		return (double)val * 6.28318 * 4.656612875245797e-10;
 	}
 
 	//NGetAFlags
-	public static unsafe int ekc(CNTrk* a)
+	public static unsafe int GetTrkAFlags(CNTrk* a)
 	{
 		return *(int*)((nint)a + 84);
 	}
 
 	//NGetSLocFastD
-	public static unsafe void ekk(CNTrk* a, double pos, double LeftRight, double* x, double* y, double* z, int bExtendSlopes)
+	public static unsafe void TrackPointAtMetres(CNTrk* a, double pos, double LeftRight, double* x, double* y, double* z, int bExtendSlopes)
 	{
-		ekl(a, (int)(pos * 19685.0), (int)(LeftRight * 19685.0), x, y, z, bExtendSlopes);
+		TrackPointAt(a, (int)(pos * 19685.0), (int)(LeftRight * 19685.0), x, y, z, bExtendSlopes);
 		*x = *x * 5.08001016002032e-05;
 		*y = *y * 5.08001016002032e-05;
 		*z = *z * 5.08001016002032e-05;
 	}
 
 	//NGetTAbort
-	public static unsafe int ekz(CNTrk* a)
+	public static unsafe int GetTrkTAbort(CNTrk* a)
 	{
 		return *(int*)((nint)a + 92);
 	}
 
 	//Get the track coordinates of a position
-	public static unsafe void elo(CNTrk* a, double XPos, double YPos, double ZPos, double* DLong, double* DLat, double* Dz)
+	public static unsafe void LocateOnTrack(CNTrk* a, double XPos, double YPos, double ZPos, double* DLong, double* DLat, double* Dz)
 	{
-		elo(a, (int)(XPos * 19685.0), (int)(YPos * 19685.0), (int)(ZPos * 19685.0), DLong, DLat, Dz);
+		LocateOnTrack(a, (int)(XPos * 19685.0), (int)(YPos * 19685.0), (int)(ZPos * 19685.0), DLong, DLat, Dz);
 	}
 
 	//GetCount
-	public static unsafe int elq(bo* a)
+	public static unsafe int GetWallCount(bo* a)
 	{
 		return *(int*)((nint)a + 8);
 	}

@@ -58,9 +58,9 @@ internal unsafe partial class Module
 			uint chunk = remaining < maxChunk ? remaining : maxChunk;
 			uint bytes = chunk * elementSize;
 			if (storing)
-				fah(ar, elements, bytes);
+				WriteArchive(ar, elements, bytes);
 			else
-				fag(ar, elements, bytes);
+				ReadArchive(ar, elements, bytes);
 			remaining = remaining - chunk;
 			elements = elements + bytes;
 		}
@@ -77,12 +77,12 @@ internal unsafe partial class Module
 	{
 		if (IsStoring(ar))
 		{
-			fae(ar, (uint)*ArraySize(array));
+			WriteArchiveCount(ar, (uint)*ArraySize(array));
 		}
 		else
 		{
-			uint count = fad(ar);
-			elr(array, (int)count, -1);
+			uint count = ReadArchiveCount(ar);
+			SetWallArraySize(array, (int)count, -1);
 		}
 		SerializeWallElements(ar, (_n1trk_wall*)ArrayData(array), *ArraySize(array));
 	}
@@ -118,12 +118,12 @@ internal unsafe partial class Module
 	{
 		if (IsStoring(ar))
 		{
-			fae(ar, (uint)*ArraySize(list));
+			WriteArchiveCount(ar, (uint)*ArraySize(list));
 		}
 		else
 		{
-			uint count = fad(ar);
-			emy(list, (int)count, -1);
+			uint count = ReadArchiveCount(ar);
+			SetWallArrayListSize(list, (int)count, -1);
 		}
 		SerializeWallArrayElements(ar, (bo*)ArrayData(list), *ArraySize(list));
 	}
@@ -200,12 +200,12 @@ internal unsafe partial class Module
 	{
 		if (IsStoring(ar))
 		{
-			fae(ar, (uint)*ArraySize(array));
+			WriteArchiveCount(ar, (uint)*ArraySize(array));
 		}
 		else
 		{
-			uint count = fad(ar);
-			ema(array, (int)count, -1);
+			uint count = ReadArchiveCount(ar);
+			SetTractionArraySize(array, (int)count, -1);
 		}
 		SerializeTractionElements(ar, (_n1trk_traction*)ArrayData(array), *ArraySize(array));
 	}
@@ -249,12 +249,12 @@ internal unsafe partial class Module
 	{
 		if (IsStoring(ar))
 		{
-			fae(ar, (uint)*ArraySize(list));
+			WriteArchiveCount(ar, (uint)*ArraySize(list));
 		}
 		else
 		{
-			uint count = fad(ar);
-			enf(list, (int)count, -1);
+			uint count = ReadArchiveCount(ar);
+			SetTractionArrayListSize(list, (int)count, -1);
 		}
 		SerializeTractionArrayElements(ar, (bp*)ArrayData(list), *ArraySize(list));
 	}
@@ -302,12 +302,12 @@ internal unsafe partial class Module
 	{
 		if (IsStoring(ar))
 		{
-			fae(ar, (uint)*ArraySize(array));
+			WriteArchiveCount(ar, (uint)*ArraySize(array));
 		}
 		else
 		{
-			uint count = fad(ar);
-			eow(array, (int)count, -1);
+			uint count = ReadArchiveCount(ar);
+			SetBankArraySize(array, (int)count, -1);
 		}
 		SerializeBankElements(ar, (_n1trk_bank*)ArrayData(array), *ArraySize(array));
 	}
@@ -355,12 +355,12 @@ internal unsafe partial class Module
 	{
 		if (IsStoring(ar))
 		{
-			fae(ar, (uint)*ArraySize(array));
+			WriteArchiveCount(ar, (uint)*ArraySize(array));
 		}
 		else
 		{
-			uint count = fad(ar);
-			emp(array, (int)count, -1);
+			uint count = ReadArchiveCount(ar);
+			SetTrackBitArraySize(array, (int)count, -1);
 		}
 		SerializeTrackBitElements(ar, (_n1trkbit*)ArrayData(array), *ArraySize(array));
 	}
@@ -432,12 +432,12 @@ internal unsafe partial class Module
 	{
 		if (IsStoring(ar))
 		{
-			fae(ar, (uint)*ArraySize(list));
+			WriteArchiveCount(ar, (uint)*ArraySize(list));
 		}
 		else
 		{
-			uint count = fad(ar);
-			enm(list, (int)count, -1);
+			uint count = ReadArchiveCount(ar);
+			SetTraction4ArrayListSize(list, (int)count, -1);
 		}
 		SerializeTraction4ArrayElements(ar, (gw*)ArrayData(list), *ArraySize(list));
 	}
@@ -473,12 +473,12 @@ internal unsafe partial class Module
 	{
 		if (IsStoring(ar))
 		{
-			fae(ar, (uint)*ArraySize(array));
+			WriteArchiveCount(ar, (uint)*ArraySize(array));
 		}
 		else
 		{
-			uint count = fad(ar);
-			epi(array, (int)count, -1);
+			uint count = ReadArchiveCount(ar);
+			SetTraction4ArraySize(array, (int)count, -1);
 		}
 		SerializeTraction4Elements(ar, (_n4trk_traction*)ArrayData(array), *ArraySize(array));
 	}
@@ -514,12 +514,12 @@ internal unsafe partial class Module
 	{
 		if (IsStoring(ar))
 		{
-			fae(ar, (uint)*ArraySize(array));
+			WriteArchiveCount(ar, (uint)*ArraySize(array));
 		}
 		else
 		{
-			uint count = fad(ar);
-			epl(array, (int)count, -1);
+			uint count = ReadArchiveCount(ar);
+			SetSectionHeaderArraySize(array, (int)count, -1);
 		}
 		SerializeSectionHeaderElements(ar, (_n3trk_sheader*)ArrayData(array), *ArraySize(array));
 	}
@@ -557,7 +557,7 @@ internal unsafe partial class Module
 	/// </summary>
 	public static ATL.n* AppendChar(ATL.n* text, sbyte ch)
 	{
-		epq((ATL.af*)text, ch);
+		AppendStringChar((ATL.af*)text, ch);
 		return text;
 	}
 
@@ -566,7 +566,7 @@ internal unsafe partial class Module
 	/// </summary>
 	public static ATL.af* AppendSimpleChar(ATL.af* text, sbyte ch)
 	{
-		epq(text, ch);
+		AppendStringChar(text, ch);
 		return text;
 	}
 
@@ -948,7 +948,7 @@ internal unsafe partial class Module
 	/// </summary>
 	public static void GetTractionTexs(CNTrkGplDb* db, CTrackTractionTexArray* TractionTexs)
 	{
-		eho((ax*)TractionTexs, (ax*)((byte*)db + 196));
+		CopyTractionTexArray((ax*)TractionTexs, (ax*)((byte*)db + 196));
 	}
 
 	/// <summary>
@@ -956,7 +956,7 @@ internal unsafe partial class Module
 	/// </summary>
 	public static void GetWallTexs(CNTrkGplDb* db, CTrackWallTexArray* WallTexs)
 	{
-		ehr((ay*)WallTexs, (ay*)((byte*)db + 176));
+		CopyWallTexArray((ay*)WallTexs, (ay*)((byte*)db + 176));
 	}
 
 	/// <summary>
@@ -972,7 +972,7 @@ internal unsafe partial class Module
 			{
 				*(double*)(tex + 24) = LongRes;
 				*(double*)(tex + 32) = LatRes;
-				cjm((ATL.af*)(tex + 44), TexName, TexName == null ? 0 : (int)strlen(TexName));
+				SetString((ATL.af*)(tex + 44), TexName, TexName == null ? 0 : (int)strlen(TexName));
 				return;
 			}
 		}
@@ -993,16 +993,16 @@ internal unsafe partial class Module
 				if (Flags == 1)
 				{
 					*(double*)(tex + 56) = LongRes;
-					cjm((ATL.af*)(tex + 80), TexName, length);
-					cjl((ATL.af*)(tex + 84), (ATL.af*)(tex + 80));
+					SetString((ATL.af*)(tex + 80), TexName, length);
+					AssignSimpleString((ATL.af*)(tex + 84), (ATL.af*)(tex + 80));
 				}
 				else if (Flags > 3 && Flags <= 5)
 				{
-					cjm((ATL.af*)(tex + 92), TexName, length);
+					SetString((ATL.af*)(tex + 92), TexName, length);
 				}
 				else
 				{
-					cjm((ATL.af*)(tex + 88), TexName, length);
+					SetString((ATL.af*)(tex + 88), TexName, length);
 				}
 				return;
 			}

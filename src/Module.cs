@@ -95,7 +95,7 @@ internal partial class Module
 
     public static unsafe void DestructTriangles(CGlTriangles* triangles)
     {
-        faa((CDWordArray*)((byte*)triangles + 12));
+        DestructDWordArray((CDWordArray*)((byte*)triangles + 12));
     }
 
     public static unsafe CGlFace* GetFaceAt(CGlFaceArray* faces, int index)
@@ -132,19 +132,19 @@ internal partial class Module
 
     public static unsafe int SimExport(CSim* sim, sbyte* FileName)
     {
-        cef(sim, FileName, (CGlPointArray*)((byte*)sim + 540), (CGlFaceArray*)((byte*)sim + 112), (short)(-1));
+        WriteSimMesh(sim, FileName, (CGlPointArray*)((byte*)sim + 540), (CGlFaceArray*)((byte*)sim + 112), (short)(-1));
         return 0;
     }
 
     public static unsafe ATL.n* ConstructString(ATL.n* str, sbyte* pszSrc)
     {
-        cek((ATL.af*)str, pszSrc, GetStringLength(pszSrc));
+        ConstructSimpleStringFromChars((ATL.af*)str, pszSrc, GetStringLength(pszSrc));
         return str;
     }
 
     public static unsafe ATL.af* ConstructSimpleString(ATL.af* str, sbyte* pszSrc)
     {
-        cek(str, pszSrc, GetStringLength(pszSrc));
+        ConstructSimpleStringFromChars(str, pszSrc, GetStringLength(pszSrc));
         return str;
     }
 
@@ -162,11 +162,11 @@ internal partial class Module
     {
         if (IsArchiveStoring(archive))
         {
-            fae(archive, (uint)GetArraySize(array));
+            WriteArchiveCount(archive, (uint)GetArraySize(array));
         }
         else
         {
-            cgj(array, (int)fad(archive), -1);
+            SetMaterialArraySize(array, (int)ReadArchiveCount(archive), -1);
         }
         SerializeMaterialElements(archive, (CGlMaterial*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
@@ -175,11 +175,11 @@ internal partial class Module
     {
         if (IsArchiveStoring(archive))
         {
-            fae(archive, (uint)GetArraySize(array));
+            WriteArchiveCount(archive, (uint)GetArraySize(array));
         }
         else
         {
-            cgn(array, (int)fad(archive), -1);
+            SetMipArraySize(array, (int)ReadArchiveCount(archive), -1);
         }
         SerializeMipElements(archive, (CGlMip*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
@@ -213,11 +213,11 @@ internal partial class Module
     {
         if (IsArchiveStoring(archive))
         {
-            fae(archive, (uint)GetArraySize(array));
+            WriteArchiveCount(archive, (uint)GetArraySize(array));
         }
         else
         {
-            cgp(array, (int)fad(archive), -1);
+            SetPointArraySize(array, (int)ReadArchiveCount(archive), -1);
         }
         SerializePointElements(archive, (CGlPoint*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
@@ -251,11 +251,11 @@ internal partial class Module
     {
         if (IsArchiveStoring(archive))
         {
-            fae(archive, (uint)GetArraySize(array));
+            WriteArchiveCount(archive, (uint)GetArraySize(array));
         }
         else
         {
-            cgs(array, (int)fad(archive), -1);
+            SetFaceArraySize(array, (int)ReadArchiveCount(archive), -1);
         }
         SerializeFaceElements(archive, (CGlFace*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
@@ -264,11 +264,11 @@ internal partial class Module
     {
         if (IsArchiveStoring(archive))
         {
-            fae(archive, (uint)GetArraySize(array));
+            WriteArchiveCount(archive, (uint)GetArraySize(array));
         }
         else
         {
-            cgu(array, (int)fad(archive), -1);
+            SetTrianglesArraySize(array, (int)ReadArchiveCount(archive), -1);
         }
         SerializeTriangleElements(archive, (CGlTriangles*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
@@ -280,7 +280,7 @@ internal partial class Module
         {
             AfxThrowInvalidArgException();
         }
-        cgw(array, index + 1, -1);
+        SetInsertArraySize(array, index + 1, -1);
         CopyInsert((CGlInsert*)((byte*)*(int*)((byte*)array + 4) + index * 88), newElement);
         return index;
     }
@@ -289,11 +289,11 @@ internal partial class Module
     {
         if (IsArchiveStoring(archive))
         {
-            fae(archive, (uint)GetArraySize(array));
+            WriteArchiveCount(archive, (uint)GetArraySize(array));
         }
         else
         {
-            cgw(array, (int)fad(archive), -1);
+            SetInsertArraySize(array, (int)ReadArchiveCount(archive), -1);
         }
         SerializeInsertElements(archive, (CGlInsert*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
@@ -317,11 +317,11 @@ internal partial class Module
     {
         if (IsArchiveStoring(archive))
         {
-            fae(archive, (uint)GetArraySize(array));
+            WriteArchiveCount(archive, (uint)GetArraySize(array));
         }
         else
         {
-            cgz(array, (int)fad(archive), -1);
+            SetBlockArraySize(array, (int)ReadArchiveCount(archive), -1);
         }
         SerializeBlockElements(archive, (CGlBlock**)*(int*)((byte*)array + 4), GetArraySize(array));
     }
@@ -330,18 +330,18 @@ internal partial class Module
     {
         if (IsArchiveStoring(archive))
         {
-            fae(archive, (uint)GetArraySize(array));
+            WriteArchiveCount(archive, (uint)GetArraySize(array));
         }
         else
         {
-            chb(array, (int)fad(archive), -1);
+            SetWayPointArraySize(array, (int)ReadArchiveCount(archive), -1);
         }
         SerializeWayPointElements(archive, (CGlWayPoint*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
     public static unsafe void* DeleteMaterial(CGlMaterial* material, uint flags)
     {
-        ccn(material);
+        DestructMaterial(material);
         if ((flags & 1u) != 0u)
         {
             @delete((void*)material);
@@ -351,7 +351,7 @@ internal partial class Module
 
     public static unsafe void* DeleteMip(CGlMip* mip, uint flags)
     {
-        cgi(mip);
+        DestructMip(mip);
         if ((flags & 1u) != 0u)
         {
             @delete((void*)mip);
@@ -380,7 +380,7 @@ internal partial class Module
 
     public static unsafe void* DeleteInsert(CGlInsert* insert, uint flags)
     {
-        cdw(insert);
+        DestructInsert(insert);
         if ((flags & 1u) != 0u)
         {
             @delete((void*)insert);
@@ -409,11 +409,11 @@ internal partial class Module
             uint byteCount = chunk * elementSize;
             if (storing)
             {
-                fah(ar, (void*)current, byteCount);
+                WriteArchive(ar, (void*)current, byteCount);
             }
             else
             {
-                fag(ar, (void*)current, byteCount);
+                ReadArchive(ar, (void*)current, byteCount);
             }
             remaining -= chunk;
             current += byteCount;
@@ -468,7 +468,7 @@ internal partial class Module
         }
         if (nIndex >= GetArraySize(array))
         {
-            cgw(array, nIndex + 1, -1);
+            SetInsertArraySize(array, nIndex + 1, -1);
         }
         CopyInsert((CGlInsert*)((byte*)*(int*)((byte*)array + 4) + nIndex * 88), newElement);
     }
@@ -490,7 +490,7 @@ internal partial class Module
 
     public static unsafe CGlInsert* CopyInsert(CGlInsert* target, CGlInsert* source)
     {
-        cjl((ATL.af*)target, (ATL.af*)source);
+        AssignSimpleString((ATL.af*)target, (ATL.af*)source);
         int* targetInts = (int*)target;
         int* sourceInts = (int*)source;
         float* targetFloats = (float*)target;
@@ -577,7 +577,7 @@ internal partial class Module
         }
         if (*(int*)((byte*)data + 12) > 1)
         {
-            chx(str, nLength);
+            ForkString(str, nLength);
         }
         else
         {
@@ -589,7 +589,7 @@ internal partial class Module
                 {
                     newLength = nLength;
                 }
-                cic(str, newLength);
+                ReallocateString(str, newLength);
             }
         }
     }
@@ -631,7 +631,7 @@ internal partial class Module
     public static unsafe int AddString(CStringArray* array, ATL.n* newElement)
     {
         int index = GetArraySize(array);
-        fab(array, index, newElement);
+        SetStringAtGrow(array, index, newElement);
         return index;
     }
 
@@ -649,7 +649,7 @@ internal partial class Module
             HINSTANCE__* instance = AfxFindStringResourceHandle(id);
             if (instance != null)
             {
-                cim(str, instance, id);
+                LoadString(str, instance, id);
             }
             loaded = true;
         }
@@ -663,7 +663,7 @@ internal partial class Module
         {
             return 0;
         }
-        return cim(str, instance, nID);
+        return LoadString(str, instance, nID);
     }
 
     public static unsafe HINSTANCE__* GetResourceHandle(uint nID)
@@ -678,7 +678,7 @@ internal partial class Module
         {
             return null;
         }
-        return cip(hInstance, resource, id);
+        return AtlGetStringResourceImage(hInstance, resource, id);
     }
 
     public static uint StringBlockSize()
@@ -703,7 +703,7 @@ internal partial class Module
 
     public static unsafe ATL.n* ConstructStringFromChars(ATL.n* str, sbyte* pch, int nLength, ATL.IAtlStringMgr* pStringMgr)
     {
-        cii((ATL.af*)str, pch, nLength, pStringMgr);
+        ConstructSimpleStringFromChars((ATL.af*)str, pch, nLength, pStringMgr);
         return str;
     }
 
@@ -730,7 +730,7 @@ internal partial class Module
 
     public static unsafe ATL.n* AssignString(ATL.n* str, ATL.n* strSrc)
     {
-        cjl((ATL.af*)str, (ATL.af*)strSrc);
+        AssignSimpleString((ATL.af*)str, (ATL.af*)strSrc);
         return str;
     }
 
@@ -746,7 +746,7 @@ internal partial class Module
 
     public static unsafe ATL.n* CopyConstructString(ATL.n* str, ATL.n* strSrc)
     {
-        ATL.CStringData* data = cjo((ATL.CStringData*)((byte*)*(int*)strSrc - 16));
+        ATL.CStringData* data = CloneStringData((ATL.CStringData*)((byte*)*(int*)strSrc - 16));
         *(int*)str = (int)((byte*)data + 16);
         return str;
     }
@@ -754,19 +754,19 @@ internal partial class Module
     public static unsafe ATL.af* CopyConstructSimpleString(ATL.af* str, ATL.af* strSrc)
     {
         ATL.CStringData* data = GetStringData(strSrc);
-        *(int*)str = (int)((byte*)cjo(data) + 16);
+        *(int*)str = (int)((byte*)CloneStringData(data) + 16);
         return str;
     }
 
     public static unsafe ATL.n* AssignChars(ATL.n* str, sbyte* pszSrc)
     {
-        cjm((ATL.af*)str, pszSrc, GetStringLength(pszSrc));
+        SetString((ATL.af*)str, pszSrc, GetStringLength(pszSrc));
         return str;
     }
 
     public static unsafe ATL.af* AssignSimpleChars(ATL.af* str, sbyte* pszSrc)
     {
-        cjm(str, pszSrc, GetStringLength(pszSrc));
+        SetString(str, pszSrc, GetStringLength(pszSrc));
         return str;
     }
 }

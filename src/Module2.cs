@@ -15,17 +15,17 @@ internal partial class Module {
     }
     /// <summary>
     /// One routine handles both directions, chosen by bit 0 of the archive's int at offset 24. When
-    /// that bit is clear, the current count from offset 8 is handed to fae. When it is set, a count
-    /// comes from fad and is passed to duv together with -1. The buffer address and count are read
-    /// only after this branch, so on loading the elements are read into the ones duv leaves in
+    /// that bit is clear, the current count from offset 8 is handed to WriteArchiveCount. When it is set, a count
+    /// comes from ReadArchiveCount and is passed to SetDWordArrayListSize together with -1. The buffer address and count are read
+    /// only after this branch, so on loading the elements are read into the ones SetDWordArrayListSize leaves in
     /// the array.
     /// </summary>
     public static unsafe void Serialize(bj* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
-            fae(archive, (uint)(*(int*)((nint)array + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
-            uint count = fad(archive);
-            duv(array, (int)count, -1);
+            uint count = ReadArchiveCount(archive);
+            SetDWordArrayListSize(array, (int)count, -1);
         }
         // Each element goes as its own count and values, by the CDWordArray overload below.
         SerializeElements(archive, (CDWordArray*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
@@ -48,21 +48,21 @@ internal partial class Module {
         return null;
     }
     /// <summary>
-    /// Same store-or-load split as the other Serialize overloads, with dvb sizing the array when
+    /// Same store-or-load split as the other Serialize overloads, with SetDoubleXyzArraySize sizing the array when
     /// loading.
     /// </summary>
     public static unsafe void Serialize(bk* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
-            fae(archive, (uint)(*(int*)((nint)array + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
-            uint count = fad(archive);
-            dvb(array, (int)count, -1);
+            uint count = ReadArchiveCount(archive);
+            SetDoubleXyzArraySize(array, (int)count, -1);
         }
         SerializeElements(archive, (_dxyz*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
     /// <summary>
     /// Streams nCount contiguous 48-byte elements through the archive as one byte run, with no
-    /// per-element work. Each block goes to fah when storing and to fag when loading.
+    /// per-element work. Each block goes to WriteArchive when storing and to ReadArchive when loading.
     /// </summary>
     public static unsafe void SerializeElements(CArchive* ar, _trck_contour* pElements, int nCount) {
         // Storing means bit 0 of the archive int at offset 24 is clear. The Serialize methods make
@@ -78,9 +78,9 @@ internal partial class Module {
             uint chunk = remaining < 44739242u ? remaining : 44739242u;
             uint bytes = chunk * 48u;
             if (storing) {
-                fah(ar, cursor, bytes);
+                WriteArchive(ar, cursor, bytes);
             } else {
-                fag(ar, cursor, bytes);
+                ReadArchive(ar, cursor, bytes);
             }
             remaining -= chunk;
             // The cursor moves past the bytes just handled, so the next chunk continues right
@@ -110,9 +110,9 @@ internal partial class Module {
             uint chunk = remaining < 178956970u ? remaining : 178956970u;
             uint bytes = chunk * 12u;
             if (storing) {
-                fah(ar, cursor, bytes);
+                WriteArchive(ar, cursor, bytes);
             } else {
-                fag(ar, cursor, bytes);
+                ReadArchive(ar, cursor, bytes);
             }
             remaining -= chunk;
             cursor += bytes;
@@ -140,9 +140,9 @@ internal partial class Module {
             uint chunk = remaining < 134217727u ? remaining : 134217727u;
             uint bytes = chunk * 16u;
             if (storing) {
-                fah(ar, cursor, bytes);
+                WriteArchive(ar, cursor, bytes);
             } else {
-                fag(ar, cursor, bytes);
+                ReadArchive(ar, cursor, bytes);
             }
             remaining -= chunk;
             cursor += bytes;
@@ -160,9 +160,9 @@ internal partial class Module {
             uint chunk = remaining < 134217727u ? remaining : 134217727u;
             uint bytes = chunk * 16u;
             if (storing) {
-                fah(ar, cursor, bytes);
+                WriteArchive(ar, cursor, bytes);
             } else {
-                fag(ar, cursor, bytes);
+                ReadArchive(ar, cursor, bytes);
             }
             remaining -= chunk;
             cursor += bytes;
@@ -189,9 +189,9 @@ internal partial class Module {
             uint chunk = remaining < 59652323u ? remaining : 59652323u;
             uint bytes = chunk * 36u;
             if (storing) {
-                fah(ar, cursor, bytes);
+                WriteArchive(ar, cursor, bytes);
             } else {
-                fag(ar, cursor, bytes);
+                ReadArchive(ar, cursor, bytes);
             }
             remaining -= chunk;
             cursor += bytes;
@@ -218,9 +218,9 @@ internal partial class Module {
             uint chunk = remaining < 134217727u ? remaining : 134217727u;
             uint bytes = chunk * 16u;
             if (storing) {
-                fah(ar, cursor, bytes);
+                WriteArchive(ar, cursor, bytes);
             } else {
-                fag(ar, cursor, bytes);
+                ReadArchive(ar, cursor, bytes);
             }
             remaining -= chunk;
             cursor += bytes;
@@ -237,9 +237,9 @@ internal partial class Module {
             uint chunk = remaining < 178956970u ? remaining : 178956970u;
             uint bytes = chunk * 12u;
             if (storing) {
-                fah(ar, cursor, bytes);
+                WriteArchive(ar, cursor, bytes);
             } else {
-                fag(ar, cursor, bytes);
+                ReadArchive(ar, cursor, bytes);
             }
             remaining -= chunk;
             cursor += bytes;
@@ -266,9 +266,9 @@ internal partial class Module {
             uint chunk = remaining < 268435455u ? remaining : 268435455u;
             uint bytes = chunk * 8u;
             if (storing) {
-                fah(ar, cursor, bytes);
+                WriteArchive(ar, cursor, bytes);
             } else {
-                fag(ar, cursor, bytes);
+                ReadArchive(ar, cursor, bytes);
             }
             remaining -= chunk;
             cursor += bytes;
@@ -297,9 +297,9 @@ internal partial class Module {
             uint chunk = remaining < 268435455u ? remaining : 268435455u;
             uint bytes = chunk * 8u;
             if (storing) {
-                fah(ar, cursor, bytes);
+                WriteArchive(ar, cursor, bytes);
             } else {
-                fag(ar, cursor, bytes);
+                ReadArchive(ar, cursor, bytes);
             }
             remaining -= chunk;
             cursor += bytes;
@@ -318,11 +318,11 @@ internal partial class Module {
     }
     /// <summary>
     /// Each element is an array of DWORDs and goes as its count, then its values, which on loading
-    /// go into its own buffer, sized for that count: ctm, the 4-byte array's Serialize.
+    /// go into its own buffer, sized for that count: SerializeIntArray, the 4-byte array's Serialize.
     /// </summary>
     public static unsafe void SerializeElements(CArchive* ar, CDWordArray* pElements, int nCount) {
         for (CDWordArray* element = pElements; element < pElements + nCount; element++) {
-            ctm((IntArray*)element, ar);
+            SerializeIntArray((IntArray*)element, ar);
         }
     }
     /// <summary>
@@ -347,9 +347,9 @@ internal partial class Module {
             uint chunk = remaining < 89478485u ? remaining : 89478485u;
             uint bytes = chunk * 24u;
             if (storing) {
-                fah(ar, cursor, bytes);
+                WriteArchive(ar, cursor, bytes);
             } else {
-                fag(ar, cursor, bytes);
+                ReadArchive(ar, cursor, bytes);
             }
             remaining -= chunk;
             cursor += bytes;
@@ -363,27 +363,27 @@ internal partial class Module {
         return *(int*)((nint)array + 8) - 1;
     }
     /// <summary>
-    /// Appends by giving fcg the current size as the target index, so the returned index is the
+    /// Appends by giving SetByteAtGrow the current size as the target index, so the returned index is the
     /// size before the call; an empty array yields 0.
     /// </summary>
     public static unsafe int Add(CByteArray* array, byte newElement) {
         int index = *(int*)((nint)array + 8);
-        fcg(array, index, newElement);
+        SetByteAtGrow(array, index, newElement);
         return index;
     }
     /// <summary>
     /// Copies a 28-byte material record field by field. The slots at offsets 0, 4, 8, 20 and 24 go
-    /// through cjl, while the short at 12 and the int at 16 are plain copies. Bytes 14–15 are left
+    /// through AssignSimpleString, while the short at 12 and the int at 16 are plain copies. Bytes 14–15 are left
     /// as they were. Returns target.
     /// </summary>
     public static unsafe _vars_track_material* Assign(_vars_track_material* target, _vars_track_material* source) {
-        cjl((ATL.af*)target, (ATL.af*)source);
-        cjl((ATL.af*)((nint)target + 4), (ATL.af*)((nint)source + 4));
-        cjl((ATL.af*)((nint)target + 8), (ATL.af*)((nint)source + 8));
+        AssignSimpleString((ATL.af*)target, (ATL.af*)source);
+        AssignSimpleString((ATL.af*)((nint)target + 4), (ATL.af*)((nint)source + 4));
+        AssignSimpleString((ATL.af*)((nint)target + 8), (ATL.af*)((nint)source + 8));
         *(short*)((nint)target + 12) = *(short*)((nint)source + 12);
         *(int*)((nint)target + 16) = *(int*)((nint)source + 16);
-        cjl((ATL.af*)((nint)target + 20), (ATL.af*)((nint)source + 20));
-        cjl((ATL.af*)((nint)target + 24), (ATL.af*)((nint)source + 24));
+        AssignSimpleString((ATL.af*)((nint)target + 20), (ATL.af*)((nint)source + 20));
+        AssignSimpleString((ATL.af*)((nint)target + 24), (ATL.af*)((nint)source + 24));
         return target;
     }
     /// <summary>
@@ -410,9 +410,9 @@ internal partial class Module {
     /// Wraps a track position into the range set by the double at offset 400 of ptf.
     /// </summary>
     public static unsafe double NormalizeLongitude(CN5Ptf* ptf, double lng) {
-        // Zero there is taken to mean the range is not yet known, so dya runs before it is used.
+        // Zero there is taken to mean the range is not yet known, so LaySectionsEndToEnd runs before it is used.
         if (*(double*)((nint)ptf + 400) == 0d) {
-            dya(ptf);
+            LaySectionsEndToEnd(ptf);
         }
         // Only one period is added, and C# % keeps the sign of the dividend. With a period of
         // 1000, -250 gives 750 and 2300 gives 300, but -1250 gives -250.
@@ -423,7 +423,7 @@ internal partial class Module {
     }
     /// <summary>
     /// Copies a 72-byte traction texture record, the stride ElementAt(ax) uses. The slots at 44 and
-    /// 48 go through cjl, and the rest are copied directly by type. Bytes at 2–3, 18–23, 42–43 and
+    /// 48 go through AssignSimpleString, and the rest are copied directly by type. Bytes at 2–3, 18–23, 42–43 and
     /// 54–55 are left untouched.
     /// </summary>
     public static unsafe VARS_TRACK_TRACTION_TEX* Assign(VARS_TRACK_TRACTION_TEX* target, VARS_TRACK_TRACTION_TEX* source) {
@@ -435,10 +435,10 @@ internal partial class Module {
         *(double*)((nint)target + 24) = *(double*)((nint)source + 24);
         *(double*)((nint)target + 32) = *(double*)((nint)source + 32);
         *(short*)((nint)target + 40) = *(short*)((nint)source + 40);
-        // These two slots are not byte-copied like their neighbours; cjl receives the target and
+        // These two slots are not byte-copied like their neighbours; AssignSimpleString receives the target and
         // source addresses.
-        cjl((ATL.af*)((nint)target + 44), (ATL.af*)((nint)source + 44));
-        cjl((ATL.af*)((nint)target + 48), (ATL.af*)((nint)source + 48));
+        AssignSimpleString((ATL.af*)((nint)target + 44), (ATL.af*)((nint)source + 44));
+        AssignSimpleString((ATL.af*)((nint)target + 48), (ATL.af*)((nint)source + 48));
         *(short*)((nint)target + 52) = *(short*)((nint)source + 52);
         *(int*)((nint)target + 56) = *(int*)((nint)source + 56);
         *(float*)((nint)target + 60) = *(float*)((nint)source + 60);
@@ -447,7 +447,7 @@ internal partial class Module {
     }
     /// <summary>
     /// Copies a wall texture record that occupies 104 bytes per element in ay. Typed fields up to
-    /// offset 76 are copied directly, and the five slots from 80 to 96 go through cjl. Gap bytes
+    /// offset 76 are copied directly, and the five slots from 80 to 96 go through AssignSimpleString. Gap bytes
     /// such as 2–3 and 50–55 stay as they were.
     /// </summary>
     public static unsafe VARS_TRACK_WALL_TEX* Assign(VARS_TRACK_WALL_TEX* target, VARS_TRACK_WALL_TEX* source) {
@@ -467,11 +467,11 @@ internal partial class Module {
         *(int*)((nint)target + 68) = *(int*)((nint)source + 68);
         *(float*)((nint)target + 72) = *(float*)((nint)source + 72);
         *(float*)((nint)target + 76) = *(float*)((nint)source + 76);
-        cjl((ATL.af*)((nint)target + 80), (ATL.af*)((nint)source + 80));
-        cjl((ATL.af*)((nint)target + 84), (ATL.af*)((nint)source + 84));
-        cjl((ATL.af*)((nint)target + 88), (ATL.af*)((nint)source + 88));
-        cjl((ATL.af*)((nint)target + 92), (ATL.af*)((nint)source + 92));
-        cjl((ATL.af*)((nint)target + 96), (ATL.af*)((nint)source + 96));
+        AssignSimpleString((ATL.af*)((nint)target + 80), (ATL.af*)((nint)source + 80));
+        AssignSimpleString((ATL.af*)((nint)target + 84), (ATL.af*)((nint)source + 84));
+        AssignSimpleString((ATL.af*)((nint)target + 88), (ATL.af*)((nint)source + 88));
+        AssignSimpleString((ATL.af*)((nint)target + 92), (ATL.af*)((nint)source + 92));
+        AssignSimpleString((ATL.af*)((nint)target + 96), (ATL.af*)((nint)source + 96));
         return target;
     }
     /// <summary>
@@ -486,7 +486,7 @@ internal partial class Module {
         if (bMetres != 0) {
             GetScaledPosition(ptf, lng, *(double*)((nint)ptf + 480), &x, &y, &z);
         } else {
-            dzx(ptf, lng, *(double*)((nint)ptf + 480), &x, &y, &z);
+            PtfPointAt(ptf, lng, *(double*)((nint)ptf + 480), &x, &y, &z);
         }
         *(float*)((nint)Insert + 32) = (float)x;
         *(float*)((nint)Insert + 36) = (float)y;
@@ -504,28 +504,28 @@ internal partial class Module {
         *(double*)((nint)ptf + 472) = AngleRadians;
     }
     /// <summary>
-    /// dzx fills x, y and z for the given lng and lat, and each is then multiplied by the static
+    /// PtfPointAt fills x, y and z for the given lng and lat, and each is then multiplied by the static
     /// baa. All three pointers must be writable, because both steps write through them.
     /// </summary>
     public static unsafe void GetScaledPosition(CN5Ptf* ptf, double lng, double lat, double* x, double* y, double* z) {
-        dzx(ptf, lng, lat, x, y, z);
+        PtfPointAt(ptf, lng, lat, x, y, z);
         *x = *x * baa;
         *y = *y * baa;
         *z = *z * baa;
     }
     /// <summary>
-    /// Passes 0 and -1 to fck for the pointer array at offset 140 of the object dyj returns for
+    /// Passes 0 and -1 to SetPtrArraySize for the pointer array at offset 140 of the object GetPtfObjectGroup returns for
     /// ptf. Only that array is handed over; the pointed-to objects are not released here.
     /// </summary>
     public static unsafe void ClearObjects(CN5Ptf* ptf) {
-        fck((CPtrArray*)((nint)dyj(ptf) + 140), 0, -1);
+        SetPtrArraySize((CPtrArray*)((nint)GetPtfObjectGroup(ptf) + 140), 0, -1);
     }
     /// <summary>
-    /// Treats gm as a CPtrArray and forwards to fcl, with newElement passed as an untyped pointer
+    /// Treats gm as a CPtrArray and forwards to InsertPtrAt, with newElement passed as an untyped pointer
     /// together with nIndex and nCount.
     /// </summary>
     public static unsafe void InsertAt(gm* array, int nIndex, CN5Obj* newElement, int nCount) {
-        fcl((CPtrArray*)array, nIndex, (void*)newElement, nCount);
+        InsertPtrAt((CPtrArray*)array, nIndex, (void*)newElement, nCount);
     }
     public static unsafe int GetSize(ax* array) {
         return *(int*)((nint)array + 8);
@@ -541,22 +541,22 @@ internal partial class Module {
         return null;
     }
     /// <summary>
-    /// edr sizes the array when loading, and edt moves the 72-byte records.
+    /// SetTractionTexArraySize sizes the array when loading, and SerializeTractionTexElements moves the 72-byte records.
     /// </summary>
     public static unsafe void Serialize(ax* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
-            fae(archive, (uint)(*(int*)((nint)array + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
-            uint count = fad(archive);
-            edr(array, (int)count, -1);
+            uint count = ReadArchiveCount(archive);
+            SetTractionTexArraySize(array, (int)count, -1);
         }
-        edt(archive, (VARS_TRACK_TRACTION_TEX*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+        SerializeTractionTexElements(archive, (VARS_TRACK_TRACTION_TEX*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
     public static unsafe int GetSize(ay* array) {
         return *(int*)((nint)array + 8);
     }
     /// <summary>
-    /// Appends a copy of newElement. Its index is the current size; edu is asked for size + 1 with
+    /// Appends a copy of newElement. Its index is the current size; SetWallTexArraySize is asked for size + 1 with
     /// -1, then Assign fills the new last slot.
     /// </summary>
     public static unsafe int Add(ay* array, VARS_TRACK_WALL_TEX* newElement) {
@@ -564,8 +564,8 @@ internal partial class Module {
         if (index < 0) {
             AfxThrowInvalidArgException();
         }
-        edu(array, index + 1, -1);
-        // The buffer address is read after edu returns, so the copy goes into whatever buffer edu
+        SetWallTexArraySize(array, index + 1, -1);
+        // The buffer address is read after SetWallTexArraySize returns, so the copy goes into whatever buffer SetWallTexArraySize
         // leaves in the array.
         Assign((VARS_TRACK_WALL_TEX*)(index * 104 + *(int*)((nint)array + 4)), newElement);
         return index;
@@ -578,17 +578,17 @@ internal partial class Module {
         return null;
     }
     /// <summary>
-    /// edu sizes the array when loading, the same call Add uses to grow it, and edx moves the
+    /// SetWallTexArraySize sizes the array when loading, the same call Add uses to grow it, and SerializeWallTexElements moves the
     /// records.
     /// </summary>
     public static unsafe void Serialize(ay* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
-            fae(archive, (uint)(*(int*)((nint)array + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
-            uint count = fad(archive);
-            edu(array, (int)count, -1);
+            uint count = ReadArchiveCount(archive);
+            SetWallTexArraySize(array, (int)count, -1);
         }
-        edx(archive, (VARS_TRACK_WALL_TEX*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+        SerializeWallTexElements(archive, (VARS_TRACK_WALL_TEX*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
     public static unsafe int GetSize(az* array) {
         return *(int*)((nint)array + 8);
@@ -604,28 +604,28 @@ internal partial class Module {
         return null;
     }
     /// <summary>
-    /// Same steps as Add(ay), with edy growing the array and a 28-byte stride.
+    /// Same steps as Add(ay), with SetTrackMaterialArraySize growing the array and a 28-byte stride.
     /// </summary>
     public static unsafe int Add(az* array, _vars_track_material* newElement) {
         int index = *(int*)((nint)array + 8);
         if (index < 0) {
             AfxThrowInvalidArgException();
         }
-        edy(array, index + 1, -1);
+        SetTrackMaterialArraySize(array, index + 1, -1);
         Assign((_vars_track_material*)(index * 28 + *(int*)((nint)array + 4)), newElement);
         return index;
     }
     /// <summary>
-    /// edy sizes the array when loading, and eea moves the material records.
+    /// SetTrackMaterialArraySize sizes the array when loading, and SerializeTrackMaterialElements moves the material records.
     /// </summary>
     public static unsafe void Serialize(az* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
-            fae(archive, (uint)(*(int*)((nint)array + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
-            uint count = fad(archive);
-            edy(array, (int)count, -1);
+            uint count = ReadArchiveCount(archive);
+            SetTrackMaterialArraySize(array, (int)count, -1);
         }
-        eea(archive, (_vars_track_material*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+        SerializeTrackMaterialElements(archive, (_vars_track_material*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
     public static unsafe int GetSize(bc* array) {
         return *(int*)((nint)array + 8);
@@ -675,60 +675,60 @@ internal partial class Module {
     /// </summary>
     public static unsafe void Serialize(bt* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
-            fae(archive, (uint)(*(int*)((nint)array + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
-            uint count = fad(archive);
-            eeh(array, (int)count, -1);
+            uint count = ReadArchiveCount(archive);
+            SetVerticalObjArraySize(array, (int)count, -1);
         }
-        eei(archive, (VARS_TRACK_VERTICALOBJ*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+        SerializeVerticalObjElements(archive, (VARS_TRACK_VERTICALOBJ*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
     /// <summary>
-    /// eej sizes the array when loading, and eek receives the buffer address and count.
+    /// SetInfieldObjArraySize sizes the array when loading, and SerializeInfieldObjElements receives the buffer address and count.
     /// </summary>
     public static unsafe void Serialize(bu* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
-            fae(archive, (uint)(*(int*)((nint)array + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
-            uint count = fad(archive);
-            eej(array, (int)count, -1);
+            uint count = ReadArchiveCount(archive);
+            SetInfieldObjArraySize(array, (int)count, -1);
         }
-        eek(archive, (VARS_TRACK_INFIELDOBJ*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+        SerializeInfieldObjElements(archive, (VARS_TRACK_INFIELDOBJ*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
     /// <summary>
-    /// eel sizes the array when loading, and eem receives the buffer address and count.
+    /// SetOutfieldObjArraySize sizes the array when loading, and SerializeOutfieldObjElements receives the buffer address and count.
     /// </summary>
     public static unsafe void Serialize(bv* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
-            fae(archive, (uint)(*(int*)((nint)array + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
-            uint count = fad(archive);
-            eel(array, (int)count, -1);
+            uint count = ReadArchiveCount(archive);
+            SetOutfieldObjArraySize(array, (int)count, -1);
         }
-        eem(archive, (VARS_TRACK_OUTFIELDOBJ*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+        SerializeOutfieldObjElements(archive, (VARS_TRACK_OUTFIELDOBJ*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
     public static unsafe int GetSize(bx* array) {
         return *(int*)((nint)array + 8);
     }
     /// <summary>
-    /// Hands a non-null buffer to fac and clears the pointer, then zeroes the ints at 12 and 8, so
+    /// Hands a non-null buffer to DeleteArray and clears the pointer, then zeroes the ints at 12 and 8, so
     /// the count reads 0 afterwards. Nothing is done per element.
     /// </summary>
     public static unsafe void RemoveAll(bx* array) {
         uint data = (uint)(*(int*)((nint)array + 4));
         if (data != 0u) {
-            fac(data);
+            DeleteArray(data);
             *(int*)((nint)array + 4) = 0;
         }
         *(int*)((nint)array + 12) = 0;
         *(int*)((nint)array + 8) = 0;
     }
     /// <summary>
-    /// The element arrives by value. eer receives the current size as the index, so the returned
+    /// The element arrives by value. SetPtfWallTexAtGrow receives the current size as the index, so the returned
     /// index is the size before the call.
     /// </summary>
     public static unsafe int Add(bx* array, _ptf_wall_tex newElement) {
         int index = *(int*)((nint)array + 8);
-        eer(array, index, newElement);
+        SetPtfWallTexAtGrow(array, index, newElement);
         return index;
     }
     /// <summary>
@@ -743,13 +743,13 @@ internal partial class Module {
     }
     public static unsafe void Serialize(bx* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
-            fae(archive, (uint)(*(int*)((nint)array + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
-            uint count = fad(archive);
-            eep(array, (int)count, -1);
+            uint count = ReadArchiveCount(archive);
+            SetPtfWallTexArraySize(array, (int)count, -1);
         }
-        // eep sizes the array when loading, and eet moves the 16-byte elements.
-        eet(archive, (_ptf_wall_tex*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+        // SetPtfWallTexArraySize sizes the array when loading, and SerializePtfWallTexElements moves the 16-byte elements.
+        SerializePtfWallTexElements(archive, (_ptf_wall_tex*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
     public static unsafe int GetSize(gu* array) {
         return *(int*)((nint)array + 8);
@@ -758,12 +758,12 @@ internal partial class Module {
         return *(int*)((nint)array + 8) - 1;
     }
     /// <summary>
-    /// Same release steps as RemoveAll(bx): fac receives the buffer only when it is non-null.
+    /// Same release steps as RemoveAll(bx): DeleteArray receives the buffer only when it is non-null.
     /// </summary>
     public static unsafe void RemoveAll(gu* array) {
         uint data = (uint)(*(int*)((nint)array + 4));
         if (data != 0u) {
-            fac(data);
+            DeleteArray(data);
             *(int*)((nint)array + 4) = 0;
         }
         *(int*)((nint)array + 12) = 0;
@@ -777,15 +777,15 @@ internal partial class Module {
         return null;
     }
     /// <summary>
-    /// eeu sizes the array when loading, and the doubles then go through the chunked double
+    /// SetBankSlopeArraySize sizes the array when loading, and the doubles then go through the chunked double
     /// overload of this class.
     /// </summary>
     public static unsafe void Serialize(gu* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
-            fae(archive, (uint)(*(int*)((nint)array + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
-            uint count = fad(archive);
-            eeu(array, (int)count, -1);
+            uint count = ReadArchiveCount(archive);
+            SetBankSlopeArraySize(array, (int)count, -1);
         }
         SerializeElements(archive, (double*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
@@ -843,15 +843,15 @@ internal partial class Module {
         return null;
     }
     /// <summary>
-    /// eey sizes the array when loading, and efb moves the 100-byte section records.
+    /// SetSectionInfoArraySize sizes the array when loading, and SerializeSectionInfoElements moves the 100-byte section records.
     /// </summary>
     public static unsafe void Serialize(gx* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
-            fae(archive, (uint)(*(int*)((nint)array + 8)));
+            WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
-            uint count = fad(archive);
-            eey(array, (int)count, -1);
+            uint count = ReadArchiveCount(archive);
+            SetSectionInfoArraySize(array, (int)count, -1);
         }
-        efb(archive, (F_SectionInfo*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
+        SerializeSectionInfoElements(archive, (F_SectionInfo*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
 }

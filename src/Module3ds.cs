@@ -38,7 +38,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>
-    /// Adds (deb) the three mesh parts of block number k to the file: its points (TriVertexl, 0x4110,
+    /// Adds (AddMaxPart) the three mesh parts of block number k to the file: its points (TriVertexl, 0x4110,
     /// count +52), their u, v (MappingCoords, 0x4140, count +52) and its faces split into triangles
     /// (TriFacel, 0x4120, count +44, records a, b, c, flags 0; the material of each at +36), each part
     /// holding k at +34, its records at +4 and, for the faces, the length of its material groups at +28.
@@ -90,23 +90,23 @@ internal unsafe partial class Module
         *(ushort*)(part + 32) = id;
         *(ushort*)(part + 34) = k;
         *(int*)(part + 4) = (int)@new((uint)recordBytes + 4);
-        deb(file, (CZMaxObj*)part);
+        AddMaxPart(file, (CZMaxObj*)part);
         return part;
     }
 
-    /// <summary>Frees the mesh parts of the file (deb's CPtrArray at +820) and their records.</summary>
+    /// <summary>Frees the mesh parts of the file (AddMaxPart's CPtrArray at +820) and their records.</summary>
     private static void FreeMaxParts(CZMaxFile* file)
     {
         CPtrArray* parts = (CPtrArray*)((byte*)file + 820);
-        for (int i = 0; i < dco(parts); i++)
+        for (int i = 0; i < GetSize(parts); i++)
         {
-            byte* part = (byte*)*(int*)dck(parts, i);
+            byte* part = (byte*)*(int*)ElementAt(parts, i);
             free((void*)*(int*)(part + 4));
-            if (dcq((CZMaxObj*)part) == 0x4120)
+            if (GetMaxPartChunkId((CZMaxObj*)part) == 0x4120)
                 free((void*)*(int*)(part + 36));
             delete(part);
         }
-        fbv(parts);
+        DestructPtrArray(parts);
         delete(file);
     }
 
@@ -144,13 +144,13 @@ internal unsafe partial class Module
             FileWriteChunkHeader(f, 0x4000, 6 + NameSize(block) + 6 + TriMeshSize(parts, k));
             FileWrite(f, (void*)*(int*)block, NameSize(block));
             FileWriteChunkHeader(f, 0x4100, 6 + TriMeshSize(parts, k));
-            for (int i = 0; i < dco(parts); i++)
+            for (int i = 0; i < GetSize(parts); i++)
             {
-                CZMaxObj* part = (CZMaxObj*)*(int*)dck(parts, i);
-                if (dfb(part) != k)
+                CZMaxObj* part = (CZMaxObj*)*(int*)ElementAt(parts, i);
+                if (GetMaxPartBlockNumber(part) != k)
                     continue;
-                dcs(part, f);
-                if (dcq(part) == 0x4120)
+                WriteMaxPart(part, f);
+                if (GetMaxPartChunkId(part) == 0x4120)
                     WriteMaterialGroups((byte*)part, f, materials);
             }
         }
@@ -160,13 +160,13 @@ internal unsafe partial class Module
     private static uint TriMeshSize(CPtrArray* parts, int k)
     {
         uint size = 0;
-        for (int i = 0; i < dco(parts); i++)
+        for (int i = 0; i < GetSize(parts); i++)
         {
-            CZMaxObj* part = (CZMaxObj*)*(int*)dck(parts, i);
-            if (dfb(part) != k)
+            CZMaxObj* part = (CZMaxObj*)*(int*)ElementAt(parts, i);
+            if (GetMaxPartBlockNumber(part) != k)
                 continue;
-            ushort id = dcq(part);
-            size += (id == 0x4110 ? dcv((CZMaxObjTriVertexl*)part) : id == 0x4140 ? dcz((CZMaxObjMappingCoords*)part) : dde((CZMaxObjTriFacel*)part)) + (uint)*(int*)((byte*)part + 28);
+            ushort id = GetMaxPartChunkId(part);
+            size += (id == 0x4110 ? VertexChunkSize((CZMaxObjTriVertexl*)part) : id == 0x4140 ? MappingChunkSize((CZMaxObjMappingCoords*)part) : FaceChunkSize((CZMaxObjTriFacel*)part)) + (uint)*(int*)((byte*)part + 28);
         }
         return size;
     }
@@ -220,7 +220,7 @@ internal unsafe partial class Module
         WriteAtom(f, id, (byte*)*(int*)name, NameSize(name));
     }
 
-    /// <summary>A CZMaxAtom in the arena (id +0, length +4, data +8) over a copy of the data, written (dau, dav) and freed.</summary>
+    /// <summary>A CZMaxAtom in the arena (id +0, length +4, data +8) over a copy of the data, written (WriteAtomHeader, WriteAtomData) and freed.</summary>
     private static void WriteAtom(CFile* f, ushort id, byte* data, uint length)
     {
         CZMaxAtom* atom = (CZMaxAtom*)@new(12);
@@ -229,8 +229,8 @@ internal unsafe partial class Module
         *(ushort*)atom = id;
         *(int*)((byte*)atom + 4) = (int)length;
         *(int*)((byte*)atom + 8) = (int)copy;
-        dau(atom, f);
-        dav(atom, f);
+        WriteAtomHeader(atom, f);
+        WriteAtomData(atom, f);
         free(copy);
         delete(atom);
     }

@@ -23,16 +23,16 @@ internal unsafe partial class Module
             *(int*)(a + 564) = (int)materials;
             FromManaged((ATL.n*)(a + 568), fileName);
             FromManaged((ATL.n*)(a + 572), doc.TrackSummary.Count > 0 && !doc.TrackSummary[0].IsNameNull() ? doc.TrackSummary[0].Name : "");
-            eyz((CZ3se*)a);
-            ezi((CZ3sm*)a);
+            ExportThreeSeFile((CZ3se*)a);
+            ExportThreeSmFile((CZ3sm*)a);
             return string.Format("Wrote {0} points and {1} faces with {2} textures to {3} and {4}",
                 GetPointCount((al*)(a + 540)), *(int*)(a + 580), materials->m_n_size,
                 Path.GetFileName(ThreeSeFileName((CZ3se*)a, 0)), Path.GetFileName(ThreeSeFileName((CZ3se*)a, 1)));
         }
         finally
         {
-            cgp(a + 540, 0, -1);
-            cgs(a + 112, 0, -1);
+            SetPointArraySize(a + 540, 0, -1);
+            SetFaceArraySize(a + 112, 0, -1);
             DestructStrings(a, 568, 572, 576);
             delete(a);
             FreeTrackModel(blocks, materials);
@@ -44,9 +44,9 @@ internal unsafe partial class Module
     /// <summary>
     /// The 3SE / 3SM driver (bSm 0: the .3se scene, 1: the .3sm form): prepares the sim, sets the track's
     /// name as its title, merges the model's blocks with their textures into the sim's point and face
-    /// arrays, and exports them; the number of faces cef wrote is kept at +580.
+    /// arrays, and exports them; the number of faces WriteSimMesh wrote is kept at +580.
     /// </summary>
-    public static void eza(CZ3se* a, int bSm)
+    public static void ExportThreeSe(CZ3se* a, int bSm)
     {
         ThreeSePrepare(a);
         ThreeSeSetTitle(a, (ATL.n*)((byte*)a + 572));
@@ -54,7 +54,7 @@ internal unsafe partial class Module
         sbyte* fileName = ToAnsi(ThreeSeFileName(a, bSm));
         try
         {
-            *(int*)((byte*)a + 580) = cef((CSim*)a, fileName, (CGlPointArray*)((byte*)a + 540), (CGlFaceArray*)((byte*)a + 112), -1);
+            *(int*)((byte*)a + 580) = WriteSimMesh((CSim*)a, fileName, (CGlPointArray*)((byte*)a + 540), (CGlFaceArray*)((byte*)a + 112), -1);
         }
         finally
         {
@@ -71,21 +71,21 @@ internal unsafe partial class Module
     /// <summary>The CZ3se's SimPrepare: empties the sim's point (+540) and face (+112) arrays and its title (+576).</summary>
     private static void ThreeSePrepare(CZ3se* a)
     {
-        cgp((byte*)a + 540, 0, -1);
-        cgs((byte*)a + 112, 0, -1);
+        SetPointArraySize((byte*)a + 540, 0, -1);
+        SetFaceArraySize((byte*)a + 112, 0, -1);
         FromManaged((ATL.n*)((byte*)a + 576), null);
     }
 
     /// <summary>The CZ3se's SimSetTitle: keeps Title as the scene's title (+576).</summary>
     private static void ThreeSeSetTitle(CZ3se* a, ATL.n* Title)
     {
-        cjl((ATL.af*)((byte*)a + 576), (ATL.af*)Title);
+        AssignSimpleString((ATL.af*)((byte*)a + 576), (ATL.af*)Title);
     }
 
     /// <summary>
     /// The CZ3se's SimWriteBlocks: appends every block's points (+296) and faces (+344) to the sim's arrays;
     /// a face's point indices (+84, count +80) move by the points merged before its block, and its texture
-    /// (+4) stays the index of its material among the model's materials (+564), whose names cef writes.
+    /// (+4) stays the index of its material among the model's materials (+564), whose names WriteSimMesh writes.
     /// </summary>
     private static void ThreeSeWriteBlocks(CZ3se* a, at* Blocks)
     {
@@ -100,8 +100,8 @@ internal unsafe partial class Module
             int firstFace = GetFaceCount(faces);
             int pointCount = GetPointCount(blockPoints);
             int faceCount = GetFaceCount(blockFaces);
-            cgp(points, firstPoint + pointCount, -1);
-            cgs(faces, firstFace + faceCount, -1);
+            SetPointArraySize(points, firstPoint + pointCount, -1);
+            SetFaceArraySize(faces, firstFace + faceCount, -1);
             if (pointCount > 0)
                 memmove(GetPointAt(points, firstPoint), GetPointAt(blockPoints, 0), (uint)(pointCount * 112));
             for (int f = 0; f < faceCount; f++)
@@ -119,7 +119,7 @@ internal unsafe partial class Module
     /// +16, of the materials at +564), then Pts and Faces by their serializers. nSel is the face selection;
     /// SimExport passes -1, every face, the only value the program uses. Returns the number of faces written.
     /// </summary>
-    public static int cef(CSim* sim, sbyte* FileName, CGlPointArray* Pts, CGlFaceArray* Faces, short nSel)
+    public static int WriteSimMesh(CSim* sim, sbyte* FileName, CGlPointArray* Pts, CGlFaceArray* Faces, short nSel)
     {
         ag* textures = (ag*)*(int*)((byte*)sim + 564);
         using (FileStream stream = new FileStream(ToManaged(FileName), FileMode.Create, FileAccess.Write))
@@ -128,7 +128,7 @@ internal unsafe partial class Module
             try
             {
                 WriteArchiveString(ar, (ATL.n*)((byte*)sim + 576));
-                fae(ar, (uint)textures->m_n_size);
+                WriteArchiveCount(ar, (uint)textures->m_n_size);
                 for (int i = 0; i < textures->m_n_size; i++)
                     WriteArchiveString(ar, (ATL.n*)(*(int*)((byte*)textures + 4) + i * 376 + 16));
                 SerializePoints((al*)Pts, ar);

@@ -1,14 +1,14 @@
 using System.Data;
 using System.IO;
 
-// The editor's AIW and camera jobs: the AI waypoints of a track document as aiwe records (je, exz / eyf),
-// and a GPL camera set (_gplcam records, jj, eym / eyr) placed on its track with the GPL evaluator.
+// The editor's AIW and camera jobs: the AI waypoints of a track document as aiwe records (je, SerializeAiwWayPointArray / SerializeAiwWayPointElements),
+// and a GPL camera set (_gplcam records, jj, SerializeGplCameraArray / SerializeGplCameraElements) placed on its track with the GPL evaluator.
 internal unsafe partial class Module
 {
     /// <summary>
     /// Writes the AI waypoints of a document: one aiwe every LongitudinalResolution metres along the
     /// centre line of the sections (the model's section geometry), from the start of the first section
-    /// up to the end of the last, written with exz as [count][192-byte records] (README, "AIW").
+    /// up to the end of the last, written with SerializeAiwWayPointArray as [count][192-byte records] (README, "AIW").
     /// </summary>
     public static string WriteAiw(TrkMaker.TrkDsc doc, string fileName)
     {
@@ -26,19 +26,19 @@ internal unsafe partial class Module
         je* waypoints = (je*)@new(20);
         try
         {
-            exu(waypoints, count, -1);
+            SetAiwWayPointArraySize(waypoints, count, -1);
             for (int index = 0; index < count; index++)
-                SetWaypoint(exx(waypoints, index), index, index * resolution, frames, aiInfo);
+                SetWaypoint(GetAiwWayPointAt(waypoints, index), index, index * resolution, frames, aiInfo);
             using (FileStream stream = File.Create(fileName))
             {
                 CArchive* ar = OpenArchive(stream, false);
-                exz(waypoints, ar);
+                SerializeAiwWayPointArray(waypoints, ar);
                 CloseArchive(ar);
             }
         }
         finally
         {
-            exu(waypoints, 0, -1);
+            SetAiwWayPointArraySize(waypoints, 0, -1);
             delete(waypoints);
         }
         return "Wrote " + count + " waypoints to " + fileName;
@@ -74,8 +74,8 @@ internal unsafe partial class Module
 
     /// <summary>
     /// The camera converter: loads the GPL track (LoadTrk) and its camera file ([count][56-byte
-    /// _gplcam records], read with eym), places every camera on the track (ConvertCamera) and writes
-    /// the converted set with eym in the same layout (README, "Cameras").
+    /// _gplcam records], read with SerializeGplCameraArray), places every camera on the track (ConvertCamera) and writes
+    /// the converted set with SerializeGplCameraArray in the same layout (README, "Cameras").
     /// </summary>
     public static string ConvertCameras(string trkFile, string cameraFile, string fileName)
     {
@@ -90,44 +90,44 @@ internal unsafe partial class Module
                 CArchive* ar = OpenArchive(stream, true);
                 try
                 {
-                    LoadArray(ar, cameras, 56, (p, r) => eym((jj*)p, r));
+                    LoadArray(ar, cameras, 56, (p, r) => SerializeGplCameraArray((jj*)p, r));
                 }
                 finally
                 {
                     CloseArchive(ar);
                 }
             }
-            int count = eyi(cameras);
+            int count = GetGplCameraCount(cameras);
             if (count == 0)
                 return Path.GetFileName(cameraFile) + " holds no cameras: nothing written.";
             for (int index = 0; index < count; index++)
-                ConvertCamera(trk, eyk(cameras, index));
+                ConvertCamera(trk, GetGplCameraAt(cameras, index));
             using (FileStream stream = File.Create(fileName))
             {
                 CArchive* ar = OpenArchive(stream, false);
-                eym(cameras, ar);
+                SerializeGplCameraArray(cameras, ar);
                 CloseArchive(ar);
             }
             return "Converted " + count + " cameras to " + fileName;
         }
         finally
         {
-            eyo(cameras, 0, -1);
+            SetGplCameraArraySize(cameras, 0, -1);
             delete(cameras);
         }
     }
 
     /// <summary>
     /// Places one camera: its track position, longitude (double +0) and latitude (double +8, to the
-    /// left) in metres, goes through the track evaluator ekk to x, y, z (doubles +32/+40/+48, metres),
+    /// left) in metres, goes through the track evaluator TrackPointAtMetres to x, y, z (doubles +32/+40/+48, metres),
     /// its height over the track (double +16) added to z; its heading (double +24, radians, GPL's
-    /// convention) becomes exj's.
+    /// convention) becomes ConvertGplHeading's.
     /// </summary>
     private static void ConvertCamera(CNTrk* trk, _gplcam* camera)
     {
         byte* c = (byte*)camera;
-        ekk(trk, *(double*)c, *(double*)(c + 8), (double*)(c + 32), (double*)(c + 40), (double*)(c + 48), 1);
+        TrackPointAtMetres(trk, *(double*)c, *(double*)(c + 8), (double*)(c + 32), (double*)(c + 40), (double*)(c + 48), 1);
         *(double*)(c + 48) += *(double*)(c + 16);
-        *(double*)(c + 24) = exj(*(double*)(c + 24));
+        *(double*)(c + 24) = ConvertGplHeading(*(double*)(c + 24));
     }
 }

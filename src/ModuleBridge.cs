@@ -46,7 +46,7 @@ internal unsafe partial class Module
 
     /// <summary>
     /// Sets one texture through SetTractionTex / SetWallTex on the record of its Grip and SubGrip (a
-    /// traction texture also keeps Flags @12); a record is appended (edr / edu) where the array has none.
+    /// traction texture also keeps Flags @12); a record is appended (SetTractionTexArraySize / SetWallTexArraySize) where the array has none.
     /// </summary>
     private static void StoreTexture(void* texs, bool wall, int grip, int subGrip, int flags, float longRes, float latRes, string texName)
     {
@@ -62,9 +62,9 @@ internal unsafe partial class Module
         if (tex == null)
         {
             if (wall)
-                edu(texs, count + 1, -1);
+                SetWallTexArraySize(texs, count + 1, -1);
             else
-                edr(texs, count + 1, -1);
+                SetTractionTexArraySize(texs, count + 1, -1);
             tex = ArrayData(texs) + count * stride;
             *(ushort*)tex = (ushort)grip;
             *(int*)(tex + subGripOffset) = subGrip;
@@ -86,7 +86,7 @@ internal unsafe partial class Module
     private static void WriteArchiveString(CArchive* ar, ATL.n* str)
     {
         int length = GetStringData((ATL.af*)str)->nDataLength;
-        fae(ar, (uint)length);
-        fah(ar, (void*)*(int*)str, (uint)length);
+        WriteArchiveCount(ar, (uint)length);
+        WriteArchive(ar, (void*)*(int*)str, (uint)length);
     }
 }

@@ -1,5 +1,5 @@
 // XML to GTR, rFactor, GTL and GTR2: the track model written as GMT mesh files, one per object of the model
-// (README, section GMT). The four games share the writer; rFactor differs only by cxm's bRfactor.
+// (README, section GMT). The four games share the writer; rFactor differs only by MakeGmtWriteMaterials's bRfactor.
 using System.Collections.Generic;
 using System.IO;
 
@@ -47,7 +47,7 @@ internal unsafe partial class Module
     /// <summary>
     /// One object's GMT file. The materials its faces use (in order of first use) become the CMtsObjs of a
     /// CZGmtFile (+940, the CGlMaterial at +32), each face's material index (+4) the index among them (-1
-    /// stays); cxm prepares them as write materials (+1120). Then points, faces, lighting vectors and
+    /// stays); MakeGmtWriteMaterials prepares them as write materials (+1120). Then points, faces, lighting vectors and
     /// materials go through a CArchive.
     /// </summary>
     private static void WriteGmtObject(byte* block, ag* materials, string fileName, bool bRfactor)
@@ -69,12 +69,12 @@ internal unsafe partial class Module
                 {
                     index = local.Count;
                     local.Add(*material, index);
-                    cwt(objects, index + 1, -1);
-                    cuq((CGlMaterial*)((byte*)cwu(objects, index) + 32), crh((ModelMaterialArray*)materials, *material));
+                    SetMtsObjArraySize(objects, index + 1, -1);
+                    AssignMaterial((CGlMaterial*)((byte*)GetMtsObjAt(objects, index) + 32), GetMaterialAt((ModelMaterialArray*)materials, *material));
                 }
                 *material = index;
             }
-            cxm(gmt, bRfactor ? 1 : 0);
+            MakeGmtWriteMaterials(gmt, bRfactor ? 1 : 0);
             GmtLightingVectors((al*)(block + 296), lighting);
 
             using (FileStream stream = new FileStream(fileName, FileMode.Create, FileAccess.Write))
@@ -84,7 +84,7 @@ internal unsafe partial class Module
                 {
                     SerializePoints((al*)(block + 296), ar);
                     SerializeFaces(faces, ar);
-                    cyg(lighting, ar);
+                    SerializeLightingVectorArray(lighting, ar);
                     WriteGmtMaterials(writeMaterials, ar);
                 }
                 finally
@@ -95,10 +95,10 @@ internal unsafe partial class Module
         }
         finally
         {
-            cyd(lighting, 0, -1);
+            SetLightingVectorsArraySize(lighting, 0, -1);
             delete(lighting);
-            cxz(writeMaterials, 0, -1);
-            cwt(objects, 0, -1);
+            SetGmtWriteMaterialArraySize(writeMaterials, 0, -1);
+            SetMtsObjArraySize(objects, 0, -1);
             delete(gmt);
         }
     }
@@ -106,38 +106,38 @@ internal unsafe partial class Module
     /// <summary>The lighting vectors, one per point: its normal (+24..+32), then its second vector (+56..+64).</summary>
     private static void GmtLightingVectors(al* points, fh* lighting)
     {
-        cyd(lighting, GetPointCount(points), -1);
+        SetLightingVectorsArraySize(lighting, GetPointCount(points), -1);
         for (int i = 0; i < GetPointCount(points); i++)
         {
             byte* point = (byte*)GetPointAt(points, i);
-            byte* vectors = (byte*)cye(lighting, i);
+            byte* vectors = (byte*)GetLightingVectorAt(lighting, i);
             memmove(vectors, point + 24, 12);
             memmove(vectors + 12, point + 56, 12);
         }
     }
 
     /// <summary>
-    /// The write materials as evn stores them (a count, then the 1372-byte records), except that the name's
+    /// The write materials as SerializeGmtWriteMaterialArray stores them (a count, then the 1372-byte records), except that the name's
     /// CString slot (+16) is written as the name's length (a count) and its characters.
     /// </summary>
     private static void WriteGmtMaterials(ez* materials, CArchive* ar)
     {
-        fae(ar, (uint)cxy(materials));
-        for (int i = 0; i < cxy(materials); i++)
+        WriteArchiveCount(ar, (uint)GetGmtWriteMaterialCount(materials));
+        for (int i = 0; i < GetGmtWriteMaterialCount(materials); i++)
         {
-            byte* p = (byte*)cya(materials, i);
-            fah(ar, p, 16);
+            byte* p = (byte*)GetGmtWriteMaterialAt(materials, i);
+            WriteArchive(ar, p, 16);
             WriteArchiveString(ar, (ATL.n*)(p + 16));
-            fah(ar, p + 20, 1372 - 20);
+            WriteArchive(ar, p + 20, 1372 - 20);
         }
     }
 
     /// <summary>
-    /// Completes a write material whose CGlMaterial part (+0, name +16) cxm has copied: its gmtr_material
-    /// part (+376) gets cyu's default colours, the four RGBA colours at +444, +460, +476 and +492 all 1.0.
+    /// Completes a write material whose CGlMaterial part (+0, name +16) MakeGmtWriteMaterials has copied: its gmtr_material
+    /// part (+376) gets ConstructGmtMaterial's default colours, the four RGBA colours at +444, +460, +476 and +492 all 1.0.
     /// </summary>
-    public static void cxk(CZGmtFile* a, gmtr_write_material* p)
+    public static void SetWriteMaterialDefaults(CZGmtFile* a, gmtr_write_material* p)
     {
-        cyu((gmtr_material*)((byte*)p + 376));
+        ConstructGmtMaterial((gmtr_material*)((byte*)p + 376));
     }
 }

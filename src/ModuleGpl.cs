@@ -66,12 +66,12 @@ internal unsafe partial class Module
     /// </summary>
     private static void LoadTextureTable(CArchive* ar, void* texs, bool wall)
     {
-        uint count = fad(ar);
+        uint count = ReadArchiveCount(ar);
         byte* entry = stackalloc byte[18];
         for (uint index = 0; index < count; index++)
         {
             ReadExactly(ar, entry, 18);
-            uint length = fad(ar);
+            uint length = ReadArchiveCount(ar);
             sbyte* name = (sbyte*)@new(length + 1);
             ReadExactly(ar, name, length);
             string text = ToManaged(name);
@@ -123,8 +123,8 @@ internal unsafe partial class Module
         _n3trk_sheader* sh = TrkSection(a, index);
         _n3trk_sheader* next = TrkSection(a, (index + 1) % count);
         double t = d / sh->m_length;
-        double heading0 = ekb(a, sh->m_heading);
-        double heading = heading0 + ekb(a, sh->m_angle_change) * t;
+        double heading0 = TrkAngleToRadians(a, sh->m_heading);
+        double heading = heading0 + TrkAngleToRadians(a, sh->m_angle_change) * t;
         double cx, cy;
         if (sh->m_angle_change == 0)
         {
@@ -133,7 +133,7 @@ internal unsafe partial class Module
         }
         else
         {
-            double radius = sh->m_length / ekb(a, sh->m_angle_change);
+            double radius = sh->m_length / TrkAngleToRadians(a, sh->m_angle_change);
             cx = sh->m_x + radius * (Math.Sin(heading) - Math.Sin(heading0));
             cy = sh->m_y - radius * (Math.Cos(heading) - Math.Cos(heading0));
         }
@@ -149,7 +149,7 @@ internal unsafe partial class Module
     /// NGetSLocFast: x, y, z in track units of the point at longitude pos (wrapped onto the lap) and
     /// lateral offset LeftRight (positive to the left), both in track units.
     /// </summary>
-    public static void ekl(CNTrk* a, int pos, int LeftRight, double* x, double* y, double* z, int bExtendSlopes)
+    public static void TrackPointAt(CNTrk* a, int pos, int LeftRight, double* x, double* y, double* z, int bExtendSlopes)
     {
         int count = *ArraySize((byte*)a + 4);
         _n3trk_sheader* first = TrkSection(a, 0);
@@ -165,10 +165,10 @@ internal unsafe partial class Module
     }
 
     /// <summary>
-    /// The inverse of ekl: the longitude, latitude and height above the track (in metres, as ekk gives
+    /// The inverse of TrackPointAt: the longitude, latitude and height above the track (in metres, as TrackPointAtMetres gives
     /// its points) of x, y, z in track units, on the section whose length holds it nearest its centre line.
     /// </summary>
-    public static void elo(CNTrk* a, int XPos, int YPos, int ZPos, double* DLong, double* DLat, double* Dz)
+    public static void LocateOnTrack(CNTrk* a, int XPos, int YPos, int ZPos, double* DLong, double* DLat, double* Dz)
     {
         int count = *ArraySize((byte*)a + 4);
         int best = 0;
@@ -176,7 +176,7 @@ internal unsafe partial class Module
         for (int index = 0; index < count; index++)
         {
             _n3trk_sheader* sh = TrkSection(a, index);
-            double heading0 = ekb(a, sh->m_heading);
+            double heading0 = TrkAngleToRadians(a, sh->m_heading);
             double d, lat;
             if (sh->m_angle_change == 0)
             {
@@ -185,7 +185,7 @@ internal unsafe partial class Module
             }
             else
             {
-                double change = ekb(a, sh->m_angle_change);
+                double change = TrkAngleToRadians(a, sh->m_angle_change);
                 double radius = sh->m_length / change, side = Math.Sign(radius);
                 double vx = XPos - (sh->m_x - radius * Math.Sin(heading0));
                 double vy = YPos - (sh->m_y + radius * Math.Cos(heading0));
@@ -242,7 +242,7 @@ internal unsafe partial class Module
         _n3trk_sheader* first = TrkSection(a, 0);
         _n3trk_sheader* last = TrkSection(a, count - 1);
         double length = ((long)last->m_start + last->m_length - first->m_start) * TrkMetre;
-        double heading0 = ekb(a, first->m_heading);
+        double heading0 = TrkAngleToRadians(a, first->m_heading);
         doc.TrackSummary.AddTrackSummaryRow(name, "", length, length * 0.0006213711922373339, first->m_x * TrkMetre,
             first->m_y * TrkMetre, first->m_z * TrkMetre, heading0 * bbo, 0.0, false, 0.0, 5f, 5f, 5f);
         strips = 0;
@@ -250,12 +250,12 @@ internal unsafe partial class Module
         for (int index = 0; index < count; index++)
         {
             _n3trk_sheader* sh = TrkSection(a, index);
-            double change = ekb(a, sh->m_angle_change);
+            double change = TrkAngleToRadians(a, sh->m_angle_change);
             TrkMaker.TrkDsc.SectionRow section = doc.Section.AddSectionRow((ushort)index, (sbyte)sh->m_type, sh->m_start * TrkMetre,
-                sh->m_length * TrkMetre, (ekb(a, sh->m_heading) - heading0) * bbo, change * bbo,
+                sh->m_length * TrkMetre, (TrkAngleToRadians(a, sh->m_heading) - heading0) * bbo, change * bbo,
                 sh->m_angle_change == 0 ? 0.0 : sh->m_length * TrkMetre / change, 0.0);
             int wallCount, tractionCount;
-            ejx(a, (_n4trk_sheader*)sh, &wallCount, &tractionCount);
+            CountWallsAndTractions(a, (_n4trk_sheader*)sh, &wallCount, &tractionCount);
             for (int strip = 0; strip < tractionCount; strip++)
             {
                 _n4trk_traction* t = TrkTraction(a, sh->m_first_traction + strip);

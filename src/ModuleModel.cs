@@ -9,7 +9,7 @@ internal unsafe partial class Module
     /// Computes one face's normal from its first three points, (p1 - p0) x (p2 - p0) normalised,
     /// into +124..+132, and marks it computed (+140).
     /// </summary>
-    public static void crd(CGlFace* face, CGlPointArray* Pts)
+    public static void CalculateFaceNormal(CGlFace* face, CGlPointArray* Pts)
     {
         byte* f = (byte*)face;
         if (*(int*)(f + 80) < 3)
@@ -32,12 +32,12 @@ internal unsafe partial class Module
     }
 
     /// <summary>
-    /// The face pass of a block update: faces whose points coincide are flagged (cpw),
+    /// The face pass of a block update: faces whose points coincide are flagged (FlagAndDropDegenerateFaces),
     /// then every other face gets its normal.
     /// </summary>
-    public static void cnj(CGlFaceArray* faces, CGlPointArray* Pts)
+    public static void UpdateBlockFaces(CGlFaceArray* faces, CGlPointArray* Pts)
     {
-        cpw(faces, Pts);
+        FlagAndDropDegenerateFaces(faces, Pts);
         CalculateFaceNormals(faces, Pts, 0, 0);
     }
 
@@ -60,7 +60,7 @@ internal unsafe partial class Module
         BuildMaterials(doc, materials);
 
         SectionFrame[] frames = SectionFrames(doc);
-        cgz(blocks, frames.Length, -1);
+        SetBlockArraySize(blocks, frames.Length, -1);
         for (int k = 0; k < frames.Length; k++)
         {
             byte* block = (byte*)@new(756);
@@ -99,20 +99,20 @@ internal unsafe partial class Module
             DestructStrings(block, 0);
             delete(block);
         }
-        cgz(blocks, 0, -1);
-        cgj(materials, 0, -1);
+        SetBlockArraySize(blocks, 0, -1);
+        SetMaterialArraySize(materials, 0, -1);
     }
 
     /// <summary>
-    /// Removes the faces that cpw flagged degenerate (+148): the face array is compacted with
-    /// RemoveAt (ejo), the order of the others kept.
+    /// Removes the faces that FlagAndDropDegenerateFaces flagged degenerate (+148): the face array is compacted with
+    /// RemoveAt (RemoveFaceAt), the order of the others kept.
     /// </summary>
-    public static void cnt(CGlFaceArray* faces)
+    public static void RemoveDegenerateFaces(CGlFaceArray* faces)
     {
         for (int index = GetArraySize(faces) - 1; index >= 0; index--)
         {
             if (*(int*)(ArrayData(faces) + index * 172 + 148) != 0)
-                ejo((am*)faces, index, 1);
+                RemoveFaceAt((am*)faces, index, 1);
         }
     }
 
@@ -153,7 +153,7 @@ internal unsafe partial class Module
     /// <summary>
     /// The point at fraction t along a section, lat metres to the left of its centre line, and the
     /// bearing there. A section with a radius is an arc (centre to the left for a positive radius,
-    /// as dqk places it), turning by t times the angle change; one without is straight.
+    /// as ComputeSegmentFacetPoints places it), turning by t times the angle change; one without is straight.
     /// </summary>
     private static void CentreLine(SectionFrame s, double t, double lat, out double x, out double y, out double bearing)
     {
@@ -218,7 +218,7 @@ internal unsafe partial class Module
 
         al* points = (al*)(block + 296);
         int first = GetArraySize(points);
-        cgp(points, first + (n + 1) * (m + 1), -1);
+        SetPointArraySize(points, first + (n + 1) * (m + 1), -1);
         for (int i = 0; i <= n; i++)
         {
             double t = (double)i / n;
@@ -238,7 +238,7 @@ internal unsafe partial class Module
 
         am* faces = (am*)(block + 344);
         int firstFace = GetArraySize(faces);
-        cgs(faces, firstFace + n * m, -1);
+        SetFaceArraySize(faces, firstFace + n * m, -1);
         for (int i = 0; i < n; i++)
         {
             for (int j = 0; j < m; j++)
@@ -271,7 +271,7 @@ internal unsafe partial class Module
         foreach (DataRow row in doc.Material.Rows)
             names.Add(Text(row, "Name"));
         bool autoNames = ReadRegistrySetting(TrkMaker.TrkMakerOptions.AutoMaterialNamesSetting, 0) != 0;
-        cgj(materials, names.Count, -1);
+        SetMaterialArraySize(materials, names.Count, -1);
         for (int index = 0; index < names.Count; index++)
         {
             string name = names[index].Length == 0 && autoNames ? "Material" + index : names[index];
@@ -301,7 +301,7 @@ internal unsafe partial class Module
         }
         aq* inserts = (aq*)(*(int*)(ArrayData(blocks) + k * 4) + 724);
         int index = GetArraySize(inserts);
-        cgw(inserts, index + 1, -1);
+        SetInsertArraySize(inserts, index + 1, -1);
         byte* insert = ArrayData(inserts) + index * 88;
         FromManaged((ATL.n*)insert, name);
         *(float*)(insert + 32) = (float)x;

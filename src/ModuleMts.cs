@@ -31,8 +31,8 @@ internal unsafe partial class Module
         }
         finally
         {
-            cwt((ev*)mts, 0, -1);
-            czq((ew*)((byte*)mts + 20), 0, -1);
+            SetMtsObjArraySize((ev*)mts, 0, -1);
+            SetMtsTransformArraySize((ew*)((byte*)mts + 20), 0, -1);
             delete(mts);
             FreeTrackModel(blocks, materials);
             delete(blocks);
@@ -43,81 +43,81 @@ internal unsafe partial class Module
     /// <summary>
     /// Fills the CZMts: per block a CMtsObj (ev at +0: index +0, its material's index +4, block name +8,
     /// texture name +12, the material itself +32, taken from the block's first face) and a transform
-    /// (_mts_asm, ew at +20) set through dgc at the origin, the points being world coordinates.
+    /// (_mts_asm, ew at +20) set through SetMtsTransform at the origin, the points being world coordinates.
     /// </summary>
     private static void MakeMtsObjects(CZMts* mts, at* blocks, ag* materials)
     {
         int count = GetArraySize(blocks);
-        cwt((ev*)mts, count, -1);
-        czq((ew*)((byte*)mts + 20), count, -1);
+        SetMtsObjArraySize((ev*)mts, count, -1);
+        SetMtsTransformArraySize((ew*)((byte*)mts + 20), count, -1);
         for (int k = 0; k < count; k++)
         {
             byte* block = (byte*)*(int*)(ArrayData(blocks) + k * 4);
-            byte* obj = (byte*)cwu((ev*)mts, k);
+            byte* obj = (byte*)GetMtsObjAt((ev*)mts, k);
             am* faces = (am*)(block + 344);
             int material = GetArraySize(faces) > 0 ? *(int*)((byte*)GetFaceItem(faces, 0) + 4) : -1;
             if (material >= GetArraySize(materials))
                 material = -1;
             *(int*)obj = k;
             *(int*)(obj + 4) = material;
-            cjl((ATL.af*)(obj + 8), (ATL.af*)block);
+            AssignSimpleString((ATL.af*)(obj + 8), (ATL.af*)block);
             if (material >= 0)
             {
                 CGlMaterial* source = (CGlMaterial*)(ArrayData(materials) + material * 376);
-                cjl((ATL.af*)(obj + 12), (ATL.af*)((byte*)source + 16));
-                cuq((CGlMaterial*)(obj + 32), source);
+                AssignSimpleString((ATL.af*)(obj + 12), (ATL.af*)((byte*)source + 16));
+                AssignMaterial((CGlMaterial*)(obj + 32), source);
             }
-            *(int*)((byte*)mts + 804) = (int)czp((ew*)((byte*)mts + 20), k);
-            dgc(mts, 0, 0, 0, 0, 0, 0);
+            *(int*)((byte*)mts + 804) = (int)GetMtsTransformAt((ew*)((byte*)mts + 20), k);
+            SetMtsTransform(mts, 0, 0, 0, 0, 0, 0);
         }
         *(int*)((byte*)mts + 804) = 0;
     }
 
     /// <summary>
     /// Writes the file: count and names of the textures (the model's materials), count of objects and
-    /// per object its record (WriteMtsObj), texture list (cwb), points (SerializePoints) and faces
-    /// (SerializeFaces) with y and z swapped as dgc stores them, then the transforms (dgm).
+    /// per object its record (WriteMtsObj), texture list (SerializeMtsTextureArray), points (SerializePoints) and faces
+    /// (SerializeFaces) with y and z swapped as SetMtsTransform stores them, then the transforms (SerializeMtsTransformArray).
     /// </summary>
     private static void WriteMtsFile(CZMts* mts, CArchive* ar, at* blocks, ag* materials)
     {
         int textures = GetArraySize(materials);
-        fae(ar, (uint)textures);
+        WriteArchiveCount(ar, (uint)textures);
         for (int t = 0; t < textures; t++)
             WriteArchiveString(ar, (ATL.n*)(ArrayData(materials) + t * 376 + 16));
         int count = GetArraySize(blocks);
-        fae(ar, (uint)count);
+        WriteArchiveCount(ar, (uint)count);
         CMtsTexturesPtrArray* list = (CMtsTexturesPtrArray*)@new(20);
         al* points = (al*)@new(20);
         am* faces = (am*)@new(20);
         for (int k = 0; k < count; k++)
         {
             byte* block = (byte*)*(int*)(ArrayData(blocks) + k * 4);
-            WriteMtsObj(ar, (byte*)cwu((ev*)mts, k));
+            WriteMtsObj(ar, (byte*)GetMtsObjAt((ev*)mts, k));
             MtsTextureList(list, (am*)(block + 344));
-            cwb(list, ar);
+            SerializeMtsTextureArray(list, ar);
             CopySwapped(points, (al*)(block + 296), 112, 12, 24);
             SerializePoints(points, ar);
             CopySwapped(faces, (am*)(block + 344), 172, 124);
             SerializeFaces(faces, ar);
         }
-        cwq(list, 0, -1);
-        cgp(points, 0, -1);
-        cgs(faces, 0, -1);
+        SetMtsTextureArraySize(list, 0, -1);
+        SetPointArraySize(points, 0, -1);
+        SetFaceArraySize(faces, 0, -1);
         delete(list);
         delete(points);
         delete(faces);
-        dgm((ew*)((byte*)mts + 20), ar);
+        SerializeMtsTransformArray((ew*)((byte*)mts + 20), ar);
     }
 
     /// <summary>A CMtsObj as its 408 bytes, each CString (+8, +12, material name +32+16) written as a string.</summary>
     private static void WriteMtsObj(CArchive* ar, byte* obj)
     {
-        fah(ar, obj, 8);
+        WriteArchive(ar, obj, 8);
         WriteArchiveString(ar, (ATL.n*)(obj + 8));
         WriteArchiveString(ar, (ATL.n*)(obj + 12));
-        fah(ar, obj + 16, 16 + 16);
+        WriteArchive(ar, obj + 16, 16 + 16);
         WriteArchiveString(ar, (ATL.n*)(obj + 32 + 16));
-        fah(ar, obj + 32 + 20, 376 - 20);
+        WriteArchive(ar, obj + 32 + 20, 376 - 20);
     }
 
 
@@ -127,20 +127,20 @@ internal unsafe partial class Module
     /// </summary>
     private static void MtsTextureList(CMtsTexturesPtrArray* list, am* faces)
     {
-        cwq(list, 0, -1);
+        SetMtsTextureArraySize(list, 0, -1);
         for (int f = 0; f < GetArraySize(faces); f++)
         {
             int texture = *(int*)((byte*)GetFaceItem(faces, f) + 4);
             int t = 0;
-            while (t < cvx(list) && *(int*)cvy(list, t) != texture)
+            while (t < GetMtsTextureCount(list) && *(int*)GetMtsTextureAt(list, t) != texture)
                 t++;
-            if (t == cvx(list))
+            if (t == GetMtsTextureCount(list))
             {
-                cwq(list, t + 1, -1);
-                *(int*)cvy(list, t) = texture;
-                *((int*)cvy(list, t) + 1) = f;
+                SetMtsTextureArraySize(list, t + 1, -1);
+                *(int*)GetMtsTextureAt(list, t) = texture;
+                *((int*)GetMtsTextureAt(list, t) + 1) = f;
             }
-            *((int*)cvy(list, t) + 2) += 1;
+            *((int*)GetMtsTextureAt(list, t) + 2) += 1;
         }
     }
 
@@ -162,10 +162,10 @@ internal unsafe partial class Module
     }
 
     /// <summary>
-    /// Completes the transform dgc stored at the current object (*(a + 804): x, z, y at +0, the angles
+    /// Completes the transform SetMtsTransform stored at the current object (*(a + 804): x, z, y at +0, the angles
     /// y, x, z in degrees at +12): its rotation matrix Ry * Rx * Rz, row by row, at +24..+56 and flag at +60.
     /// </summary>
-    public static void dgb(CZMts* a, int flag)
+    public static void UpdateTransformMatrix(CZMts* a, int flag)
     {
         float* c = (float*)*(int*)((byte*)a + 804);
         double sy = System.Math.Sin(c[3] * ud), cy = System.Math.Cos(c[3] * ud);

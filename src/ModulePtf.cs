@@ -34,9 +34,9 @@ internal unsafe partial class Module
     /// <summary>
     /// Reads the object at offset of root's buffer: its header (u32 type id, u32 version, u32 record length),
     /// a new object of the class the type names (record pointer +4, type +36, version +72) registered with
-    /// dhv, then its record parsed. Returns the bytes the object takes (12 + record length).
+    /// RegisterPtfObject, then its record parsed. Returns the bytes the object takes (12 + record length).
     /// </summary>
-    public static uint dhn(CN5Root* root, uint offset, int level, CN5Obj* pParent, gm* pObjArray)
+    public static uint ReadPtfObject(CN5Root* root, uint offset, int level, CN5Obj* pParent, gm* pObjArray)
     {
         if (offset > root->m_n_obj_size || root->m_n_obj_size - offset < 12)
             throw PtfCutShort();
@@ -54,7 +54,7 @@ internal unsafe partial class Module
         *(int*)((byte*)obj + 72) = *(int*)(header + 4);
         obj->m_n_obj_type = type;
         ConstructStrings((byte*)obj, name == "Sh" ? new[] { 44 } : name == "To" ? new[] { 44, 48 } : name == "Tx" ? new[] { 48 } : name == "Tk" ? new[] { 76 } : name == "Ts" ? new[] { 40, 104 } : new int[0]);
-        dhv(root, obj, pParent, pObjArray);
+        RegisterPtfObject(root, obj, pParent, pObjArray);
         if (ParsePtfObject(obj, name, header + 12, header + 12 + length) > length)
             throw PtfCutShort();
         return 12 + length;
@@ -65,21 +65,21 @@ internal unsafe partial class Module
     {
         switch (name)
         {
-            case "Tx": return dlz((CN5ObjTx*)obj);
-            case "To": return dnb((CN5ObjTo*)obj);
-            case "Sh": return dqg((CN5ObjSh*)obj);
-            case "Po": return dro((CN5ObjPo*)obj);
-            case "Gp": return dqa((CN5ObjGp*)obj);
-            case "Tf": return drc((CN5ObjTf*)obj);
-            case "Sl": return dsa((CN5ObjSl*)obj);
-            case "Bl": return dsg((CN5ObjBl*)obj);
+            case "Tx": return ParseTxObject((CN5ObjTx*)obj);
+            case "To": return ParseToObject((CN5ObjTo*)obj);
+            case "Sh": return ParseShObject((CN5ObjSh*)obj);
+            case "Po": return ParsePoObject((CN5ObjPo*)obj);
+            case "Gp": return ParseGpObject((CN5ObjGp*)obj);
+            case "Tf": return ParseTfObject((CN5ObjTf*)obj);
+            case "Sl": return ParseSlObject((CN5ObjSl*)obj);
+            case "Bl": return ParseBlObject((CN5ObjBl*)obj);
             case "Tk": return ParseTrack((CN5ObjTk*)obj, rec, end);
             case "Sg": return ParseSegment((CN5ObjSg*)obj, rec, end);
             case "Xs": return ParseCrossSection((CN5ObjXs*)obj, rec, end);
             case "Tl":
                 uint used = ReadPtfRecords(rec, end, (byte*)obj + 40, 72, 44, 48);
                 return used + ReadPtfRecords(rec + used, end, (byte*)obj + 60, 104, 80, 84, 88, 92, 96);
-            case "Gm": PtfNeed(rec, end, 4); return dkh(obj, rec, (gm*)((byte*)obj + 140));
+            case "Gm": PtfNeed(rec, end, 4); return ReadObjectChildList(obj, rec, (gm*)((byte*)obj + 140));
             case "Ts": return ReadPtfRecord(rec, end, (byte*)obj + 40, 72, 0, 64);
             default: return (uint)(end - rec);
         }
@@ -107,7 +107,7 @@ internal unsafe partial class Module
             int l = 0;
             while (l < n && p[4 + l] != 0)
                 l++;
-            cjm((ATL.af*)(rec + next), p + 4, l);
+            SetString((ATL.af*)(rec + next), p + 4, l);
             p += 4 + n;
             at = next + 4;
         }
@@ -120,9 +120,9 @@ internal unsafe partial class Module
         uint count = *(uint*)p;
         PtfNeed(p + 4, end, (long)count * size);
         if (size == 72)
-            edr(array, (int)count, -1);
+            SetTractionTexArraySize(array, (int)count, -1);
         else
-            edu(array, (int)count, -1);
+            SetWallTexArraySize(array, (int)count, -1);
         uint used = 4;
         for (int i = 0; i < count; i++)
             used += ReadPtfRecord(p + used, end, ArrayData(array) + i * size, size, strings);
@@ -154,7 +154,7 @@ internal unsafe partial class Module
         memmove((byte*)tk + 386, p + 33, 4);
         *(int*)((byte*)tk + 80) = PtfVersion;
         p += 37;
-        p += dkh((CN5Obj*)tk, p, null);
+        p += ReadObjectChildList((CN5Obj*)tk, p, null);
         return (uint)(p - rec);
     }
 
@@ -172,7 +172,7 @@ internal unsafe partial class Module
         p += ReadPtfArray(p, end, (byte*)sg + 120, 12);
         p += ReadPtfArray(p, end, (byte*)sg + 140, 16);
         PtfNeed(p, end, 12);
-        p += dki((CN5Obj*)sg, p, null);
+        p += ReadObjectChild((CN5Obj*)sg, p, null);
         return (uint)(p - rec);
     }
 
@@ -185,7 +185,7 @@ internal unsafe partial class Module
         PtfNeed(rec, end, 4);
         uint count = *(uint*)rec;
         PtfNeed(rec + 4, end, (long)count * 44);
-        eie((byte*)xs + 40, (int)count, -1);
+        SetTrackTractionArraySize((byte*)xs + 40, (int)count, -1);
         sbyte* p = rec + 4;
         for (int i = 0; i < count; i++)
         {
@@ -199,7 +199,7 @@ internal unsafe partial class Module
         return (uint)(p - rec);
     }
 
-    /// <summary>Loads a .PTF into a new CN5PtfDb (its CN5Root at 0): the object tree, the texture tables, dya.</summary>
+    /// <summary>Loads a .PTF into a new CN5PtfDb (its CN5Root at 0): the object tree, the texture tables, LaySectionsEndToEnd.</summary>
     public static CN5PtfDb* LoadPtf(string fileName)
     {
         byte[] bytes = File.ReadAllBytes(fileName);
@@ -211,14 +211,14 @@ internal unsafe partial class Module
         root->m_p_obj = (sbyte*)@new((uint)bytes.Length + 8);
         Marshal.Copy(bytes, 0, (IntPtr)root->m_p_obj, bytes.Length);
         root->m_n_obj_size = (uint)bytes.Length;
-        dhm(root);
+        ReadPtfObjectTree(root);
         CN5Obj* textures = FindPtfObject((CN5Ptf*)db, "Tl");
         if (textures != null)
         {
-            eho((ax*)((byte*)db + 548), (ax*)((byte*)textures + 40));
-            ehr((ay*)((byte*)db + 528), (ay*)((byte*)textures + 60));
+            CopyTractionTexArray((ax*)((byte*)db + 548), (ax*)((byte*)textures + 40));
+            CopyWallTexArray((ay*)((byte*)db + 528), (ay*)((byte*)textures + 60));
         }
-        dya((CN5Ptf*)db);
+        LaySectionsEndToEnd((CN5Ptf*)db);
         return db;
     }
 
@@ -241,9 +241,9 @@ internal unsafe partial class Module
     }
 
     /// <summary>The section Num: the Num-th Sg among the track's children, or null.</summary>
-    public static CN5ObjSg* dxy(CN5Ptf* ptf, int Num)
+    public static CN5ObjSg* PtfSectionAt(CN5Ptf* ptf, int Num)
     {
-        CN5ObjTk* track = dyk(ptf);
+        CN5ObjTk* track = GetPtfTrack(ptf);
         if (track == null)
             return null;
         for (int i = 0; i < track->m_Children.m_n_size; i++)
@@ -256,29 +256,29 @@ internal unsafe partial class Module
     }
 
     /// <summary>
-    /// Lays the sections end to end from the track's origin and start bearing (dlf), each starting (+346) where
+    /// Lays the sections end to end from the track's origin and start bearing (SetSectionShape), each starting (+346) where
     /// the one before ends; sets the length (+400), the name (+456), the origin (+488, +496, +504 = 0) and the
     /// start bearing (+512).
     /// </summary>
-    public static void dya(CN5Ptf* ptf)
+    public static void LaySectionsEndToEnd(CN5Ptf* ptf)
     {
-        byte* track = (byte*)dyk(ptf);
+        byte* track = (byte*)GetPtfTrack(ptf);
         if (track == null)
             return;
-        cjl((ATL.af*)((byte*)ptf + 456), (ATL.af*)(track + 76));
+        AssignSimpleString((ATL.af*)((byte*)ptf + 456), (ATL.af*)(track + 76));
         double x = *(double*)(track + 88), y = *(double*)(track + 96), bearing = *(double*)(track + 104), start = 0;
         *(double*)((byte*)ptf + 488) = x;
         *(double*)((byte*)ptf + 496) = y;
         *(double*)((byte*)ptf + 504) = 0;
         *(double*)((byte*)ptf + 512) = bearing;
         CN5ObjSg* sg;
-        for (int i = 0; (sg = dxy(ptf, i)) != null; i++)
+        for (int i = 0; (sg = PtfSectionAt(ptf, i)) != null; i++)
         {
             sg->m_d_start_pt_x = x;
             sg->m_d_start_pt_y = y;
             sg->m_d_start_bearing = bearing;
             *(double*)((byte*)sg + 346) = start;
-            dlf(sg, sg->m_n_arc_type, sg->m_d_user_length, sg->m_d_user_angle_change);
+            SetSectionShape(sg, sg->m_n_arc_type, sg->m_d_user_length, sg->m_d_user_angle_change);
             x = sg->m_d_end_x;
             y = sg->m_d_end_y;
             bearing = sg->m_d_end_bearing;
@@ -288,13 +288,13 @@ internal unsafe partial class Module
     }
 
     /// <summary>The object group whose list at +140 holds the track-side objects (Gm), or null.</summary>
-    public static CN5Obj* dyj(CN5Ptf* ptf)
+    public static CN5Obj* GetPtfObjectGroup(CN5Ptf* ptf)
     {
         return FindPtfObject(ptf, "Gm");
     }
 
     /// <summary>The track object (Tk), or null.</summary>
-    public static CN5ObjTk* dyk(CN5Ptf* ptf)
+    public static CN5ObjTk* GetPtfTrack(CN5Ptf* ptf)
     {
         return (CN5ObjTk*)FindPtfObject(ptf, "Tk");
     }
@@ -303,7 +303,7 @@ internal unsafe partial class Module
     private static CN5ObjSg* SegmentAt(CN5Ptf* ptf, double lng)
     {
         CN5ObjSg* found = null, sg;
-        for (int i = 0; (sg = dxy(ptf, i)) != null && (found == null || *(double*)((byte*)sg + 346) <= lng); i++)
+        for (int i = 0; (sg = PtfSectionAt(ptf, i)) != null && (found == null || *(double*)((byte*)sg + 346) <= lng); i++)
             found = sg;
         return found;
     }
@@ -320,9 +320,9 @@ internal unsafe partial class Module
 
     /// <summary>
     /// The point lng along the section and lat to the left of its centre line (on an arc, about the centre
-    /// dlf uses), with z blended linearly from startElev to endElev over the section's length.
+    /// SetSectionShape uses), with z blended linearly from startElev to endElev over the section's length.
     /// </summary>
-    public static void dss(CN5ObjSg* sg, float lng, float lat, float* x, float* y, float* z, byte mode, float startElev, float endElev)
+    public static void SectionPointAt(CN5ObjSg* sg, float lng, float lat, float* x, float* y, float* z, byte mode, float startElev, float endElev)
     {
         double bearing = sg->m_d_start_bearing, radius = sg->m_d_radius;
         if (radius != 0)
@@ -341,13 +341,13 @@ internal unsafe partial class Module
     }
 
     /// <summary>The world x, y, z of the track position lng (wrapped to the track) and lateral lat; z is 0.</summary>
-    public static void dzx(CN5Ptf* ptf, double lng, double lat, double* x, double* y, double* z)
+    public static void PtfPointAt(CN5Ptf* ptf, double lng, double lat, double* x, double* y, double* z)
     {
         lng = NormalizeLongitude(ptf, lng);
         CN5ObjSg* sg = SegmentAt(ptf, lng);
         float fx = 0, fy = 0, fz = 0;
         if (sg != null)
-            dss(sg, (float)(lng - *(double*)((byte*)sg + 346)), (float)lat, &fx, &fy, &fz, 0, 0, 0);
+            SectionPointAt(sg, (float)(lng - *(double*)((byte*)sg + 346)), (float)lat, &fx, &fy, &fz, 0, 0, 0);
         *x = fx;
         *y = fy;
         *z = fz;
@@ -366,23 +366,23 @@ internal unsafe partial class Module
     }
 
     /// <summary>
-    /// Fills the document from a loaded PTF: TrackSummary (efs), a Section row per section (eft) with its
-    /// Traction, TractionTexCoord, Contour, PtfBumpRef (egr) and PtfBumpScale (egs) rows, and the texture
-    /// tables (egg, egh). Returns the number of sections.
+    /// Fills the document from a loaded PTF: TrackSummary (SetupPtfSummary), a Section row per section (SetupPtfSection) with its
+    /// Traction, TractionTexCoord, Contour, PtfBumpRef (GetPtfBumpRefs) and PtfBumpScale (GetPtfBumpScales) rows, and the texture
+    /// tables (GetPtfTractionTexs, GetPtfWallTexs). Returns the number of sections.
     /// </summary>
     private static int FillPtfDocument(TrkMaker.TrkDsc doc, CN5PtfDb* db)
     {
         byte* s = (byte*)@new(104);
         ConstructStrings(s, 0);
-        efs(db, (_track_summary*)s);
+        SetupPtfSummary(db, (_track_summary*)s);
         doc.TrackSummary.AddTrackSummaryRow(ToManaged((ATL.n*)s), null, *(double*)(s + 8), *(double*)(s + 16), *(double*)(s + 24), *(double*)(s + 32), *(double*)(s + 40),
             *(double*)(s + 48), *(double*)(s + 56), *(int*)(s + 72) != 0, *(double*)(s + 64), (float)*(double*)(s + 80), (float)*(double*)(s + 88), (float)*(double*)(s + 96));
         byte* sec = (byte*)@new(48), refs = (byte*)@new(20), scales = (byte*)@new(20), tractionTexs = (byte*)@new(20), wallTexs = (byte*)@new(20);
         int num = 0;
         CN5ObjSg* sg;
-        for (; (sg = dxy((CN5Ptf*)db, num)) != null; num++)
+        for (; (sg = PtfSectionAt((CN5Ptf*)db, num)) != null; num++)
         {
-            eft(db, num, (_track_section*)sec);
+            SetupPtfSection(db, num, (_track_section*)sec);
             TrkMaker.TrkDsc.SectionRow section = doc.Section.AddSectionRow((ushort)num, (sbyte)*(int*)sec, *(double*)(sec + 8), *(double*)(sec + 16), *(double*)(sec + 24), *(double*)(sec + 32), *(double*)(sec + 40), 0);
             CN5Obj* xs = sg->m_Children.m_n_size > 0 ? PtfObjectAt(&sg->m_Children, 0) : null;
             for (int i = 0; xs != null && i < *ArraySize((byte*)xs + 40); i++)
@@ -401,21 +401,21 @@ internal unsafe partial class Module
                 double* c = (double*)(ArrayData((byte*)xs + 60) + i * 48);
                 doc.Contour.AddContourRow(c[0], c[1], c[2], c[3], c[4], c[5], section);
             }
-            egr(db, num, (ba*)refs);
+            GetPtfBumpRefs(db, num, (ba*)refs);
             for (int i = 0; i < *ArraySize(refs); i++)
             {
                 byte* b = ArrayData(refs) + i * 12;
                 doc.PtfBumpRef.AddPtfBumpRefRow(*(uint*)b, *(float*)(b + 4), *(float*)(b + 8), section);
             }
-            egs(db, num, (bb*)scales);
+            GetPtfBumpScales(db, num, (bb*)scales);
             for (int i = 0; i < *ArraySize(scales); i++)
             {
                 byte* b = ArrayData(scales) + i * 16;
                 doc.PtfBumpScale.AddPtfBumpScaleRow(*(uint*)b, *(float*)(b + 4), *(float*)(b + 8), *(float*)(b + 12), section);
             }
         }
-        egg(db, (CTrackTractionTexArray*)tractionTexs);
-        egh(db, (CTrackWallTexArray*)wallTexs);
+        GetPtfTractionTexs(db, (CTrackTractionTexArray*)tractionTexs);
+        GetPtfWallTexs(db, (CTrackWallTexArray*)wallTexs);
         FillTextureTables(doc, (ax*)tractionTexs, (ay*)wallTexs);
         return num;
     }

@@ -8,15 +8,15 @@ using System.Runtime.InteropServices;
 internal unsafe partial class Module
 {
     /// <summary>Appends len bytes at ptr to root's output buffer; returns their offset.</summary>
-    public static uint dhr(CN5Root* root, void* ptr, uint len)
+    public static uint AppendPtfBytes(CN5Root* root, void* ptr, uint len)
     {
-        uint offset = dhs(root, len);
+        uint offset = ReservePtfBytes(root, len);
         memmove(root->m_p_obj + offset, ptr, len);
         return offset;
     }
 
     /// <summary>Reserves len zeroed bytes at the end of root's output buffer, growing it; returns their offset.</summary>
-    public static uint dhs(CN5Root* root, uint len)
+    public static uint ReservePtfBytes(CN5Root* root, uint len)
     {
         uint offset = root->m_n_obj_size;
         if (len > root->m_n_obj_capacity - offset)
@@ -35,7 +35,7 @@ internal unsafe partial class Module
     /// <summary>Appends a plain value to root's output buffer.</summary>
     private static void PtfPut<T>(CN5Root* root, T value) where T : unmanaged
     {
-        dhr(root, &value, (uint)sizeof(T));
+        AppendPtfBytes(root, &value, (uint)sizeof(T));
     }
 
     /// <summary>Appends a string as [u32 n][n bytes, NUL included]; an empty one is n = 0.</summary>
@@ -44,7 +44,7 @@ internal unsafe partial class Module
         uint n = string.IsNullOrEmpty(text) ? 0 : (uint)text.Length + 1;
         PtfPut(root, n);
         sbyte* ansi = ToAnsi(text);
-        dhr(root, ansi, n);
+        AppendPtfBytes(root, ansi, n);
         free(ansi);
     }
 
@@ -54,17 +54,17 @@ internal unsafe partial class Module
         int at = 0;
         foreach (int next in strings)
         {
-            dhr(root, rec + at, (uint)(next - at));
+            AppendPtfBytes(root, rec + at, (uint)(next - at));
             PtfPutString(root, ToManaged((ATL.n*)(rec + next)));
             at = next + 4;
         }
-        dhr(root, rec + at, (uint)(size - at));
+        AppendPtfBytes(root, rec + at, (uint)(size - at));
     }
 
     /// <summary>Starts an object: its header (type id, version, length 0 for now); returns its offset.</summary>
     private static uint BeginPtfObject(CN5Root* root, string name)
     {
-        uint at = dhs(root, 12);
+        uint at = ReservePtfBytes(root, 12);
         *(int*)(root->m_p_obj + at) = PtfTypeId(name);
         *(int*)(root->m_p_obj + at + 4) = PtfVersion;
         return at;
@@ -80,10 +80,10 @@ internal unsafe partial class Module
     private static void CopyPtfObject(CN5Root* root, CN5Obj* obj)
     {
         sbyte* rec = (sbyte*)*(int*)((byte*)obj + 4);
-        dhr(root, rec - 12, 12 + *(uint*)(rec - 4));
+        AppendPtfBytes(root, rec - 12, 12 + *(uint*)(rec - 4));
     }
 
-    /// <summary>Appends a child list header: the count and, when there are children, the 4 bytes dho skips.</summary>
+    /// <summary>Appends a child list header: the count and, when there are children, the 4 bytes ReadPtfChildList skips.</summary>
     private static void PtfPutCount(CN5Root* root, int count)
     {
         PtfPut(root, count);
@@ -117,8 +117,8 @@ internal unsafe partial class Module
     private static string WritePtfFile(TrkMaker.TrkDsc doc, string fileName, CN5PtfDb* old)
     {
         DataRow[] sections = doc.Section.Select();
-        CN5Obj* oldTrack = old == null ? null : (CN5Obj*)dyk((CN5Ptf*)old);
-        if (sections.Length == 0 && (old == null || dxy((CN5Ptf*)old, 0) == null))
+        CN5Obj* oldTrack = old == null ? null : (CN5Obj*)GetPtfTrack((CN5Ptf*)old);
+        if (sections.Length == 0 && (old == null || PtfSectionAt((CN5Ptf*)old, 0) == null))
             return "The document has no sections; no PTF written.";
         CN5Root* root = (CN5Root*)@new(64);
         uint track = BeginPtfObject(root, "Tk");
@@ -137,12 +137,12 @@ internal unsafe partial class Module
         {
             PtfPutString(root, oldTrack == null ? null : ToManaged((ATL.n*)((byte*)oldTrack + 76)));
             if (oldTrack == null)
-                dhs(root, 37);
+                ReservePtfBytes(root, 37);
             else
             {
-                dhr(root, (byte*)oldTrack + 88, 24);
-                dhr(root, (byte*)oldTrack + 361, 9);
-                dhr(root, (byte*)oldTrack + 386, 4);
+                AppendPtfBytes(root, (byte*)oldTrack + 88, 24);
+                AppendPtfBytes(root, (byte*)oldTrack + 361, 9);
+                AppendPtfBytes(root, (byte*)oldTrack + 386, 4);
             }
         }
         int kept = 0, oldSections = 0;
@@ -158,7 +158,7 @@ internal unsafe partial class Module
         foreach (TrkMaker.TrkDsc.SectionRow section in sections)
             WritePtfSegment(root, section);
         for (int i = 0; sections.Length == 0 && i < oldSections; i++)
-            CopyPtfObject(root, (CN5Obj*)dxy((CN5Ptf*)old, i));
+            CopyPtfObject(root, (CN5Obj*)PtfSectionAt((CN5Ptf*)old, i));
         CN5Obj* oldTextures = old == null ? null : FindPtfObject((CN5Ptf*)old, "Tl");
         if (oldTextures != null && doc.TractionTex.Select().Length + doc.WallTex.Select().Length == 0)
             CopyPtfObject(root, oldTextures);
@@ -226,7 +226,7 @@ internal unsafe partial class Module
             foreach (DataRow coord in traction.GetTractionTexCoordRows())
             {
                 PtfPut(root, PtfColumn<sbyte>(coord, "Surface"));
-                dhs(root, 3);
+                ReservePtfBytes(root, 3);
                 PtfPut(root, PtfColumn<float>(coord, "UCoord"));
                 PtfPut(root, PtfColumn<float>(coord, "VCoord"));
             }
@@ -249,7 +249,7 @@ internal unsafe partial class Module
     {
         ha* tsos = (ha*)@new(20);
         ReadTsoRows(doc, tsos);
-        CN5Obj* oldGroup = old == null ? null : dyj((CN5Ptf*)old);
+        CN5Obj* oldGroup = old == null ? null : GetPtfObjectGroup((CN5Ptf*)old);
         if (oldGroup != null && tsos->m_n_size > 0)
             ClearObjects((CN5Ptf*)old);
         gm* kept = oldGroup == null ? null : (gm*)((byte*)oldGroup + 140);
@@ -268,7 +268,7 @@ internal unsafe partial class Module
         return keptCount + tsos->m_n_size;
     }
 
-    /// <summary>Appends a _vars_track_tso per TSO row to tsos (ehz): Name @0, WorldXYZ @4, X, Y, Z @8..24, WorldAngle @32, A, B, C @40..56, Comment @64.</summary>
+    /// <summary>Appends a _vars_track_tso per TSO row to tsos (AddTso): Name @0, WorldXYZ @4, X, Y, Z @8..24, WorldAngle @32, A, B, C @40..56, Comment @64.</summary>
     private static void ReadTsoRows(TrkMaker.TrkDsc doc, ha* tsos)
     {
         byte* tso = (byte*)@new(72);
@@ -285,9 +285,9 @@ internal unsafe partial class Module
             *(double*)(tso + 48) = PtfColumn<float>(row, "B");
             *(double*)(tso + 56) = PtfColumn<float>(row, "C");
             FromManaged((ATL.n*)(tso + 64), PtfColumn<string>(row, "Comment"));
-            ehz(tsos, (_vars_track_tso*)tso);
+            AddTso(tsos, (_vars_track_tso*)tso);
         }
-        ego((_vars_track_tso*)tso);
+        DestructTso((_vars_track_tso*)tso);
         free(tso);
     }
 
@@ -299,7 +299,7 @@ internal unsafe partial class Module
     public static string TsoFromPtf(TrkMaker.TrkDsc doc, string fileName)
     {
         CN5PtfDb* db = LoadPtf(fileName);
-        CN5Obj* group = dyj((CN5Ptf*)db);
+        CN5Obj* group = GetPtfObjectGroup((CN5Ptf*)db);
         bool asXyz = ReadRegistrySetting(TrkMaker.TrkMakerOptions.TsoXYZSetting, 0) != 0;
         ha* tsos = (ha*)@new(20);
         CGlInsertArray* inserts = (CGlInsertArray*)@new(20);
@@ -313,13 +313,13 @@ internal unsafe partial class Module
             byte* tso = (byte*)obj + 40;
             if (!asXyz)
             {
-                cjl((ATL.af*)insert, (ATL.af*)tso);
+                AssignSimpleString((ATL.af*)insert, (ATL.af*)tso);
                 *(float*)(insert + 40) = (float)*(double*)(tso + 24);
                 *(float*)(insert + 48) = (float)*(double*)(tso + 48);
                 *(float*)(insert + 52) = (float)*(double*)(tso + 56);
                 SetPlacement((CN5Ptf*)db, *(double*)(tso + 8), *(double*)(tso + 16), *(double*)(tso + 40) * ud);
                 AddInsert((CN5Ptf*)db, (CGlInsert*)insert, inserts, 1);
-                byte* placed = (byte*)cst(inserts, inserts->m_n_size - 1);
+                byte* placed = (byte*)GetInsertAt(inserts, inserts->m_n_size - 1);
                 *(double*)(tso + 8) = *(float*)(placed + 32);
                 *(double*)(tso + 16) = *(float*)(placed + 36);
                 *(double*)(tso + 24) = *(float*)(placed + 40);
@@ -327,7 +327,7 @@ internal unsafe partial class Module
             }
             *(int*)(tso + 4) = 1;
             *(int*)(tso + 32) = 1;
-            ehz(tsos, (_vars_track_tso*)tso);
+            AddTso(tsos, (_vars_track_tso*)tso);
         }
         for (int i = 0; i < tsos->m_n_size; i++)
         {

@@ -1,7 +1,7 @@
 internal partial class Module
 {
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe CGlObjTag* cch(CGlObjTag* a, CGlObjTag* b)
+    public static unsafe CGlObjTag* CopyConstructObjTag(CGlObjTag* a, CGlObjTag* b)
     {
         *(sbyte*)(a) = *(sbyte*)(b);
         *(float*)((nint)(a) + 4) = *(float*)((nint)(b) + 4);
@@ -25,13 +25,13 @@ internal partial class Module
         *(sbyte*)((nint)(a) + 42) = *(sbyte*)((nint)(b) + 42);
         ATL.CStringData* stringData;
         CGlObjTag* nameField = ((CGlObjTag*)((nint)(a) + 44));
-        stringData = cjo((*(int*)((nint)(b) + 44) - 16));
+        stringData = CloneStringData((*(int*)((nint)(b) + 44) - 16));
         *(int*)(nameField) = ((int)((nint)(stringData) + 16));
         return (a);
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe CGlObjTag* etl(CGlObjTag* a, CGlObjTag* b)
+    public static unsafe CGlObjTag* AssignObjTag(CGlObjTag* a, CGlObjTag* b)
     {
         *(sbyte*)(a) = *(sbyte*)(b);
         *(float*)((nint)(a) + 4) = *(float*)((nint)(b) + 4);
@@ -53,21 +53,21 @@ internal partial class Module
         *(short*)((nint)(a) + 38) = *(short*)((nint)(b) + 38);
         *(short*)((nint)(a) + 40) = *(short*)((nint)(b) + 40);
         *(sbyte*)((nint)(a) + 42) = *(sbyte*)((nint)(b) + 42);
-        cjl(((ATL.af*)((nint)(a) + 44)), ((ATL.af*)((nint)(b) + 44)));
+        AssignSimpleString(((ATL.af*)((nint)(a) + 44)), ((ATL.af*)((nint)(b) + 44)));
         return (a);
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe CTrkMaker* etm(CTrkMaker* a)
+    public static unsafe CTrkMaker* ConstructTrkMaker(CTrkMaker* a)
     {
         return (a);
         
     }
-    public static unsafe void etn(CTrkMaker* a)
+    public static unsafe void DestructTrkMaker(CTrkMaker* a)
     {
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe _vars_track_detail* efy(_vars_track_detail* a, _vars_track_detail* b)
+    public static unsafe _vars_track_detail* CopyConstructTrackDetail(_vars_track_detail* a, _vars_track_detail* b)
     {
         *(double*)(a) = *(double*)(b);
         *(double*)((nint)(a) + 8) = *(double*)((nint)(b) + 8);
@@ -78,19 +78,19 @@ internal partial class Module
         *(double*)((nint)(a) + 48) = *(double*)((nint)(b) + 48);
         ATL.CStringData* stringData;
         _vars_track_detail* nameField = ((_vars_track_detail*)((nint)(a) + 56));
-        stringData = cjo((*(int*)((nint)(b) + 56) - 16));
+        stringData = CloneStringData((*(int*)((nint)(b) + 56) - 16));
         *(int*)(nameField) = ((int)((nint)(stringData) + 16));
         return (a);
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe ATL.n* cih(ATL.n* a, sbyte* pch, int nLength)
+    public static unsafe ATL.n* ConstructStringFromChars(ATL.n* a, sbyte* pch, int nLength)
     {
-        cii(((ATL.af*)(a)), pch, nLength, AfxGetStringManager());
+        ConstructSimpleStringFromChars(((ATL.af*)(a)), pch, nLength, AfxGetStringManager());
         return (a);
         
     }
-    public static unsafe _track_traction* euz(aw* a, int nIndex)
+    public static unsafe _track_traction* TrackTractionElementAt(aw* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -101,22 +101,22 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void evb(aw* a, CArchive* __unnamed000)
+    public static unsafe void SerializeTrackTractionArray(aw* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
         {
-            fae(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = fad(__unnamed000);
-            eie(a, ((int)(nNewSize)), (-1));
+            nNewSize = ReadArchiveCount(__unnamed000);
+            SetTrackTractionArraySize(a, ((int)(nNewSize)), (-1));
         }
-        ewk(__unnamed000, ((_track_traction*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeTrackTractionElements(__unnamed000, ((_track_traction*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe _vars_track_material* evc(az* a, int nIndex)
+    public static unsafe _vars_track_material* GetTrackMaterialAt(az* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -127,15 +127,15 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe int evd(bf* a, _traction_tex_coord newElement)
+    public static unsafe int AddTractionTexCoord(bf* a, _traction_tex_coord newElement)
     {
         int num;
         num = *(int*)((nint)(a) + 8);
-        ewl(a, num, newElement);
+        SetTractionTexCoordAtGrow(a, num, newElement);
         return num;
         
     }
-    public static unsafe int eve(bt* a, VARS_TRACK_VERTICALOBJ* newElement)
+    public static unsafe int AddVerticalObj(bt* a, VARS_TRACK_VERTICALOBJ* newElement)
     {
         int num;
         num = *(int*)((nint)(a) + 8);
@@ -143,18 +143,18 @@ internal partial class Module
         {
             AfxThrowInvalidArgException();
         }
-        eeh(a, (num + 1), (-1));
-        exa(((VARS_TRACK_VERTICALOBJ*)(((num * 32) + *(int*)((nint)(a) + 4)))),
+        SetVerticalObjArraySize(a, (num + 1), (-1));
+        AssignVerticalObj(((VARS_TRACK_VERTICALOBJ*)(((num * 32) + *(int*)((nint)(a) + 4)))),
                         newElement);
         return num;
         
     }
-    public static unsafe int evf(bu* a)
+    public static unsafe int GetInfieldObjCount(bu* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe int evg(bu* a, VARS_TRACK_INFIELDOBJ* newElement)
+    public static unsafe int AddInfieldObj(bu* a, VARS_TRACK_INFIELDOBJ* newElement)
     {
         int num;
         num = *(int*)((nint)(a) + 8);
@@ -162,13 +162,13 @@ internal partial class Module
         {
             AfxThrowInvalidArgException();
         }
-        eej(a, (num + 1), (-1));
-        exb(((VARS_TRACK_INFIELDOBJ*)(((num * 40) + *(int*)((nint)(a) + 4)))),
+        SetInfieldObjArraySize(a, (num + 1), (-1));
+        AssignInfieldObj(((VARS_TRACK_INFIELDOBJ*)(((num * 40) + *(int*)((nint)(a) + 4)))),
                         newElement);
         return num;
         
     }
-    public static unsafe VARS_TRACK_INFIELDOBJ* evh(bu* a, int nIndex)
+    public static unsafe VARS_TRACK_INFIELDOBJ* GetInfieldObjAt(bu* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -179,12 +179,12 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe int evi(bv* a)
+    public static unsafe int GetOutfieldObjCount(bv* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe int evj(bv* a, VARS_TRACK_OUTFIELDOBJ* newElement)
+    public static unsafe int AddOutfieldObj(bv* a, VARS_TRACK_OUTFIELDOBJ* newElement)
     {
         int num;
         num = *(int*)((nint)(a) + 8);
@@ -192,13 +192,13 @@ internal partial class Module
         {
             AfxThrowInvalidArgException();
         }
-        eel(a, (num + 1), (-1));
-        exc(((VARS_TRACK_OUTFIELDOBJ*)(((num * 44) + *(int*)((nint)(a) + 4)))),
+        SetOutfieldObjArraySize(a, (num + 1), (-1));
+        AssignOutfieldObj(((VARS_TRACK_OUTFIELDOBJ*)(((num * 44) + *(int*)((nint)(a) + 4)))),
                         newElement);
         return num;
         
     }
-    public static unsafe VARS_TRACK_OUTFIELDOBJ* evk(bv* a, int nIndex)
+    public static unsafe VARS_TRACK_OUTFIELDOBJ* GetOutfieldObjAt(bv* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -209,27 +209,27 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void evn(ez* a, CArchive* __unnamed000)
+    public static unsafe void SerializeGmtWriteMaterialArray(ez* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
         {
-            fae(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = fad(__unnamed000);
-            cxz(a, ((int)(nNewSize)), (-1));
+            nNewSize = ReadArchiveCount(__unnamed000);
+            SetGmtWriteMaterialArraySize(a, ((int)(nNewSize)), (-1));
         }
-        ewr(__unnamed000, ((gmtr_write_material*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeGmtWriteMaterialElements(__unnamed000, ((gmtr_write_material*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe int evp(iu* a)
+    public static unsafe int GetObjTagCount(iu* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe int evq(iu* a, CGlObjTag* newElement)
+    public static unsafe int AddObjTag(iu* a, CGlObjTag* newElement)
     {
         int num;
         num = *(int*)((nint)(a) + 8);
@@ -237,12 +237,12 @@ internal partial class Module
         {
             AfxThrowInvalidArgException();
         }
-        ews(a, (num + 1), (-1));
-        etl(((CGlObjTag*)(((num * 48) + *(int*)((nint)(a) + 4)))), newElement);
+        SetObjTagArraySize(a, (num + 1), (-1));
+        AssignObjTag(((CGlObjTag*)(((num * 48) + *(int*)((nint)(a) + 4)))), newElement);
         return num;
         
     }
-    public static unsafe CGlObjTag* evr(iu* a, int nIndex)
+    public static unsafe CGlObjTag* GetObjTagAt(iu* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -253,27 +253,27 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void evt(iu* a, CArchive* __unnamed000)
+    public static unsafe void SerializeObjTagArray(iu* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
         {
-            fae(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = fad(__unnamed000);
-            ews(a, ((int)(nNewSize)), (-1));
+            nNewSize = ReadArchiveCount(__unnamed000);
+            SetObjTagArraySize(a, ((int)(nNewSize)), (-1));
         }
-        ewv(__unnamed000, ((CGlObjTag*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeObjTagElements(__unnamed000, ((CGlObjTag*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe int evv(gz* a)
+    public static unsafe int GetTrackDetailCount(gz* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe _vars_track_detail* evw(gz* a, int nIndex)
+    public static unsafe _vars_track_detail* GetTrackDetailAt(gz* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -284,27 +284,27 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void evy(gz* a, CArchive* __unnamed000)
+    public static unsafe void SerializeTrackDetailArray(gz* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
         {
-            fae(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = fad(__unnamed000);
-            ein(a, ((int)(nNewSize)), (-1));
+            nNewSize = ReadArchiveCount(__unnamed000);
+            SetTrackDetailArraySize(a, ((int)(nNewSize)), (-1));
         }
-        ewx(__unnamed000, ((_vars_track_detail*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeTrackDetailElements(__unnamed000, ((_vars_track_detail*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe int ewa(ha* a)
+    public static unsafe int GetTsoCount(ha* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe _vars_track_tso* ewb(ha* a, int nIndex)
+    public static unsafe _vars_track_tso* GetTsoAt(ha* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -315,24 +315,24 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void ewd(ha* a, CArchive* __unnamed000)
+    public static unsafe void SerializeTsoArray(ha* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
         {
-            fae(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = fad(__unnamed000);
-            eip(a, ((int)(nNewSize)), (-1));
+            nNewSize = ReadArchiveCount(__unnamed000);
+            SetTsoArraySize(a, ((int)(nNewSize)), (-1));
         }
-        ewz(__unnamed000, ((_vars_track_tso*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeTsoElements(__unnamed000, ((_vars_track_tso*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe void* ewh(CGlObjTag* a, uint b)
+    public static unsafe void* DeleteObjTag(CGlObjTag* a, uint b)
     {
-        cdi(a);
+        DestructObjTag(a);
         if (((b & 1U)
                     != 0U))
         {
@@ -341,7 +341,7 @@ internal partial class Module
         return ((void*)(a));
         
     }
-    public static unsafe void ewk(CArchive* ar, _track_traction* pElements, int nCount)
+    public static unsafe void SerializeTrackTractionElements(CArchive* ar, _track_traction* pElements, int nCount)
     {
         if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
@@ -364,7 +364,7 @@ internal partial class Module
                         chunk = 19173961U;
                     }
                     uint byteCount = (chunk * 112);
-                    fah(ar, ((void*)(current)), byteCount);
+                    WriteArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((_track_traction*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -391,7 +391,7 @@ internal partial class Module
                         chunk = 19173961U;
                     }
                     uint byteCount = (chunk * 112);
-                    fag(ar, ((void*)(current)), byteCount);
+                    ReadArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((_track_traction*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -399,7 +399,7 @@ internal partial class Module
             }
         }
     }
-    public static unsafe void ewm(bt* a, int nIndex, VARS_TRACK_VERTICALOBJ* newElement)
+    public static unsafe void SetVerticalObjAtGrow(bt* a, int nIndex, VARS_TRACK_VERTICALOBJ* newElement)
     {
         if ((nIndex < 0))
         {
@@ -407,12 +407,12 @@ internal partial class Module
         }
         if ((nIndex >= *(int*)((nint)(a) + 8)))
         {
-            eeh(a, (nIndex + 1), (-1));
+            SetVerticalObjArraySize(a, (nIndex + 1), (-1));
         }
-        exa(((VARS_TRACK_VERTICALOBJ*)(((nIndex * 32) + *(int*)((nint)(a) + 4)))),
+        AssignVerticalObj(((VARS_TRACK_VERTICALOBJ*)(((nIndex * 32) + *(int*)((nint)(a) + 4)))),
                         newElement);
     }
-    public static unsafe VARS_TRACK_INFIELDOBJ* ewn(bu* a, int nIndex)
+    public static unsafe VARS_TRACK_INFIELDOBJ* InfieldObjElementAt(bu* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -423,7 +423,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void ewo(bu* a, int nIndex, VARS_TRACK_INFIELDOBJ* newElement)
+    public static unsafe void SetInfieldObjAtGrow(bu* a, int nIndex, VARS_TRACK_INFIELDOBJ* newElement)
     {
         if ((nIndex < 0))
         {
@@ -431,12 +431,12 @@ internal partial class Module
         }
         if ((nIndex >= *(int*)((nint)(a) + 8)))
         {
-            eej(a, (nIndex + 1), (-1));
+            SetInfieldObjArraySize(a, (nIndex + 1), (-1));
         }
-        exb(((VARS_TRACK_INFIELDOBJ*)(((nIndex * 40) + *(int*)((nint)(a) + 4)))),
+        AssignInfieldObj(((VARS_TRACK_INFIELDOBJ*)(((nIndex * 40) + *(int*)((nint)(a) + 4)))),
                         newElement);
     }
-    public static unsafe VARS_TRACK_OUTFIELDOBJ* ewp(bv* a, int nIndex)
+    public static unsafe VARS_TRACK_OUTFIELDOBJ* OutfieldObjElementAt(bv* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -447,7 +447,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void ewq(bv* a, int nIndex, VARS_TRACK_OUTFIELDOBJ* newElement)
+    public static unsafe void SetOutfieldObjAtGrow(bv* a, int nIndex, VARS_TRACK_OUTFIELDOBJ* newElement)
     {
         if ((nIndex < 0))
         {
@@ -455,12 +455,12 @@ internal partial class Module
         }
         if ((nIndex >= *(int*)((nint)(a) + 8)))
         {
-            eel(a, (nIndex + 1), (-1));
+            SetOutfieldObjArraySize(a, (nIndex + 1), (-1));
         }
-        exc(((VARS_TRACK_OUTFIELDOBJ*)(((nIndex * 44) + *(int*)((nint)(a) + 4)))),
+        AssignOutfieldObj(((VARS_TRACK_OUTFIELDOBJ*)(((nIndex * 44) + *(int*)((nint)(a) + 4)))),
                         newElement);
     }
-    public static unsafe void ewr(CArchive* ar, gmtr_write_material* pElements, int nCount)
+    public static unsafe void SerializeGmtWriteMaterialElements(CArchive* ar, gmtr_write_material* pElements, int nCount)
     {
         if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
@@ -483,7 +483,7 @@ internal partial class Module
                         chunk = 1565221U;
                     }
                     uint byteCount = (chunk * 1372);
-                    fah(ar, ((void*)(current)), byteCount);
+                    WriteArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((gmtr_write_material*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -510,7 +510,7 @@ internal partial class Module
                         chunk = 1565221U;
                     }
                     uint byteCount = (chunk * 1372);
-                    fag(ar, ((void*)(current)), byteCount);
+                    ReadArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((gmtr_write_material*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -518,7 +518,7 @@ internal partial class Module
             }
         }
     }
-    public static unsafe CGlObjTag* ewt(iu* a, int nIndex)
+    public static unsafe CGlObjTag* ObjTagElementAt(iu* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -529,7 +529,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void ewu(iu* a, int nIndex, CGlObjTag* newElement)
+    public static unsafe void SetObjTagAtGrow(iu* a, int nIndex, CGlObjTag* newElement)
     {
         if ((nIndex < 0))
         {
@@ -537,11 +537,11 @@ internal partial class Module
         }
         if ((nIndex >= *(int*)((nint)(a) + 8)))
         {
-            ews(a, (nIndex + 1), (-1));
+            SetObjTagArraySize(a, (nIndex + 1), (-1));
         }
-        etl(((CGlObjTag*)(((nIndex * 48) + *(int*)((nint)(a) + 4)))), newElement);
+        AssignObjTag(((CGlObjTag*)(((nIndex * 48) + *(int*)((nint)(a) + 4)))), newElement);
     }
-    public static unsafe void ewv(CArchive* ar, CGlObjTag* pElements, int nCount)
+    public static unsafe void SerializeObjTagElements(CArchive* ar, CGlObjTag* pElements, int nCount)
     {
         if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
@@ -564,7 +564,7 @@ internal partial class Module
                         chunk = 44739242U;
                     }
                     uint byteCount = (chunk * 48);
-                    fah(ar, ((void*)(current)), byteCount);
+                    WriteArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((CGlObjTag*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -591,7 +591,7 @@ internal partial class Module
                         chunk = 44739242U;
                     }
                     uint byteCount = (chunk * 48);
-                    fag(ar, ((void*)(current)), byteCount);
+                    ReadArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((CGlObjTag*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -599,7 +599,7 @@ internal partial class Module
             }
         }
     }
-    public static unsafe _vars_track_detail* eww(gz* a, int nIndex)
+    public static unsafe _vars_track_detail* TrackDetailElementAt(gz* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -610,7 +610,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void ewx(CArchive* ar, _vars_track_detail* pElements, int nCount)
+    public static unsafe void SerializeTrackDetailElements(CArchive* ar, _vars_track_detail* pElements, int nCount)
     {
         if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
@@ -633,7 +633,7 @@ internal partial class Module
                         chunk = 33554431U;
                     }
                     uint byteCount = (chunk * 64);
-                    fah(ar, ((void*)(current)), byteCount);
+                    WriteArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((_vars_track_detail*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -660,7 +660,7 @@ internal partial class Module
                         chunk = 33554431U;
                     }
                     uint byteCount = (chunk * 64);
-                    fag(ar, ((void*)(current)), byteCount);
+                    ReadArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((_vars_track_detail*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -668,7 +668,7 @@ internal partial class Module
             }
         }
     }
-    public static unsafe _vars_track_tso* ewy(ha* a, int nIndex)
+    public static unsafe _vars_track_tso* TsoElementAt(ha* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -679,7 +679,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void ewz(CArchive* ar, _vars_track_tso* pElements, int nCount)
+    public static unsafe void SerializeTsoElements(CArchive* ar, _vars_track_tso* pElements, int nCount)
     {
         if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
@@ -702,7 +702,7 @@ internal partial class Module
                         chunk = 29826161U;
                     }
                     uint byteCount = (chunk * 72);
-                    fah(ar, ((void*)(current)), byteCount);
+                    WriteArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((_vars_track_tso*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -729,7 +729,7 @@ internal partial class Module
                         chunk = 29826161U;
                     }
                     uint byteCount = (chunk * 72);
-                    fag(ar, ((void*)(current)), byteCount);
+                    ReadArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((_vars_track_tso*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -738,23 +738,23 @@ internal partial class Module
         }
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe VARS_TRACK_VERTICALOBJ* exa(VARS_TRACK_VERTICALOBJ* a, VARS_TRACK_VERTICALOBJ* b)
+    public static unsafe VARS_TRACK_VERTICALOBJ* AssignVerticalObj(VARS_TRACK_VERTICALOBJ* a, VARS_TRACK_VERTICALOBJ* b)
     {
-        cjl(((ATL.af*)(a)), ((ATL.af*)(b)));
+        AssignSimpleString(((ATL.af*)(a)), ((ATL.af*)(b)));
         *(float*)((nint)(a) + 4) = *(float*)((nint)(b) + 4);
         *(float*)((nint)(a) + 8) = *(float*)((nint)(b) + 8);
         *(float*)((nint)(a) + 12) = *(float*)((nint)(b) + 12);
         *(float*)((nint)(a) + 16) = *(float*)((nint)(b) + 16);
         *(float*)((nint)(a) + 20) = *(float*)((nint)(b) + 20);
         *(float*)((nint)(a) + 24) = *(float*)((nint)(b) + 24);
-        cjl(((ATL.af*)((nint)(a) + 28)), ((ATL.af*)((nint)(b) + 28)));
+        AssignSimpleString(((ATL.af*)((nint)(a) + 28)), ((ATL.af*)((nint)(b) + 28)));
         return (a);
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe VARS_TRACK_INFIELDOBJ* exb(VARS_TRACK_INFIELDOBJ* a, VARS_TRACK_INFIELDOBJ* b)
+    public static unsafe VARS_TRACK_INFIELDOBJ* AssignInfieldObj(VARS_TRACK_INFIELDOBJ* a, VARS_TRACK_INFIELDOBJ* b)
     {
-        cjl(((ATL.af*)(a)), ((ATL.af*)(b)));
+        AssignSimpleString(((ATL.af*)(a)), ((ATL.af*)(b)));
         *(int*)((nint)(a) + 4) = *(int*)((nint)(b) + 4);
         *(float*)((nint)(a) + 8) = *(float*)((nint)(b) + 8);
         *(float*)((nint)(a) + 12) = *(float*)((nint)(b) + 12);
@@ -762,15 +762,15 @@ internal partial class Module
         *(float*)((nint)(a) + 20) = *(float*)((nint)(b) + 20);
         *(float*)((nint)(a) + 24) = *(float*)((nint)(b) + 24);
         *(float*)((nint)(a) + 28) = *(float*)((nint)(b) + 28);
-        cjl(((ATL.af*)((nint)(a) + 32)), ((ATL.af*)((nint)(b) + 32)));
+        AssignSimpleString(((ATL.af*)((nint)(a) + 32)), ((ATL.af*)((nint)(b) + 32)));
         *(float*)((nint)(a) + 36) = *(float*)((nint)(b) + 36);
         return (a);
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe VARS_TRACK_OUTFIELDOBJ* exc(VARS_TRACK_OUTFIELDOBJ* a, VARS_TRACK_OUTFIELDOBJ* b)
+    public static unsafe VARS_TRACK_OUTFIELDOBJ* AssignOutfieldObj(VARS_TRACK_OUTFIELDOBJ* a, VARS_TRACK_OUTFIELDOBJ* b)
     {
-        cjl(((ATL.af*)(a)), ((ATL.af*)(b)));
+        AssignSimpleString(((ATL.af*)(a)), ((ATL.af*)(b)));
         *(float*)((nint)(a) + 4) = *(float*)((nint)(b) + 4);
         *(float*)((nint)(a) + 8) = *(float*)((nint)(b) + 8);
         *(float*)((nint)(a) + 12) = *(float*)((nint)(b) + 12);
@@ -779,12 +779,12 @@ internal partial class Module
         *(float*)((nint)(a) + 24) = *(float*)((nint)(b) + 24);
         *(float*)((nint)(a) + 28) = *(float*)((nint)(b) + 28);
         *(float*)((nint)(a) + 32) = *(float*)((nint)(b) + 32);
-        cjl(((ATL.af*)((nint)(a) + 36)), ((ATL.af*)((nint)(b) + 36)));
+        AssignSimpleString(((ATL.af*)((nint)(a) + 36)), ((ATL.af*)((nint)(b) + 36)));
         *(float*)((nint)(a) + 40) = *(float*)((nint)(b) + 40);
         return (a);
         
     }
-    public static double exj(double Angle)
+    public static double ConvertGplHeading(double Angle)
     {
         Angle = (Angle + 1.570796325);
         if ((Angle < 0))
@@ -803,27 +803,27 @@ internal partial class Module
         return (Angle);
         
     }
-    public static unsafe void exr(fr* a, CArchive* __unnamed000)
+    public static unsafe void SerializeLpLineArray(fr* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
         {
-            fae(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = fad(__unnamed000);
-            daj(a, ((int)(nNewSize)), (-1));
+            nNewSize = ReadArchiveCount(__unnamed000);
+            SetLpLineArraySize(a, ((int)(nNewSize)), (-1));
         }
-        eyc(__unnamed000, ((_lpline*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeLpLineElements(__unnamed000, ((_lpline*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe int ext(je* a)
+    public static unsafe int GetAiwWayPointCount(je* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe aiwe* exx(je* a, int nIndex)
+    public static unsafe aiwe* GetAiwWayPointAt(je* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -834,22 +834,22 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void exz(je* a, CArchive* __unnamed000)
+    public static unsafe void SerializeAiwWayPointArray(je* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
         {
-            fae(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = fad(__unnamed000);
-            exu(a, ((int)(nNewSize)), (-1));
+            nNewSize = ReadArchiveCount(__unnamed000);
+            SetAiwWayPointArraySize(a, ((int)(nNewSize)), (-1));
         }
-        eyf(__unnamed000, ((aiwe*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeAiwWayPointElements(__unnamed000, ((aiwe*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe void eyc(CArchive* ar, _lpline* pElements, int nCount)
+    public static unsafe void SerializeLpLineElements(CArchive* ar, _lpline* pElements, int nCount)
     {
         if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
@@ -872,7 +872,7 @@ internal partial class Module
                         chunk = 89478485U;
                     }
                     uint byteCount = (chunk * 24);
-                    fah(ar, ((void*)(current)), byteCount);
+                    WriteArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((_lpline*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -899,7 +899,7 @@ internal partial class Module
                         chunk = 89478485U;
                     }
                     uint byteCount = (chunk * 24);
-                    fag(ar, ((void*)(current)), byteCount);
+                    ReadArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((_lpline*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -907,7 +907,7 @@ internal partial class Module
             }
         }
     }
-    public static unsafe aiwe* eyd(je* a, int nIndex)
+    public static unsafe aiwe* AiwWayPointElementAt(je* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -918,7 +918,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void eyf(CArchive* ar, aiwe* pElements, int nCount)
+    public static unsafe void SerializeAiwWayPointElements(CArchive* ar, aiwe* pElements, int nCount)
     {
         if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
@@ -941,7 +941,7 @@ internal partial class Module
                         chunk = 11184810U;
                     }
                     uint byteCount = (chunk * 192);
-                    fah(ar, ((void*)(current)), byteCount);
+                    WriteArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((aiwe*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -968,7 +968,7 @@ internal partial class Module
                         chunk = 11184810U;
                     }
                     uint byteCount = (chunk * 192);
-                    fag(ar, ((void*)(current)), byteCount);
+                    ReadArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((aiwe*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -976,12 +976,12 @@ internal partial class Module
             }
         }
     }
-    public static unsafe int eyi(jj* a)
+    public static unsafe int GetGplCameraCount(jj* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe _gplcam* eyk(jj* a, int nIndex)
+    public static unsafe _gplcam* GetGplCameraAt(jj* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -992,22 +992,22 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void eym(jj* a, CArchive* __unnamed000)
+    public static unsafe void SerializeGplCameraArray(jj* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
         {
-            fae(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = fad(__unnamed000);
-            eyo(a, ((int)(nNewSize)), (-1));
+            nNewSize = ReadArchiveCount(__unnamed000);
+            SetGplCameraArraySize(a, ((int)(nNewSize)), (-1));
         }
-        eyr(__unnamed000, ((_gplcam*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeGplCameraElements(__unnamed000, ((_gplcam*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe _gplcam* eyp(jj* a, int nIndex)
+    public static unsafe _gplcam* GplCameraElementAt(jj* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -1018,7 +1018,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void eyr(CArchive* ar, _gplcam* pElements, int nCount)
+    public static unsafe void SerializeGplCameraElements(CArchive* ar, _gplcam* pElements, int nCount)
     {
         if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
@@ -1041,7 +1041,7 @@ internal partial class Module
                         chunk = 38347922U;
                     }
                     uint byteCount = (chunk * 56);
-                    fah(ar, ((void*)(current)), byteCount);
+                    WriteArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((_gplcam*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -1068,7 +1068,7 @@ internal partial class Module
                         chunk = 38347922U;
                     }
                     uint byteCount = (chunk * 56);
-                    fag(ar, ((void*)(current)), byteCount);
+                    ReadArchive(ar, ((void*)(current)), byteCount);
                     remaining = (remaining - chunk);
                     current = ((_gplcam*)((((int)(byteCount)) + ((nint)(current)))));
                 }
@@ -1076,46 +1076,46 @@ internal partial class Module
             }
         }
     }
-    public static unsafe void eyz(CZ3se* a)
+    public static unsafe void ExportThreeSeFile(CZ3se* a)
     {
-        eza(a, 0);
+        ExportThreeSe(a, 0);
     }
-    public static unsafe void ezi(CZ3sm* a)
+    public static unsafe void ExportThreeSmFile(CZ3sm* a)
     {
-        eza(((CZ3se*)(a)), 1);
+        ExportThreeSe(((CZ3se*)(a)), 1);
     }
-    public static unsafe void ezj(ag* a, int nIndex, CGlMaterial* newElement)
+    public static unsafe void SetMaterialAt(ag* a, int nIndex, CGlMaterial* newElement)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
         {
-            cuq(((CGlMaterial*)(((nIndex * 376) + *(int*)((nint)(a) + 4)))), newElement);
+            AssignMaterial(((CGlMaterial*)(((nIndex * 376) + *(int*)((nint)(a) + 4)))), newElement);
         }
         else
         {
             AfxThrowInvalidArgException();
         }
     }
-    public static unsafe int ezk(ak* a)
+    public static unsafe int GetMipCount(ak* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe void ezn(jk* a, sbyte* key, int newValue)
+    public static unsafe void SetAt(jk* a, sbyte* key, int newValue)
     {
-        (*ezr(a, key)) = newValue;
+        (*StringToIntValueSlot(a, key)) = newValue;
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe jk.CAssoc* ezy(jk.CAssoc* a, sbyte* key)
+    public static unsafe jk.CAssoc* InitAssoc(jk.CAssoc* a, sbyte* key)
     {
-        cih(((ATL.n*)(a)), key);
+        ConstructStringFromChars(((ATL.n*)(a)), key);
         return (a);
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe jk.CPair* ezz(jk.CPair* a, sbyte* keyval)
+    public static unsafe jk.CPair* InitPair(jk.CPair* a, sbyte* keyval)
     {
-        cih(((ATL.n*)(a)), keyval);
+        ConstructStringFromChars(((ATL.n*)(a)), keyval);
         return (a);
         
     }

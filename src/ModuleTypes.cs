@@ -129,7 +129,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 56)] internal struct _gplcam { }
 [StructLayout(LayoutKind.Explicit, Size = 24)] internal struct _lpline { }
 [StructLayout(LayoutKind.Explicit, Size = 40)] internal struct _map_grip_entry { }
-/// <summary>An MTS object's transform: position x, z, y +0, angles y, x, z +12 (dgc), rotation matrix +24..+56 and flag +60 (dgb).</summary>
+/// <summary>An MTS object's transform: position x, z, y +0, angles y, x, z +12 (SetMtsTransform), rotation matrix +24..+56 and flag +60 (UpdateTransformMatrix).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 64)] internal struct _mts_asm { }
 [StructLayout(LayoutKind.Explicit, Size = 32)] internal struct _n1trk_bank { }
 [StructLayout(LayoutKind.Explicit, Size = 12)] internal struct _n1trk_traction { }
@@ -184,7 +184,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 216)] internal struct CNTrkGplDb { }
 [StructLayout(LayoutKind.Explicit, Size = 560)] internal struct CSim { }
 [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct CTrkMaker { }
-/// <summary>CSim (points +540, faces +112) and the 3SE job's inputs: blocks at* +560, materials ag* +564, file name CString +568, track name CString +572; the title CString +576; faces cef wrote +580.</summary>
+/// <summary>CSim (points +540, faces +112) and the 3SE job's inputs: blocks at* +560, materials ag* +564, file name CString +568, track name CString +572; the title CString +576; faces WriteSimMesh wrote +580.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 584)] internal struct CZ3se { }
 [StructLayout(LayoutKind.Explicit, Size = 584)] internal struct CZ3sm { }
 [StructLayout(LayoutKind.Explicit, Size = 1140)] internal struct CZGmtFile { }

@@ -9,7 +9,7 @@ internal partial class Module
     else
       length = (int)strlen(pszSrc);
 
-    cjm(str, pszSrc, length);
+    SetString(str, pszSrc, length);
   }
 
   public static unsafe sbyte* GetString(ATL.af* str)
@@ -41,7 +41,7 @@ internal partial class Module
       }
       while ( ch != 0 );
       if ( trailing != null )
-        ckd((ATL.af*)str, (int)(trailing - (sbyte*)*(int*)str));
+        TruncateString((ATL.af*)str, (int)(trailing - (sbyte*)*(int*)str));
     }
     return str;
   }
@@ -51,7 +51,7 @@ internal partial class Module
     if ( pszCharSet == null )
       ThrowOleException(E_INVALIDARG);
 
-    cjh(str, result, (int)_mbscspn((byte*)*(int*)str, (byte*)pszCharSet));
+    Left(str, result, (int)_mbscspn((byte*)*(int*)str, (byte*)pszCharSet));
     return result;
   }
 
@@ -60,7 +60,7 @@ internal partial class Module
     byte* data = (byte*)*(int*)str - 16;
 
     if ( *(int*)(data + 12) > 1 )
-      chx(str, *(int*)(data + 4));
+      ForkString(str, *(int*)(data + 4));
     return (sbyte*)*(int*)str;
   }
 
@@ -91,7 +91,7 @@ internal partial class Module
 
   public static unsafe void RemoveAllStrings(CStringArray* arr)
   {
-    fbb(arr, 0, -1);
+    SetStringArraySize(arr, 0, -1);
   }
 
   public static unsafe int WinMain(HINSTANCE__* hInstance, HINSTANCE__* hPrevInstance, sbyte* lpCmdLine, int nCmdShow)
@@ -139,7 +139,7 @@ internal partial class Module
     else
       length = (int)strlen((sbyte*)shader);
 
-    cjm((ATL.af*)matShader, (sbyte*)shader, length);
+    SetString((ATL.af*)matShader, (sbyte*)shader, length);
     *(short*)(dest + 12) = *(short*)(src + 480);
     *(int*)(dest + 16) = *(int*)(src + 484);
     *(int*)(dest + 20) = *(int*)(src + 488);
@@ -188,7 +188,7 @@ internal partial class Module
 
   public static unsafe void SetAt(du* map, sbyte* key, int* newValue)
   {
-    *cls(map, key) = *newValue;
+    *StringToIntValueSlot(map, key) = *newValue;
   }
 
   public static unsafe void SerializeElements(CArchive* ar, int* pElements, int nCount)
@@ -205,7 +205,7 @@ internal partial class Module
           chunk = remaining;
         else
           chunk = 536870911u;
-        fah(ar, element, chunk * 4u);
+        WriteArchive(ar, element, chunk * 4u);
         remaining -= chunk;
         element += chunk;
       }
@@ -218,7 +218,7 @@ internal partial class Module
           chunk = remaining;
         else
           chunk = 536870911u;
-        fag(ar, element, chunk * 4u);
+        ReadArchive(ar, element, chunk * 4u);
         remaining -= chunk;
         element += chunk;
       }
@@ -232,13 +232,13 @@ internal partial class Module
 
   public static unsafe du.CAssoc* InitAssoc(du.CAssoc* assoc, sbyte* key)
   {
-    cih((ATL.n*)assoc, key);
+    ConstructStringFromChars((ATL.n*)assoc, key);
     return assoc;
   }
 
   public static unsafe du.CPair* InitPair(du.CPair* pair, sbyte* keyval)
   {
-    cih((ATL.n*)pair, keyval);
+    ConstructStringFromChars((ATL.n*)pair, keyval);
     return pair;
   }
 
@@ -251,7 +251,7 @@ internal partial class Module
   {
     int index = *(int*)((byte*)arr + 8);
 
-    fab(arr, index, newElement);
+    SetStringAtGrow(arr, index, newElement);
     return index;
   }
 
@@ -346,14 +346,14 @@ internal partial class Module
     *(int*)dest = *(int*)src;
     *(int*)((byte*)dest + 4) = *(int*)((byte*)src + 4);
     *(int*)((byte*)dest + 8) = *(int*)((byte*)src + 8);
-    fbg((CDWordArray*)((byte*)dest + 12), (CDWordArray*)((byte*)src + 12));
+    CopyDWordArray((CDWordArray*)((byte*)dest + 12), (CDWordArray*)((byte*)src + 12));
   }
 
   public static unsafe void ClearBlock(CGlBlock* block)
   {
-    cgp((al*)((byte*)block + 296), 0, -1);
-    cgs((am*)((byte*)block + 344), 0, -1);
-    cgw((aq*)((byte*)block + 724), 0, -1);
+    SetPointArraySize((al*)((byte*)block + 296), 0, -1);
+    SetFaceArraySize((am*)((byte*)block + 344), 0, -1);
+    SetInsertArraySize((aq*)((byte*)block + 724), 0, -1);
   }
 
   public static unsafe int IsValidBlockIndex(CGlBlockArray* blocks, int index)
@@ -387,7 +387,7 @@ internal partial class Module
 
       face = (byte*)*(int*)((byte*)faces + 4) + offset;
       if ( *(int*)(face + 148) == 0 && (bUpdateOnly == 0 || *(int*)(face + 140) == 0) )
-        crd((CGlFace*)face, Pts);
+        CalculateFaceNormal((CGlFace*)face, Pts);
 
       ++index;
       count = *(int*)((byte*)faces + 8);
@@ -760,7 +760,7 @@ internal partial class Module
   {
     byte* data = (byte*)block;
 
-    cnj((CGlFaceArray*)(data + 344), (CGlPointArray*)(data + 296));
+    UpdateBlockFaces((CGlFaceArray*)(data + 344), (CGlPointArray*)(data + 296));
     *(float*)(data + 744) = *(float*)(data + 604);
     *(float*)(data + 748) = *(float*)(data + 608);
     *(float*)(data + 752) = *(float*)(data + 612);

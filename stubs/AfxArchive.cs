@@ -64,7 +64,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CArchive::Read: up to nMax raw bytes into lpBuf; returns how many were read (fewer at the end of the stream).</summary>
-    public static uint fag(CArchive* ar, void* lpBuf, uint nMax)
+    public static uint ReadArchive(CArchive* ar, void* lpBuf, uint nMax)
     {
         Stream stream = ArchiveStream(ar, true);
         byte[] chunk = new byte[nMax < 65536 ? nMax : 65536];
@@ -82,7 +82,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CArchive::Write: nMax raw bytes from lpBuf.</summary>
-    public static void fah(CArchive* ar, void* lpBuf, uint nMax)
+    public static void WriteArchive(CArchive* ar, void* lpBuf, uint nMax)
     {
         Stream stream = ArchiveStream(ar, false);
         byte[] chunk = new byte[nMax < 65536 ? nMax : 65536];
@@ -99,12 +99,12 @@ internal unsafe partial class Module
     /// <summary>Reads exactly count bytes into buffer, or throws at the end of the stream (CArchiveException endOfFile).</summary>
     private static void ReadExactly(CArchive* ar, void* buffer, uint count)
     {
-        if (fag(ar, buffer, count) != count)
+        if (ReadArchive(ar, buffer, count) != count)
             throw new EndOfStreamException("CArchive: unexpected end of file");
     }
 
     /// <summary>CArchive::ReadCount: a WORD, or when it is 0xFFFF the DWORD after it.</summary>
-    public static uint fad(CArchive* ar)
+    public static uint ReadArchiveCount(CArchive* ar)
     {
         ushort word;
         ReadExactly(ar, &word, 2);
@@ -116,16 +116,16 @@ internal unsafe partial class Module
     }
 
     /// <summary>CArchive::WriteCount: below 0xFFFF a WORD, else the WORD 0xFFFF then the DWORD.</summary>
-    public static void fae(CArchive* ar, uint dwCount)
+    public static void WriteArchiveCount(CArchive* ar, uint dwCount)
     {
         if (dwCount < 0xFFFF)
         {
             ushort word = (ushort)dwCount;
-            fah(ar, &word, 2);
+            WriteArchive(ar, &word, 2);
             return;
         }
         ushort escape = 0xFFFF;
-        fah(ar, &escape, 2);
-        fah(ar, &dwCount, 4);
+        WriteArchive(ar, &escape, 2);
+        WriteArchive(ar, &dwCount, 4);
     }
 }

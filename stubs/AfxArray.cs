@@ -141,68 +141,68 @@ internal unsafe partial class Module
     }
 
     /// <summary>~CDWordArray.</summary>
-    public static void faa(CDWordArray* a)
+    public static void DestructDWordArray(CDWordArray* a)
     {
         FreeArrayData(a);
     }
 
     /// <summary>CDWordArray::SetAtGrow.</summary>
-    public static void fbh(CDWordArray* a, int nIndex, uint newElement)
+    public static void SetDWordAtGrow(CDWordArray* a, int nIndex, uint newElement)
     {
         ArraySetAtGrow(a, nIndex, &newElement, 4);
     }
 
     /// <summary>CDWordArray::Copy.</summary>
-    public static void fbg(CDWordArray* a, CDWordArray* src)
+    public static void CopyDWordArray(CDWordArray* a, CDWordArray* src)
     {
         ArrayCopy(a, src, 4);
     }
 
     /// <summary>CWordArray::SetSize.</summary>
-    public static void fbo(CWordArray* a, int nNewSize, int nGrowBy)
+    public static void SetWordArraySize(CWordArray* a, int nNewSize, int nGrowBy)
     {
         ArraySetSize(a, nNewSize, nGrowBy, 2);
     }
 
     /// <summary>CWordArray::SetAtGrow.</summary>
-    public static void fcc(CWordArray* a, int nIndex, ushort newElement)
+    public static void SetWordAtGrow(CWordArray* a, int nIndex, ushort newElement)
     {
         ArraySetAtGrow(a, nIndex, &newElement, 2);
     }
 
     /// <summary>CByteArray::SetAtGrow.</summary>
-    public static void fcg(CByteArray* a, int nIndex, byte newElement)
+    public static void SetByteAtGrow(CByteArray* a, int nIndex, byte newElement)
     {
         ArraySetAtGrow(a, nIndex, &newElement, 1);
     }
 
     /// <summary>~CPtrArray: frees the slots (not what they point to).</summary>
-    public static void fbv(CPtrArray* a)
+    public static void DestructPtrArray(CPtrArray* a)
     {
         FreeArrayData(a);
     }
 
     /// <summary>CPtrArray::SetSize; (a, 0, -1) is RemoveAll.</summary>
-    public static void fck(CPtrArray* a, int nNewSize, int nGrowBy)
+    public static void SetPtrArraySize(CPtrArray* a, int nNewSize, int nGrowBy)
     {
         ArraySetSize(a, nNewSize, nGrowBy, 4);
     }
 
     /// <summary>CPtrArray::SetAtGrow.</summary>
-    public static void fbw(CPtrArray* a, int nIndex, void* newElement)
+    public static void SetPtrAtGrow(CPtrArray* a, int nIndex, void* newElement)
     {
         int slot = (int)newElement;
         ArraySetAtGrow(a, nIndex, &slot, 4);
     }
 
     /// <summary>CPtrArray::Copy.</summary>
-    public static void fcn(CPtrArray* a, CPtrArray* src)
+    public static void CopyPtrArray(CPtrArray* a, CPtrArray* src)
     {
         ArrayCopy(a, src, 4);
     }
 
     /// <summary>CPtrArray::Append: adds src's slots at the end (src may not be a itself); returns the old size.</summary>
-    public static int fcb(CPtrArray* a, CPtrArray* src)
+    public static int AppendPtrArray(CPtrArray* a, CPtrArray* src)
     {
         if (a == src)
             AfxThrowInvalidArgException();
@@ -215,7 +215,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CPtrArray::InsertAt: nCount copies of newElement at nIndex, later slots moved up.</summary>
-    public static void fcl(CPtrArray* a, int nIndex, void* newElement, int nCount)
+    public static void InsertPtrAt(CPtrArray* a, int nIndex, void* newElement, int nCount)
     {
         CArrayLayout* array = (CArrayLayout*)a;
         if (nIndex < 0 || nCount <= 0)
@@ -241,24 +241,24 @@ internal unsafe partial class Module
     private static readonly ElementAction DestructString = p => ReleaseString((ATL.af*)p);
 
     /// <summary>CStringArray::SetSize.</summary>
-    public static void fbb(CStringArray* a, int nNewSize, int nGrowBy)
+    public static void SetStringArraySize(CStringArray* a, int nNewSize, int nGrowBy)
     {
         ArraySetSize(a, nNewSize, nGrowBy, 4, ConstructNilString, DestructString);
     }
 
     /// <summary>CStringArray::SetAtGrow of a NUL-terminated text (null = empty).</summary>
-    public static void fab(CStringArray* a, int nIndex, sbyte* newElement)
+    public static void SetStringAtGrow(CStringArray* a, int nIndex, sbyte* newElement)
     {
         if (nIndex < 0)
             AfxThrowInvalidArgException();
         if (nIndex >= a->m_n_size)
-            fbb(a, nIndex + 1, -1);
-        cjm((ATL.af*)(((CArrayLayout*)a)->m_p_data + nIndex * 4), newElement, GetStringLength(newElement));
+            SetStringArraySize(a, nIndex + 1, -1);
+        SetString((ATL.af*)(((CArrayLayout*)a)->m_p_data + nIndex * 4), newElement, GetStringLength(newElement));
     }
 
     /// <summary>CStringArray::SetAtGrow of a CString.</summary>
-    public static void fab(CStringArray* a, int nIndex, ATL.n* newElement)
+    public static void SetStringAtGrow(CStringArray* a, int nIndex, ATL.n* newElement)
     {
-        ArraySetAtGrow(a, nIndex, newElement, 4, ConstructNilString, DestructString, (d, s) => cjl((ATL.af*)d, (ATL.af*)s));
+        ArraySetAtGrow(a, nIndex, newElement, 4, ConstructNilString, DestructString, (d, s) => AssignSimpleString((ATL.af*)d, (ATL.af*)s));
     }
 }

@@ -53,53 +53,53 @@ internal unsafe partial class Module
         uint hash = 0;
         for (sbyte* p = key; *p != 0; p++)
             hash = (hash << 5) + hash + (uint)*p;
-        return MapValueSlot(map, hash, assoc => _mbscmp(*(int*)assoc, (byte*)key) == 0, assoc => cih((ATL.n*)assoc, key), stringValue);
+        return MapValueSlot(map, hash, assoc => _mbscmp(*(int*)assoc, (byte*)key) == 0, assoc => ConstructStringFromChars((ATL.n*)assoc, key), stringValue);
     }
 
     /// <summary>CMap&lt;CString, LPCSTR, int, int&gt;::operator[] of CSigMap.</summary>
-    public static int* chg(CSigMap* map, sbyte* key)
+    public static int* StringToIntValueSlot(CSigMap* map, sbyte* key)
     {
         return (int*)MapValueSlot(map, key, false);
     }
 
     /// <summary>CMap&lt;CString, LPCSTR, int, int&gt;::operator[] of du.</summary>
-    public static int* cls(du* map, sbyte* key)
+    public static int* StringToIntValueSlot(du* map, sbyte* key)
     {
         return (int*)MapValueSlot(map, key, false);
     }
 
     /// <summary>CMap&lt;CString, LPCSTR, int, int&gt;::operator[] of jk.</summary>
-    public static int* ezr(jk* map, sbyte* key)
+    public static int* StringToIntValueSlot(jk* map, sbyte* key)
     {
         return (int*)MapValueSlot(map, key, false);
     }
 
     /// <summary>CMap&lt;CString, LPCSTR, uint, uint&gt;::operator[].</summary>
-    public static uint* dja(bn* map, sbyte* key)
+    public static uint* StringToUIntValueSlot(bn* map, sbyte* key)
     {
         return (uint*)MapValueSlot(map, key, false);
     }
 
     /// <summary>CMap&lt;short, short, int, int&gt;::operator[] (the key kept sign-extended in its 4-byte slot).</summary>
-    public static int* dbz(fu* map, short key)
+    public static int* ShortToIntValueSlot(fu* map, short key)
     {
         return (int*)MapValueSlot(map, (uint)key, false);
     }
 
     /// <summary>CMap&lt;uint, uint, uint, uint&gt;::operator[].</summary>
-    public static uint* dix(bm* map, uint key)
+    public static uint* UIntToUIntValueSlot(bm* map, uint key)
     {
         return (uint*)MapValueSlot(map, key, false);
     }
 
     /// <summary>CMap&lt;uint, uint, CString, LPCSTR&gt;::operator[]: the value is a CString (nil when new).</summary>
-    public static ATL.n* dit(bl* map, uint key)
+    public static ATL.n* UIntToStringValueSlot(bl* map, uint key)
     {
         return (ATL.n*)MapValueSlot(map, key, true);
     }
 
     /// <summary>CMapStringToString::operator[]: the value is a CString (nil when new).</summary>
-    public static ATL.n* fbz(CMapStringToString* map, sbyte* key)
+    public static ATL.n* StringToStringValueSlot(CMapStringToString* map, sbyte* key)
     {
         return (ATL.n*)MapValueSlot(map, key, true);
     }

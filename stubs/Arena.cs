@@ -1,4 +1,4 @@
-// Replaces the CRT heap (malloc, realloc, free) and the global operator new / delete / delete[] (fac): one region below
+// Replaces the CRT heap (malloc, realloc, free) and the global operator new / delete / delete[] (DeleteArray): one region below
 // 2 GB, reserved once with mmap, so that every address the 32-bit code keeps in an int survives on 64-bit.
 using System;
 using System.Runtime.InteropServices;
@@ -218,7 +218,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>operator delete[] of an array buffer whose address the caller holds as a uint.</summary>
-    public static void fac(uint p)
+    public static void DeleteArray(uint p)
     {
         free((void*)p);
     }

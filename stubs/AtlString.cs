@@ -103,7 +103,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CSimpleStringT(pch, nLength, pStringMgr): constructs the string from nLength characters at pch.</summary>
-    public static void cii(af* str, sbyte* pch, int nLength, IAtlStringMgr* pStringMgr)
+    public static void ConstructSimpleStringFromChars(af* str, sbyte* pch, int nLength, IAtlStringMgr* pStringMgr)
     {
         if (pch == null && nLength != 0)
             ThrowOleException(E_INVALIDARG);
@@ -116,19 +116,19 @@ internal unsafe partial class Module
     }
 
     /// <summary>Constructs the string from nLength characters at pszSrc with the process manager.</summary>
-    public static void cek(af* str, sbyte* pszSrc, int nLength)
+    public static void ConstructSimpleStringFromChars(af* str, sbyte* pszSrc, int nLength)
     {
-        cii(str, pszSrc, nLength, AfxGetStringManager());
+        ConstructSimpleStringFromChars(str, pszSrc, nLength, AfxGetStringManager());
     }
 
     /// <summary>CStringT(const char*): constructs the string from a NUL-terminated text (null = empty).</summary>
-    public static n* cih(n* str, sbyte* psz)
+    public static n* ConstructStringFromChars(n* str, sbyte* psz)
     {
         return ConstructString(str, psz);
     }
 
     /// <summary>CSimpleStringT::SetString(psz, nLength): assigns nLength characters, which may lie in the string's own buffer.</summary>
-    public static void cjm(af* str, sbyte* pszSrc, int nLength)
+    public static void SetString(af* str, sbyte* pszSrc, int nLength)
     {
         if (nLength == 0)
         {
@@ -149,7 +149,7 @@ internal unsafe partial class Module
 
     /// <summary>CSimpleStringT::operator=(const CSimpleStringT&amp;): shares the source's data, or copies the
     /// characters when the destination is locked.</summary>
-    public static af* cjl(af* dst, af* src)
+    public static af* AssignSimpleString(af* dst, af* src)
     {
         CStringData* srcData = GetStringData(src);
         CStringData* oldData = GetStringData(dst);
@@ -157,11 +157,11 @@ internal unsafe partial class Module
         {
             if (IsLocked(oldData) || srcData->pStringMgr != oldData->pStringMgr)
             {
-                cjm(dst, (sbyte*)*(int*)src, srcData->nDataLength);
+                SetString(dst, (sbyte*)*(int*)src, srcData->nDataLength);
             }
             else
             {
-                CStringData* newData = cjo(srcData);
+                CStringData* newData = CloneStringData(srcData);
                 ReleaseStringData(oldData);
                 Attach(dst, newData);
             }
@@ -170,7 +170,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CSimpleStringT::CloneData: the same data with one more reference, or a fresh copy when it is locked.</summary>
-    public static CStringData* cjo(CStringData* pData)
+    public static CStringData* CloneStringData(CStringData* pData)
     {
         if (!IsLocked(pData))
         {
@@ -187,13 +187,13 @@ internal unsafe partial class Module
     }
 
     /// <summary>CloneData for callers that hold the header's address as an int.</summary>
-    public static CStringData* cjo(int pData)
+    public static CStringData* CloneStringData(int pData)
     {
-        return cjo((CStringData*)pData);
+        return CloneStringData((CStringData*)pData);
     }
 
     /// <summary>CSimpleStringT::Fork: gives the string its own data with room for nLength characters.</summary>
-    public static void chx(af* str, int nLength)
+    public static void ForkString(af* str, int nLength)
     {
         CStringData* oldData = GetStringData(str);
         int oldLength = oldData->nDataLength;
@@ -208,7 +208,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CSimpleStringT::Reallocate: grows the string's own data to room for nLength characters.</summary>
-    public static void cic(af* str, int nLength)
+    public static void ReallocateString(af* str, int nLength)
     {
         CStringData* oldData = GetStringData(str);
         if (oldData->nAllocLength >= nLength || nLength <= 0)
@@ -223,7 +223,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CSimpleStringT::Truncate: shortens the string to nNewLength characters.</summary>
-    public static void ckd(af* str, int nNewLength)
+    public static void TruncateString(af* str, int nNewLength)
     {
         if (nNewLength > GetStringData(str)->nDataLength)
             ThrowOleException(E_INVALIDARG);
@@ -232,19 +232,19 @@ internal unsafe partial class Module
     }
 
     /// <summary>CStringT::Left: constructs result from the first nCount characters of str.</summary>
-    public static n* cjh(n* str, n* result, int nCount)
+    public static n* Left(n* str, n* result, int nCount)
     {
         if (nCount < 0)
             nCount = 0;
         CStringData* data = GetStringData((af*)str);
         if (nCount >= data->nDataLength)
             return CopyConstructString(result, str);
-        cii((af*)result, (sbyte*)*(int*)str, nCount, data->pStringMgr);
+        ConstructSimpleStringFromChars((af*)result, (sbyte*)*(int*)str, nCount, data->pStringMgr);
         return result;
     }
 
     /// <summary>CStringT::MakeLower on the string in place.</summary>
-    public static void clf(n* str)
+    public static void MakeLower(n* str)
     {
         int length = GetStringData((af*)str)->nDataLength;
         sbyte* buffer = GetBuffer((af*)str, length);
@@ -253,7 +253,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CSimpleStringT::AppendChar.</summary>
-    public static void epq(af* str, sbyte ch)
+    public static void AppendStringChar(af* str, sbyte ch)
     {
         int length = GetStringData(str)->nDataLength;
         sbyte* buffer = GetBuffer(str, length + 1);
@@ -262,7 +262,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CStringT::LoadString(hInstance, nID): the string resource nID converted to ANSI; 0 when there is none.</summary>
-    public static int cim(n* str, HINSTANCE__* hInstance, uint nID)
+    public static int LoadString(n* str, HINSTANCE__* hInstance, uint nID)
     {
         ATLSTRINGRESOURCEIMAGE* image = FindStringResource(hInstance, nID);
         if (image == null)
@@ -277,7 +277,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>AtlGetStringResourceImage: this port carries no resource data (FindResourceA finds none), so no image.</summary>
-    public static ATLSTRINGRESOURCEIMAGE* cip(HINSTANCE__* hInstance, HRSRC__* hResource, uint id)
+    public static ATLSTRINGRESOURCEIMAGE* AtlGetStringResourceImage(HINSTANCE__* hInstance, HRSRC__* hResource, uint id)
     {
         return null;
     }

@@ -203,7 +203,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>type_info::name: the class name, e.g. "class CN5ObjSg" (a NUL-terminated arena string).</summary>
-    public static sbyte* fci(type_info* ti)
+    public static sbyte* GetTypeInfoName(type_info* ti)
     {
         return (sbyte*)ti;
     }

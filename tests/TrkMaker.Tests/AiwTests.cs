@@ -118,7 +118,7 @@ namespace TrkMaker.Tests
 
             CNTrk* a = Module.LoadTrk(trk);
             double along, lat, height;
-            Module.elo(a, c[4], c[5], c[6], &along, &lat, &height);
+            Module.LocateOnTrack(a, c[4], c[5], c[6], &along, &lat, &height);
             Assert.Equal(40.0, along, 3);
             Assert.Equal(-10.0, lat, 3);
             Assert.Equal(5.0, height, 3);

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace TrkMaker.Tests
 {
-    /// <summary>"GPL .TRK to XML" on .TRK files made to the README layout, and the ekl / elo pair.</summary>
+    /// <summary>"GPL .TRK to XML" on .TRK files made to the README layout, and the TrackPointAt / LocateOnTrack pair.</summary>
     public unsafe class GplTests
     {
         const int U = 19685;
@@ -97,9 +97,9 @@ namespace TrkMaker.Tests
             try { a = Module.LoadTrk(trk); }
             finally { Module.WriteRegistrySetting(TrkMakerOptions.GplTrkSetting, saved); }
             double x, y, z, along, lat, height;
-            Module.ekl(a, 100 * U + CurveLength / 2, 3 * U, &x, &y, &z, 1);
+            Module.TrackPointAt(a, 100 * U + CurveLength / 2, 3 * U, &x, &y, &z, 1);
             Assert.Equal(100 * U + (100 - 3) * U * Math.Sin(Math.PI / 4), x, 5.0);
-            Module.elo(a, (int)Math.Round(x), (int)Math.Round(y), (int)Math.Round(z), &along, &lat, &height);
+            Module.LocateOnTrack(a, (int)Math.Round(x), (int)Math.Round(y), (int)Math.Round(z), &along, &lat, &height);
             Assert.Equal((100 * U + CurveLength / 2) / (double)U, along, 4);
             Assert.Equal(3.0, lat, 4);
             Assert.Equal(0.0, height, 4);

@@ -104,7 +104,7 @@ namespace TrkMaker.Tests
             float* transform = (float*)Module.@new(64);
             *(int*)((byte*)mts + 804) = (int)transform;
 
-            Module.dgc(mts, 1, 2, 3, 0, 90, 0);
+            Module.SetMtsTransform(mts, 1, 2, 3, 0, 90, 0);
 
             Assert.Equal(new float[] { 1, 3, 2, 90, 0, 0 }, new[] { transform[0], transform[1], transform[2], transform[3], transform[4], transform[5] });
             // A quarter turn about y: x goes to -z, z to x.
