@@ -2,7 +2,7 @@
  * The Section children PtfBumpScale and Mesh, and the top-level texture, material, detail and
  * object tables of TrkDsc. One column per field of the native record, in offset order; a Section
  * child ends with the hidden Section_Id that its Add method takes from the parent's ordinal 8.
- * Also the row and event classes of PtfBumpRef, whose table is in TrkDsc.3.cs.
+ * Also the row and event classes of PtfBumpRef, whose table is in TrkDsc.TexCoordContourBumpRef.cs.
  */
 using System;
 using System.Data;
