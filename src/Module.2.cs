@@ -848,10 +848,10 @@ internal partial class Module
         *(int*)((nint)dest + 24) = *(int*)((nint)src + 24);
         *(int*)((nint)dest + 28) = *(int*)((nint)src + 28);
         *(int*)((nint)dest + 32) = *(int*)((nint)src + 32);
-        AssignSimpleString((ATL.af*)((nint)dest + 36), (ATL.af*)((nint)src + 36));
-        AssignSimpleString((ATL.af*)((nint)dest + 40), (ATL.af*)((nint)src + 40));
-        AssignSimpleString((ATL.af*)((nint)dest + 44), (ATL.af*)((nint)src + 44));
-        AssignSimpleString((ATL.af*)((nint)dest + 48), (ATL.af*)((nint)src + 48));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)dest + 36), (ATL.CSimpleStringT*)((nint)src + 36));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)dest + 40), (ATL.CSimpleStringT*)((nint)src + 40));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)dest + 44), (ATL.CSimpleStringT*)((nint)src + 44));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)dest + 48), (ATL.CSimpleStringT*)((nint)src + 48));
         CGlMip* cursor = (CGlMip*)((nint)dest + 52);
         uint remaining;
         CGlMip* distance = (CGlMip*)((nint)src - (nint)dest);
@@ -869,7 +869,7 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe CGlMatShader* AssignMaterialShader(CGlMatShader* dest, CGlMatShader* src)
     {
-        AssignSimpleString((ATL.af*)dest, (ATL.af*)src);
+        AssignSimpleString((ATL.CSimpleStringT*)dest, (ATL.CSimpleStringT*)src);
         *(float*)((nint)dest + 4) = *(float*)((nint)src + 4);
         *(int*)((nint)dest + 8) = *(int*)((nint)src + 8);
         *(short*)((nint)dest + 12) = *(short*)((nint)src + 12);
@@ -889,7 +889,7 @@ internal partial class Module
             *(float*)((nint)destTex + 8) = *(float*)srcTex;
             *(float*)((nint)destTex + 12) = *(float*)((nint)srcTex + 4);
             *(float*)((nint)destTex + 16) = *(float*)((nint)srcTex + 8);
-            AssignSimpleString((ATL.af*)((nint)destTex + 20), (ATL.af*)((nint)srcTex + 12));
+            AssignSimpleString((ATL.CSimpleStringT*)((nint)destTex + 20), (ATL.CSimpleStringT*)((nint)srcTex + 12));
             *(short*)((nint)destTex + 24) = *(short*)((nint)srcTex + 16);
             *(short*)((nint)destTex + 26) = *(short*)((nint)srcTex + 18);
             srcTex = (CGlMatShader*)((nint)srcTex + 32);
@@ -909,7 +909,7 @@ internal partial class Module
         *(float*)((nint)dest + 12) = *(float*)((nint)src + 12);
         *(float*)((nint)dest + 16) = *(float*)((nint)src + 16);
         *(float*)((nint)dest + 20) = *(float*)((nint)src + 20);
-        AssignSimpleString((ATL.af*)((nint)dest + 24), (ATL.af*)((nint)src + 24));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)dest + 24), (ATL.CSimpleStringT*)((nint)src + 24));
         *(short*)((nint)dest + 28) = *(short*)((nint)src + 28);
         *(short*)((nint)dest + 30) = *(short*)((nint)src + 30);
         return dest;
@@ -918,14 +918,14 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe CSigMap.CAssoc* ConstructSigMapAssoc(CSigMap.CAssoc* self, sbyte* key)
     {
-        ConstructStringFromChars((ATL.n*)self, key);
+        ConstructStringFromChars((ATL.CStringT*)self, key);
         return self;
     }
 
     [System.Runtime.CompilerServices.SpecialName]
     public static unsafe CSigMap.CPair* ConstructSigMapPair(CSigMap.CPair* self, sbyte* keyval)
     {
-        ConstructStringFromChars((ATL.n*)self, keyval);
+        ConstructStringFromChars((ATL.CStringT*)self, keyval);
         return self;
     }
 

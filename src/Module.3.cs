@@ -42,7 +42,7 @@ internal partial class Module {
 		}
 	}
 
-	public static unsafe CMtsObj* GetMtsObjAt(ev* a, int nIndex) {
+	public static unsafe CMtsObj* GetMtsObjAt(MtsObjArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (CMtsObj*)(nIndex * 408 + *(int*)((nint)a + 4));
 		}
@@ -50,7 +50,7 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe void SetMtsObjAtGrow(ev* a, int nIndex, CMtsObj* newElement) {
+	public static unsafe void SetMtsObjAtGrow(MtsObjArray* a, int nIndex, CMtsObj* newElement) {
 		int lVal = *(int*)((nint)a + 8);
 		if (nIndex < 0) {
 			AfxThrowInvalidArgException();
@@ -61,7 +61,7 @@ internal partial class Module {
 		AssignMtsObj((CMtsObj*)(nIndex * 408 + *(int*)((nint)a + 4)), (newElement));
 	}
 
-	public static unsafe _gmt_asm* GetAnimationBlockAt(ey* a, int nIndex) {
+	public static unsafe _gmt_asm* GetAnimationBlockAt(GmtAsmArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (_gmt_asm*)(nIndex * 132 + *(int*)((nint)a + 4));
 		}
@@ -113,8 +113,8 @@ internal partial class Module {
 	public static unsafe CMtsObj* AssignMtsObj(CMtsObj* a, CMtsObj* b) {
 		*(int*)a = *(int*)b;
 		*(int*)((nint)a + 4) = *(int*)((nint)b + 4);
-		AssignSimpleString((ATL.af*)((nint)a + 8), (ATL.af*)((nint)b + 8));
-		AssignSimpleString((ATL.af*)((nint)a + 12), (ATL.af*)((nint)b + 12));
+		AssignSimpleString((ATL.CSimpleStringT*)((nint)a + 8), (ATL.CSimpleStringT*)((nint)b + 8));
+		AssignSimpleString((ATL.CSimpleStringT*)((nint)a + 12), (ATL.CSimpleStringT*)((nint)b + 12));
 		*(int*)((nint)a + 16) = *(int*)((nint)b + 16);
 		*(int*)((nint)a + 20) = *(int*)((nint)b + 20);
 		*(int*)((nint)a + 24) = *(int*)((nint)b + 24);
@@ -162,7 +162,7 @@ internal partial class Module {
 		int nOffs;
 		CZGmtFile* czGmtFile;
 		int lVal = *(int*)((nint)a + 948);
-		SetGmtWriteMaterialArraySize((ez*)((CZGmtFile*)((nint)a + 1120)), lVal, -1);
+		SetGmtWriteMaterialArraySize((GmtrWriteMaterialArray*)((CZGmtFile*)((nint)a + 1120)), lVal, -1);
 		if (0 < *(int*)((nint)a + 948)) {
 			nOffs = 0;
 			nOffs2 = 0;
@@ -177,7 +177,7 @@ internal partial class Module {
 				p = (gmtr_write_material*)(*(int*)((nint)czGmtFile + 4) + nOffs2);
 				AssignMaterial((CGlMaterial*)(p), (CGlMaterial*)(nOffs + *(int*)((nint)a + 940 + 4) + 32));
 				if (bRfactor != 0) {
-					MakeLower((ATL.n*)((nint)p + 16));
+					MakeLower((ATL.CStringT*)((nint)p + 16));
 				}
 				SetWriteMaterialDefaults(a, p);
 				nIndex += 1;
@@ -187,15 +187,15 @@ internal partial class Module {
 		}
 	}
 
-	public static unsafe int GetCombinedTextureArraySize(ex* a) {
+	public static unsafe int GetCombinedTextureArraySize(GmtCombinedTextureArray* a) {
 		return *(int*)((nint)a + 8);
 	}
 
-	public static unsafe int GetCombinedTextureCount(ex* a) {
+	public static unsafe int GetCombinedTextureCount(GmtCombinedTextureArray* a) {
 		return *(int*)((nint)a + 8);
 	}
 
-	public static unsafe void RemoveAllCombinedTextures(ex* a) {
+	public static unsafe void RemoveAllCombinedTextures(GmtCombinedTextureArray* a) {
 		uint nMaxObjects = (uint)(*(int*)((nint)a + 4));
 		if (nMaxObjects != 0) {
 			DeleteArray(nMaxObjects);
@@ -205,7 +205,7 @@ internal partial class Module {
 		*(int*)((nint)a + 8) = 0;
 	}
 
-	public static unsafe gmt_combined_texture* GetCombinedTextureAt(ex* a, int nIndex) {
+	public static unsafe gmt_combined_texture* GetCombinedTextureAt(GmtCombinedTextureArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (gmt_combined_texture*)(nIndex * 240 + *(int*)((nint)a + 4));
 		}
@@ -213,21 +213,21 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe void SerializeCombinedTextureArray(ex* a, CArchive* __unnamed000) {
+	public static unsafe void SerializeCombinedTextureArray(GmtCombinedTextureArray* a, CArchive* __unnamed000) {
 		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
 			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetCombinedTextureArraySize((ex*)(a), (int)(nNewSize), -1);
+			SetCombinedTextureArraySize((GmtCombinedTextureArray*)(a), (int)(nNewSize), -1);
 		} else {
 			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
 		}
 		SerializeCombinedTextureElements((__unnamed000), (gmt_combined_texture*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
 	}
 
-	public static unsafe int GetGmtWriteMaterialCount(ez* a) {
+	public static unsafe int GetGmtWriteMaterialCount(GmtrWriteMaterialArray* a) {
 		return *(int*)((nint)a + 8);
 	}
 
-	public static unsafe gmtr_write_material* GetGmtWriteMaterialAt(ez* a, int nIndex) {
+	public static unsafe gmtr_write_material* GetGmtWriteMaterialAt(GmtrWriteMaterialArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (gmtr_write_material*)(nIndex * 1372 + *(int*)((nint)a + 4));
 		}
@@ -235,11 +235,11 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe int GetLightingVectorCount(fh* a) {
+	public static unsafe int GetLightingVectorCount(GmtLightingVectorsArray* a) {
 		return *(int*)((nint)a + 8);
 	}
 
-	public static unsafe gmt_lighting_vectors* GetLightingVectorAt(fh* a, int nIndex) {
+	public static unsafe gmt_lighting_vectors* GetLightingVectorAt(GmtLightingVectorsArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (gmt_lighting_vectors*)(nIndex * 24 + *(int*)((nint)a + 4));
 		}
@@ -247,31 +247,31 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe void SerializeLightingVectorArray(fh* a, CArchive* __unnamed000) {
+	public static unsafe void SerializeLightingVectorArray(GmtLightingVectorsArray* a, CArchive* __unnamed000) {
 		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
 			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetLightingVectorsArraySize((fh*)(a), (int)(nNewSize), -1);
+			SetLightingVectorsArraySize((GmtLightingVectorsArray*)(a), (int)(nNewSize), -1);
 		} else {
 			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
 		}
 		SerializeLightingVectorElements((__unnamed000), (gmt_lighting_vectors*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
 	}
 
-	public static unsafe int GetShaderTexCount(fj* a) {
+	public static unsafe int GetShaderTexCount(CGlShaderTexArray* a) {
 		return *(int*)((nint)a + 8);
 	}
 
-	public static unsafe int AddShaderTex(fj* a, CGlShaderTex* newElement) {
+	public static unsafe int AddShaderTex(CGlShaderTexArray* a, CGlShaderTex* newElement) {
 		int newIndex = *(int*)((nint)a + 8);
 		if (newIndex < 0) {
 			AfxThrowInvalidArgException();
 		}
-		SetShaderTexArraySize((fj*)(a), (int)(newIndex + 1), -1);
+		SetShaderTexArraySize((CGlShaderTexArray*)(a), (int)(newIndex + 1), -1);
 		AssignShaderTex((CGlShaderTex*)(newIndex * 32 + *(int*)((nint)a + 4)), (newElement));
 		return newIndex;
 	}
 
-	public static unsafe CGlShaderTex* GetShaderTexAt(fj* a, int nIndex) {
+	public static unsafe CGlShaderTex* GetShaderTexAt(CGlShaderTexArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (CGlShaderTex*)(nIndex * 32 + *(int*)((nint)a + 4));
 		}
@@ -279,10 +279,10 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe void SerializeShaderTexArray(fj* a, CArchive* __unnamed000) {
+	public static unsafe void SerializeShaderTexArray(CGlShaderTexArray* a, CArchive* __unnamed000) {
 		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
 			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetShaderTexArraySize((fj*)(a), (int)(nNewSize), -1);
+			SetShaderTexArraySize((CGlShaderTexArray*)(a), (int)(nNewSize), -1);
 		} else {
 			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
 		}
@@ -325,7 +325,7 @@ internal partial class Module {
 		return a;
 	}
 
-	public static unsafe gmt_combined_texture* CombinedTextureElementAt(ex* a, int nIndex) {
+	public static unsafe gmt_combined_texture* CombinedTextureElementAt(GmtCombinedTextureArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (gmt_combined_texture*)(nIndex * 240 + *(int*)((nint)a + 4));
 		}
@@ -374,7 +374,7 @@ internal partial class Module {
 		}
 	}
 
-	public static unsafe gmtr_write_material* GmtWriteMaterialElementAt(ez* a, int nIndex) {
+	public static unsafe gmtr_write_material* GmtWriteMaterialElementAt(GmtrWriteMaterialArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (gmtr_write_material*)(nIndex * 1372 + *(int*)((nint)a + 4));
 		}
@@ -382,7 +382,7 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe gmt_lighting_vectors* LightingVectorElementAt(fh* a, int nIndex) {
+	public static unsafe gmt_lighting_vectors* LightingVectorElementAt(GmtLightingVectorsArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (gmt_lighting_vectors*)(nIndex * 24 + *(int*)((nint)a + 4));
 		}
@@ -431,7 +431,7 @@ internal partial class Module {
 		}
 	}
 
-	public static unsafe CGlShaderTex* ShaderTexElementAt(fj* a, int nIndex) {
+	public static unsafe CGlShaderTex* ShaderTexElementAt(CGlShaderTexArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (CGlShaderTex*)(nIndex * 32 + *(int*)((nint)a + 4));
 		}
@@ -439,7 +439,7 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe void SetShaderTexAtGrow(fj* a, int nIndex, CGlShaderTex* newElement) {
+	public static unsafe void SetShaderTexAtGrow(CGlShaderTexArray* a, int nIndex, CGlShaderTex* newElement) {
 		int lVal = *(int*)((nint)a + 8);
 		if (nIndex < 0) {
 			AfxThrowInvalidArgException();
@@ -495,11 +495,11 @@ internal partial class Module {
 		return *(int*)((nint)a + 8);
 	}
 
-	public static unsafe int GetMtsTransformCount(ew* a) {
+	public static unsafe int GetMtsTransformCount(MtsAsmArray* a) {
 		return *(int*)((nint)a + 8);
 	}
 
-	public static unsafe _mts_asm* GetMtsTransformAt(ew* a, int nIndex) {
+	public static unsafe _mts_asm* GetMtsTransformAt(MtsAsmArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (_mts_asm*)(nIndex * 64 + *(int*)((nint)a + 4));
 		}
@@ -507,7 +507,7 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe _mts_asm* MtsTransformElementAt(ew* a, int nIndex) {
+	public static unsafe _mts_asm* MtsTransformElementAt(MtsAsmArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (_mts_asm*)(nIndex * 64 + *(int*)((nint)a + 4));
 		}
@@ -515,11 +515,11 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe int GetLpLineUpperBound(fr* a) {
+	public static unsafe int GetLpLineUpperBound(LpLineArray* a) {
 		return *(int*)((nint)a + 8) - 1;
 	}
 
-	public static unsafe _lpline* GetLpLineAt(fr* a, int nIndex) {
+	public static unsafe _lpline* GetLpLineAt(LpLineArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (_lpline*)(nIndex * 24 + *(int*)((nint)a + 4));
 		}
@@ -527,7 +527,7 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe _lpline* LpLineElementAt(fr* a, int nIndex) {
+	public static unsafe _lpline* LpLineElementAt(LpLineArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (_lpline*)(nIndex * 24 + *(int*)((nint)a + 4));
 		}
@@ -535,11 +535,11 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe int GetGplLpCount(fq* a) {
+	public static unsafe int GetGplLpCount(GplLpArray* a) {
 		return *(int*)((nint)a + 8);
 	}
 
-	public static unsafe void RemoveAllGplLps(fq* a) {
+	public static unsafe void RemoveAllGplLps(GplLpArray* a) {
 		uint nMaxObjects = (uint)(*(int*)((nint)a + 4));
 		if (nMaxObjects != 0) {
 			DeleteArray(nMaxObjects);
@@ -549,13 +549,13 @@ internal partial class Module {
 		*(int*)((nint)a + 8) = 0;
 	}
 
-	public static unsafe int AddGplLp(fq* a, _gpl_lp newElement) {
+	public static unsafe int AddGplLp(GplLpArray* a, _gpl_lp newElement) {
 		int newIndex = *(int*)((nint)a + 8);
 		SetGplLpAtGrow((a), (newIndex), (newElement));
 		return newIndex;
 	}
 
-	public static unsafe _gpl_lp* GetGplLpAt(fq* a, int nIndex) {
+	public static unsafe _gpl_lp* GetGplLpAt(GplLpArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (_gpl_lp*)(nIndex * 20 + *(int*)((nint)a + 4));
 		}
@@ -563,10 +563,10 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe void SerializeGplLpArray(fq* a, CArchive* __unnamed000) {
+	public static unsafe void SerializeGplLpArray(GplLpArray* a, CArchive* __unnamed000) {
 		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
 			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetGplLpArraySize((fq*)(a), (int)(nNewSize), -1);
+			SetGplLpArraySize((GplLpArray*)(a), (int)(nNewSize), -1);
 		} else {
 			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
 		}
@@ -614,7 +614,7 @@ internal partial class Module {
 		}
 	}
 
-	public static unsafe _gpl_lp* GplLpElementAt(fq* a, int nIndex) {
+	public static unsafe _gpl_lp* GplLpElementAt(GplLpArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (_gpl_lp*)(nIndex * 20 + *(int*)((nint)a + 4));
 		}
@@ -636,7 +636,7 @@ internal partial class Module {
 		FileWrite(f, GetAtomData(a, 0), (uint)*(int*)((nint)a + 4));
 	}
 
-	public static unsafe void DestructAtomArray(ft* a) {
+	public static unsafe void DestructAtomArray(CZMaxAtomPtrArray* a) {
 		DestructPtrArray((CPtrArray*)(a));
 	}
 
@@ -665,13 +665,13 @@ internal partial class Module {
 		}
 	}
 
-	public static unsafe int AddAtom(ft* a, CZMaxAtom* newElement) {
+	public static unsafe int AddAtom(CZMaxAtomPtrArray* a, CZMaxAtom* newElement) {
 		int newIndex = *(int*)((nint)a + 8);
 		SetPtrAtGrow((CPtrArray*)(a), (int)(newIndex), ((void*)(newElement)));
 		return newIndex;
 	}
 
-	public static unsafe CZMaxAtom** AtomElementAt(ft* a, int nIndex) {
+	public static unsafe CZMaxAtom** AtomElementAt(CZMaxAtomPtrArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (CZMaxAtom**)(nIndex * 4 + *(int*)((nint)a + 4));
 		}
@@ -679,7 +679,7 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe int AppendInsertArray(aq* a, aq* src) {
+	public static unsafe int AppendInsertArray(ModelInsertArray* a, ModelInsertArray* src) {
 		if ((nint)(a) == (nint)(src)) {
 			AfxThrowInvalidArgException();
 		}
@@ -708,7 +708,7 @@ internal partial class Module {
 		return *(int*)((nint)a + 8);
 	}
 
-	public static unsafe void SetAt(fu* a, short key, int newValue) {
+	public static unsafe void SetAt(ShortToIntMap* a, short key, int newValue) {
 		*(int*)(ShortToIntValueSlot((a), (key))) = (int)(newValue);
 	}
 
@@ -756,12 +756,12 @@ internal partial class Module {
 		return *(short*)(pElement1) == *(short*)(pElement2) ? 1 : 0;
 	}
 
-	public static unsafe fu.CAssoc* InitAssoc(fu.CAssoc* a, short key) {
+	public static unsafe ShortToIntMap.CAssoc* InitAssoc(ShortToIntMap.CAssoc* a, short key) {
 		*(short*)a = (key);
 		return a;
 	}
 
-	public static unsafe fu.CPair* InitPair(fu.CPair* a, short keyval) {
+	public static unsafe ShortToIntMap.CPair* InitPair(ShortToIntMap.CPair* a, short keyval) {
 		*(short*)a = (keyval);
 		return a;
 	}
@@ -792,14 +792,14 @@ internal partial class Module {
 	}
 
 	public static unsafe void SetAt(CMapStringToString* a, sbyte* key, sbyte* newValue) {
-		ATL.n* pValue = StringToStringValueSlot((a), (key));
+		ATL.CStringT* pValue = StringToStringValueSlot((a), (key));
 		int nBytes;
 		if (newValue == null) {
 			nBytes = 0;
 		} else {
 			nBytes = (int)(strlen(newValue));
 		}
-		SetString((ATL.af*)(pValue), newValue, nBytes);
+		SetString((ATL.CSimpleStringT*)(pValue), newValue, nBytes);
 	}
 
 	public static unsafe int GetSize(CPtrArray* a) {
@@ -842,9 +842,9 @@ internal partial class Module {
 		return o;
 	}
 
-	public static unsafe bool StringNotEquals(ATL.n* str1, sbyte* psz2) {
+	public static unsafe bool StringNotEquals(ATL.CStringT* str1, sbyte* psz2) {
 		int nResult;
-		if (_mbscmp(*(int*)((ATL.n*)str1), unchecked((byte*)(psz2))) == 0) {
+		if (_mbscmp(*(int*)((ATL.CStringT*)str1), unchecked((byte*)(psz2))) == 0) {
 			nResult = 0;
 		} else {
 			nResult = 1;
@@ -852,11 +852,11 @@ internal partial class Module {
 		return nResult != 0;
 	}
 
-	public static unsafe int AppendAtomArray(ft* a, ft* src) {
+	public static unsafe int AppendAtomArray(CZMaxAtomPtrArray* a, CZMaxAtomPtrArray* src) {
 		return AppendPtrArray((CPtrArray*)(a), (CPtrArray*)(src));
 	}
 
-	public static unsafe void CopyMaterialArray(ag* a, ag* src) {
+	public static unsafe void CopyMaterialArray(CGlMaterialArray* a, CGlMaterialArray* src) {
 		if ((nint)(a) != (nint)(src)) {
 			SetMaterialArraySize((a), *(int*)((nint)src + 8), -1);
 			uint nMaxObjects;
@@ -902,11 +902,11 @@ internal partial class Module {
 		return newIndex;
 	}
 
-	public static unsafe int GetVerticalObjCount(bt* a) {
+	public static unsafe int GetVerticalObjCount(VerticalObjArray* a) {
 		return *(int*)((nint)a + 8);
 	}
 
-	public static unsafe VARS_TRACK_VERTICALOBJ* GetVerticalObjAt(bt* a, int nIndex) {
+	public static unsafe VARS_TRACK_VERTICALOBJ* GetVerticalObjAt(VerticalObjArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (VARS_TRACK_VERTICALOBJ*)(nIndex * 32 + *(int*)((nint)a + 4));
 		}
@@ -914,7 +914,7 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe VARS_TRACK_VERTICALOBJ* VerticalObjElementAt(bt* a, int nIndex) {
+	public static unsafe VARS_TRACK_VERTICALOBJ* VerticalObjElementAt(VerticalObjArray* a, int nIndex) {
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8)) {
 			return (VARS_TRACK_VERTICALOBJ*)(nIndex * 32 + *(int*)((nint)a + 4));
 		}
@@ -931,12 +931,12 @@ internal partial class Module {
 	}
 
 	public static unsafe void SetMtsTransform(CZMts* a, double x, double y, double z, double angx, double angy, double angz) {
-		_xzy* c = (_xzy*)(*(int*)((nint)a + 804));
+		FloatXZY* c = (FloatXZY*)(*(int*)((nint)a + 804));
 		if (c != null) {
 			*(float*)c = (float)x;
 			*(float*)((nint)c + 8) = (float)y;
 			*(float*)((nint)c + 4) = (float)z;
-			c = (_xzy*)((nint)c + 12);
+			c = (FloatXZY*)((nint)c + 12);
 			*(float*)((nint)c + 4) = (float)angx;
 			*(float*)c = (float)angy;
 			*(float*)((nint)c + 8) = (float)angz;
@@ -944,10 +944,10 @@ internal partial class Module {
 		}
 	}
 
-	public static unsafe bool StringNotEquals(ATL.n* str1, ATL.n* str2) {
-		int psz2 = *(int*)((ATL.n*)str2);
+	public static unsafe bool StringNotEquals(ATL.CStringT* str1, ATL.CStringT* str2) {
+		int psz2 = *(int*)((ATL.CStringT*)str2);
 		int nResult;
-		if (_mbscmp(*(int*)((ATL.n*)str1), (psz2)) == 0) {
+		if (_mbscmp(*(int*)((ATL.CStringT*)str1), (psz2)) == 0) {
 			nResult = 0;
 		} else {
 			nResult = 1;
@@ -955,37 +955,37 @@ internal partial class Module {
 		return nResult != 0;
 	}
 
-	public static unsafe void SerializePointArrayList(ap* a, CArchive* __unnamed000) {
+	public static unsafe void SerializePointArrayList(CGlPointArrayPtrArray* a, CArchive* __unnamed000) {
 		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
 			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetPointArrayListSize((ap*)(a), (int)(nNewSize), -1);
+			SetPointArrayListSize((CGlPointArrayPtrArray*)(a), (int)(nNewSize), -1);
 		} else {
 			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
 		}
 		SerializePointArrayListElements((__unnamed000), (CGlPointArray**)*(int*)((nint)a + 4), *(int*)((nint)a + 8));
 	}
 
-	public static unsafe void SerializeMtsObjArray(ev* a, CArchive* __unnamed000) {
+	public static unsafe void SerializeMtsObjArray(MtsObjArray* a, CArchive* __unnamed000) {
 		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
 			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetMtsObjArraySize((ev*)(a), (int)(nNewSize), -1);
+			SetMtsObjArraySize((MtsObjArray*)(a), (int)(nNewSize), -1);
 		} else {
 			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
 		}
 		SerializeMtsObjElements((__unnamed000), (CMtsObj*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
 	}
 
-	public static unsafe void SerializeMtsTransformArray(ew* a, CArchive* __unnamed000) {
+	public static unsafe void SerializeMtsTransformArray(MtsAsmArray* a, CArchive* __unnamed000) {
 		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
 			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetMtsTransformArraySize((ew*)(a), (int)(nNewSize), (-1));
+			SetMtsTransformArraySize((MtsAsmArray*)(a), (int)(nNewSize), (-1));
 		} else {
 			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
 		}
 		SerializeMtsTransformElements((__unnamed000), (_mts_asm*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
 	}
 
-	public static unsafe int GetBsArraySize(bs* a) {
+	public static unsafe int GetBsArraySize(Int32Array* a) {
 		return *(int*)((nint)a + 8);
 	}
 }

@@ -2,7 +2,7 @@ using System;
 
 internal unsafe partial class Module
 {
-    public static int* GetBsAt (bs* array, int n_index)
+    public static int* GetBsAt (Int32Array* array, int n_index)
     {
 		if (n_index >= 0 && n_index < array->m_n_size) 
 		{
@@ -15,7 +15,7 @@ internal unsafe partial class Module
 		}
 
     }
-    public static void SerializeBsArray (bs* array, CArchive* p_ar)
+    public static void SerializeBsArray (Int32Array* array, CArchive* p_ar)
     {
 		if ((p_ar->m_n_mode & 1) == 0)
 		{
@@ -158,7 +158,7 @@ internal unsafe partial class Module
             }
         }
     }
-    public static int* BsElementAt (bs* array, int n_index)
+    public static int* BsElementAt (Int32Array* array, int n_index)
     {
 		if (n_index >= 0 && n_index < array->m_n_size) 
 		{
@@ -171,11 +171,11 @@ internal unsafe partial class Module
 		}
 
     }
-    public static ATL.n* GetStringAt (CStringArray* array, int n_index)
+    public static ATL.CStringT* GetStringAt (CStringArray* array, int n_index)
     {
 		if (n_index >= 0 && n_index < *((int *)array+2)) 
 		{
-			return (ATL.n*)(*((int *)array+1) + n_index * 4);
+			return (ATL.CStringT*)(*((int *)array+1) + n_index * 4);
 		}
 		else 
 		{
@@ -184,11 +184,11 @@ internal unsafe partial class Module
 		}
 
     }
-    public static ATL.n* StringElementAt (CStringArray* array, int n_index)
+    public static ATL.CStringT* StringElementAt (CStringArray* array, int n_index)
     {
 		if (n_index >= 0 && n_index < *((int *)array+2)) 
 		{
-			return (ATL.n*)(*((int *)array+1) + n_index * 4);
+			return (ATL.CStringT*)(*((int *)array+1) + n_index * 4);
 		}
 		else 
 		{
@@ -201,7 +201,7 @@ internal unsafe partial class Module
     {
         return AfxGetModuleState()->m_p_cur_win_app;
     }
-    public static void DestructPtfObjectArray(gm* array)
+    public static void DestructPtfObjectArray(CN5ObjPtrArray* array)
     {
         DestructPtrArray((CPtrArray*)array);
     }
@@ -209,7 +209,7 @@ internal unsafe partial class Module
     {
         ReadPtfObject(root, 0, 0, null, null);
     }
-    public static uint ReadPtfChildList(CN5Root* root, sbyte *ptr, int level, CN5Obj* pParent, gm* pObjArray)
+    public static uint ReadPtfChildList(CN5Root* root, sbyte *ptr, int level, CN5Obj* pParent, CN5ObjPtrArray* pObjArray)
     {
         uint count;
         uint processed;
@@ -236,14 +236,14 @@ internal unsafe partial class Module
         }
         return (uint)(ptr - start);
     }
-    public static uint ReadPtfChild(CN5Root* root, sbyte *ptr, int level, CN5Obj* pParent, gm* pObjArray)
+    public static uint ReadPtfChild(CN5Root* root, sbyte *ptr, int level, CN5Obj* pParent, CN5ObjPtrArray* pObjArray)
     {
         uint offset;
 
         offset = (uint)(ptr - root->m_p_obj);
         return ReadPtfObject(root, offset, level, pParent, pObjArray);
     }
-    public static void RegisterPtfObject(CN5Root* root, CN5Obj* obj, CN5Obj* pParent, gm* Array)
+    public static void RegisterPtfObject(CN5Root* root, CN5Obj* obj, CN5Obj* pParent, CN5ObjPtrArray* Array)
     {
         obj->m_p_owner = root;
         if (pParent != null)
@@ -257,14 +257,14 @@ internal unsafe partial class Module
         obj->m_p_parent = pParent;
         SetPtrAtGrow((CPtrArray*)&root->m_TempObjects, root->m_TempObjects.m_n_size, obj);
     }
-    public static int AddPtfObject(gm* array, CN5Obj* newElement)
+    public static int AddPtfObject(CN5ObjPtrArray* array, CN5Obj* newElement)
     {
         int r;
         r = array->m_n_size;
         SetPtrAtGrow((CPtrArray*)array, r, newElement);
         return r;
     }
-    public static CN5Obj** PtfObjectElementAt(gm* array, int nIndex)
+    public static CN5Obj** PtfObjectElementAt(CN5ObjPtrArray* array, int nIndex)
     {
 		if (nIndex >= 0 && nIndex < array->m_n_size) 
 		{
@@ -277,15 +277,15 @@ internal unsafe partial class Module
 		}
 
     }
-    public static void SetAt(bl* map, uint key, ATL.n* new_value)
+    public static void SetAt(UIntToStringMap* map, uint key, ATL.CStringT* new_value)
     {
-        AssignSimpleString((ATL.af*)UIntToStringValueSlot(map, key), (ATL.af*)new_value);
+        AssignSimpleString((ATL.CSimpleStringT*)UIntToStringValueSlot(map, key), (ATL.CSimpleStringT*)new_value);
     }
-    public static void SetAt(bm* map, uint key, uint new_value)
+    public static void SetAt(UIntToUIntMap* map, uint key, uint new_value)
     {
         *UIntToUIntValueSlot(map, key) = new_value;
     }
-    public static void SetAt(bn* map, sbyte *key, uint new_value)
+    public static void SetAt(StringToUIntMap* map, sbyte *key, uint new_value)
     {
         *StringToUIntValueSlot(map, key) = new_value;
     }
@@ -340,22 +340,22 @@ internal unsafe partial class Module
     {
         return *pElement1 == *pElement2 ? 1 : 0;
     }
-    public static bm.CAssoc* InitAssoc(bm.CAssoc* assoc, uint key)
+    public static UIntToUIntMap.CAssoc* InitAssoc(UIntToUIntMap.CAssoc* assoc, uint key)
     {
         assoc->m_key = key;
         return assoc;
     }
-    public static bn.CAssoc* InitAssoc(bn.CAssoc* assoc, sbyte *key)
+    public static StringToUIntMap.CAssoc* InitAssoc(StringToUIntMap.CAssoc* assoc, sbyte *key)
     {
         ConstructStringFromChars(&assoc->m_key, key);
         return assoc;
     }
-    public static bm.CPair* InitPair(bm.CPair* pair, uint keyval)
+    public static UIntToUIntMap.CPair* InitPair(UIntToUIntMap.CPair* pair, uint keyval)
     {
         pair->m_key = keyval;
         return pair;
     }
-    public static bn.CPair* InitPair(bn.CPair* pair, sbyte *keyval)
+    public static StringToUIntMap.CPair* InitPair(StringToUIntMap.CPair* pair, sbyte *keyval)
     {
         ConstructStringFromChars(&pair->m_key, keyval);
         return pair;
@@ -382,18 +382,18 @@ internal unsafe partial class Module
         rv = 8;
         return rv;
     }
-    public static uint ReadObjectChildList(CN5Obj* obj, sbyte *ptr, gm* pObjArray)
+    public static uint ReadObjectChildList(CN5Obj* obj, sbyte *ptr, CN5ObjPtrArray* pObjArray)
     {
         return ReadPtfChildList(obj->m_p_owner, ptr, obj->m_n_obj_type, obj, pObjArray);
     }
-    public static uint ReadObjectChild(CN5Obj* obj, sbyte *ptr, gm* pObjArray)
+    public static uint ReadObjectChild(CN5Obj* obj, sbyte *ptr, CN5ObjPtrArray* pObjArray)
     {
         return ReadPtfChild(obj->m_p_owner, ptr, obj->m_n_obj_type, obj, pObjArray);
     }
     public static void dkj(CN5Obj* obj, sbyte *the_name)
     {
     }
-    public static ATL.n* GetObjectClassName(CN5Obj* obj, ATL.n* rv)
+    public static ATL.CStringT* GetObjectClassName(CN5Obj* obj, ATL.CStringT* rv)
     {
         ConstructStringFromChars(rv, GetTypeInfoName((type_info*)__RTtypeid(obj)));
         return rv;
@@ -406,7 +406,7 @@ internal unsafe partial class Module
     {
         return ReservePtfBytes(obj->m_p_owner, len);
     }
-    public static uint ReadRecordString(CN5Obj* obj, sbyte *ptr, ATL.n* String)
+    public static uint ReadRecordString(CN5Obj* obj, sbyte *ptr, ATL.CStringT* String)
     {
         uint len;
         int l;
@@ -423,7 +423,7 @@ internal unsafe partial class Module
             {
                 l = (int)strlen(ptr);
             }
-            SetString((ATL.af*)String, ptr, l);
+            SetString((ATL.CSimpleStringT*)String, ptr, l);
         }
         return len + 4;
     }
@@ -460,16 +460,16 @@ internal unsafe partial class Module
         {
             do
             {
-                obj->m_d_end_bearing = obj->m_d_end_bearing + auj;
+                obj->m_d_end_bearing = obj->m_d_end_bearing + SectionBearingTwoPi;
             }
             while (obj->m_d_end_bearing < 0);
         }
-        if (obj->m_d_end_bearing > auj)
+        if (obj->m_d_end_bearing > SectionBearingTwoPi)
         {
             do
             {
-                obj->m_d_end_bearing = obj->m_d_end_bearing - auj;
-            } while (obj->m_d_end_bearing > auj);
+                obj->m_d_end_bearing = obj->m_d_end_bearing - SectionBearingTwoPi;
+            } while (obj->m_d_end_bearing > SectionBearingTwoPi);
         }
     }
     public static void dll(CN5ObjXs* obj)
@@ -492,7 +492,7 @@ internal unsafe partial class Module
         {
             l = (int)strlen(ptr);
         }
-        SetString((ATL.af*)&obj->m_tool_name, ptr, l);
+        SetString((ATL.CSimpleStringT*)&obj->m_tool_name, ptr, l);
         ptr = ptr + strlen(ptr) + 1;
         if (*((int *)obj + 18) == 2)
         {
@@ -534,7 +534,7 @@ internal unsafe partial class Module
         {
             l0 = (int)strlen(ptr);
         }
-        SetString((ATL.af*)&obj->m_tool_name, ptr, l0);
+        SetString((ATL.CSimpleStringT*)&obj->m_tool_name, ptr, l0);
         ptr += n0;
         n1 = *((int *)ptr);
         ptr += 4;
@@ -546,7 +546,7 @@ internal unsafe partial class Module
         {
             l1 = (int)strlen(ptr);
         }
-        SetString((ATL.af*)&obj->m_2c, ptr, l1);
+        SetString((ATL.CSimpleStringT*)&obj->m_2c, ptr, l1);
         ptr += n1;
         if (*((int *)obj + 18) == 3)
         {
@@ -631,7 +631,7 @@ internal unsafe partial class Module
             {
                 l = (int)strlen(ptr);
             }
-            SetString ((ATL.af*)&obj->m_name, ptr, l);
+            SetString ((ATL.CSimpleStringT*)&obj->m_name, ptr, l);
         }
         ptr += n_len + 8;
         for (i = 2; i > 0; i -= 1)
@@ -782,20 +782,20 @@ internal unsafe partial class Module
         double v7;
 
         v7 = obj->m_end_bearing - obj->m_start_bearing;
-        v6 = obj->m_d_2c_offset * Length;
-        obj->m_d_css = v6;
-        v5 = v7 * 3 - v6 * 3 - (*(double*)((byte*)obj + 180) - obj->m_d_2c_offset) * Length;
-        obj->m_d_css_sapprx = v5;
-        obj->m_d_lss_deflection = v7 - v5 - v6;
+        v6 = obj->m_d_start_curvature * Length;
+        obj->m_d_bearing_linear = v6;
+        v5 = v7 * 3 - v6 * 3 - (*(double*)((byte*)obj + 180) - obj->m_d_start_curvature) * Length;
+        obj->m_d_bearing_quadratic = v5;
+        obj->m_d_bearing_cubic = v7 - v5 - v6;
     }
 
-    public static bool StringEquals(ATL.n* str1, ATL.n* str2)
+    public static bool StringEquals(ATL.CStringT* str1, ATL.CStringT* str2)
     {
         int strs2;
         strs2 = *(int *)str2;
         return _mbscmp(*(int *)str1, strs2) == 0;
     }
-    public static void SerializeContourArray(av* array, CArchive* p_ar)
+    public static void SerializeContourArray(TrackContourArray* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
@@ -808,11 +808,11 @@ internal unsafe partial class Module
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static int GetBumpRefCount(ba* array)
+    public static int GetBumpRefCount(BumpRefArray* array)
     {
         return array->m_n_size;
     }
-    public static _vars_track_bump_ref* GetBumpRefAt(ba* array, int nIndex)
+    public static _vars_track_bump_ref* GetBumpRefAt(BumpRefArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < array->m_n_size)
         {
@@ -821,7 +821,7 @@ internal unsafe partial class Module
         AfxThrowInvalidArgException();
         return null;
     }
-    public static void SerializeBumpRefArray(ba* array, CArchive* p_ar)
+    public static void SerializeBumpRefArray(BumpRefArray* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
@@ -834,11 +834,11 @@ internal unsafe partial class Module
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static int GetBumpScaleCount(bb* array)
+    public static int GetBumpScaleCount(BumpScaleArray* array)
     {
         return array->m_n_size;
     }
-    public static _vars_track_bump_scale* GetBumpScaleAt(bb* array, int nIndex)
+    public static _vars_track_bump_scale* GetBumpScaleAt(BumpScaleArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < array->m_n_size)
         {
@@ -847,7 +847,7 @@ internal unsafe partial class Module
         AfxThrowInvalidArgException();
         return null;
     }
-    public static void SerializeBumpScaleArray(bb* array, CArchive* p_ar)
+    public static void SerializeBumpScaleArray(BumpScaleArray* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
@@ -860,7 +860,7 @@ internal unsafe partial class Module
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static void SerializeBumpFloatsArray(bc* array, CArchive* p_ar)
+    public static void SerializeBumpFloatsArray(BumpFloatsArray* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
@@ -874,11 +874,11 @@ internal unsafe partial class Module
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
 
-    public static int GetBumpDefCount(bd* array)
+    public static int GetBumpDefCount(BumpDefArray* array)
     {
         return array->m_n_size;
     }
-    public static _vars_track_bump_defs* GetBumpDefAt(bd* array, int nIndex)
+    public static _vars_track_bump_defs* GetBumpDefAt(BumpDefArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < array->m_n_size)
         {
@@ -887,7 +887,7 @@ internal unsafe partial class Module
         AfxThrowInvalidArgException();
         return null;
     }
-    public static void SerializeBumpDefArray(bd* array, CArchive* p_ar)
+    public static void SerializeBumpDefArray(BumpDefArray* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
@@ -938,7 +938,7 @@ internal unsafe partial class Module
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static void SerializeTractionTexCoordArray(bf* array, CArchive* p_ar)
+    public static void SerializeTractionTexCoordArray(TractionTexCoordArray* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
@@ -951,18 +951,18 @@ internal unsafe partial class Module
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static int GetApTuPairCount(bg* array)
+    public static int GetApTuPairCount(ApTuPairArray* array)
     {
         return array->m_n_size;
     }
-    public static int AddApTuPair(bg* array, _ApTuPair newElement)
+    public static int AddApTuPair(ApTuPairArray* array, _ApTuPair newElement)
     {
         int r;
         r = array->m_n_size;
         SetApTuPairAtGrow(array, r, newElement);
         return r;
     }
-    public static _ApTuPair* GetApTuPairAt(bg* array, int nIndex)
+    public static _ApTuPair* GetApTuPairAt(ApTuPairArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < array->m_n_size)
         {
@@ -971,7 +971,7 @@ internal unsafe partial class Module
         AfxThrowInvalidArgException();
         return null;
     }
-    public static void SerializeApTuPairArray(bg* array, CArchive* p_ar)
+    public static void SerializeApTuPairArray(ApTuPairArray* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
@@ -984,15 +984,15 @@ internal unsafe partial class Module
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static int GetDoubleCount(bi* array)
+    public static int GetDoubleCount(DoubleArray* array)
     {
         return array->m_n_size;
     }
-    public static int GetDoubleUpperBound(bi* array)
+    public static int GetDoubleUpperBound(DoubleArray* array)
     {
         return array->m_n_size - 1;
     }
-    public static double* GetDoubleAt(bi* array, int nIndex)
+    public static double* GetDoubleAt(DoubleArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < array->m_n_size)
         {
@@ -1001,7 +1001,7 @@ internal unsafe partial class Module
         AfxThrowInvalidArgException();
         return null;
     }
-    public static void SerializeDoubleArray(bi* array, CArchive* p_ar)
+    public static void SerializeDoubleArray(DoubleArray* array, CArchive* p_ar)
     {
         if ((p_ar->m_n_mode & 1) == 0)
         {
@@ -1014,7 +1014,7 @@ internal unsafe partial class Module
         }
         SerializeElements(p_ar, array->m_p_data, array->m_n_size);
     }
-    public static int GetDWordArraySize(bj* array)
+    public static int GetDWordArraySize(DWordArrayArray* array)
     {
         return array->m_n_size;
     }

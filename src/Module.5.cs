@@ -65,7 +65,7 @@ internal partial class Module
 	}
 
 	//CTrackTractionTexArray::GetAt
-	public static unsafe VARS_TRACK_TRACTION_TEX* GetTractionTexAt(ax* a, int nIndex)
+	public static unsafe VARS_TRACK_TRACTION_TEX* GetTractionTexAt(TractionTexArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -134,7 +134,7 @@ internal partial class Module
 	}
 
 	//CTrackWallTexArray::GetAt
-	public static unsafe VARS_TRACK_WALL_TEX* GetWallTexAt(ay* a, int nIndex)
+	public static unsafe VARS_TRACK_WALL_TEX* GetWallTexAt(WallTexArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -145,7 +145,7 @@ internal partial class Module
 	}
 
 	//CTrackWallTexArray::SetAt
-	public static unsafe void SetWallTexAtGrow(ay* a, int nIndex, VARS_TRACK_WALL_TEX* newElement)
+	public static unsafe void SetWallTexAtGrow(WallTexArray* a, int nIndex, VARS_TRACK_WALL_TEX* newElement)
 	{
 		int num;
 		if (nIndex < 0)
@@ -219,7 +219,7 @@ internal partial class Module
 	}
 
 	//SetAt for the track material array
-	public static unsafe void SetTrackMaterialAtGrow(az* a, int nIndex, _vars_track_material* newElement)
+	public static unsafe void SetTrackMaterialAtGrow(TrackMaterialArray* a, int nIndex, _vars_track_material* newElement)
 	{
 		int num;
 		if (nIndex < 0)
@@ -293,7 +293,7 @@ internal partial class Module
 	}
 
 	//GetAt for bump floats
-	public static unsafe _bump_floats* GetBumpFloatsAt(bc* a, int nIndex)
+	public static unsafe _bump_floats* GetBumpFloatsAt(BumpFloatsArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -304,7 +304,7 @@ internal partial class Module
 	}
 
 	//GetAt for traction texture coords
-	public static unsafe _traction_tex_coord* GetTractionTexCoordAt(bf* a, int nIndex)
+	public static unsafe _traction_tex_coord* GetTractionTexCoordAt(TractionTexCoordArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -315,7 +315,7 @@ internal partial class Module
 	}
 
 	//GetAt for walls
-	public static unsafe _n1trk_wall* GetWallAt(bo* a, int nIndex)
+	public static unsafe _n1trk_wall* GetWallAt(WallArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -558,7 +558,7 @@ internal partial class Module
 	}
 
 	//GetAt for wall textures
-	public static unsafe _ptf_wall_tex* GetPtfWallTexAt(bx* a, int nIndex)
+	public static unsafe _ptf_wall_tex* GetPtfWallTexAt(PtfWallTexArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -627,7 +627,7 @@ internal partial class Module
 	}
 
 	//GetAt for doubles
-	public static unsafe double* GetDoubleAt(gu* a, int nIndex)
+	public static unsafe double* GetDoubleAt(BankSlopeArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -638,7 +638,7 @@ internal partial class Module
 	}
 
 	//GetAt for tractions
-	public static unsafe _n4trk_traction* GetTraction4At(gw* a, int nIndex)
+	public static unsafe _n4trk_traction* GetTraction4At(Traction4Array* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -649,7 +649,7 @@ internal partial class Module
 	}
 
 	//GetAt for section infos
-	public static unsafe F_SectionInfo* GetSectionInfoAt(gx* a, int nIndex)
+	public static unsafe F_SectionInfo* GetSectionInfoAt(SectionInfoArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -744,7 +744,7 @@ internal partial class Module
 	//Convert radians to degrees in [0, 360)
 	public static unsafe void RadToAng(double* Ang)
 	{
-		double ang = *Ang * bbo;
+		double ang = *Ang * RadiansToDegrees;
 		*Ang = ang;
 		if (ang < 0)
 		{
@@ -764,7 +764,7 @@ internal partial class Module
 		*(double*)((nint)summary + 8) = *(double*)((nint)a + 400);
 		*(double*)((nint)summary + 16) = *(double*)((nint)a + 400) * 0.0006213711922373339;
 		//AssignSimpleString copies CStrings
-		AssignSimpleString((af*)summary, (af*)((nint)a + 456));
+		AssignSimpleString((CSimpleStringT*)summary, (CSimpleStringT*)((nint)a + 456));
 		CN5ObjTk* track = GetPtfTrack((CN5Ptf*)a);
 		if (track != null)
 		{
@@ -772,7 +772,7 @@ internal partial class Module
 			{
 				*(double*)((nint)summary + 64) = *(double*)((nint)track + 362);
 				*(int*)((nint)summary + 72) = *(sbyte*)((nint)track + 361);
-				*(double*)((nint)summary + 56) = *(float*)((nint)track + 386) * bbo;
+				*(double*)((nint)summary + 56) = *(float*)((nint)track + 386) * RadiansToDegrees;
 			}
 			*(double*)((nint)summary + 88) = 5.0;
 			*(double*)((nint)summary + 80) = 5.0;
@@ -780,7 +780,7 @@ internal partial class Module
 		}
 		if (PtfSectionAt((CN5Ptf*)a, 0) != null)
 		{
-			*(double*)((nint)summary + 48) = *(double*)((nint)a + 512) * bbo;
+			*(double*)((nint)summary + 48) = *(double*)((nint)a + 512) * RadiansToDegrees;
 			*(double*)((nint)summary + 24) = *(double*)((nint)a + 488);
 			*(double*)((nint)summary + 32) = *(double*)((nint)a + 496);
 			*(double*)((nint)a + 504) = 0.0;
@@ -798,15 +798,15 @@ internal partial class Module
 			num = *(double*)((nint)ptr + 312) - *(double*)((nint)ptr + 288);
 			if (num < -3.14159265)
 			{
-				num = bbq + num;
+				num = AngleChangeTwoPi + num;
 			}
 			if (num > 3.14159265)
 			{
-				num = bbq - num;
+				num = AngleChangeTwoPi - num;
 				num = -num;
 			}
-			*(double*)((nint)Section + 32) = bbo * num;
-			*(double*)((nint)Section + 24) = (*(double*)((nint)ptr + 288) - *(double*)((nint)a + 512)) * bbo;
+			*(double*)((nint)Section + 32) = RadiansToDegrees * num;
+			*(double*)((nint)Section + 24) = (*(double*)((nint)ptr + 288) - *(double*)((nint)a + 512)) * RadiansToDegrees;
 			*(double*)((nint)Section + 8) = *(double*)((nint)ptr + 346);
 			*(double*)((nint)Section + 16) = *(double*)((nint)ptr + 354);
 			*(int*)Section = *(int*)((nint)ptr + 268);
@@ -817,67 +817,67 @@ internal partial class Module
 	//Get a TractionTexs
 	public static unsafe void GetPtfTractionTexs(CN5PtfDb* a, CTrackTractionTexArray* TractionTexs)
 	{
-		CopyTractionTexArray((ax*)TractionTexs, (ax*)((nint)a + 548));
+		CopyTractionTexArray((TractionTexArray*)TractionTexs, (TractionTexArray*)((nint)a + 548));
 	}
 
 	//Get a WallTexs
 	public static unsafe void GetPtfWallTexs(CN5PtfDb* a, CTrackWallTexArray* WallTexs)
 	{
-		CopyWallTexArray((ay*)WallTexs, (ay*)((nint)a + 528));
+		CopyWallTexArray((WallTexArray*)WallTexs, (WallTexArray*)((nint)a + 528));
 	}
 
 	//Copy the bump refs of a section
-	public static unsafe void GetPtfBumpRefs(CN5PtfDb* a, int Num, ba* BumpRefs)
+	public static unsafe void GetPtfBumpRefs(CN5PtfDb* a, int Num, BumpRefArray* BumpRefs)
 	{
 		CN5ObjSg* ptr = PtfSectionAt((CN5Ptf*)a, Num);
 		if (ptr != null)
 		{
-			CopyBumpRefArray(BumpRefs, (ba*)((nint)ptr + 120));
+			CopyBumpRefArray(BumpRefs, (BumpRefArray*)((nint)ptr + 120));
 		}
 	}
 
 	//Copy the bump scales of a section
-	public static unsafe void GetPtfBumpScales(CN5PtfDb* a, int Num, bb* BumpScales)
+	public static unsafe void GetPtfBumpScales(CN5PtfDb* a, int Num, BumpScaleArray* BumpScales)
 	{
 		CN5ObjSg* ptr = PtfSectionAt((CN5Ptf*)a, Num);
 		if (ptr != null)
 		{
-			CopyBumpScaleArray(BumpScales, (bb*)((nint)ptr + 140));
+			CopyBumpScaleArray(BumpScales, (BumpScaleArray*)((nint)ptr + 140));
 		}
 	}
 
 	//Copy a pointer array
-	public static unsafe void CopyPtfObjectArray(gm* a, gm* src)
+	public static unsafe void CopyPtfObjectArray(CN5ObjPtrArray* a, CN5ObjPtrArray* src)
 	{
 		CopyPtrArray((CPtrArray*)a, (CPtrArray*)src);
 	}
 
 	//GetCount
-	public static unsafe int GetContourCount(av* a)
+	public static unsafe int GetContourCount(TrackContourArray* a)
 	{
 		return *(int*)((nint)a + 8);
 	}
 
 	//GetSize
-	public static unsafe int GetContourSize(av* a)
+	public static unsafe int GetContourSize(TrackContourArray* a)
 	{
 		return *(int*)((nint)a + 8);
 	}
 
 	//IsEmpty
-	public static unsafe int IsContourArrayEmpty(av* a)
+	public static unsafe int IsContourArrayEmpty(TrackContourArray* a)
 	{
 		return *(int*)((nint)a + 8) == 0 ? 1 : 0;
 	}
 
 	//GetUpperBound
-	public static unsafe int GetContourUpperBound(av* a)
+	public static unsafe int GetContourUpperBound(TrackContourArray* a)
 	{
 		return *(int*)((nint)a + 8) - 1;
 	}
 
 	//GetAt
-	public static unsafe _trck_contour* GetContourAt(av* a, int nIndex)
+	public static unsafe _trck_contour* GetContourAt(TrackContourArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -888,7 +888,7 @@ internal partial class Module
 	}
 
 	//ElementAt
-	public static unsafe _trck_contour* ContourElementAt(av* a, int nIndex)
+	public static unsafe _trck_contour* ContourElementAt(TrackContourArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -899,13 +899,13 @@ internal partial class Module
 	}
 
 	//CTrackTractionArray - GetCount
-	public static unsafe int GetTrackTractionCount(aw* a)
+	public static unsafe int GetTrackTractionCount(CTrackTractionArray* a)
 	{
 		return *(int*)((nint)a + 8);
 	}
 
 	//CTrackTractionArray - GetAt
-	public static unsafe _track_traction* GetTrackTractionAt(aw* a, int nIndex)
+	public static unsafe _track_traction* GetTrackTractionAt(CTrackTractionArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
 		{
@@ -916,7 +916,7 @@ internal partial class Module
 	}
 
 	//CTrackTractionArray - Add
-	public static unsafe int AddTrackTraction(aw* a, _track_traction newElement)
+	public static unsafe int AddTrackTraction(CTrackTractionArray* a, _track_traction newElement)
 	{
 		int num = *(int*)((nint)a + 8);
 		SetTrackTractionAtGrow(a, num, newElement);
@@ -924,13 +924,13 @@ internal partial class Module
 	}
 
 	//CTrackTractionTexArray - GetUpperBound
-	public static unsafe int GetTractionTexUpperBound(ax* a)
+	public static unsafe int GetTractionTexUpperBound(TractionTexArray* a)
 	{
 		return *(int*)((nint)a + 8) - 1;
 	}
 
 	//CTrackTractionTexArray - Copy
-	public static unsafe void CopyTractionTexArray(ax* a, ax* src)
+	public static unsafe void CopyTractionTexArray(TractionTexArray* a, TractionTexArray* src)
 	{
 		if ((nint)a != (nint)src)
 		{
@@ -958,13 +958,13 @@ internal partial class Module
 	}
 
 	//CTrackWallTexArray - GetUpperBound
-	public static unsafe int GetWallTexUpperBound(ay* a)
+	public static unsafe int GetWallTexUpperBound(WallTexArray* a)
 	{
 		return *(int*)((nint)a + 8) - 1;
 	}
 
 	//CTrackWallTexArray - Copy
-	public static unsafe void CopyWallTexArray(ay* a, ay* src)
+	public static unsafe void CopyWallTexArray(WallTexArray* a, WallTexArray* src)
 	{
 		if ((nint)a != (nint)src)
 		{
@@ -992,7 +992,7 @@ internal partial class Module
 	}
 
 	//Track material array - Copy
-	public static unsafe void CopyTrackMaterialArray(az* a, az* src)
+	public static unsafe void CopyTrackMaterialArray(TrackMaterialArray* a, TrackMaterialArray* src)
 	{
 		if ((nint)a != (nint)src)
 		{
@@ -1002,7 +1002,7 @@ internal partial class Module
 	}
 
 	//Add for the track detail array
-	public static unsafe int AddTrackDetail(gz* a, _vars_track_detail* newElement)
+	public static unsafe int AddTrackDetail(TrackDetailArray* a, _vars_track_detail* newElement)
 	{
 		int num = *(int*)((nint)a + 8);
 		if (num < 0)
@@ -1015,7 +1015,7 @@ internal partial class Module
 	}
 
 	//Add for the track TSO array
-	public static unsafe int AddTso(ha* a, _vars_track_tso* newElement)
+	public static unsafe int AddTso(TsoArray* a, _vars_track_tso* newElement)
 	{
 		int num = *(int*)((nint)a + 8);
 		if (num < 0)
@@ -1100,13 +1100,13 @@ internal partial class Module
 			{
 				_vars_track_material* num2 = (_vars_track_material*)pDest;
 				pDest = (_vars_track_material*)((nint)pDest + 28);
-				AssignSimpleString((af*)num2, (af*)pSrc);
-				AssignSimpleString((af*)((nint)num2 + 4), (af*)((nint)pSrc + 4));
-				AssignSimpleString((af*)((nint)num2 + 8), (af*)((nint)pSrc + 8));
+				AssignSimpleString((CSimpleStringT*)num2, (CSimpleStringT*)pSrc);
+				AssignSimpleString((CSimpleStringT*)((nint)num2 + 4), (CSimpleStringT*)((nint)pSrc + 4));
+				AssignSimpleString((CSimpleStringT*)((nint)num2 + 8), (CSimpleStringT*)((nint)pSrc + 8));
 				*(short*)((nint)num2 + 12) = *(short*)((nint)pSrc + 12);
 				*(int*)((nint)num2 + 16) = *(int*)((nint)pSrc + 16);
-				AssignSimpleString((af*)((nint)num2 + 20), (af*)((nint)pSrc + 20));
-				AssignSimpleString((af*)((nint)num2 + 24), (af*)((nint)pSrc + 24));
+				AssignSimpleString((CSimpleStringT*)((nint)num2 + 20), (CSimpleStringT*)((nint)pSrc + 20));
+				AssignSimpleString((CSimpleStringT*)((nint)num2 + 24), (CSimpleStringT*)((nint)pSrc + 24));
 				pSrc = (_vars_track_material*)((nint)pSrc + 28);
 				num = num - 1u;
 			}
@@ -1115,7 +1115,7 @@ internal partial class Module
 	}
 
 	//Track detail array - SetAt
-	public static unsafe void SetTrackDetailAtGrow(gz* a, int nIndex, _vars_track_detail* newElement)
+	public static unsafe void SetTrackDetailAtGrow(TrackDetailArray* a, int nIndex, _vars_track_detail* newElement)
 	{
 		int num;
 		if (nIndex < 0)
@@ -1131,7 +1131,7 @@ internal partial class Module
 	}
 
 	//Track TSO array - SetAt
-	public static unsafe void SetTsoAtGrow(ha* a, int nIndex, _vars_track_tso* newElement)
+	public static unsafe void SetTsoAtGrow(TsoArray* a, int nIndex, _vars_track_tso* newElement)
 	{
 		int num;
 		if (nIndex < 0)
@@ -1157,7 +1157,7 @@ internal partial class Module
 		*(double*)((nint)a + 32) = *(double*)((nint)b + 32);
 		*(double*)((nint)a + 40) = *(double*)((nint)b + 40);
 		*(double*)((nint)a + 48) = *(double*)((nint)b + 48);
-		AssignSimpleString((af*)((nint)a + 56), (af*)((nint)b + 56));
+		AssignSimpleString((CSimpleStringT*)((nint)a + 56), (CSimpleStringT*)((nint)b + 56));
 		return a;
 	}
 
@@ -1165,7 +1165,7 @@ internal partial class Module
 	[SpecialName]
 	public static unsafe _vars_track_tso* AssignTso(_vars_track_tso* a, _vars_track_tso* b)
 	{
-		AssignSimpleString((af*)a, (af*)b);
+		AssignSimpleString((CSimpleStringT*)a, (CSimpleStringT*)b);
 		*(int*)((nint)a + 4) = *(int*)((nint)b + 4);
 		*(double*)((nint)a + 8) = *(double*)((nint)b + 8);
 		*(double*)((nint)a + 16) = *(double*)((nint)b + 16);
@@ -1174,18 +1174,18 @@ internal partial class Module
 		*(double*)((nint)a + 40) = *(double*)((nint)b + 40);
 		*(double*)((nint)a + 48) = *(double*)((nint)b + 48);
 		*(double*)((nint)a + 56) = *(double*)((nint)b + 56);
-		AssignSimpleString((af*)((nint)a + 64), (af*)((nint)b + 64));
+		AssignSimpleString((CSimpleStringT*)((nint)a + 64), (CSimpleStringT*)((nint)b + 64));
 		return a;
 	}
 
 	//GetCount
-	public static unsafe int GetDWordArrayCount(bj* a)
+	public static unsafe int GetDWordArrayCount(DWordArrayArray* a)
 	{
 		return *(int*)((nint)a + 8);
 	}
 
 	//Copy a CGlMip array
-	public static unsafe void CopyMipArray(ak* a, ak* src)
+	public static unsafe void CopyMipArray(MipArray* a, MipArray* src)
 	{
 		if ((nint)a != (nint)src)
 		{
@@ -1213,7 +1213,7 @@ internal partial class Module
 	}
 
 	//RemoveAt
-	public static unsafe void RemoveFaceAt(am* a, int nIndex, int nCount)
+	public static unsafe void RemoveFaceAt(ModelFaceArray* a, int nIndex, int nCount)
 	{
 		int num;
 		int num2;
@@ -1327,7 +1327,7 @@ internal partial class Module
 	}
 
 	//GetCount
-	public static unsafe int GetWallCount(bo* a)
+	public static unsafe int GetWallCount(WallArray* a)
 	{
 		return *(int*)((nint)a + 8);
 	}

@@ -73,7 +73,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Serializes a wall array.
 	/// </summary>
-	public static void SerializeWallArray(bo* array, CArchive* ar)
+	public static void SerializeWallArray(WallArray* array, CArchive* ar)
 	{
 		if (IsStoring(ar))
 		{
@@ -98,23 +98,23 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets a wall array of the list by reference.
 	/// </summary>
-	public static bo* WallArrayElementAt(hc* list, int nIndex)
+	public static WallArray* WallArrayElementAt(WallArrayList* list, int nIndex)
 	{
-		return (bo*)ElementAddress(list, nIndex, 20);
+		return (WallArray*)ElementAddress(list, nIndex, 20);
 	}
 
 	/// <summary>
 	/// Gets a wall array of the list.
 	/// </summary>
-	public static bo* GetWallArrayAt(hc* list, int nIndex)
+	public static WallArray* GetWallArrayAt(WallArrayList* list, int nIndex)
 	{
-		return (bo*)ElementAddress(list, nIndex, 20);
+		return (WallArray*)ElementAddress(list, nIndex, 20);
 	}
 
 	/// <summary>
 	/// Serializes a list of wall arrays.
 	/// </summary>
-	public static void SerializeWallArrayList(hc* list, CArchive* ar)
+	public static void SerializeWallArrayList(WallArrayList* list, CArchive* ar)
 	{
 		if (IsStoring(ar))
 		{
@@ -125,13 +125,13 @@ internal unsafe partial class Module
 			uint count = ReadArchiveCount(ar);
 			SetWallArrayListSize(list, (int)count, -1);
 		}
-		SerializeWallArrayElements(ar, (bo*)ArrayData(list), *ArraySize(list));
+		SerializeWallArrayElements(ar, (WallArray*)ArrayData(list), *ArraySize(list));
 	}
 
 	/// <summary>
 	/// Serializes wall array elements.
 	/// </summary>
-	public static void SerializeWallArrayElements(CArchive* ar, bo* pElements, int nCount)
+	public static void SerializeWallArrayElements(CArchive* ar, WallArray* pElements, int nCount)
 	{
 		SerializeElementBlocks(ar, (byte*)pElements, nCount, 20u);
 	}
@@ -143,7 +143,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the traction count.
 	/// </summary>
-	public static int GetTractionCount(bp* array)
+	public static int GetTractionCount(TractionArray* array)
 	{
 		return *ArraySize(array);
 	}
@@ -151,7 +151,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the traction upper bound.
 	/// </summary>
-	public static int GetTractionUpperBound(bp* array)
+	public static int GetTractionUpperBound(TractionArray* array)
 	{
 		return *ArraySize(array) - 1;
 	}
@@ -159,7 +159,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets a traction element by reference.
 	/// </summary>
-	public static _n1trk_traction* TractionElementAt(bp* array, int nIndex)
+	public static _n1trk_traction* TractionElementAt(TractionArray* array, int nIndex)
 	{
 		return (_n1trk_traction*)ElementAddress(array, nIndex, 12);
 	}
@@ -167,7 +167,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets a traction element.
 	/// </summary>
-	public static _n1trk_traction* GetTractionAt(bp* array, int nIndex)
+	public static _n1trk_traction* GetTractionAt(TractionArray* array, int nIndex)
 	{
 		return (_n1trk_traction*)ElementAddress(array, nIndex, 12);
 	}
@@ -175,7 +175,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Removes traction elements.
 	/// </summary>
-	public static void RemoveTractionAt(bp* array, int nIndex, int nCount)
+	public static void RemoveTractionAt(TractionArray* array, int nIndex, int nCount)
 	{
 		int* size = ArraySize(array);
 		int end = nCount + nIndex;
@@ -196,7 +196,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Serializes a traction array.
 	/// </summary>
-	public static void SerializeTractionArray(bp* array, CArchive* ar)
+	public static void SerializeTractionArray(TractionArray* array, CArchive* ar)
 	{
 		if (IsStoring(ar))
 		{
@@ -221,7 +221,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the count of traction arrays in the list.
 	/// </summary>
-	public static int GetTractionArrayCount(hd* list)
+	public static int GetTractionArrayCount(TractionArrayList* list)
 	{
 		return *ArraySize(list);
 	}
@@ -229,23 +229,23 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets a traction array of the list by reference.
 	/// </summary>
-	public static bp* TractionArrayElementAt(hd* list, int nIndex)
+	public static TractionArray* TractionArrayElementAt(TractionArrayList* list, int nIndex)
 	{
-		return (bp*)ElementAddress(list, nIndex, 20);
+		return (TractionArray*)ElementAddress(list, nIndex, 20);
 	}
 
 	/// <summary>
 	/// Gets a traction array of the list.
 	/// </summary>
-	public static bp* GetTractionArrayAt(hd* list, int nIndex)
+	public static TractionArray* GetTractionArrayAt(TractionArrayList* list, int nIndex)
 	{
-		return (bp*)ElementAddress(list, nIndex, 20);
+		return (TractionArray*)ElementAddress(list, nIndex, 20);
 	}
 
 	/// <summary>
 	/// Serializes a list of traction arrays.
 	/// </summary>
-	public static void SerializeTractionArrayList(hd* list, CArchive* ar)
+	public static void SerializeTractionArrayList(TractionArrayList* list, CArchive* ar)
 	{
 		if (IsStoring(ar))
 		{
@@ -256,13 +256,13 @@ internal unsafe partial class Module
 			uint count = ReadArchiveCount(ar);
 			SetTractionArrayListSize(list, (int)count, -1);
 		}
-		SerializeTractionArrayElements(ar, (bp*)ArrayData(list), *ArraySize(list));
+		SerializeTractionArrayElements(ar, (TractionArray*)ArrayData(list), *ArraySize(list));
 	}
 
 	/// <summary>
 	/// Serializes traction array elements.
 	/// </summary>
-	public static void SerializeTractionArrayElements(CArchive* ar, bp* pElements, int nCount)
+	public static void SerializeTractionArrayElements(CArchive* ar, TractionArray* pElements, int nCount)
 	{
 		SerializeElementBlocks(ar, (byte*)pElements, nCount, 20u);
 	}
@@ -274,7 +274,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the bank count.
 	/// </summary>
-	public static int GetBankCount(bq* array)
+	public static int GetBankCount(BankArray* array)
 	{
 		return *ArraySize(array);
 	}
@@ -282,7 +282,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets a bank element by reference.
 	/// </summary>
-	public static _n1trk_bank* BankElementAt(bq* array, int nIndex)
+	public static _n1trk_bank* BankElementAt(BankArray* array, int nIndex)
 	{
 		return (_n1trk_bank*)ElementAddress(array, nIndex, 32);
 	}
@@ -290,7 +290,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets a bank element.
 	/// </summary>
-	public static _n1trk_bank* GetBankAt(bq* array, int nIndex)
+	public static _n1trk_bank* GetBankAt(BankArray* array, int nIndex)
 	{
 		return (_n1trk_bank*)ElementAddress(array, nIndex, 32);
 	}
@@ -298,7 +298,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Serializes a bank array.
 	/// </summary>
-	public static void SerializeBankArray(bq* array, CArchive* ar)
+	public static void SerializeBankArray(BankArray* array, CArchive* ar)
 	{
 		if (IsStoring(ar))
 		{
@@ -327,7 +327,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the track bit count.
 	/// </summary>
-	public static int GetTrackBitCount(br* array)
+	public static int GetTrackBitCount(TrackBitArray* array)
 	{
 		return *ArraySize(array);
 	}
@@ -335,7 +335,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets a track bit by reference.
 	/// </summary>
-	public static _n1trkbit* TrackBitElementAt(br* array, int nIndex)
+	public static _n1trkbit* TrackBitElementAt(TrackBitArray* array, int nIndex)
 	{
 		return (_n1trkbit*)ElementAddress(array, nIndex, 112);
 	}
@@ -343,7 +343,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets a track bit.
 	/// </summary>
-	public static _n1trkbit* GetTrackBitAt(br* array, int nIndex)
+	public static _n1trkbit* GetTrackBitAt(TrackBitArray* array, int nIndex)
 	{
 		return (_n1trkbit*)ElementAddress(array, nIndex, 112);
 	}
@@ -351,7 +351,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Serializes a track bit array.
 	/// </summary>
-	public static void SerializeTrackBitArray(br* array, CArchive* ar)
+	public static void SerializeTrackBitArray(TrackBitArray* array, CArchive* ar)
 	{
 		if (IsStoring(ar))
 		{
@@ -380,7 +380,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the element count.
 	/// </summary>
-	public static int GetBsCount(bs* array)
+	public static int GetBsCount(Int32Array* array)
 	{
 		return *ArraySize(array);
 	}
@@ -388,7 +388,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the upper bound.
 	/// </summary>
-	public static int GetBsUpperBound(bs* array)
+	public static int GetBsUpperBound(Int32Array* array)
 	{
 		return *ArraySize(array) - 1;
 	}
@@ -404,7 +404,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the count of extended traction arrays in the list.
 	/// </summary>
-	public static int GetTraction4ArrayCount(hf* list)
+	public static int GetTraction4ArrayCount(Traction4ArrayList* list)
 	{
 		return *ArraySize(list);
 	}
@@ -412,23 +412,23 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets an extended traction array of the list by reference.
 	/// </summary>
-	public static gw* Traction4ArrayElementAt(hf* list, int nIndex)
+	public static Traction4Array* Traction4ArrayElementAt(Traction4ArrayList* list, int nIndex)
 	{
-		return (gw*)ElementAddress(list, nIndex, 20);
+		return (Traction4Array*)ElementAddress(list, nIndex, 20);
 	}
 
 	/// <summary>
 	/// Gets an extended traction array of the list.
 	/// </summary>
-	public static gw* GetTraction4ArrayAt(hf* list, int nIndex)
+	public static Traction4Array* GetTraction4ArrayAt(Traction4ArrayList* list, int nIndex)
 	{
-		return (gw*)ElementAddress(list, nIndex, 20);
+		return (Traction4Array*)ElementAddress(list, nIndex, 20);
 	}
 
 	/// <summary>
 	/// Serializes a list of extended traction arrays.
 	/// </summary>
-	public static void SerializeTraction4ArrayList(hf* list, CArchive* ar)
+	public static void SerializeTraction4ArrayList(Traction4ArrayList* list, CArchive* ar)
 	{
 		if (IsStoring(ar))
 		{
@@ -439,13 +439,13 @@ internal unsafe partial class Module
 			uint count = ReadArchiveCount(ar);
 			SetTraction4ArrayListSize(list, (int)count, -1);
 		}
-		SerializeTraction4ArrayElements(ar, (gw*)ArrayData(list), *ArraySize(list));
+		SerializeTraction4ArrayElements(ar, (Traction4Array*)ArrayData(list), *ArraySize(list));
 	}
 
 	/// <summary>
 	/// Serializes extended traction array elements.
 	/// </summary>
-	public static void SerializeTraction4ArrayElements(CArchive* ar, gw* pElements, int nCount)
+	public static void SerializeTraction4ArrayElements(CArchive* ar, Traction4Array* pElements, int nCount)
 	{
 		SerializeElementBlocks(ar, (byte*)pElements, nCount, 20u);
 	}
@@ -453,7 +453,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the extended traction count.
 	/// </summary>
-	public static int GetTraction4Count(gw* array)
+	public static int GetTraction4Count(Traction4Array* array)
 	{
 		return *ArraySize(array);
 	}
@@ -461,7 +461,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the extended traction upper bound.
 	/// </summary>
-	public static int GetTraction4UpperBound(gw* array)
+	public static int GetTraction4UpperBound(Traction4Array* array)
 	{
 		return *ArraySize(array) - 1;
 	}
@@ -469,7 +469,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Serializes an extended traction array.
 	/// </summary>
-	public static void SerializeTraction4Array(gw* array, CArchive* ar)
+	public static void SerializeTraction4Array(Traction4Array* array, CArchive* ar)
 	{
 		if (IsStoring(ar))
 		{
@@ -494,7 +494,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets a section header by reference.
 	/// </summary>
-	public static _n3trk_sheader* SectionHeaderElementAt(hg* array, int nIndex)
+	public static _n3trk_sheader* SectionHeaderElementAt(SectionHeaderArray* array, int nIndex)
 	{
 		return (_n3trk_sheader*)ElementAddress(array, nIndex, 52);
 	}
@@ -502,7 +502,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets a section header.
 	/// </summary>
-	public static _n3trk_sheader* GetSectionHeaderAt(hg* array, int nIndex)
+	public static _n3trk_sheader* GetSectionHeaderAt(SectionHeaderArray* array, int nIndex)
 	{
 		return (_n3trk_sheader*)ElementAddress(array, nIndex, 52);
 	}
@@ -510,7 +510,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Serializes the section headers.
 	/// </summary>
-	public static void SerializeSectionHeaders(hg* array, CArchive* ar)
+	public static void SerializeSectionHeaders(SectionHeaderArray* array, CArchive* ar)
 	{
 		if (IsStoring(ar))
 		{
@@ -535,7 +535,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the traction texture count.
 	/// </summary>
-	public static int GetTractionTexCount(ax* array)
+	public static int GetTractionTexCount(TractionTexArray* array)
 	{
 		return *ArraySize(array);
 	}
@@ -543,7 +543,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the wall texture count.
 	/// </summary>
-	public static int GetWallTexCount(ay* array)
+	public static int GetWallTexCount(WallTexArray* array)
 	{
 		return *ArraySize(array);
 	}
@@ -555,16 +555,16 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Appends a character to a string.
 	/// </summary>
-	public static ATL.n* AppendChar(ATL.n* text, sbyte ch)
+	public static ATL.CStringT* AppendChar(ATL.CStringT* text, sbyte ch)
 	{
-		AppendStringChar((ATL.af*)text, ch);
+		AppendStringChar((ATL.CSimpleStringT*)text, ch);
 		return text;
 	}
 
 	/// <summary>
 	/// Appends a character to a simple string.
 	/// </summary>
-	public static ATL.af* AppendSimpleChar(ATL.af* text, sbyte ch)
+	public static ATL.CSimpleStringT* AppendSimpleChar(ATL.CSimpleStringT* text, sbyte ch)
 	{
 		AppendStringChar(text, ch);
 		return text;
@@ -611,7 +611,7 @@ internal unsafe partial class Module
 	/// </summary>
 	public static string ReadRegistrySetting(string Section, string Default)
 	{
-		using RegistryKey key = Registry.LocalMachine.OpenSubKey(new string(qv));
+		using RegistryKey key = Registry.LocalMachine.OpenSubKey(new string(SettingsRegistryKey));
 		if (key != null)
 		{
 			object value = key.GetValue(Section);
@@ -632,7 +632,7 @@ internal unsafe partial class Module
 	/// </summary>
 	public static int ReadRegistrySetting(string Section, int Default)
 	{
-		using RegistryKey key = Registry.LocalMachine.OpenSubKey(new string(qv));
+		using RegistryKey key = Registry.LocalMachine.OpenSubKey(new string(SettingsRegistryKey));
 		if (key != null)
 		{
 			object value = key.GetValue(Section);
@@ -649,7 +649,7 @@ internal unsafe partial class Module
 	/// </summary>
 	public static void WriteRegistrySetting(string Section, string Value)
 	{
-		using RegistryKey key = Registry.LocalMachine.CreateSubKey(new string(qv));
+		using RegistryKey key = Registry.LocalMachine.CreateSubKey(new string(SettingsRegistryKey));
 		key.SetValue(Section, Value);
 	}
 
@@ -658,7 +658,7 @@ internal unsafe partial class Module
 	/// </summary>
 	public static void WriteRegistrySetting(string Section, int Value)
 	{
-		using RegistryKey key = Registry.LocalMachine.CreateSubKey(new string(qv));
+		using RegistryKey key = Registry.LocalMachine.CreateSubKey(new string(SettingsRegistryKey));
 		key.SetValue(Section, Value);
 	}
 
@@ -685,12 +685,12 @@ internal unsafe partial class Module
 	/// </summary>
 	public static void InitThunk(void** ppThunk, void* pfnWin9x, void* pfnNT)
 	{
-		if ((bku & 1u) == 0u)
+		if ((Win9xCheckedFlags & 1u) == 0u)
 		{
-			bku = bku | 1u;
-			bkt = (GetVersion() >> 31 & 1u) != 0u;
+			Win9xCheckedFlags = Win9xCheckedFlags | 1u;
+			IsWin9x = (GetVersion() >> 31 & 1u) != 0u;
 		}
-		void* target = bkt ? pfnWin9x : pfnNT;
+		void* target = IsWin9x ? pfnWin9x : pfnNT;
 		InterlockedExchange((int*)ppThunk, target);
 	}
 
@@ -790,7 +790,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Initializes a safe allocation manager.
 	/// </summary>
-	public static ATL._ATL_SAFE_ALLOCA_IMPL.hp* InitSafeAllocManager(ATL._ATL_SAFE_ALLOCA_IMPL.hp* manager)
+	public static ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* InitSafeAllocManager(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* manager)
 	{
 		*(int*)manager = 0;
 		return manager;
@@ -799,9 +799,9 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Allocates a node of the safe allocation manager.
 	/// </summary>
-	public static void* SafeAllocate(ATL._ATL_SAFE_ALLOCA_IMPL.hp* manager, uint nRequestedSize)
+	public static void* SafeAllocate(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager* manager, uint nRequestedSize)
 	{
-		ATL._ATL_SAFE_ALLOCA_IMPL.hp.CAtlSafeAllocBufferNode* node = (ATL._ATL_SAFE_ALLOCA_IMPL.hp.CAtlSafeAllocBufferNode*)malloc(nRequestedSize + 8u);
+		ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager.CAtlSafeAllocBufferNode* node = (ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager.CAtlSafeAllocBufferNode*)malloc(nRequestedSize + 8u);
 		if (node == null)
 		{
 			return null;
@@ -814,7 +814,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the data of a safe allocation node.
 	/// </summary>
-	public static void* GetNodeData(ATL._ATL_SAFE_ALLOCA_IMPL.hp.CAtlSafeAllocBufferNode* node)
+	public static void* GetNodeData(ATL._ATL_SAFE_ALLOCA_IMPL.CAtlSafeAllocBufferManager.CAtlSafeAllocBufferNode* node)
 	{
 		return (byte*)node + 8;
 	}
@@ -822,7 +822,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Initializes a temporary buffer.
 	/// </summary>
-	public static ATL.hs* InitTempBuffer(ATL.hs* buffer)
+	public static ATL.CTempBuffer* InitTempBuffer(ATL.CTempBuffer* buffer)
 	{
 		*(int*)buffer = 0;
 		return buffer;
@@ -831,7 +831,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Releases a temporary buffer.
 	/// </summary>
-	public static void ReleaseTempBuffer(ATL.hs* buffer)
+	public static void ReleaseTempBuffer(ATL.CTempBuffer* buffer)
 	{
 		if (*(int*)buffer != (int)((byte*)buffer + 4))
 		{
@@ -842,7 +842,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the data of a temporary buffer.
 	/// </summary>
-	public static sbyte* GetTempBuffer(ATL.hs* buffer)
+	public static sbyte* GetTempBuffer(ATL.CTempBuffer* buffer)
 	{
 		return (sbyte*)*(int*)buffer;
 	}
@@ -850,7 +850,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Allocates a temporary buffer for a number of elements.
 	/// </summary>
-	public static sbyte* AllocateTempBuffer(ATL.hs* buffer, uint nElements)
+	public static sbyte* AllocateTempBuffer(ATL.CTempBuffer* buffer, uint nElements)
 	{
 		if (nElements > 128u)
 			AllocateHeapBuffer(buffer, nElements);
@@ -862,7 +862,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Allocates a temporary buffer for a number of bytes.
 	/// </summary>
-	public static sbyte* AllocateTempBufferBytes(ATL.hs* buffer, uint nBytes)
+	public static sbyte* AllocateTempBufferBytes(ATL.CTempBuffer* buffer, uint nBytes)
 	{
 		if (nBytes > 128u)
 			AllocateHeapBuffer(buffer, nBytes);
@@ -874,7 +874,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Frees the heap memory of a temporary buffer.
 	/// </summary>
-	public static void FreeHeapBuffer(ATL.hs* buffer)
+	public static void FreeHeapBuffer(ATL.CTempBuffer* buffer)
 	{
 		free((void*)*(int*)buffer);
 	}
@@ -882,7 +882,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Allocates heap memory for a temporary buffer.
 	/// </summary>
-	public static void AllocateHeapBuffer(ATL.hs* buffer, uint nBytes)
+	public static void AllocateHeapBuffer(ATL.CTempBuffer* buffer, uint nBytes)
 	{
 		sbyte* data = (sbyte*)malloc(nBytes);
 		if (data == null)
@@ -895,7 +895,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Releases a conversion buffer.
 	/// </summary>
-	public static void ReleaseConversion(ATL.hq* conversion)
+	public static void ReleaseConversion(ATL.CW2AEX* conversion)
 	{
 		uint data = (uint)*(int*)conversion;
 		if ((int)data != (int)((byte*)conversion + 4))
@@ -907,7 +907,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the converted string.
 	/// </summary>
-	public static sbyte* GetConversion(ATL.hq* conversion)
+	public static sbyte* GetConversion(ATL.CW2AEX* conversion)
 	{
 		return (sbyte*)*(int*)conversion;
 	}
@@ -915,7 +915,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Converts a wide string into the conversion buffer.
 	/// </summary>
-	public static void InitConversion(ATL.hq* conversion, ushort* psz, uint nCodePage)
+	public static void InitConversion(ATL.CW2AEX* conversion, ushort* psz, uint nCodePage)
 	{
 		if (psz == null)
 		{
@@ -948,7 +948,7 @@ internal unsafe partial class Module
 	/// </summary>
 	public static void GetTractionTexs(CNTrkGplDb* db, CTrackTractionTexArray* TractionTexs)
 	{
-		CopyTractionTexArray((ax*)TractionTexs, (ax*)((byte*)db + 196));
+		CopyTractionTexArray((TractionTexArray*)TractionTexs, (TractionTexArray*)((byte*)db + 196));
 	}
 
 	/// <summary>
@@ -956,7 +956,7 @@ internal unsafe partial class Module
 	/// </summary>
 	public static void GetWallTexs(CNTrkGplDb* db, CTrackWallTexArray* WallTexs)
 	{
-		CopyWallTexArray((ay*)WallTexs, (ay*)((byte*)db + 176));
+		CopyWallTexArray((WallTexArray*)WallTexs, (WallTexArray*)((byte*)db + 176));
 	}
 
 	/// <summary>
@@ -972,7 +972,7 @@ internal unsafe partial class Module
 			{
 				*(double*)(tex + 24) = LongRes;
 				*(double*)(tex + 32) = LatRes;
-				SetString((ATL.af*)(tex + 44), TexName, TexName == null ? 0 : (int)strlen(TexName));
+				SetString((ATL.CSimpleStringT*)(tex + 44), TexName, TexName == null ? 0 : (int)strlen(TexName));
 				return;
 			}
 		}
@@ -993,16 +993,16 @@ internal unsafe partial class Module
 				if (Flags == 1)
 				{
 					*(double*)(tex + 56) = LongRes;
-					SetString((ATL.af*)(tex + 80), TexName, length);
-					AssignSimpleString((ATL.af*)(tex + 84), (ATL.af*)(tex + 80));
+					SetString((ATL.CSimpleStringT*)(tex + 80), TexName, length);
+					AssignSimpleString((ATL.CSimpleStringT*)(tex + 84), (ATL.CSimpleStringT*)(tex + 80));
 				}
 				else if (Flags > 3 && Flags <= 5)
 				{
-					SetString((ATL.af*)(tex + 92), TexName, length);
+					SetString((ATL.CSimpleStringT*)(tex + 92), TexName, length);
 				}
 				else
 				{
-					SetString((ATL.af*)(tex + 88), TexName, length);
+					SetString((ATL.CSimpleStringT*)(tex + 88), TexName, length);
 				}
 				return;
 			}

@@ -121,7 +121,7 @@ internal partial class Module
         return 1;
     }
 
-    public static unsafe void SimSetTitle(CSim* sim, ATL.n* Title)
+    public static unsafe void SimSetTitle(CSim* sim, ATL.CStringT* Title)
     {
     }
 
@@ -136,13 +136,13 @@ internal partial class Module
         return 0;
     }
 
-    public static unsafe ATL.n* ConstructString(ATL.n* str, sbyte* pszSrc)
+    public static unsafe ATL.CStringT* ConstructString(ATL.CStringT* str, sbyte* pszSrc)
     {
-        ConstructSimpleStringFromChars((ATL.af*)str, pszSrc, GetStringLength(pszSrc));
+        ConstructSimpleStringFromChars((ATL.CSimpleStringT*)str, pszSrc, GetStringLength(pszSrc));
         return str;
     }
 
-    public static unsafe ATL.af* ConstructSimpleString(ATL.af* str, sbyte* pszSrc)
+    public static unsafe ATL.CSimpleStringT* ConstructSimpleString(ATL.CSimpleStringT* str, sbyte* pszSrc)
     {
         ConstructSimpleStringFromChars(str, pszSrc, GetStringLength(pszSrc));
         return str;
@@ -158,7 +158,7 @@ internal partial class Module
         return *(int*)((byte*)array + 8);
     }
 
-    public static unsafe void SerializeMaterials(ag* array, CArchive* archive)
+    public static unsafe void SerializeMaterials(CGlMaterialArray* array, CArchive* archive)
     {
         if (IsArchiveStoring(archive))
         {
@@ -171,7 +171,7 @@ internal partial class Module
         SerializeMaterialElements(archive, (CGlMaterial*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
-    public static unsafe void SerializeMips(ak* array, CArchive* archive)
+    public static unsafe void SerializeMips(MipArray* array, CArchive* archive)
     {
         if (IsArchiveStoring(archive))
         {
@@ -184,12 +184,12 @@ internal partial class Module
         SerializeMipElements(archive, (CGlMip*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
-    public static unsafe int GetPointCount(al* array)
+    public static unsafe int GetPointCount(ModelPointArray* array)
     {
         return GetArraySize(array);
     }
 
-    public static unsafe CGlPoint* GetPointAt(al* array, int nIndex)
+    public static unsafe CGlPoint* GetPointAt(ModelPointArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < GetArraySize(array))
         {
@@ -199,7 +199,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe CGlPoint* PointAt(al* array, int nIndex)
+    public static unsafe CGlPoint* PointAt(ModelPointArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < GetArraySize(array))
         {
@@ -209,7 +209,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void SerializePoints(al* array, CArchive* archive)
+    public static unsafe void SerializePoints(ModelPointArray* array, CArchive* archive)
     {
         if (IsArchiveStoring(archive))
         {
@@ -222,12 +222,12 @@ internal partial class Module
         SerializePointElements(archive, (CGlPoint*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
-    public static unsafe int GetFaceCount(am* array)
+    public static unsafe int GetFaceCount(ModelFaceArray* array)
     {
         return GetArraySize(array);
     }
 
-    public static unsafe CGlFace* GetFaceItem(am* array, int nIndex)
+    public static unsafe CGlFace* GetFaceItem(ModelFaceArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < GetArraySize(array))
         {
@@ -237,7 +237,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe CGlFace* FaceItemAt(am* array, int nIndex)
+    public static unsafe CGlFace* FaceItemAt(ModelFaceArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < GetArraySize(array))
         {
@@ -247,7 +247,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void SerializeFaces(am* array, CArchive* archive)
+    public static unsafe void SerializeFaces(ModelFaceArray* array, CArchive* archive)
     {
         if (IsArchiveStoring(archive))
         {
@@ -260,7 +260,7 @@ internal partial class Module
         SerializeFaceElements(archive, (CGlFace*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
-    public static unsafe void SerializeTriangles(an* array, CArchive* archive)
+    public static unsafe void SerializeTriangles(CGlTrianglesArray* array, CArchive* archive)
     {
         if (IsArchiveStoring(archive))
         {
@@ -273,7 +273,7 @@ internal partial class Module
         SerializeTriangleElements(archive, (CGlTriangles*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
-    public static unsafe int AddInsert(aq* array, CGlInsert* newElement)
+    public static unsafe int AddInsert(ModelInsertArray* array, CGlInsert* newElement)
     {
         int index = GetArraySize(array);
         if (index < 0)
@@ -285,7 +285,7 @@ internal partial class Module
         return index;
     }
 
-    public static unsafe void SerializeInserts(aq* array, CArchive* archive)
+    public static unsafe void SerializeInserts(ModelInsertArray* array, CArchive* archive)
     {
         if (IsArchiveStoring(archive))
         {
@@ -298,12 +298,12 @@ internal partial class Module
         SerializeInsertElements(archive, (CGlInsert*)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
-    public static unsafe int GetBlockCount(at* array)
+    public static unsafe int GetBlockCount(ModelBlockPtrArray* array)
     {
         return GetArraySize(array);
     }
 
-    public static unsafe CGlBlock** GetBlockAt(at* array, int nIndex)
+    public static unsafe CGlBlock** GetBlockAt(ModelBlockPtrArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < GetArraySize(array))
         {
@@ -313,7 +313,7 @@ internal partial class Module
         return null;
     }
 
-    public static unsafe void SerializeBlocks(at* array, CArchive* archive)
+    public static unsafe void SerializeBlocks(ModelBlockPtrArray* array, CArchive* archive)
     {
         if (IsArchiveStoring(archive))
         {
@@ -326,7 +326,7 @@ internal partial class Module
         SerializeBlockElements(archive, (CGlBlock**)*(int*)((byte*)array + 4), GetArraySize(array));
     }
 
-    public static unsafe void SerializeWayPoints(au* array, CArchive* archive)
+    public static unsafe void SerializeWayPoints(CGlWayPointArray* array, CArchive* archive)
     {
         if (IsArchiveStoring(archive))
         {
@@ -435,7 +435,7 @@ internal partial class Module
         SerializeRawElements(ar, pElements, nCount, 56u);
     }
 
-    public static unsafe CGlPoint* PointElementAt(al* array, int nIndex)
+    public static unsafe CGlPoint* PointElementAt(ModelPointArray* array, int nIndex)
     {
         if (nIndex >= 0 && nIndex < GetArraySize(array))
         {
@@ -460,7 +460,7 @@ internal partial class Module
         SerializeRawElements(ar, pElements, nCount, 32u);
     }
 
-    public static unsafe void SetInsertAtGrow(aq* array, int nIndex, CGlInsert* newElement)
+    public static unsafe void SetInsertAtGrow(ModelInsertArray* array, int nIndex, CGlInsert* newElement)
     {
         if (nIndex < 0)
         {
@@ -490,7 +490,7 @@ internal partial class Module
 
     public static unsafe CGlInsert* CopyInsert(CGlInsert* target, CGlInsert* source)
     {
-        AssignSimpleString((ATL.af*)target, (ATL.af*)source);
+        AssignSimpleString((ATL.CSimpleStringT*)target, (ATL.CSimpleStringT*)source);
         int* targetInts = (int*)target;
         int* sourceInts = (int*)source;
         float* targetFloats = (float*)target;
@@ -528,7 +528,7 @@ internal partial class Module
         return obj;
     }
 
-    public static unsafe ATL.CStringData* GetStringData(ATL.af* str)
+    public static unsafe ATL.CStringData* GetStringData(ATL.CSimpleStringT* str)
     {
         return (ATL.CStringData*)((byte*)*(int*)str - 16);
     }
@@ -547,7 +547,7 @@ internal partial class Module
         return vsprintf(pszBuffer, pszFormat, args);
     }
 
-    public static unsafe sbyte* GetBuffer(ATL.af* str, int nMinBufferLength)
+    public static unsafe sbyte* GetBuffer(ATL.CSimpleStringT* str, int nMinBufferLength)
     {
         ATL.CStringData* data = GetStringData(str);
         if (((1 - *(int*)((byte*)data + 12)) | (*(int*)((byte*)data + 8) - nMinBufferLength)) < 0)
@@ -557,7 +557,7 @@ internal partial class Module
         return (sbyte*)*(int*)str;
     }
 
-    public static unsafe sbyte* GetBufferForLength(ATL.af* str, int nLength)
+    public static unsafe sbyte* GetBufferForLength(ATL.CSimpleStringT* str, int nLength)
     {
         ATL.CStringData* data = GetStringData(str);
         if (((1 - *(int*)((byte*)data + 12)) | (*(int*)((byte*)data + 8) - nLength)) < 0)
@@ -567,7 +567,7 @@ internal partial class Module
         return (sbyte*)*(int*)str;
     }
 
-    public static unsafe void PrepareWrite(ATL.af* str, int nLength)
+    public static unsafe void PrepareWrite(ATL.CSimpleStringT* str, int nLength)
     {
         ATL.CStringData* data = GetStringData(str);
         int oldLength = *(int*)((byte*)data + 4);
@@ -609,7 +609,7 @@ internal partial class Module
         return (byte*)data + 16;
     }
 
-    public static unsafe void Attach(ATL.af* str, ATL.CStringData* pData)
+    public static unsafe void Attach(ATL.CSimpleStringT* str, ATL.CStringData* pData)
     {
         *(int*)str = (int)((byte*)pData + 16);
     }
@@ -628,7 +628,7 @@ internal partial class Module
         AfxThrowOleException(hr);
     }
 
-    public static unsafe int AddString(CStringArray* array, ATL.n* newElement)
+    public static unsafe int AddString(CStringArray* array, ATL.CStringT* newElement)
     {
         int index = GetArraySize(array);
         SetStringAtGrow(array, index, newElement);
@@ -640,7 +640,7 @@ internal partial class Module
         return AfxGetStringManager();
     }
 
-    public static unsafe bool LoadStringFromResourceId(ATL.n* str, void* pv)
+    public static unsafe bool LoadStringFromResourceId(ATL.CStringT* str, void* pv)
     {
         bool loaded = false;
         if (pv != null && ((ulong)pv >> 16) == 0)
@@ -656,7 +656,7 @@ internal partial class Module
         return loaded;
     }
 
-    public static unsafe int LoadString(ATL.n* str, uint nID)
+    public static unsafe int LoadString(ATL.CStringT* str, uint nID)
     {
         HINSTANCE__* instance = AfxFindStringResourceHandle(nID);
         if (instance == null)
@@ -701,13 +701,13 @@ internal partial class Module
         return (sbyte*)_mbsstr((byte*)pszBlock, (byte*)pszMatch);
     }
 
-    public static unsafe ATL.n* ConstructStringFromChars(ATL.n* str, sbyte* pch, int nLength, ATL.IAtlStringMgr* pStringMgr)
+    public static unsafe ATL.CStringT* ConstructStringFromChars(ATL.CStringT* str, sbyte* pch, int nLength, ATL.IAtlStringMgr* pStringMgr)
     {
-        ConstructSimpleStringFromChars((ATL.af*)str, pch, nLength, pStringMgr);
+        ConstructSimpleStringFromChars((ATL.CSimpleStringT*)str, pch, nLength, pStringMgr);
         return str;
     }
 
-    public static unsafe int ReverseFind(ATL.n* str, sbyte ch)
+    public static unsafe int ReverseFind(ATL.CStringT* str, sbyte ch)
     {
         sbyte* chars = (sbyte*)*(int*)str;
         sbyte* found = (sbyte*)_mbsrchr((byte*)chars, (byte)ch);
@@ -728,9 +728,9 @@ internal partial class Module
         return (sbyte*)_mbslwr((byte*)psz);
     }
 
-    public static unsafe ATL.n* AssignString(ATL.n* str, ATL.n* strSrc)
+    public static unsafe ATL.CStringT* AssignString(ATL.CStringT* str, ATL.CStringT* strSrc)
     {
-        AssignSimpleString((ATL.af*)str, (ATL.af*)strSrc);
+        AssignSimpleString((ATL.CSimpleStringT*)str, (ATL.CSimpleStringT*)strSrc);
         return str;
     }
 
@@ -744,27 +744,27 @@ internal partial class Module
         InterlockedIncrement((int*)((byte*)data + 12));
     }
 
-    public static unsafe ATL.n* CopyConstructString(ATL.n* str, ATL.n* strSrc)
+    public static unsafe ATL.CStringT* CopyConstructString(ATL.CStringT* str, ATL.CStringT* strSrc)
     {
         ATL.CStringData* data = CloneStringData((ATL.CStringData*)((byte*)*(int*)strSrc - 16));
         *(int*)str = (int)((byte*)data + 16);
         return str;
     }
 
-    public static unsafe ATL.af* CopyConstructSimpleString(ATL.af* str, ATL.af* strSrc)
+    public static unsafe ATL.CSimpleStringT* CopyConstructSimpleString(ATL.CSimpleStringT* str, ATL.CSimpleStringT* strSrc)
     {
         ATL.CStringData* data = GetStringData(strSrc);
         *(int*)str = (int)((byte*)CloneStringData(data) + 16);
         return str;
     }
 
-    public static unsafe ATL.n* AssignChars(ATL.n* str, sbyte* pszSrc)
+    public static unsafe ATL.CStringT* AssignChars(ATL.CStringT* str, sbyte* pszSrc)
     {
-        SetString((ATL.af*)str, pszSrc, GetStringLength(pszSrc));
+        SetString((ATL.CSimpleStringT*)str, pszSrc, GetStringLength(pszSrc));
         return str;
     }
 
-    public static unsafe ATL.af* AssignSimpleChars(ATL.af* str, sbyte* pszSrc)
+    public static unsafe ATL.CSimpleStringT* AssignSimpleChars(ATL.CSimpleStringT* str, sbyte* pszSrc)
     {
         SetString(str, pszSrc, GetStringLength(pszSrc));
         return str;

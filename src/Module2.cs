@@ -6,7 +6,7 @@ internal partial class Module {
     /// goes to AfxThrowInvalidArgException, which throws, so the null return is not reached that
     /// way.
     /// </summary>
-    public static unsafe CDWordArray* ElementAt(bj* array, int nIndex) {
+    public static unsafe CDWordArray* ElementAt(DWordArrayArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (CDWordArray*)(nIndex * 20 + *(int*)((nint)array + 4));
         }
@@ -20,7 +20,7 @@ internal partial class Module {
     /// only after this branch, so on loading the elements are read into the ones SetDWordArrayListSize leaves in
     /// the array.
     /// </summary>
-    public static unsafe void Serialize(bj* array, CArchive* archive) {
+    public static unsafe void Serialize(DWordArrayArray* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
             WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
@@ -33,14 +33,14 @@ internal partial class Module {
     /// <summary>
     /// The count is the int at offset 8, which is 0 for an empty array.
     /// </summary>
-    public static unsafe int GetSize(bk* array) {
+    public static unsafe int GetSize(DoubleXYZArray* array) {
         return *(int*)((nint)array + 8);
     }
     /// <summary>
     /// Elements are 24 bytes apart, so index 2 lands at buffer + 48. The bounds rule is the same as
     /// in the other ElementAt overloads.
     /// </summary>
-    public static unsafe _dxyz* ElementAt(bk* array, int nIndex) {
+    public static unsafe _dxyz* ElementAt(DoubleXYZArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (_dxyz*)(nIndex * 24 + *(int*)((nint)array + 4));
         }
@@ -51,7 +51,7 @@ internal partial class Module {
     /// Same store-or-load split as the other Serialize overloads, with SetDoubleXyzArraySize sizing the array when
     /// loading.
     /// </summary>
-    public static unsafe void Serialize(bk* array, CArchive* archive) {
+    public static unsafe void Serialize(DoubleXYZArray* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
             WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
@@ -91,7 +91,7 @@ internal partial class Module {
     /// <summary>
     /// Elements are 12 bytes apart, so index 5 lands at buffer + 60.
     /// </summary>
-    public static unsafe _vars_track_bump_ref* ElementAt(ba* array, int nIndex) {
+    public static unsafe _vars_track_bump_ref* ElementAt(BumpRefArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (_vars_track_bump_ref*)(nIndex * 12 + *(int*)((nint)array + 4));
         }
@@ -122,7 +122,7 @@ internal partial class Module {
     /// Elements are 16 bytes apart, with the same bounds check and throw as the other ElementAt
     /// overloads.
     /// </summary>
-    public static unsafe _vars_track_bump_scale* ElementAt(bb* array, int nIndex) {
+    public static unsafe _vars_track_bump_scale* ElementAt(BumpScaleArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (_vars_track_bump_scale*)(nIndex * 16 + *(int*)((nint)array + 4));
         }
@@ -150,7 +150,7 @@ internal partial class Module {
     }
     /// <summary>
     /// Same 16-byte stride and cap as the overload above, applied to _bump_floats buffers such as
-    /// the one ElementAt(bc) indexes.
+    /// the one ElementAt(BumpFloatsArray) indexes.
     /// </summary>
     public static unsafe void SerializeElements(CArchive* ar, _bump_floats* pElements, int nCount) {
         bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
@@ -171,7 +171,7 @@ internal partial class Module {
     /// <summary>
     /// Elements are 36 bytes apart, so index 2 lands at buffer + 72.
     /// </summary>
-    public static unsafe _vars_track_bump_defs* ElementAt(bd* array, int nIndex) {
+    public static unsafe _vars_track_bump_defs* ElementAt(BumpDefArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (_vars_track_bump_defs*)(nIndex * 36 + *(int*)((nint)array + 4));
         }
@@ -227,7 +227,7 @@ internal partial class Module {
         }
     }
     /// <summary>
-    /// 12-byte elements, matching the stride ElementAt(bf) uses for _traction_tex_coord.
+    /// 12-byte elements, matching the stride ElementAt(TractionTexCoordArray) uses for _traction_tex_coord.
     /// </summary>
     public static unsafe void SerializeElements(CArchive* ar, _traction_tex_coord* pElements, int nCount) {
         bool storing = (*(int*)((nint)ar + 24) & 1) == 0;
@@ -248,7 +248,7 @@ internal partial class Module {
     /// <summary>
     /// Elements are 8 bytes apart, so index 4 lands at buffer + 32.
     /// </summary>
-    public static unsafe _ApTuPair* ElementAt(bg* array, int nIndex) {
+    public static unsafe _ApTuPair* ElementAt(ApTuPairArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (_ApTuPair*)(nIndex * 8 + *(int*)((nint)array + 4));
         }
@@ -278,7 +278,7 @@ internal partial class Module {
     /// Doubles are read in place at an 8-byte stride, so writing through the result changes the
     /// stored value.
     /// </summary>
-    public static unsafe double* ElementAt(bi* array, int nIndex) {
+    public static unsafe double* ElementAt(DoubleArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (double*)(nIndex * 8 + *(int*)((nint)array + 4));
         }
@@ -286,7 +286,7 @@ internal partial class Module {
         return null;
     }
     /// <summary>
-    /// The double overload that Serialize(gu) calls, using the same 8-byte cap as the _ApTuPair
+    /// The double overload that Serialize(BankSlopeArray) calls, using the same 8-byte cap as the _ApTuPair
     /// overload.
     /// </summary>
     public static unsafe void SerializeElements(CArchive* ar, double* pElements, int nCount) {
@@ -306,10 +306,10 @@ internal partial class Module {
         }
     }
     /// <summary>
-    /// Gives the same pointer as ElementAt for bj, with the same bounds check, so despite its name
+    /// Gives the same pointer as ElementAt for DWordArrayArray, with the same bounds check, so despite its name
     /// it does not return a copy.
     /// </summary>
-    public static unsafe CDWordArray* GetAt(bj* array, int nIndex) {
+    public static unsafe CDWordArray* GetAt(DWordArrayArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (CDWordArray*)(nIndex * 20 + *(int*)((nint)array + 4));
         }
@@ -326,9 +326,9 @@ internal partial class Module {
         }
     }
     /// <summary>
-    /// Same address and check as ElementAt(bk), 24 bytes per element.
+    /// Same address and check as ElementAt(DoubleXYZArray), 24 bytes per element.
     /// </summary>
-    public static unsafe _dxyz* GetAt(bk* array, int nIndex) {
+    public static unsafe _dxyz* GetAt(DoubleXYZArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (_dxyz*)(nIndex * 24 + *(int*)((nint)array + 4));
         }
@@ -336,7 +336,7 @@ internal partial class Module {
         return null;
     }
     /// <summary>
-    /// The _dxyz overload that Serialize(bk) relies on. 89478485 × 24 = 2147483640 bytes per block
+    /// The _dxyz overload that Serialize(DoubleXYZArray) relies on. 89478485 × 24 = 2147483640 bytes per block
     /// at most.
     /// </summary>
     public static unsafe void SerializeElements(CArchive* ar, _dxyz* pElements, int nCount) {
@@ -377,13 +377,13 @@ internal partial class Module {
     /// as they were. Returns target.
     /// </summary>
     public static unsafe _vars_track_material* Assign(_vars_track_material* target, _vars_track_material* source) {
-        AssignSimpleString((ATL.af*)target, (ATL.af*)source);
-        AssignSimpleString((ATL.af*)((nint)target + 4), (ATL.af*)((nint)source + 4));
-        AssignSimpleString((ATL.af*)((nint)target + 8), (ATL.af*)((nint)source + 8));
+        AssignSimpleString((ATL.CSimpleStringT*)target, (ATL.CSimpleStringT*)source);
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)target + 4), (ATL.CSimpleStringT*)((nint)source + 4));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)target + 8), (ATL.CSimpleStringT*)((nint)source + 8));
         *(short*)((nint)target + 12) = *(short*)((nint)source + 12);
         *(int*)((nint)target + 16) = *(int*)((nint)source + 16);
-        AssignSimpleString((ATL.af*)((nint)target + 20), (ATL.af*)((nint)source + 20));
-        AssignSimpleString((ATL.af*)((nint)target + 24), (ATL.af*)((nint)source + 24));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)target + 20), (ATL.CSimpleStringT*)((nint)source + 20));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)target + 24), (ATL.CSimpleStringT*)((nint)source + 24));
         return target;
     }
     /// <summary>
@@ -422,7 +422,7 @@ internal partial class Module {
         return lng % *(double*)((nint)ptf + 400);
     }
     /// <summary>
-    /// Copies a 72-byte traction texture record, the stride ElementAt(ax) uses. The slots at 44 and
+    /// Copies a 72-byte traction texture record, the stride ElementAt(TractionTexArray) uses. The slots at 44 and
     /// 48 go through AssignSimpleString, and the rest are copied directly by type. Bytes at 2–3, 18–23, 42–43 and
     /// 54–55 are left untouched.
     /// </summary>
@@ -437,8 +437,8 @@ internal partial class Module {
         *(short*)((nint)target + 40) = *(short*)((nint)source + 40);
         // These two slots are not byte-copied like their neighbours; AssignSimpleString receives the target and
         // source addresses.
-        AssignSimpleString((ATL.af*)((nint)target + 44), (ATL.af*)((nint)source + 44));
-        AssignSimpleString((ATL.af*)((nint)target + 48), (ATL.af*)((nint)source + 48));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)target + 44), (ATL.CSimpleStringT*)((nint)source + 44));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)target + 48), (ATL.CSimpleStringT*)((nint)source + 48));
         *(short*)((nint)target + 52) = *(short*)((nint)source + 52);
         *(int*)((nint)target + 56) = *(int*)((nint)source + 56);
         *(float*)((nint)target + 60) = *(float*)((nint)source + 60);
@@ -446,7 +446,7 @@ internal partial class Module {
         return target;
     }
     /// <summary>
-    /// Copies a wall texture record that occupies 104 bytes per element in ay. Typed fields up to
+    /// Copies a wall texture record that occupies 104 bytes per element in WallTexArray. Typed fields up to
     /// offset 76 are copied directly, and the five slots from 80 to 96 go through AssignSimpleString. Gap bytes
     /// such as 2–3 and 50–55 stay as they were.
     /// </summary>
@@ -467,16 +467,16 @@ internal partial class Module {
         *(int*)((nint)target + 68) = *(int*)((nint)source + 68);
         *(float*)((nint)target + 72) = *(float*)((nint)source + 72);
         *(float*)((nint)target + 76) = *(float*)((nint)source + 76);
-        AssignSimpleString((ATL.af*)((nint)target + 80), (ATL.af*)((nint)source + 80));
-        AssignSimpleString((ATL.af*)((nint)target + 84), (ATL.af*)((nint)source + 84));
-        AssignSimpleString((ATL.af*)((nint)target + 88), (ATL.af*)((nint)source + 88));
-        AssignSimpleString((ATL.af*)((nint)target + 92), (ATL.af*)((nint)source + 92));
-        AssignSimpleString((ATL.af*)((nint)target + 96), (ATL.af*)((nint)source + 96));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)target + 80), (ATL.CSimpleStringT*)((nint)source + 80));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)target + 84), (ATL.CSimpleStringT*)((nint)source + 84));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)target + 88), (ATL.CSimpleStringT*)((nint)source + 88));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)target + 92), (ATL.CSimpleStringT*)((nint)source + 92));
+        AssignSimpleString((ATL.CSimpleStringT*)((nint)target + 96), (ATL.CSimpleStringT*)((nint)source + 96));
         return target;
     }
     /// <summary>
     /// Places Insert where SetPlacement left ptf (track position at 464, lateral at 480, angle at 472) and
-    /// appends it to inserts: x and y at 32 and 36 become the world position there (scaled by baa when bMetres
+    /// appends it to inserts: x and y at 32 and 36 become the world position there (scaled by PtfToTsoScale when bMetres
     /// is set), the track's z is added to the elevation at 40, and the yaw at 44 becomes the track bearing
     /// there plus the angle, in degrees.
     /// </summary>
@@ -491,8 +491,8 @@ internal partial class Module {
         *(float*)((nint)Insert + 32) = (float)x;
         *(float*)((nint)Insert + 36) = (float)y;
         *(float*)((nint)Insert + 40) = (float)(*(float*)((nint)Insert + 40) + z);
-        *(float*)((nint)Insert + 44) = (float)((TrackBearing(ptf, lng) + *(double*)((nint)ptf + 472)) * bbo);
-        AddInsert((aq*)inserts, Insert);
+        *(float*)((nint)Insert + 44) = (float)((TrackBearing(ptf, lng) + *(double*)((nint)ptf + 472)) * RadiansToDegrees);
+        AddInsert((ModelInsertArray*)inserts, Insert);
     }
     /// <summary>
     /// Writes Length to offset 464, AngleRadians to 472 and lateral to 480 of ptf. The angle sits
@@ -505,13 +505,13 @@ internal partial class Module {
     }
     /// <summary>
     /// PtfPointAt fills x, y and z for the given lng and lat, and each is then multiplied by the static
-    /// baa. All three pointers must be writable, because both steps write through them.
+    /// PtfToTsoScale. All three pointers must be writable, because both steps write through them.
     /// </summary>
     public static unsafe void GetScaledPosition(CN5Ptf* ptf, double lng, double lat, double* x, double* y, double* z) {
         PtfPointAt(ptf, lng, lat, x, y, z);
-        *x = *x * baa;
-        *y = *y * baa;
-        *z = *z * baa;
+        *x = *x * PtfToTsoScale;
+        *y = *y * PtfToTsoScale;
+        *z = *z * PtfToTsoScale;
     }
     /// <summary>
     /// Passes 0 and -1 to SetPtrArraySize for the pointer array at offset 140 of the object GetPtfObjectGroup returns for
@@ -524,16 +524,16 @@ internal partial class Module {
     /// Treats gm as a CPtrArray and forwards to InsertPtrAt, with newElement passed as an untyped pointer
     /// together with nIndex and nCount.
     /// </summary>
-    public static unsafe void InsertAt(gm* array, int nIndex, CN5Obj* newElement, int nCount) {
+    public static unsafe void InsertAt(CN5ObjPtrArray* array, int nIndex, CN5Obj* newElement, int nCount) {
         InsertPtrAt((CPtrArray*)array, nIndex, (void*)newElement, nCount);
     }
-    public static unsafe int GetSize(ax* array) {
+    public static unsafe int GetSize(TractionTexArray* array) {
         return *(int*)((nint)array + 8);
     }
     /// <summary>
     /// Elements are 72 bytes apart, matching the record Assign copies for VARS_TRACK_TRACTION_TEX.
     /// </summary>
-    public static unsafe VARS_TRACK_TRACTION_TEX* ElementAt(ax* array, int nIndex) {
+    public static unsafe VARS_TRACK_TRACTION_TEX* ElementAt(TractionTexArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (VARS_TRACK_TRACTION_TEX*)(nIndex * 72 + *(int*)((nint)array + 4));
         }
@@ -543,7 +543,7 @@ internal partial class Module {
     /// <summary>
     /// SetTractionTexArraySize sizes the array when loading, and SerializeTractionTexElements moves the 72-byte records.
     /// </summary>
-    public static unsafe void Serialize(ax* array, CArchive* archive) {
+    public static unsafe void Serialize(TractionTexArray* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
             WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
@@ -552,14 +552,14 @@ internal partial class Module {
         }
         SerializeTractionTexElements(archive, (VARS_TRACK_TRACTION_TEX*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
-    public static unsafe int GetSize(ay* array) {
+    public static unsafe int GetSize(WallTexArray* array) {
         return *(int*)((nint)array + 8);
     }
     /// <summary>
     /// Appends a copy of newElement. Its index is the current size; SetWallTexArraySize is asked for size + 1 with
     /// -1, then Assign fills the new last slot.
     /// </summary>
-    public static unsafe int Add(ay* array, VARS_TRACK_WALL_TEX* newElement) {
+    public static unsafe int Add(WallTexArray* array, VARS_TRACK_WALL_TEX* newElement) {
         int index = *(int*)((nint)array + 8);
         if (index < 0) {
             AfxThrowInvalidArgException();
@@ -570,7 +570,7 @@ internal partial class Module {
         Assign((VARS_TRACK_WALL_TEX*)(index * 104 + *(int*)((nint)array + 4)), newElement);
         return index;
     }
-    public static unsafe VARS_TRACK_WALL_TEX* ElementAt(ay* array, int nIndex) {
+    public static unsafe VARS_TRACK_WALL_TEX* ElementAt(WallTexArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (VARS_TRACK_WALL_TEX*)(nIndex * 104 + *(int*)((nint)array + 4));
         }
@@ -581,7 +581,7 @@ internal partial class Module {
     /// SetWallTexArraySize sizes the array when loading, the same call Add uses to grow it, and SerializeWallTexElements moves the
     /// records.
     /// </summary>
-    public static unsafe void Serialize(ay* array, CArchive* archive) {
+    public static unsafe void Serialize(WallTexArray* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
             WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
@@ -590,13 +590,13 @@ internal partial class Module {
         }
         SerializeWallTexElements(archive, (VARS_TRACK_WALL_TEX*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
-    public static unsafe int GetSize(az* array) {
+    public static unsafe int GetSize(TrackMaterialArray* array) {
         return *(int*)((nint)array + 8);
     }
     /// <summary>
     /// Elements are 28 bytes apart, the size Assign copies for _vars_track_material.
     /// </summary>
-    public static unsafe _vars_track_material* ElementAt(az* array, int nIndex) {
+    public static unsafe _vars_track_material* ElementAt(TrackMaterialArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (_vars_track_material*)(nIndex * 28 + *(int*)((nint)array + 4));
         }
@@ -604,9 +604,9 @@ internal partial class Module {
         return null;
     }
     /// <summary>
-    /// Same steps as Add(ay), with SetTrackMaterialArraySize growing the array and a 28-byte stride.
+    /// Same steps as Add(WallTexArray), with SetTrackMaterialArraySize growing the array and a 28-byte stride.
     /// </summary>
-    public static unsafe int Add(az* array, _vars_track_material* newElement) {
+    public static unsafe int Add(TrackMaterialArray* array, _vars_track_material* newElement) {
         int index = *(int*)((nint)array + 8);
         if (index < 0) {
             AfxThrowInvalidArgException();
@@ -618,7 +618,7 @@ internal partial class Module {
     /// <summary>
     /// SetTrackMaterialArraySize sizes the array when loading, and SerializeTrackMaterialElements moves the material records.
     /// </summary>
-    public static unsafe void Serialize(az* array, CArchive* archive) {
+    public static unsafe void Serialize(TrackMaterialArray* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
             WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
@@ -627,26 +627,26 @@ internal partial class Module {
         }
         SerializeTrackMaterialElements(archive, (_vars_track_material*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
-    public static unsafe int GetSize(bc* array) {
+    public static unsafe int GetSize(BumpFloatsArray* array) {
         return *(int*)((nint)array + 8);
     }
     /// <summary>
     /// Elements are 16 bytes apart, the stride the _bump_floats SerializeElements uses.
     /// </summary>
-    public static unsafe _bump_floats* ElementAt(bc* array, int nIndex) {
+    public static unsafe _bump_floats* ElementAt(BumpFloatsArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (_bump_floats*)(nIndex * 16 + *(int*)((nint)array + 4));
         }
         AfxThrowInvalidArgException();
         return null;
     }
-    public static unsafe int GetSize(bf* array) {
+    public static unsafe int GetSize(TractionTexCoordArray* array) {
         return *(int*)((nint)array + 8);
     }
     /// <summary>
     /// Elements are 12 bytes apart, the stride the _traction_tex_coord SerializeElements uses.
     /// </summary>
-    public static unsafe _traction_tex_coord* ElementAt(bf* array, int nIndex) {
+    public static unsafe _traction_tex_coord* ElementAt(TractionTexCoordArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (_traction_tex_coord*)(nIndex * 12 + *(int*)((nint)array + 4));
         }
@@ -656,13 +656,13 @@ internal partial class Module {
     /// <summary>
     /// Gives -1 for an empty array.
     /// </summary>
-    public static unsafe int GetUpperBound(bo* array) {
+    public static unsafe int GetUpperBound(WallArray* array) {
         return *(int*)((nint)array + 8) - 1;
     }
     /// <summary>
     /// Elements are 20 bytes apart.
     /// </summary>
-    public static unsafe _n1trk_wall* ElementAt(bo* array, int nIndex) {
+    public static unsafe _n1trk_wall* ElementAt(WallArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (_n1trk_wall*)(nIndex * 20 + *(int*)((nint)array + 4));
         }
@@ -673,7 +673,7 @@ internal partial class Module {
     /// In this overload and the next two, the buffer address is passed to the element routine as a
     /// plain int rather than a typed pointer.
     /// </summary>
-    public static unsafe void Serialize(bt* array, CArchive* archive) {
+    public static unsafe void Serialize(VerticalObjArray* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
             WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
@@ -685,7 +685,7 @@ internal partial class Module {
     /// <summary>
     /// SetInfieldObjArraySize sizes the array when loading, and SerializeInfieldObjElements receives the buffer address and count.
     /// </summary>
-    public static unsafe void Serialize(bu* array, CArchive* archive) {
+    public static unsafe void Serialize(InfieldObjArray* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
             WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
@@ -697,7 +697,7 @@ internal partial class Module {
     /// <summary>
     /// SetOutfieldObjArraySize sizes the array when loading, and SerializeOutfieldObjElements receives the buffer address and count.
     /// </summary>
-    public static unsafe void Serialize(bv* array, CArchive* archive) {
+    public static unsafe void Serialize(OutfieldObjArray* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
             WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
@@ -706,14 +706,14 @@ internal partial class Module {
         }
         SerializeOutfieldObjElements(archive, (VARS_TRACK_OUTFIELDOBJ*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
-    public static unsafe int GetSize(bx* array) {
+    public static unsafe int GetSize(PtfWallTexArray* array) {
         return *(int*)((nint)array + 8);
     }
     /// <summary>
     /// Hands a non-null buffer to DeleteArray and clears the pointer, then zeroes the ints at 12 and 8, so
     /// the count reads 0 afterwards. Nothing is done per element.
     /// </summary>
-    public static unsafe void RemoveAll(bx* array) {
+    public static unsafe void RemoveAll(PtfWallTexArray* array) {
         uint data = (uint)(*(int*)((nint)array + 4));
         if (data != 0u) {
             DeleteArray(data);
@@ -726,7 +726,7 @@ internal partial class Module {
     /// The element arrives by value. SetPtfWallTexAtGrow receives the current size as the index, so the returned
     /// index is the size before the call.
     /// </summary>
-    public static unsafe int Add(bx* array, _ptf_wall_tex newElement) {
+    public static unsafe int Add(PtfWallTexArray* array, _ptf_wall_tex newElement) {
         int index = *(int*)((nint)array + 8);
         SetPtfWallTexAtGrow(array, index, newElement);
         return index;
@@ -734,14 +734,14 @@ internal partial class Module {
     /// <summary>
     /// Elements are 16 bytes apart.
     /// </summary>
-    public static unsafe _ptf_wall_tex* ElementAt(bx* array, int nIndex) {
+    public static unsafe _ptf_wall_tex* ElementAt(PtfWallTexArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (_ptf_wall_tex*)(nIndex * 16 + *(int*)((nint)array + 4));
         }
         AfxThrowInvalidArgException();
         return null;
     }
-    public static unsafe void Serialize(bx* array, CArchive* archive) {
+    public static unsafe void Serialize(PtfWallTexArray* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
             WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
@@ -751,16 +751,16 @@ internal partial class Module {
         // SetPtfWallTexArraySize sizes the array when loading, and SerializePtfWallTexElements moves the 16-byte elements.
         SerializePtfWallTexElements(archive, (_ptf_wall_tex*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
-    public static unsafe int GetSize(gu* array) {
+    public static unsafe int GetSize(BankSlopeArray* array) {
         return *(int*)((nint)array + 8);
     }
-    public static unsafe int GetUpperBound(gu* array) {
+    public static unsafe int GetUpperBound(BankSlopeArray* array) {
         return *(int*)((nint)array + 8) - 1;
     }
     /// <summary>
-    /// Same release steps as RemoveAll(bx): DeleteArray receives the buffer only when it is non-null.
+    /// Same release steps as RemoveAll(PtfWallTexArray): DeleteArray receives the buffer only when it is non-null.
     /// </summary>
-    public static unsafe void RemoveAll(gu* array) {
+    public static unsafe void RemoveAll(BankSlopeArray* array) {
         uint data = (uint)(*(int*)((nint)array + 4));
         if (data != 0u) {
             DeleteArray(data);
@@ -769,7 +769,7 @@ internal partial class Module {
         *(int*)((nint)array + 12) = 0;
         *(int*)((nint)array + 8) = 0;
     }
-    public static unsafe double* ElementAt(gu* array, int nIndex) {
+    public static unsafe double* ElementAt(BankSlopeArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (double*)(nIndex * 8 + *(int*)((nint)array + 4));
         }
@@ -780,7 +780,7 @@ internal partial class Module {
     /// SetBankSlopeArraySize sizes the array when loading, and the doubles then go through the chunked double
     /// overload of this class.
     /// </summary>
-    public static unsafe void Serialize(gu* array, CArchive* archive) {
+    public static unsafe void Serialize(BankSlopeArray* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
             WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {
@@ -789,13 +789,13 @@ internal partial class Module {
         }
         SerializeElements(archive, (double*)*(int*)((nint)array + 4), *(int*)((nint)array + 8));
     }
-    public static unsafe int GetSize(gw* array) {
+    public static unsafe int GetSize(Traction4Array* array) {
         return *(int*)((nint)array + 8);
     }
     /// <summary>
     /// Elements are 32 bytes apart, the same stride RemoveAt uses.
     /// </summary>
-    public static unsafe _n4trk_traction* ElementAt(gw* array, int nIndex) {
+    public static unsafe _n4trk_traction* ElementAt(Traction4Array* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (_n4trk_traction*)(nIndex * 32 + *(int*)((nint)array + 4));
         }
@@ -806,7 +806,7 @@ internal partial class Module {
     /// Removes nCount elements starting at nIndex by sliding the tail down. A negative index or
     /// count, or a range that runs past the size, throws instead.
     /// </summary>
-    public static unsafe void RemoveAt(gw* array, int nIndex, int nCount) {
+    public static unsafe void RemoveAt(Traction4Array* array, int nIndex, int nCount) {
         int size = *(int*)((nint)array + 8);
         if (nIndex < 0 || nCount < 0 || nCount + nIndex > size) {
             AfxThrowInvalidArgException();
@@ -826,16 +826,16 @@ internal partial class Module {
         }
         *(int*)((nint)array + 8) = *(int*)((nint)array + 8) - nCount;
     }
-    public static unsafe int GetSize(gx* array) {
+    public static unsafe int GetSize(SectionInfoArray* array) {
         return *(int*)((nint)array + 8);
     }
-    public static unsafe int GetUpperBound(gx* array) {
+    public static unsafe int GetUpperBound(SectionInfoArray* array) {
         return *(int*)((nint)array + 8) - 1;
     }
     /// <summary>
     /// Elements are 100 bytes apart, so index 2 lands at buffer + 200.
     /// </summary>
-    public static unsafe F_SectionInfo* ElementAt(gx* array, int nIndex) {
+    public static unsafe F_SectionInfo* ElementAt(SectionInfoArray* array, int nIndex) {
         if (nIndex >= 0 && nIndex < *(int*)((nint)array + 8)) {
             return (F_SectionInfo*)(nIndex * 100 + *(int*)((nint)array + 4));
         }
@@ -845,7 +845,7 @@ internal partial class Module {
     /// <summary>
     /// SetSectionInfoArraySize sizes the array when loading, and SerializeSectionInfoElements moves the 100-byte section records.
     /// </summary>
-    public static unsafe void Serialize(gx* array, CArchive* archive) {
+    public static unsafe void Serialize(SectionInfoArray* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
             WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
         } else {

@@ -9,8 +9,8 @@ internal unsafe partial class Module
     /// </summary>
     public static string WriteThreeDs(TrkMaker.TrkDsc doc, string fileName)
     {
-        at* blocks = (at*)@new(20);
-        ag* materials = (ag*)@new(20);
+        ModelBlockPtrArray* blocks = (ModelBlockPtrArray*)@new(20);
+        CGlMaterialArray* materials = (CGlMaterialArray*)@new(20);
         CZMaxFile* file = (CZMaxFile*)@new(840);
         try
         {
@@ -43,10 +43,10 @@ internal unsafe partial class Module
     /// (TriFacel, 0x4120, count +44, records a, b, c, flags 0; the material of each at +36), each part
     /// holding k at +34, its records at +4 and, for the faces, the length of its material groups at +28.
     /// </summary>
-    private static void AddMaxParts(CZMaxFile* file, byte* block, ushort k, ag* materials)
+    private static void AddMaxParts(CZMaxFile* file, byte* block, ushort k, CGlMaterialArray* materials)
     {
-        al* points = (al*)(block + 296);
-        am* faces = (am*)(block + 344);
+        ModelPointArray* points = (ModelPointArray*)(block + 296);
+        ModelFaceArray* faces = (ModelFaceArray*)(block + 344);
         int pointCount = GetArraySize(points);
         byte* vertices = NewMaxPart(file, 56, 0x4110, k, pointCount * 12);
         byte* mapping = NewMaxPart(file, 56, 0x4140, k, pointCount * 8);
@@ -115,7 +115,7 @@ internal unsafe partial class Module
     /// 0xAFFF { name 0xA000, TEXMAP 0xA200 { map name 0xA300 } } per material, master scale 0x0100, one
     /// OBJECT 0x4000 { name, TRIMESH 0x4100 { its parts } } per block } }. Lengths are summed beforehand.
     /// </summary>
-    private static void WriteMaxFile(CZMaxFile* file, CFile* f, at* blocks, ag* materials)
+    private static void WriteMaxFile(CZMaxFile* file, CFile* f, ModelBlockPtrArray* blocks, CGlMaterialArray* materials)
     {
         CPtrArray* parts = (CPtrArray*)((byte*)file + 820);
         uint edit = 10 + 10;
@@ -172,14 +172,14 @@ internal unsafe partial class Module
     }
 
     /// <summary>A MATERIAL chunk's length: its name chunk and its texture map chunk holding the same name.</summary>
-    private static uint MaterialSize(ag* materials, int m)
+    private static uint MaterialSize(CGlMaterialArray* materials, int m)
     {
         uint name = NameSize(ArrayData(materials) + m * 376 + 16);
         return 6 + 6 + name + 6 + 6 + name;
     }
 
     /// <summary>The length of the MSH_MAT_GROUP 0x4130 of material m in a face part: name, u16 count, u16 face numbers; 0 where no face uses it.</summary>
-    private static uint MaterialGroupSize(byte* facets, int m, ag* materials)
+    private static uint MaterialGroupSize(byte* facets, int m, CGlMaterialArray* materials)
     {
         uint count = 0;
         for (int t = 0; t < *(int*)(facets + 44); t++)
@@ -188,7 +188,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>Writes the material groups of a face part, one per material its triangles use.</summary>
-    private static void WriteMaterialGroups(byte* facets, CFile* f, ag* materials)
+    private static void WriteMaterialGroups(byte* facets, CFile* f, CGlMaterialArray* materials)
     {
         for (int m = 0; m < GetArraySize(materials); m++)
         {
@@ -238,7 +238,7 @@ internal unsafe partial class Module
     /// <summary>The bytes of a CString's text with its NUL.</summary>
     private static uint NameSize(byte* name)
     {
-        return (uint)ToManaged((ATL.n*)name).Length + 1;
+        return (uint)ToManaged((ATL.CStringT*)name).Length + 1;
     }
 
     /// <summary>A 3DS chunk header: the u16 id and the u32 length of the whole chunk.</summary>

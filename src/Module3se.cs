@@ -12,8 +12,8 @@ internal unsafe partial class Module
     {
         if (doc.Section.Count == 0)
             return "The document has no sections: no 3SE written.";
-        at* blocks = (at*)@new(20);
-        ag* materials = (ag*)@new(20);
+        ModelBlockPtrArray* blocks = (ModelBlockPtrArray*)@new(20);
+        CGlMaterialArray* materials = (CGlMaterialArray*)@new(20);
         byte* a = (byte*)@new(584);
         ConstructStrings(a, 568, 572, 576);
         try
@@ -21,12 +21,12 @@ internal unsafe partial class Module
             BuildTrackModel(doc, blocks, materials);
             *(int*)(a + 560) = (int)blocks;
             *(int*)(a + 564) = (int)materials;
-            FromManaged((ATL.n*)(a + 568), fileName);
-            FromManaged((ATL.n*)(a + 572), doc.TrackSummary.Count > 0 && !doc.TrackSummary[0].IsNameNull() ? doc.TrackSummary[0].Name : "");
+            FromManaged((ATL.CStringT*)(a + 568), fileName);
+            FromManaged((ATL.CStringT*)(a + 572), doc.TrackSummary.Count > 0 && !doc.TrackSummary[0].IsNameNull() ? doc.TrackSummary[0].Name : "");
             ExportThreeSeFile((CZ3se*)a);
             ExportThreeSmFile((CZ3sm*)a);
             return string.Format("Wrote {0} points and {1} faces with {2} textures to {3} and {4}",
-                GetPointCount((al*)(a + 540)), *(int*)(a + 580), materials->m_n_size,
+                GetPointCount((ModelPointArray*)(a + 540)), *(int*)(a + 580), materials->m_n_size,
                 Path.GetFileName(ThreeSeFileName((CZ3se*)a, 0)), Path.GetFileName(ThreeSeFileName((CZ3se*)a, 1)));
         }
         finally
@@ -49,8 +49,8 @@ internal unsafe partial class Module
     public static void ExportThreeSe(CZ3se* a, int bSm)
     {
         ThreeSePrepare(a);
-        ThreeSeSetTitle(a, (ATL.n*)((byte*)a + 572));
-        ThreeSeWriteBlocks(a, (at*)*(int*)((byte*)a + 560));
+        ThreeSeSetTitle(a, (ATL.CStringT*)((byte*)a + 572));
+        ThreeSeWriteBlocks(a, (ModelBlockPtrArray*)*(int*)((byte*)a + 560));
         sbyte* fileName = ToAnsi(ThreeSeFileName(a, bSm));
         try
         {
@@ -65,7 +65,7 @@ internal unsafe partial class Module
     /// <summary>The file name of the CZ3se (+568) with the extension of its form: .3se, or .3sm when bSm is set.</summary>
     private static string ThreeSeFileName(CZ3se* a, int bSm)
     {
-        return Path.ChangeExtension(ToManaged((ATL.n*)((byte*)a + 568)), bSm != 0 ? ".3sm" : ".3se");
+        return Path.ChangeExtension(ToManaged((ATL.CStringT*)((byte*)a + 568)), bSm != 0 ? ".3sm" : ".3se");
     }
 
     /// <summary>The CZ3se's SimPrepare: empties the sim's point (+540) and face (+112) arrays and its title (+576).</summary>
@@ -73,13 +73,13 @@ internal unsafe partial class Module
     {
         SetPointArraySize((byte*)a + 540, 0, -1);
         SetFaceArraySize((byte*)a + 112, 0, -1);
-        FromManaged((ATL.n*)((byte*)a + 576), null);
+        FromManaged((ATL.CStringT*)((byte*)a + 576), null);
     }
 
     /// <summary>The CZ3se's SimSetTitle: keeps Title as the scene's title (+576).</summary>
-    private static void ThreeSeSetTitle(CZ3se* a, ATL.n* Title)
+    private static void ThreeSeSetTitle(CZ3se* a, ATL.CStringT* Title)
     {
-        AssignSimpleString((ATL.af*)((byte*)a + 576), (ATL.af*)Title);
+        AssignSimpleString((ATL.CSimpleStringT*)((byte*)a + 576), (ATL.CSimpleStringT*)Title);
     }
 
     /// <summary>
@@ -87,15 +87,15 @@ internal unsafe partial class Module
     /// a face's point indices (+84, count +80) move by the points merged before its block, and its texture
     /// (+4) stays the index of its material among the model's materials (+564), whose names WriteSimMesh writes.
     /// </summary>
-    private static void ThreeSeWriteBlocks(CZ3se* a, at* Blocks)
+    private static void ThreeSeWriteBlocks(CZ3se* a, ModelBlockPtrArray* Blocks)
     {
-        al* points = (al*)((byte*)a + 540);
-        am* faces = (am*)((byte*)a + 112);
+        ModelPointArray* points = (ModelPointArray*)((byte*)a + 540);
+        ModelFaceArray* faces = (ModelFaceArray*)((byte*)a + 112);
         for (int i = 0; i < GetBlockCount(Blocks); i++)
         {
             byte* block = (byte*)*(int*)GetBlockAt(Blocks, i);
-            al* blockPoints = (al*)(block + 296);
-            am* blockFaces = (am*)(block + 344);
+            ModelPointArray* blockPoints = (ModelPointArray*)(block + 296);
+            ModelFaceArray* blockFaces = (ModelFaceArray*)(block + 344);
             int firstPoint = GetPointCount(points);
             int firstFace = GetFaceCount(faces);
             int pointCount = GetPointCount(blockPoints);
@@ -121,24 +121,24 @@ internal unsafe partial class Module
     /// </summary>
     public static int WriteSimMesh(CSim* sim, sbyte* FileName, CGlPointArray* Pts, CGlFaceArray* Faces, short nSel)
     {
-        ag* textures = (ag*)*(int*)((byte*)sim + 564);
+        CGlMaterialArray* textures = (CGlMaterialArray*)*(int*)((byte*)sim + 564);
         using (FileStream stream = new FileStream(ToManaged(FileName), FileMode.Create, FileAccess.Write))
         {
             CArchive* ar = OpenArchive(stream, false);
             try
             {
-                WriteArchiveString(ar, (ATL.n*)((byte*)sim + 576));
+                WriteArchiveString(ar, (ATL.CStringT*)((byte*)sim + 576));
                 WriteArchiveCount(ar, (uint)textures->m_n_size);
                 for (int i = 0; i < textures->m_n_size; i++)
-                    WriteArchiveString(ar, (ATL.n*)(*(int*)((byte*)textures + 4) + i * 376 + 16));
-                SerializePoints((al*)Pts, ar);
-                SerializeFaces((am*)Faces, ar);
+                    WriteArchiveString(ar, (ATL.CStringT*)(*(int*)((byte*)textures + 4) + i * 376 + 16));
+                SerializePoints((ModelPointArray*)Pts, ar);
+                SerializeFaces((ModelFaceArray*)Faces, ar);
             }
             finally
             {
                 CloseArchive(ar);
             }
         }
-        return GetFaceCount((am*)Faces);
+        return GetFaceCount((ModelFaceArray*)Faces);
     }
 }

@@ -1,8 +1,8 @@
 using System.Data;
 using System.IO;
 
-// The editor's AIW and camera jobs: the AI waypoints of a track document as aiwe records (je, SerializeAiwWayPointArray / SerializeAiwWayPointElements),
-// and a GPL camera set (_gplcam records, jj, SerializeGplCameraArray / SerializeGplCameraElements) placed on its track with the GPL evaluator.
+// The editor's AIW and camera jobs: the AI waypoints of a track document as aiwe records (AiwWaypointArray, SerializeAiwWayPointArray / SerializeAiwWayPointElements),
+// and a GPL camera set (_gplcam records, GplCameraArray, SerializeGplCameraArray / SerializeGplCameraElements) placed on its track with the GPL evaluator.
 internal unsafe partial class Module
 {
     /// <summary>
@@ -23,7 +23,7 @@ internal unsafe partial class Module
             return "The sections have no length: no AIW written.";
         DataRow aiInfo = doc.AIInfo.Rows.Count > 0 ? doc.AIInfo.Rows[0] : null;
 
-        je* waypoints = (je*)@new(20);
+        AiwWaypointArray* waypoints = (AiwWaypointArray*)@new(20);
         try
         {
             SetAiwWayPointArraySize(waypoints, count, -1);
@@ -82,7 +82,7 @@ internal unsafe partial class Module
         CNTrk* trk = LoadTrk(trkFile);
         if (*ArraySize((byte*)trk + 4) == 0)
             return Path.GetFileName(trkFile) + " holds no track sections: no cameras written.";
-        jj* cameras = (jj*)@new(20);
+        GplCameraArray* cameras = (GplCameraArray*)@new(20);
         try
         {
             using (FileStream stream = File.OpenRead(cameraFile))
@@ -90,7 +90,7 @@ internal unsafe partial class Module
                 CArchive* ar = OpenArchive(stream, true);
                 try
                 {
-                    LoadArray(ar, cameras, 56, (p, r) => SerializeGplCameraArray((jj*)p, r));
+                    LoadArray(ar, cameras, 56, (p, r) => SerializeGplCameraArray((GplCameraArray*)p, r));
                 }
                 finally
                 {

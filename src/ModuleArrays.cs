@@ -3,28 +3,28 @@
 internal unsafe partial class Module
 {
     /// <summary>Degrees to radians, with the code's own pi.</summary>
-    public static readonly double ud = 3.14159265 / 180.0;
+    public static readonly double DegreesToRadians = 3.14159265 / 180.0;
     /// <summary>Radians to degrees.</summary>
-    public static readonly double bbo = 180.0 / 3.14159265;
+    public static readonly double RadiansToDegrees = 180.0 / 3.14159265;
     /// <summary>Two pi, the full turn that SetSectionShape, SetupPtfSection and ConvertGplHeading wrap bearings into.</summary>
-    public static readonly double auj = 6.2831853, bbq = 6.2831853, bzl = 6.2831853;
+    public static readonly double SectionBearingTwoPi = 6.2831853, AngleChangeTwoPi = 6.2831853, CameraHeadingTwoPi = 6.2831853;
     /// <summary>Scale from PTF track units to TSO coordinates (both metres).</summary>
-    public static readonly double baa = 1.0;
+    public static readonly double PtfToTsoScale = 1.0;
     /// <summary>The settings key under which Read/WriteRegistrySetting keep the options.</summary>
-    public static readonly char[] qv = @"SOFTWARE\TrkMaker".ToCharArray();
+    public static readonly char[] SettingsRegistryKey = @"SOFTWARE\TrkMaker".ToCharArray();
 
     /// <summary>Constructs empty CStrings at the given offsets of a record.</summary>
     private static void ConstructStrings(byte* p, params int[] offsets)
     {
         foreach (int offset in offsets)
-            ConstructSimpleStringFromChars((ATL.af*)(p + offset), null, 0);
+            ConstructSimpleStringFromChars((ATL.CSimpleStringT*)(p + offset), null, 0);
     }
 
     /// <summary>Releases the CStrings at the given offsets of a record.</summary>
     private static void DestructStrings(byte* p, params int[] offsets)
     {
         foreach (int offset in offsets)
-            ReleaseString((ATL.af*)(p + offset));
+            ReleaseString((ATL.CSimpleStringT*)(p + offset));
     }
 
     public static void SetMaterialArraySize(void* a, int nNewSize, int nGrowBy) => ArraySetSize(a, nNewSize, nGrowBy, 376, p => ConstructStrings(p, 16), p => DestructMaterial((CGlMaterial*)p));
@@ -87,13 +87,13 @@ internal unsafe partial class Module
     public static void SetGplCameraArraySize(void* a, int nNewSize, int nGrowBy) => ArraySetSize(a, nNewSize, nGrowBy, 56);
 
     public static void SetTrianglesAtGrow(CGlTriangleMeshArray* a, int nIndex, CGlTriangles* newElement) => ArraySetAtGrow(a, nIndex, newElement, 32, null, p => DestructTriangles((CGlTriangles*)p), (d, s) => CopyTriangles((CGlTriangles*)d, (CGlTriangles*)s));
-    public static void SetGplLpAtGrow(fq* a, int nIndex, _gpl_lp newElement) => ArraySetAtGrow(a, nIndex, &newElement, 20);
-    public static void SetApTuPairAtGrow(bg* a, int nIndex, _ApTuPair newElement) => ArraySetAtGrow(a, nIndex, &newElement, 8);
-    public static void SetPtfWallTexAtGrow(bx* a, int nIndex, _ptf_wall_tex newElement) => ArraySetAtGrow(a, nIndex, &newElement, 16);
-    public static void SetTrackTractionAtGrow(aw* a, int nIndex, _track_traction newElement) => ArraySetAtGrow(a, nIndex, &newElement, 112);
-    public static void SetTractionTexCoordAtGrow(bf* a, int nIndex, _traction_tex_coord newElement) => ArraySetAtGrow(a, nIndex, &newElement, 12);
-    public static void CopyBumpRefArray(ba* a, ba* src) => ArrayCopy(a, src, 12);
-    public static void CopyBumpScaleArray(bb* a, bb* src) => ArrayCopy(a, src, 16);
+    public static void SetGplLpAtGrow(GplLpArray* a, int nIndex, _gpl_lp newElement) => ArraySetAtGrow(a, nIndex, &newElement, 20);
+    public static void SetApTuPairAtGrow(ApTuPairArray* a, int nIndex, _ApTuPair newElement) => ArraySetAtGrow(a, nIndex, &newElement, 8);
+    public static void SetPtfWallTexAtGrow(PtfWallTexArray* a, int nIndex, _ptf_wall_tex newElement) => ArraySetAtGrow(a, nIndex, &newElement, 16);
+    public static void SetTrackTractionAtGrow(CTrackTractionArray* a, int nIndex, _track_traction newElement) => ArraySetAtGrow(a, nIndex, &newElement, 112);
+    public static void SetTractionTexCoordAtGrow(TractionTexCoordArray* a, int nIndex, _traction_tex_coord newElement) => ArraySetAtGrow(a, nIndex, &newElement, 12);
+    public static void CopyBumpRefArray(BumpRefArray* a, BumpRefArray* src) => ArrayCopy(a, src, 12);
+    public static void CopyBumpScaleArray(BumpScaleArray* a, BumpScaleArray* src) => ArrayCopy(a, src, 16);
 
     public static void DestructShaderTex(CGlShaderTex* p) => DestructStrings((byte*)p, 24);
     public static void DestructMaterial(CGlMaterial* p) => DestructStrings((byte*)p, 16);
@@ -119,7 +119,7 @@ internal unsafe partial class Module
             int name = *(int*)((byte*)dst + 16);
             memmove(dst, src, 376);
             *(int*)((byte*)dst + 16) = name;
-            AssignSimpleString((ATL.af*)((byte*)dst + 16), (ATL.af*)((byte*)src + 16));
+            AssignSimpleString((ATL.CSimpleStringT*)((byte*)dst + 16), (ATL.CSimpleStringT*)((byte*)src + 16));
         }
         return dst;
     }

@@ -10,24 +10,24 @@ internal unsafe partial class Module
     /// Flags gives the row (Flags 1: LongRes @56 and TexName @80, always; Flags 0: TexName @88 and
     /// Flags 4: TexName @92, where set).
     /// </summary>
-    public static void FillTextureTables(TrkMaker.TrkDsc doc, ax* tractionTexs, ay* wallTexs)
+    public static void FillTextureTables(TrkMaker.TrkDsc doc, TractionTexArray* tractionTexs, WallTexArray* wallTexs)
     {
         for (int index = 0; index < *ArraySize(tractionTexs); index++)
         {
             byte* tex = ArrayData(tractionTexs) + index * 72;
             doc.TractionTex.AddTractionTexRow(*(ushort*)tex, *(int*)(tex + 8), *(int*)(tex + 12),
-                (float)*(double*)(tex + 24), (float)*(double*)(tex + 32), ToManaged((ATL.n*)(tex + 44)));
+                (float)*(double*)(tex + 24), (float)*(double*)(tex + 32), ToManaged((ATL.CStringT*)(tex + 44)));
         }
         for (int index = 0; index < *ArraySize(wallTexs); index++)
         {
             byte* tex = ArrayData(wallTexs) + index * 104;
             ushort grip = *(ushort*)tex;
             int subGrip = *(int*)(tex + 4);
-            doc.WallTex.AddWallTexRow(grip, subGrip, 1, (float)*(double*)(tex + 56), 0f, ToManaged((ATL.n*)(tex + 80)));
-            string name = ToManaged((ATL.n*)(tex + 88));
+            doc.WallTex.AddWallTexRow(grip, subGrip, 1, (float)*(double*)(tex + 56), 0f, ToManaged((ATL.CStringT*)(tex + 80)));
+            string name = ToManaged((ATL.CStringT*)(tex + 88));
             if (name.Length > 0)
                 doc.WallTex.AddWallTexRow(grip, subGrip, 0, 0f, 0f, name);
-            name = ToManaged((ATL.n*)(tex + 92));
+            name = ToManaged((ATL.CStringT*)(tex + 92));
             if (name.Length > 0)
                 doc.WallTex.AddWallTexRow(grip, subGrip, 4, 0f, 0f, name);
         }
@@ -36,7 +36,7 @@ internal unsafe partial class Module
     /// <summary>
     /// The inverse of FillTextureTables: each TractionTex / WallTex row goes through StoreTexture.
     /// </summary>
-    public static void ReadTextureTables(TrkMaker.TrkDsc doc, ax* tractionTexs, ay* wallTexs)
+    public static void ReadTextureTables(TrkMaker.TrkDsc doc, TractionTexArray* tractionTexs, WallTexArray* wallTexs)
     {
         foreach (TrkMaker.TrkDsc.TractionTexRow row in doc.TractionTex)
             StoreTexture(tractionTexs, false, row.Grip, row.SubGrip, row.Flags, row.LongRes, row.LatRes, row.IsNull("TexName") ? null : row.TexName);
@@ -83,9 +83,9 @@ internal unsafe partial class Module
     }
 
     /// <summary>Writes a CString as its length (CArchive count) and its characters.</summary>
-    private static void WriteArchiveString(CArchive* ar, ATL.n* str)
+    private static void WriteArchiveString(CArchive* ar, ATL.CStringT* str)
     {
-        int length = GetStringData((ATL.af*)str)->nDataLength;
+        int length = GetStringData((ATL.CSimpleStringT*)str)->nDataLength;
         WriteArchiveCount(ar, (uint)length);
         WriteArchive(ar, (void*)*(int*)str, (uint)length);
     }

@@ -21,8 +21,8 @@ internal unsafe partial class Module
         if (doc.Section.Rows.Count == 0)
             return "The track has no sections: no GMT file written.";
         string stem = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(fileName)), Path.GetFileNameWithoutExtension(fileName));
-        at* blocks = (at*)@new(20);
-        ag* materials = (ag*)@new(20);
+        ModelBlockPtrArray* blocks = (ModelBlockPtrArray*)@new(20);
+        CGlMaterialArray* materials = (CGlMaterialArray*)@new(20);
         var written = new List<string>();
         try
         {
@@ -30,7 +30,7 @@ internal unsafe partial class Module
             for (int k = 0; k < GetBlockCount(blocks); k++)
             {
                 byte* block = (byte*)*(int*)GetBlockAt(blocks, k);
-                string name = stem + "_" + ToManaged((ATL.n*)block) + ".gmt";
+                string name = stem + "_" + ToManaged((ATL.CStringT*)block) + ".gmt";
                 WriteGmtObject(block, materials, name, bRfactor);
                 written.Add(Path.GetFileName(name));
             }
@@ -50,15 +50,15 @@ internal unsafe partial class Module
     /// stays); MakeGmtWriteMaterials prepares them as write materials (+1120). Then points, faces, lighting vectors and
     /// materials go through a CArchive.
     /// </summary>
-    private static void WriteGmtObject(byte* block, ag* materials, string fileName, bool bRfactor)
+    private static void WriteGmtObject(byte* block, CGlMaterialArray* materials, string fileName, bool bRfactor)
     {
         CZGmtFile* gmt = (CZGmtFile*)@new(1140);
-        ev* objects = (ev*)((byte*)gmt + 940);
-        ez* writeMaterials = (ez*)((byte*)gmt + 1120);
-        fh* lighting = (fh*)@new(20);
+        MtsObjArray* objects = (MtsObjArray*)((byte*)gmt + 940);
+        GmtrWriteMaterialArray* writeMaterials = (GmtrWriteMaterialArray*)((byte*)gmt + 1120);
+        GmtLightingVectorsArray* lighting = (GmtLightingVectorsArray*)@new(20);
         try
         {
-            am* faces = (am*)(block + 344);
+            ModelFaceArray* faces = (ModelFaceArray*)(block + 344);
             var local = new Dictionary<int, int>();
             for (int i = 0; i < GetFaceCount(faces); i++)
             {
@@ -75,14 +75,14 @@ internal unsafe partial class Module
                 *material = index;
             }
             MakeGmtWriteMaterials(gmt, bRfactor ? 1 : 0);
-            GmtLightingVectors((al*)(block + 296), lighting);
+            GmtLightingVectors((ModelPointArray*)(block + 296), lighting);
 
             using (FileStream stream = new FileStream(fileName, FileMode.Create, FileAccess.Write))
             {
                 CArchive* ar = OpenArchive(stream, false);
                 try
                 {
-                    SerializePoints((al*)(block + 296), ar);
+                    SerializePoints((ModelPointArray*)(block + 296), ar);
                     SerializeFaces(faces, ar);
                     SerializeLightingVectorArray(lighting, ar);
                     WriteGmtMaterials(writeMaterials, ar);
@@ -104,7 +104,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>The lighting vectors, one per point: its normal (+24..+32), then its second vector (+56..+64).</summary>
-    private static void GmtLightingVectors(al* points, fh* lighting)
+    private static void GmtLightingVectors(ModelPointArray* points, GmtLightingVectorsArray* lighting)
     {
         SetLightingVectorsArraySize(lighting, GetPointCount(points), -1);
         for (int i = 0; i < GetPointCount(points); i++)
@@ -120,14 +120,14 @@ internal unsafe partial class Module
     /// The write materials as SerializeGmtWriteMaterialArray stores them (a count, then the 1372-byte records), except that the name's
     /// CString slot (+16) is written as the name's length (a count) and its characters.
     /// </summary>
-    private static void WriteGmtMaterials(ez* materials, CArchive* ar)
+    private static void WriteGmtMaterials(GmtrWriteMaterialArray* materials, CArchive* ar)
     {
         WriteArchiveCount(ar, (uint)GetGmtWriteMaterialCount(materials));
         for (int i = 0; i < GetGmtWriteMaterialCount(materials); i++)
         {
             byte* p = (byte*)GetGmtWriteMaterialAt(materials, i);
             WriteArchive(ar, p, 16);
-            WriteArchiveString(ar, (ATL.n*)(p + 16));
+            WriteArchiveString(ar, (ATL.CStringT*)(p + 16));
             WriteArchive(ar, p + 20, 1372 - 20);
         }
     }

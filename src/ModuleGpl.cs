@@ -1,8 +1,8 @@
 // The GPL .TRK side: loading a CNTrk (inside its CNTrkGplDb) from the file, the track-position evaluator
 // and its inverse in track units (19685 a metre), and the job that writes the track document as XML.
-// CNTrk: +4 section headers (hg), +24 bank doubles (gu), +64 tractions (gw), +84 AFlags, +88, +92 TAbort.
-// CNTrkGplDb: the CNTrk, then +96 walls (bo), +116 tractions (bp), +136 banks (bq), +156 track bits (br),
-// +176 wall textures (ay), +196 traction textures (ax). The README's "GPL .TRK" section gives the file.
+// CNTrk: +4 section headers (SectionHeaderArray), +24 bank doubles (BankSlopeArray), +64 tractions (Traction4Array), +84 AFlags, +88, +92 TAbort.
+// CNTrkGplDb: the CNTrk, then +96 walls (WallArray), +116 tractions (TractionArray), +136 banks (BankArray), +156 track bits (TrackBitArray),
+// +176 wall textures (WallTexArray), +196 traction textures (TractionTexArray). The README's "GPL .TRK" section gives the file.
 using System;
 using System.IO;
 
@@ -28,15 +28,15 @@ internal unsafe partial class Module
             try
             {
                 ReadExactly(ar, db + 84, 12);
-                LoadArray(ar, db + 4, 52, (p, r) => SerializeSectionHeaders((hg*)p, r));
-                LoadArray(ar, db + 24, 8, (p, r) => Serialize((gu*)p, r));
-                LoadArray(ar, db + 64, 32, (p, r) => SerializeTraction4Array((gw*)p, r));
+                LoadArray(ar, db + 4, 52, (p, r) => SerializeSectionHeaders((SectionHeaderArray*)p, r));
+                LoadArray(ar, db + 24, 8, (p, r) => Serialize((BankSlopeArray*)p, r));
+                LoadArray(ar, db + 64, 32, (p, r) => SerializeTraction4Array((Traction4Array*)p, r));
                 if (gplTrk)
                 {
-                    LoadArray(ar, db + 96, 20, (p, r) => SerializeWallArray((bo*)p, r));
-                    LoadArray(ar, db + 116, 12, (p, r) => SerializeTractionArray((bp*)p, r));
-                    LoadArray(ar, db + 136, 32, (p, r) => SerializeBankArray((bq*)p, r));
-                    LoadArray(ar, db + 156, 112, (p, r) => SerializeTrackBitArray((br*)p, r));
+                    LoadArray(ar, db + 96, 20, (p, r) => SerializeWallArray((WallArray*)p, r));
+                    LoadArray(ar, db + 116, 12, (p, r) => SerializeTractionArray((TractionArray*)p, r));
+                    LoadArray(ar, db + 136, 32, (p, r) => SerializeBankArray((BankArray*)p, r));
+                    LoadArray(ar, db + 156, 112, (p, r) => SerializeTrackBitArray((TrackBitArray*)p, r));
                 }
                 LoadTextureTable(ar, db + 176, true);
                 LoadTextureTable(ar, db + 196, false);
@@ -244,7 +244,7 @@ internal unsafe partial class Module
         double length = ((long)last->m_start + last->m_length - first->m_start) * TrkMetre;
         double heading0 = TrkAngleToRadians(a, first->m_heading);
         doc.TrackSummary.AddTrackSummaryRow(name, "", length, length * 0.0006213711922373339, first->m_x * TrkMetre,
-            first->m_y * TrkMetre, first->m_z * TrkMetre, heading0 * bbo, 0.0, false, 0.0, 5f, 5f, 5f);
+            first->m_y * TrkMetre, first->m_z * TrkMetre, heading0 * RadiansToDegrees, 0.0, false, 0.0, 5f, 5f, 5f);
         strips = 0;
         walls = 0;
         for (int index = 0; index < count; index++)
@@ -252,7 +252,7 @@ internal unsafe partial class Module
             _n3trk_sheader* sh = TrkSection(a, index);
             double change = TrkAngleToRadians(a, sh->m_angle_change);
             TrkMaker.TrkDsc.SectionRow section = doc.Section.AddSectionRow((ushort)index, (sbyte)sh->m_type, sh->m_start * TrkMetre,
-                sh->m_length * TrkMetre, (TrkAngleToRadians(a, sh->m_heading) - heading0) * bbo, change * bbo,
+                sh->m_length * TrkMetre, (TrkAngleToRadians(a, sh->m_heading) - heading0) * RadiansToDegrees, change * RadiansToDegrees,
                 sh->m_angle_change == 0 ? 0.0 : sh->m_length * TrkMetre / change, 0.0);
             int wallCount, tractionCount;
             CountWallsAndTractions(a, (_n4trk_sheader*)sh, &wallCount, &tractionCount);
@@ -274,6 +274,6 @@ internal unsafe partial class Module
                     left * TrkMetre, (zEnd - first->m_z) * TrkMetre, TrkBank(a, (index + 1) % count), section);
             }
         }
-        FillTextureTables(doc, (ax*)((byte*)a + 196), (ay*)((byte*)a + 176));
+        FillTextureTables(doc, (TractionTexArray*)((byte*)a + 196), (WallTexArray*)((byte*)a + 176));
     }
 }

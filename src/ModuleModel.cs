@@ -15,9 +15,9 @@ internal unsafe partial class Module
         if (*(int*)(f + 80) < 3)
             return;
         int* indices = (int*)(f + 84);
-        float* p0 = (float*)((byte*)GetPointAt((al*)Pts, indices[0]) + 12);
-        float* p1 = (float*)((byte*)GetPointAt((al*)Pts, indices[1]) + 12);
-        float* p2 = (float*)((byte*)GetPointAt((al*)Pts, indices[2]) + 12);
+        float* p0 = (float*)((byte*)GetPointAt((ModelPointArray*)Pts, indices[0]) + 12);
+        float* p1 = (float*)((byte*)GetPointAt((ModelPointArray*)Pts, indices[1]) + 12);
+        float* p2 = (float*)((byte*)GetPointAt((ModelPointArray*)Pts, indices[2]) + 12);
         double ax = p1[0] - p0[0], ay = p1[1] - p0[1], az = p1[2] - p0[2];
         double bx = p2[0] - p0[0], by = p2[1] - p0[1], bz = p2[2] - p0[2];
         double nx = ay * bz - az * by, ny = az * bx - ax * bz, nz = ax * by - ay * bx;
@@ -43,15 +43,15 @@ internal unsafe partial class Module
 
     /// <summary>
     /// Builds the 3D model of a track document, the one model every mesh writer starts from.
-    /// blocks (at) gets one CGlBlock per section, from the arena (756 bytes: name CString +0,
-    /// points al +296, faces am +344, inserts aq +724); materials (ag) gets one CGlMaterial per
+    /// blocks (ModelBlockPtrArray) gets one CGlBlock per section, from the arena (756 bytes: name CString +0,
+    /// points ModelPointArray +296, faces ModelFaceArray +344, inserts ModelInsertArray +724); materials (CGlMaterialArray) gets one CGlMaterial per
     /// texture (name CString +16). A point holds x, y, z at +12/+16/+20 (metres: x east, y north,
     /// z up), its normal at +24..+32 and u, v at +40/+44; a face holds its point count at +80,
     /// its point indices from +84, its material index at +4 and its normal at +124..+132.
     /// Faces are quads (4 points, counter-clockwise seen from above, their u, v also as face
     /// values +24/+28); FreeTrackModel releases what this builds.
     /// </summary>
-    public static void BuildTrackModel(TrkMaker.TrkDsc doc, at* blocks, ag* materials)
+    public static void BuildTrackModel(TrkMaker.TrkDsc doc, ModelBlockPtrArray* blocks, CGlMaterialArray* materials)
     {
         DataRow summary = doc.TrackSummary.Rows.Count > 0 ? doc.TrackSummary.Rows[0] : null;
         double longRes = Resolution(summary, "LongitudinalResolution");
@@ -65,7 +65,7 @@ internal unsafe partial class Module
         {
             byte* block = (byte*)@new(756);
             ConstructStrings(block, 0);
-            FromManaged((ATL.n*)block, "SEC" + k);
+            FromManaged((ATL.CStringT*)block, "SEC" + k);
             *(int*)(ArrayData(blocks) + k * 4) = (int)block;
             foreach (TrkMaker.TrkDsc.TractionRow traction in frames[k].Row.GetTractionRows())
                 AddTractionStrip(doc, frames[k], traction, block, longRes, latRes, arcRes);
@@ -90,7 +90,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>Releases the blocks and materials of BuildTrackModel.</summary>
-    public static void FreeTrackModel(at* blocks, ag* materials)
+    public static void FreeTrackModel(ModelBlockPtrArray* blocks, CGlMaterialArray* materials)
     {
         for (int k = 0; k < GetArraySize(blocks); k++)
         {
@@ -112,7 +112,7 @@ internal unsafe partial class Module
         for (int index = GetArraySize(faces) - 1; index >= 0; index--)
         {
             if (*(int*)(ArrayData(faces) + index * 172 + 148) != 0)
-                RemoveFaceAt((am*)faces, index, 1);
+                RemoveFaceAt((ModelFaceArray*)faces, index, 1);
         }
     }
 
@@ -139,8 +139,8 @@ internal unsafe partial class Module
             frames[k].X = x;
             frames[k].Y = y;
             frames[k].Z = Value(summary, "Z_Origin", 0);
-            frames[k].Bearing = (Value(summary, "StartAngle", 0) + Value(row, "Angle_Start", 0)) * ud;
-            frames[k].Change = Value(row, "Angle_Change", 0) * ud;
+            frames[k].Bearing = (Value(summary, "StartAngle", 0) + Value(row, "Angle_Start", 0)) * DegreesToRadians;
+            frames[k].Change = Value(row, "Angle_Change", 0) * DegreesToRadians;
             frames[k].Radius = Value(row, "Radius", 0);
             frames[k].Length = Value(row, "Length", 0);
             frames[k].Start = start;
@@ -213,10 +213,10 @@ internal unsafe partial class Module
         double uRes = Value(tex, "LatRes", 1), vRes = Value(tex, "LongRes", 1);
         uRes = uRes > 0 ? uRes : 1;
         vRes = vRes > 0 ? vRes : 1;
-        int n = Math.Max(1, (int)Math.Ceiling(s.Radius != 0 ? Math.Abs(s.Change * bbo) / arcRes : s.Length / longRes - 1e-9));
+        int n = Math.Max(1, (int)Math.Ceiling(s.Radius != 0 ? Math.Abs(s.Change * RadiansToDegrees) / arcRes : s.Length / longRes - 1e-9));
         int m = Math.Max(1, (int)Math.Ceiling(width / latRes - 1e-9));
 
-        al* points = (al*)(block + 296);
+        ModelPointArray* points = (ModelPointArray*)(block + 296);
         int first = GetArraySize(points);
         SetPointArraySize(points, first + (n + 1) * (m + 1), -1);
         for (int i = 0; i <= n; i++)
@@ -236,7 +236,7 @@ internal unsafe partial class Module
             }
         }
 
-        am* faces = (am*)(block + 344);
+        ModelFaceArray* faces = (ModelFaceArray*)(block + 344);
         int firstFace = GetArraySize(faces);
         SetFaceArraySize(faces, firstFace + n * m, -1);
         for (int i = 0; i < n; i++)
@@ -261,7 +261,7 @@ internal unsafe partial class Module
     /// Material row (named by Name), in that order. A material without a name is named "Material"
     /// and its index when the option "Auto generate material names" is set.
     /// </summary>
-    private static void BuildMaterials(TrkMaker.TrkDsc doc, ag* materials)
+    private static void BuildMaterials(TrkMaker.TrkDsc doc, CGlMaterialArray* materials)
     {
         var names = new System.Collections.Generic.List<string>();
         foreach (DataRow row in doc.TractionTex.Rows)
@@ -275,7 +275,7 @@ internal unsafe partial class Module
         for (int index = 0; index < names.Count; index++)
         {
             string name = names[index].Length == 0 && autoNames ? "Material" + index : names[index];
-            FromManaged((ATL.n*)(ArrayData(materials) + index * 376 + 16), name);
+            FromManaged((ATL.CStringT*)(ArrayData(materials) + index * 376 + 16), name);
         }
     }
 
@@ -285,7 +285,7 @@ internal unsafe partial class Module
     /// contours plus elevation, turned by the track's bearing there unless worldAngle. An object given
     /// in world x, y, z (worldXYZ) is placed there as is, in the first block.
     /// </summary>
-    private static void AddTrackInsert(at* blocks, SectionFrame[] frames, string name, double along, double lat, double elevation, double yaw, double roll, double pitch, bool worldXYZ, bool worldAngle = false)
+    private static void AddTrackInsert(ModelBlockPtrArray* blocks, SectionFrame[] frames, string name, double along, double lat, double elevation, double yaw, double roll, double pitch, bool worldXYZ, bool worldAngle = false)
     {
         if (frames.Length == 0)
             return;
@@ -299,15 +299,15 @@ internal unsafe partial class Module
             CentreLine(frames[k], t, lat, out x, out y, out bearing);
             z = frames[k].Z + ContourZ(frames[k], t, lat) + elevation;
         }
-        aq* inserts = (aq*)(*(int*)(ArrayData(blocks) + k * 4) + 724);
+        ModelInsertArray* inserts = (ModelInsertArray*)(*(int*)(ArrayData(blocks) + k * 4) + 724);
         int index = GetArraySize(inserts);
         SetInsertArraySize(inserts, index + 1, -1);
         byte* insert = ArrayData(inserts) + index * 88;
-        FromManaged((ATL.n*)insert, name);
+        FromManaged((ATL.CStringT*)insert, name);
         *(float*)(insert + 32) = (float)x;
         *(float*)(insert + 36) = (float)y;
         *(float*)(insert + 40) = (float)z;
-        *(float*)(insert + 44) = (float)(yaw + (worldAngle ? 0 : bearing * bbo));
+        *(float*)(insert + 44) = (float)(yaw + (worldAngle ? 0 : bearing * RadiansToDegrees));
         *(float*)(insert + 48) = (float)roll;
         *(float*)(insert + 52) = (float)pitch;
     }
@@ -315,7 +315,7 @@ internal unsafe partial class Module
     /// <summary>The block's bounds: the least x, y, z of its points in the CGlPoint at +480, the greatest in the one at +592.</summary>
     private static void BlockBounds(byte* block)
     {
-        al* points = (al*)(block + 296);
+        ModelPointArray* points = (ModelPointArray*)(block + 296);
         for (int index = 0; index < GetArraySize(points); index++)
         {
             CGlPoint* point = GetPointAt(points, index);

@@ -11,8 +11,8 @@ internal unsafe partial class Module
     {
         if (doc.Section.Rows.Count == 0)
             return "The document has no sections: nothing written.";
-        at* blocks = (at*)@new(20);
-        ag* materials = (ag*)@new(20);
+        ModelBlockPtrArray* blocks = (ModelBlockPtrArray*)@new(20);
+        CGlMaterialArray* materials = (CGlMaterialArray*)@new(20);
         CZMts* mts = (CZMts*)@new(808);
         try
         {
@@ -31,8 +31,8 @@ internal unsafe partial class Module
         }
         finally
         {
-            SetMtsObjArraySize((ev*)mts, 0, -1);
-            SetMtsTransformArraySize((ew*)((byte*)mts + 20), 0, -1);
+            SetMtsObjArraySize((MtsObjArray*)mts, 0, -1);
+            SetMtsTransformArraySize((MtsAsmArray*)((byte*)mts + 20), 0, -1);
             delete(mts);
             FreeTrackModel(blocks, materials);
             delete(blocks);
@@ -41,33 +41,33 @@ internal unsafe partial class Module
     }
 
     /// <summary>
-    /// Fills the CZMts: per block a CMtsObj (ev at +0: index +0, its material's index +4, block name +8,
+    /// Fills the CZMts: per block a CMtsObj (MtsObjArray at +0: index +0, its material's index +4, block name +8,
     /// texture name +12, the material itself +32, taken from the block's first face) and a transform
-    /// (_mts_asm, ew at +20) set through SetMtsTransform at the origin, the points being world coordinates.
+    /// (_mts_asm, MtsAsmArray at +20) set through SetMtsTransform at the origin, the points being world coordinates.
     /// </summary>
-    private static void MakeMtsObjects(CZMts* mts, at* blocks, ag* materials)
+    private static void MakeMtsObjects(CZMts* mts, ModelBlockPtrArray* blocks, CGlMaterialArray* materials)
     {
         int count = GetArraySize(blocks);
-        SetMtsObjArraySize((ev*)mts, count, -1);
-        SetMtsTransformArraySize((ew*)((byte*)mts + 20), count, -1);
+        SetMtsObjArraySize((MtsObjArray*)mts, count, -1);
+        SetMtsTransformArraySize((MtsAsmArray*)((byte*)mts + 20), count, -1);
         for (int k = 0; k < count; k++)
         {
             byte* block = (byte*)*(int*)(ArrayData(blocks) + k * 4);
-            byte* obj = (byte*)GetMtsObjAt((ev*)mts, k);
-            am* faces = (am*)(block + 344);
+            byte* obj = (byte*)GetMtsObjAt((MtsObjArray*)mts, k);
+            ModelFaceArray* faces = (ModelFaceArray*)(block + 344);
             int material = GetArraySize(faces) > 0 ? *(int*)((byte*)GetFaceItem(faces, 0) + 4) : -1;
             if (material >= GetArraySize(materials))
                 material = -1;
             *(int*)obj = k;
             *(int*)(obj + 4) = material;
-            AssignSimpleString((ATL.af*)(obj + 8), (ATL.af*)block);
+            AssignSimpleString((ATL.CSimpleStringT*)(obj + 8), (ATL.CSimpleStringT*)block);
             if (material >= 0)
             {
                 CGlMaterial* source = (CGlMaterial*)(ArrayData(materials) + material * 376);
-                AssignSimpleString((ATL.af*)(obj + 12), (ATL.af*)((byte*)source + 16));
+                AssignSimpleString((ATL.CSimpleStringT*)(obj + 12), (ATL.CSimpleStringT*)((byte*)source + 16));
                 AssignMaterial((CGlMaterial*)(obj + 32), source);
             }
-            *(int*)((byte*)mts + 804) = (int)GetMtsTransformAt((ew*)((byte*)mts + 20), k);
+            *(int*)((byte*)mts + 804) = (int)GetMtsTransformAt((MtsAsmArray*)((byte*)mts + 20), k);
             SetMtsTransform(mts, 0, 0, 0, 0, 0, 0);
         }
         *(int*)((byte*)mts + 804) = 0;
@@ -78,26 +78,26 @@ internal unsafe partial class Module
     /// per object its record (WriteMtsObj), texture list (SerializeMtsTextureArray), points (SerializePoints) and faces
     /// (SerializeFaces) with y and z swapped as SetMtsTransform stores them, then the transforms (SerializeMtsTransformArray).
     /// </summary>
-    private static void WriteMtsFile(CZMts* mts, CArchive* ar, at* blocks, ag* materials)
+    private static void WriteMtsFile(CZMts* mts, CArchive* ar, ModelBlockPtrArray* blocks, CGlMaterialArray* materials)
     {
         int textures = GetArraySize(materials);
         WriteArchiveCount(ar, (uint)textures);
         for (int t = 0; t < textures; t++)
-            WriteArchiveString(ar, (ATL.n*)(ArrayData(materials) + t * 376 + 16));
+            WriteArchiveString(ar, (ATL.CStringT*)(ArrayData(materials) + t * 376 + 16));
         int count = GetArraySize(blocks);
         WriteArchiveCount(ar, (uint)count);
         CMtsTexturesPtrArray* list = (CMtsTexturesPtrArray*)@new(20);
-        al* points = (al*)@new(20);
-        am* faces = (am*)@new(20);
+        ModelPointArray* points = (ModelPointArray*)@new(20);
+        ModelFaceArray* faces = (ModelFaceArray*)@new(20);
         for (int k = 0; k < count; k++)
         {
             byte* block = (byte*)*(int*)(ArrayData(blocks) + k * 4);
-            WriteMtsObj(ar, (byte*)GetMtsObjAt((ev*)mts, k));
-            MtsTextureList(list, (am*)(block + 344));
+            WriteMtsObj(ar, (byte*)GetMtsObjAt((MtsObjArray*)mts, k));
+            MtsTextureList(list, (ModelFaceArray*)(block + 344));
             SerializeMtsTextureArray(list, ar);
-            CopySwapped(points, (al*)(block + 296), 112, 12, 24);
+            CopySwapped(points, (ModelPointArray*)(block + 296), 112, 12, 24);
             SerializePoints(points, ar);
-            CopySwapped(faces, (am*)(block + 344), 172, 124);
+            CopySwapped(faces, (ModelFaceArray*)(block + 344), 172, 124);
             SerializeFaces(faces, ar);
         }
         SetMtsTextureArraySize(list, 0, -1);
@@ -106,17 +106,17 @@ internal unsafe partial class Module
         delete(list);
         delete(points);
         delete(faces);
-        SerializeMtsTransformArray((ew*)((byte*)mts + 20), ar);
+        SerializeMtsTransformArray((MtsAsmArray*)((byte*)mts + 20), ar);
     }
 
     /// <summary>A CMtsObj as its 408 bytes, each CString (+8, +12, material name +32+16) written as a string.</summary>
     private static void WriteMtsObj(CArchive* ar, byte* obj)
     {
         WriteArchive(ar, obj, 8);
-        WriteArchiveString(ar, (ATL.n*)(obj + 8));
-        WriteArchiveString(ar, (ATL.n*)(obj + 12));
+        WriteArchiveString(ar, (ATL.CStringT*)(obj + 8));
+        WriteArchiveString(ar, (ATL.CStringT*)(obj + 12));
         WriteArchive(ar, obj + 16, 16 + 16);
-        WriteArchiveString(ar, (ATL.n*)(obj + 32 + 16));
+        WriteArchiveString(ar, (ATL.CStringT*)(obj + 32 + 16));
         WriteArchive(ar, obj + 32 + 20, 376 - 20);
     }
 
@@ -125,7 +125,7 @@ internal unsafe partial class Module
     /// The texture list of a block: one mts_texture_ptrs per texture its faces use, in order of first
     /// use: texture index +0, first face using it +4, number of faces using it +8.
     /// </summary>
-    private static void MtsTextureList(CMtsTexturesPtrArray* list, am* faces)
+    private static void MtsTextureList(CMtsTexturesPtrArray* list, ModelFaceArray* faces)
     {
         SetMtsTextureArraySize(list, 0, -1);
         for (int f = 0; f < GetArraySize(faces); f++)
@@ -168,9 +168,9 @@ internal unsafe partial class Module
     public static void UpdateTransformMatrix(CZMts* a, int flag)
     {
         float* c = (float*)*(int*)((byte*)a + 804);
-        double sy = System.Math.Sin(c[3] * ud), cy = System.Math.Cos(c[3] * ud);
-        double sx = System.Math.Sin(c[4] * ud), cx = System.Math.Cos(c[4] * ud);
-        double sz = System.Math.Sin(c[5] * ud), cz = System.Math.Cos(c[5] * ud);
+        double sy = System.Math.Sin(c[3] * DegreesToRadians), cy = System.Math.Cos(c[3] * DegreesToRadians);
+        double sx = System.Math.Sin(c[4] * DegreesToRadians), cx = System.Math.Cos(c[4] * DegreesToRadians);
+        double sz = System.Math.Sin(c[5] * DegreesToRadians), cz = System.Math.Cos(c[5] * DegreesToRadians);
         double[] m =
         {
             cy * cz + sy * sx * sz, -cy * sz + sy * sx * cz, sy * cx,

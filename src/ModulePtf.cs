@@ -36,7 +36,7 @@ internal unsafe partial class Module
     /// a new object of the class the type names (record pointer +4, type +36, version +72) registered with
     /// RegisterPtfObject, then its record parsed. Returns the bytes the object takes (12 + record length).
     /// </summary>
-    public static uint ReadPtfObject(CN5Root* root, uint offset, int level, CN5Obj* pParent, gm* pObjArray)
+    public static uint ReadPtfObject(CN5Root* root, uint offset, int level, CN5Obj* pParent, CN5ObjPtrArray* pObjArray)
     {
         if (offset > root->m_n_obj_size || root->m_n_obj_size - offset < 12)
             throw PtfCutShort();
@@ -79,7 +79,7 @@ internal unsafe partial class Module
             case "Tl":
                 uint used = ReadPtfRecords(rec, end, (byte*)obj + 40, 72, 44, 48);
                 return used + ReadPtfRecords(rec + used, end, (byte*)obj + 60, 104, 80, 84, 88, 92, 96);
-            case "Gm": PtfNeed(rec, end, 4); return ReadObjectChildList(obj, rec, (gm*)((byte*)obj + 140));
+            case "Gm": PtfNeed(rec, end, 4); return ReadObjectChildList(obj, rec, (CN5ObjPtrArray*)((byte*)obj + 140));
             case "Ts": return ReadPtfRecord(rec, end, (byte*)obj + 40, 72, 0, 64);
             default: return (uint)(end - rec);
         }
@@ -107,7 +107,7 @@ internal unsafe partial class Module
             int l = 0;
             while (l < n && p[4 + l] != 0)
                 l++;
-            SetString((ATL.af*)(rec + next), p + 4, l);
+            SetString((ATL.CSimpleStringT*)(rec + next), p + 4, l);
             p += 4 + n;
             at = next + 4;
         }
@@ -178,7 +178,7 @@ internal unsafe partial class Module
 
     /// <summary>
     /// Xs: the tractions ([u32 n], each the first 40 bytes of a _track_traction and its texture coordinates
-    /// [u32 m][m x 12]) into the aw at +40, then the contours ([u32 n][n x 48]) into the av at +60.
+    /// [u32 m][m x 12]) into the CTrackTractionArray at +40, then the contours ([u32 n][n x 48]) into the TrackContourArray at +60.
     /// </summary>
     private static uint ParseCrossSection(CN5ObjXs* xs, sbyte* rec, sbyte* end)
     {
@@ -215,15 +215,15 @@ internal unsafe partial class Module
         CN5Obj* textures = FindPtfObject((CN5Ptf*)db, "Tl");
         if (textures != null)
         {
-            CopyTractionTexArray((ax*)((byte*)db + 548), (ax*)((byte*)textures + 40));
-            CopyWallTexArray((ay*)((byte*)db + 528), (ay*)((byte*)textures + 60));
+            CopyTractionTexArray((TractionTexArray*)((byte*)db + 548), (TractionTexArray*)((byte*)textures + 40));
+            CopyWallTexArray((WallTexArray*)((byte*)db + 528), (WallTexArray*)((byte*)textures + 60));
         }
         LaySectionsEndToEnd((CN5Ptf*)db);
         return db;
     }
 
     /// <summary>Element index of a pointer array of objects (4-byte slots).</summary>
-    private static CN5Obj* PtfObjectAt(gm* objects, int index)
+    private static CN5Obj* PtfObjectAt(CN5ObjPtrArray* objects, int index)
     {
         return (CN5Obj*)*(int*)((byte*)objects->m_p_data + 4 * index);
     }
@@ -231,7 +231,7 @@ internal unsafe partial class Module
     /// <summary>The first object of the class name that the PTF holds, or null.</summary>
     private static CN5Obj* FindPtfObject(CN5Ptf* ptf, string name)
     {
-        gm* objects = &((CN5Root*)ptf)->m_TempObjects;
+        CN5ObjPtrArray* objects = &((CN5Root*)ptf)->m_TempObjects;
         for (int i = 0; i < objects->m_n_size; i++)
         {
             if (PtfObjectAt(objects, i)->m_n_obj_type == PtfTypeId(name))
@@ -265,7 +265,7 @@ internal unsafe partial class Module
         byte* track = (byte*)GetPtfTrack(ptf);
         if (track == null)
             return;
-        AssignSimpleString((ATL.af*)((byte*)ptf + 456), (ATL.af*)(track + 76));
+        AssignSimpleString((ATL.CSimpleStringT*)((byte*)ptf + 456), (ATL.CSimpleStringT*)(track + 76));
         double x = *(double*)(track + 88), y = *(double*)(track + 96), bearing = *(double*)(track + 104), start = 0;
         *(double*)((byte*)ptf + 488) = x;
         *(double*)((byte*)ptf + 496) = y;
@@ -375,7 +375,7 @@ internal unsafe partial class Module
         byte* s = (byte*)@new(104);
         ConstructStrings(s, 0);
         SetupPtfSummary(db, (_track_summary*)s);
-        doc.TrackSummary.AddTrackSummaryRow(ToManaged((ATL.n*)s), null, *(double*)(s + 8), *(double*)(s + 16), *(double*)(s + 24), *(double*)(s + 32), *(double*)(s + 40),
+        doc.TrackSummary.AddTrackSummaryRow(ToManaged((ATL.CStringT*)s), null, *(double*)(s + 8), *(double*)(s + 16), *(double*)(s + 24), *(double*)(s + 32), *(double*)(s + 40),
             *(double*)(s + 48), *(double*)(s + 56), *(int*)(s + 72) != 0, *(double*)(s + 64), (float)*(double*)(s + 80), (float)*(double*)(s + 88), (float)*(double*)(s + 96));
         byte* sec = (byte*)@new(48), refs = (byte*)@new(20), scales = (byte*)@new(20), tractionTexs = (byte*)@new(20), wallTexs = (byte*)@new(20);
         int num = 0;
@@ -401,13 +401,13 @@ internal unsafe partial class Module
                 double* c = (double*)(ArrayData((byte*)xs + 60) + i * 48);
                 doc.Contour.AddContourRow(c[0], c[1], c[2], c[3], c[4], c[5], section);
             }
-            GetPtfBumpRefs(db, num, (ba*)refs);
+            GetPtfBumpRefs(db, num, (BumpRefArray*)refs);
             for (int i = 0; i < *ArraySize(refs); i++)
             {
                 byte* b = ArrayData(refs) + i * 12;
                 doc.PtfBumpRef.AddPtfBumpRefRow(*(uint*)b, *(float*)(b + 4), *(float*)(b + 8), section);
             }
-            GetPtfBumpScales(db, num, (bb*)scales);
+            GetPtfBumpScales(db, num, (BumpScaleArray*)scales);
             for (int i = 0; i < *ArraySize(scales); i++)
             {
                 byte* b = ArrayData(scales) + i * 16;
@@ -416,7 +416,7 @@ internal unsafe partial class Module
         }
         GetPtfTractionTexs(db, (CTrackTractionTexArray*)tractionTexs);
         GetPtfWallTexs(db, (CTrackWallTexArray*)wallTexs);
-        FillTextureTables(doc, (ax*)tractionTexs, (ay*)wallTexs);
+        FillTextureTables(doc, (TractionTexArray*)tractionTexs, (WallTexArray*)wallTexs);
         return num;
     }
 }

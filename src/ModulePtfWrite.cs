@@ -55,7 +55,7 @@ internal unsafe partial class Module
         foreach (int next in strings)
         {
             AppendPtfBytes(root, rec + at, (uint)(next - at));
-            PtfPutString(root, ToManaged((ATL.n*)(rec + next)));
+            PtfPutString(root, ToManaged((ATL.CStringT*)(rec + next)));
             at = next + 4;
         }
         AppendPtfBytes(root, rec + at, (uint)(size - at));
@@ -128,14 +128,14 @@ internal unsafe partial class Module
             PtfPutString(root, PtfColumn<string>(summary, "Name"));
             PtfPut(root, PtfColumn<double>(summary, "X_Origin"));
             PtfPut(root, PtfColumn<double>(summary, "Y_Origin"));
-            PtfPut(root, PtfColumn<double>(summary, "StartAngle") * ud);
+            PtfPut(root, PtfColumn<double>(summary, "StartAngle") * DegreesToRadians);
             PtfPut(root, (byte)(PtfColumn<bool>(summary, "Night_Track") ? 1 : 0));
             PtfPut(root, PtfColumn<double>(summary, "Ambient"));
-            PtfPut(root, (float)(PtfColumn<double>(summary, "NS_Angle") * ud));
+            PtfPut(root, (float)(PtfColumn<double>(summary, "NS_Angle") * DegreesToRadians));
         }
         else
         {
-            PtfPutString(root, oldTrack == null ? null : ToManaged((ATL.n*)((byte*)oldTrack + 76)));
+            PtfPutString(root, oldTrack == null ? null : ToManaged((ATL.CStringT*)((byte*)oldTrack + 76)));
             if (oldTrack == null)
                 ReservePtfBytes(root, 37);
             else
@@ -166,7 +166,7 @@ internal unsafe partial class Module
         {
             uint textures = BeginPtfObject(root, "Tl");
             byte* tractionTexs = (byte*)@new(20), wallTexs = (byte*)@new(20);
-            ReadTextureTables(doc, (ax*)tractionTexs, (ay*)wallTexs);
+            ReadTextureTables(doc, (TractionTexArray*)tractionTexs, (WallTexArray*)wallTexs);
             PtfPut(root, *ArraySize(tractionTexs));
             for (int i = 0; i < *ArraySize(tractionTexs); i++)
                 WritePtfRecord(root, ArrayData(tractionTexs) + i * 72, 72, 44, 48);
@@ -195,7 +195,7 @@ internal unsafe partial class Module
         uint segment = BeginPtfObject(root, "Sg");
         PtfPut(root, (int)PtfColumn<sbyte>(section, "Type"));
         PtfPut(root, PtfColumn<double>(section, "Length"));
-        PtfPut(root, PtfColumn<double>(section, "Angle_Change") * ud);
+        PtfPut(root, PtfColumn<double>(section, "Angle_Change") * DegreesToRadians);
         PtfPut(root, section.GetPtfBumpRefRows().Length);
         foreach (DataRow bump in section.GetPtfBumpRefRows())
         {
@@ -247,12 +247,12 @@ internal unsafe partial class Module
     /// </summary>
     private static int WritePtfObjectGroup(CN5Root* root, TrkMaker.TrkDsc doc, CN5PtfDb* old)
     {
-        ha* tsos = (ha*)@new(20);
+        TsoArray* tsos = (TsoArray*)@new(20);
         ReadTsoRows(doc, tsos);
         CN5Obj* oldGroup = old == null ? null : GetPtfObjectGroup((CN5Ptf*)old);
         if (oldGroup != null && tsos->m_n_size > 0)
             ClearObjects((CN5Ptf*)old);
-        gm* kept = oldGroup == null ? null : (gm*)((byte*)oldGroup + 140);
+        CN5ObjPtrArray* kept = oldGroup == null ? null : (CN5ObjPtrArray*)((byte*)oldGroup + 140);
         int keptCount = kept == null ? 0 : kept->m_n_size;
         uint group = BeginPtfObject(root, "Gm");
         PtfPutCount(root, keptCount + tsos->m_n_size);
@@ -269,13 +269,13 @@ internal unsafe partial class Module
     }
 
     /// <summary>Appends a _vars_track_tso per TSO row to tsos (AddTso): Name @0, WorldXYZ @4, X, Y, Z @8..24, WorldAngle @32, A, B, C @40..56, Comment @64.</summary>
-    private static void ReadTsoRows(TrkMaker.TrkDsc doc, ha* tsos)
+    private static void ReadTsoRows(TrkMaker.TrkDsc doc, TsoArray* tsos)
     {
         byte* tso = (byte*)@new(72);
         ConstructStrings(tso, 0, 64);
         foreach (DataRow row in doc.TSO.Rows)
         {
-            FromManaged((ATL.n*)tso, PtfColumn<string>(row, "Name"));
+            FromManaged((ATL.CStringT*)tso, PtfColumn<string>(row, "Name"));
             *(int*)(tso + 4) = PtfColumn<bool>(row, "WorldXYZ") ? 1 : 0;
             *(double*)(tso + 8) = PtfColumn<double>(row, "X");
             *(double*)(tso + 16) = PtfColumn<double>(row, "Y");
@@ -284,7 +284,7 @@ internal unsafe partial class Module
             *(double*)(tso + 40) = PtfColumn<float>(row, "A");
             *(double*)(tso + 48) = PtfColumn<float>(row, "B");
             *(double*)(tso + 56) = PtfColumn<float>(row, "C");
-            FromManaged((ATL.n*)(tso + 64), PtfColumn<string>(row, "Comment"));
+            FromManaged((ATL.CStringT*)(tso + 64), PtfColumn<string>(row, "Comment"));
             AddTso(tsos, (_vars_track_tso*)tso);
         }
         DestructTso((_vars_track_tso*)tso);
@@ -301,23 +301,23 @@ internal unsafe partial class Module
         CN5PtfDb* db = LoadPtf(fileName);
         CN5Obj* group = GetPtfObjectGroup((CN5Ptf*)db);
         bool asXyz = ReadRegistrySetting(TrkMaker.TrkMakerOptions.TsoXYZSetting, 0) != 0;
-        ha* tsos = (ha*)@new(20);
+        TsoArray* tsos = (TsoArray*)@new(20);
         CGlInsertArray* inserts = (CGlInsertArray*)@new(20);
         byte* insert = (byte*)@new(88);
         ConstructStrings(insert, 0);
-        for (int i = 0; group != null && i < ((gm*)((byte*)group + 140))->m_n_size; i++)
+        for (int i = 0; group != null && i < ((CN5ObjPtrArray*)((byte*)group + 140))->m_n_size; i++)
         {
-            CN5Obj* obj = PtfObjectAt(((gm*)((byte*)group + 140)), i);
+            CN5Obj* obj = PtfObjectAt(((CN5ObjPtrArray*)((byte*)group + 140)), i);
             if (obj->m_n_obj_type != PtfTypeId("Ts"))
                 continue;
             byte* tso = (byte*)obj + 40;
             if (!asXyz)
             {
-                AssignSimpleString((ATL.af*)insert, (ATL.af*)tso);
+                AssignSimpleString((ATL.CSimpleStringT*)insert, (ATL.CSimpleStringT*)tso);
                 *(float*)(insert + 40) = (float)*(double*)(tso + 24);
                 *(float*)(insert + 48) = (float)*(double*)(tso + 48);
                 *(float*)(insert + 52) = (float)*(double*)(tso + 56);
-                SetPlacement((CN5Ptf*)db, *(double*)(tso + 8), *(double*)(tso + 16), *(double*)(tso + 40) * ud);
+                SetPlacement((CN5Ptf*)db, *(double*)(tso + 8), *(double*)(tso + 16), *(double*)(tso + 40) * DegreesToRadians);
                 AddInsert((CN5Ptf*)db, (CGlInsert*)insert, inserts, 1);
                 byte* placed = (byte*)GetInsertAt(inserts, inserts->m_n_size - 1);
                 *(double*)(tso + 8) = *(float*)(placed + 32);
@@ -332,8 +332,8 @@ internal unsafe partial class Module
         for (int i = 0; i < tsos->m_n_size; i++)
         {
             byte* tso = ArrayData(tsos) + i * 72;
-            doc.TSO.AddTSORow(ToManaged((ATL.n*)tso), *(int*)(tso + 4) != 0, *(double*)(tso + 8), *(double*)(tso + 16), *(double*)(tso + 24),
-                *(int*)(tso + 32) != 0, (float)*(double*)(tso + 40), (float)*(double*)(tso + 48), (float)*(double*)(tso + 56), ToManaged((ATL.n*)(tso + 64)));
+            doc.TSO.AddTSORow(ToManaged((ATL.CStringT*)tso), *(int*)(tso + 4) != 0, *(double*)(tso + 8), *(double*)(tso + 16), *(double*)(tso + 24),
+                *(int*)(tso + 32) != 0, (float)*(double*)(tso + 40), (float)*(double*)(tso + 48), (float)*(double*)(tso + 56), ToManaged((ATL.CStringT*)(tso + 64)));
         }
         if (tsos->m_n_size == 0)
             return Path.GetFileName(fileName) + " has no track-side objects; the TSO table is unchanged.";

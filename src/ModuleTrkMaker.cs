@@ -53,7 +53,7 @@ internal partial class Module
         *(short*)((nint)(a) + 38) = *(short*)((nint)(b) + 38);
         *(short*)((nint)(a) + 40) = *(short*)((nint)(b) + 40);
         *(sbyte*)((nint)(a) + 42) = *(sbyte*)((nint)(b) + 42);
-        AssignSimpleString(((ATL.af*)((nint)(a) + 44)), ((ATL.af*)((nint)(b) + 44)));
+        AssignSimpleString(((ATL.CSimpleStringT*)((nint)(a) + 44)), ((ATL.CSimpleStringT*)((nint)(b) + 44)));
         return (a);
         
     }
@@ -84,13 +84,13 @@ internal partial class Module
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe ATL.n* ConstructStringFromChars(ATL.n* a, sbyte* pch, int nLength)
+    public static unsafe ATL.CStringT* ConstructStringFromChars(ATL.CStringT* a, sbyte* pch, int nLength)
     {
-        ConstructSimpleStringFromChars(((ATL.af*)(a)), pch, nLength, AfxGetStringManager());
+        ConstructSimpleStringFromChars(((ATL.CSimpleStringT*)(a)), pch, nLength, AfxGetStringManager());
         return (a);
         
     }
-    public static unsafe _track_traction* TrackTractionElementAt(aw* a, int nIndex)
+    public static unsafe _track_traction* TrackTractionElementAt(CTrackTractionArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -101,7 +101,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeTrackTractionArray(aw* a, CArchive* __unnamed000)
+    public static unsafe void SerializeTrackTractionArray(CTrackTractionArray* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
@@ -116,7 +116,7 @@ internal partial class Module
         }
         SerializeTrackTractionElements(__unnamed000, ((_track_traction*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe _vars_track_material* GetTrackMaterialAt(az* a, int nIndex)
+    public static unsafe _vars_track_material* GetTrackMaterialAt(TrackMaterialArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -127,7 +127,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe int AddTractionTexCoord(bf* a, _traction_tex_coord newElement)
+    public static unsafe int AddTractionTexCoord(TractionTexCoordArray* a, _traction_tex_coord newElement)
     {
         int num;
         num = *(int*)((nint)(a) + 8);
@@ -135,7 +135,7 @@ internal partial class Module
         return num;
         
     }
-    public static unsafe int AddVerticalObj(bt* a, VARS_TRACK_VERTICALOBJ* newElement)
+    public static unsafe int AddVerticalObj(VerticalObjArray* a, VARS_TRACK_VERTICALOBJ* newElement)
     {
         int num;
         num = *(int*)((nint)(a) + 8);
@@ -149,12 +149,12 @@ internal partial class Module
         return num;
         
     }
-    public static unsafe int GetInfieldObjCount(bu* a)
+    public static unsafe int GetInfieldObjCount(InfieldObjArray* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe int AddInfieldObj(bu* a, VARS_TRACK_INFIELDOBJ* newElement)
+    public static unsafe int AddInfieldObj(InfieldObjArray* a, VARS_TRACK_INFIELDOBJ* newElement)
     {
         int num;
         num = *(int*)((nint)(a) + 8);
@@ -168,7 +168,7 @@ internal partial class Module
         return num;
         
     }
-    public static unsafe VARS_TRACK_INFIELDOBJ* GetInfieldObjAt(bu* a, int nIndex)
+    public static unsafe VARS_TRACK_INFIELDOBJ* GetInfieldObjAt(InfieldObjArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -179,12 +179,12 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe int GetOutfieldObjCount(bv* a)
+    public static unsafe int GetOutfieldObjCount(OutfieldObjArray* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe int AddOutfieldObj(bv* a, VARS_TRACK_OUTFIELDOBJ* newElement)
+    public static unsafe int AddOutfieldObj(OutfieldObjArray* a, VARS_TRACK_OUTFIELDOBJ* newElement)
     {
         int num;
         num = *(int*)((nint)(a) + 8);
@@ -198,7 +198,7 @@ internal partial class Module
         return num;
         
     }
-    public static unsafe VARS_TRACK_OUTFIELDOBJ* GetOutfieldObjAt(bv* a, int nIndex)
+    public static unsafe VARS_TRACK_OUTFIELDOBJ* GetOutfieldObjAt(OutfieldObjArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -209,7 +209,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeGmtWriteMaterialArray(ez* a, CArchive* __unnamed000)
+    public static unsafe void SerializeGmtWriteMaterialArray(GmtrWriteMaterialArray* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
@@ -224,12 +224,12 @@ internal partial class Module
         }
         SerializeGmtWriteMaterialElements(__unnamed000, ((gmtr_write_material*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe int GetObjTagCount(iu* a)
+    public static unsafe int GetObjTagCount(CGlObjTagArray* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe int AddObjTag(iu* a, CGlObjTag* newElement)
+    public static unsafe int AddObjTag(CGlObjTagArray* a, CGlObjTag* newElement)
     {
         int num;
         num = *(int*)((nint)(a) + 8);
@@ -242,7 +242,7 @@ internal partial class Module
         return num;
         
     }
-    public static unsafe CGlObjTag* GetObjTagAt(iu* a, int nIndex)
+    public static unsafe CGlObjTag* GetObjTagAt(CGlObjTagArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -253,7 +253,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeObjTagArray(iu* a, CArchive* __unnamed000)
+    public static unsafe void SerializeObjTagArray(CGlObjTagArray* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
@@ -268,12 +268,12 @@ internal partial class Module
         }
         SerializeObjTagElements(__unnamed000, ((CGlObjTag*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe int GetTrackDetailCount(gz* a)
+    public static unsafe int GetTrackDetailCount(TrackDetailArray* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe _vars_track_detail* GetTrackDetailAt(gz* a, int nIndex)
+    public static unsafe _vars_track_detail* GetTrackDetailAt(TrackDetailArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -284,7 +284,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeTrackDetailArray(gz* a, CArchive* __unnamed000)
+    public static unsafe void SerializeTrackDetailArray(TrackDetailArray* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
@@ -299,12 +299,12 @@ internal partial class Module
         }
         SerializeTrackDetailElements(__unnamed000, ((_vars_track_detail*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe int GetTsoCount(ha* a)
+    public static unsafe int GetTsoCount(TsoArray* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe _vars_track_tso* GetTsoAt(ha* a, int nIndex)
+    public static unsafe _vars_track_tso* GetTsoAt(TsoArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -315,7 +315,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeTsoArray(ha* a, CArchive* __unnamed000)
+    public static unsafe void SerializeTsoArray(TsoArray* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
@@ -399,7 +399,7 @@ internal partial class Module
             }
         }
     }
-    public static unsafe void SetVerticalObjAtGrow(bt* a, int nIndex, VARS_TRACK_VERTICALOBJ* newElement)
+    public static unsafe void SetVerticalObjAtGrow(VerticalObjArray* a, int nIndex, VARS_TRACK_VERTICALOBJ* newElement)
     {
         if ((nIndex < 0))
         {
@@ -412,7 +412,7 @@ internal partial class Module
         AssignVerticalObj(((VARS_TRACK_VERTICALOBJ*)(((nIndex * 32) + *(int*)((nint)(a) + 4)))),
                         newElement);
     }
-    public static unsafe VARS_TRACK_INFIELDOBJ* InfieldObjElementAt(bu* a, int nIndex)
+    public static unsafe VARS_TRACK_INFIELDOBJ* InfieldObjElementAt(InfieldObjArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -423,7 +423,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SetInfieldObjAtGrow(bu* a, int nIndex, VARS_TRACK_INFIELDOBJ* newElement)
+    public static unsafe void SetInfieldObjAtGrow(InfieldObjArray* a, int nIndex, VARS_TRACK_INFIELDOBJ* newElement)
     {
         if ((nIndex < 0))
         {
@@ -436,7 +436,7 @@ internal partial class Module
         AssignInfieldObj(((VARS_TRACK_INFIELDOBJ*)(((nIndex * 40) + *(int*)((nint)(a) + 4)))),
                         newElement);
     }
-    public static unsafe VARS_TRACK_OUTFIELDOBJ* OutfieldObjElementAt(bv* a, int nIndex)
+    public static unsafe VARS_TRACK_OUTFIELDOBJ* OutfieldObjElementAt(OutfieldObjArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -447,7 +447,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SetOutfieldObjAtGrow(bv* a, int nIndex, VARS_TRACK_OUTFIELDOBJ* newElement)
+    public static unsafe void SetOutfieldObjAtGrow(OutfieldObjArray* a, int nIndex, VARS_TRACK_OUTFIELDOBJ* newElement)
     {
         if ((nIndex < 0))
         {
@@ -518,7 +518,7 @@ internal partial class Module
             }
         }
     }
-    public static unsafe CGlObjTag* ObjTagElementAt(iu* a, int nIndex)
+    public static unsafe CGlObjTag* ObjTagElementAt(CGlObjTagArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -529,7 +529,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SetObjTagAtGrow(iu* a, int nIndex, CGlObjTag* newElement)
+    public static unsafe void SetObjTagAtGrow(CGlObjTagArray* a, int nIndex, CGlObjTag* newElement)
     {
         if ((nIndex < 0))
         {
@@ -599,7 +599,7 @@ internal partial class Module
             }
         }
     }
-    public static unsafe _vars_track_detail* TrackDetailElementAt(gz* a, int nIndex)
+    public static unsafe _vars_track_detail* TrackDetailElementAt(TrackDetailArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -668,7 +668,7 @@ internal partial class Module
             }
         }
     }
-    public static unsafe _vars_track_tso* TsoElementAt(ha* a, int nIndex)
+    public static unsafe _vars_track_tso* TsoElementAt(TsoArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -740,21 +740,21 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName()]
     public static unsafe VARS_TRACK_VERTICALOBJ* AssignVerticalObj(VARS_TRACK_VERTICALOBJ* a, VARS_TRACK_VERTICALOBJ* b)
     {
-        AssignSimpleString(((ATL.af*)(a)), ((ATL.af*)(b)));
+        AssignSimpleString(((ATL.CSimpleStringT*)(a)), ((ATL.CSimpleStringT*)(b)));
         *(float*)((nint)(a) + 4) = *(float*)((nint)(b) + 4);
         *(float*)((nint)(a) + 8) = *(float*)((nint)(b) + 8);
         *(float*)((nint)(a) + 12) = *(float*)((nint)(b) + 12);
         *(float*)((nint)(a) + 16) = *(float*)((nint)(b) + 16);
         *(float*)((nint)(a) + 20) = *(float*)((nint)(b) + 20);
         *(float*)((nint)(a) + 24) = *(float*)((nint)(b) + 24);
-        AssignSimpleString(((ATL.af*)((nint)(a) + 28)), ((ATL.af*)((nint)(b) + 28)));
+        AssignSimpleString(((ATL.CSimpleStringT*)((nint)(a) + 28)), ((ATL.CSimpleStringT*)((nint)(b) + 28)));
         return (a);
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
     public static unsafe VARS_TRACK_INFIELDOBJ* AssignInfieldObj(VARS_TRACK_INFIELDOBJ* a, VARS_TRACK_INFIELDOBJ* b)
     {
-        AssignSimpleString(((ATL.af*)(a)), ((ATL.af*)(b)));
+        AssignSimpleString(((ATL.CSimpleStringT*)(a)), ((ATL.CSimpleStringT*)(b)));
         *(int*)((nint)(a) + 4) = *(int*)((nint)(b) + 4);
         *(float*)((nint)(a) + 8) = *(float*)((nint)(b) + 8);
         *(float*)((nint)(a) + 12) = *(float*)((nint)(b) + 12);
@@ -762,7 +762,7 @@ internal partial class Module
         *(float*)((nint)(a) + 20) = *(float*)((nint)(b) + 20);
         *(float*)((nint)(a) + 24) = *(float*)((nint)(b) + 24);
         *(float*)((nint)(a) + 28) = *(float*)((nint)(b) + 28);
-        AssignSimpleString(((ATL.af*)((nint)(a) + 32)), ((ATL.af*)((nint)(b) + 32)));
+        AssignSimpleString(((ATL.CSimpleStringT*)((nint)(a) + 32)), ((ATL.CSimpleStringT*)((nint)(b) + 32)));
         *(float*)((nint)(a) + 36) = *(float*)((nint)(b) + 36);
         return (a);
         
@@ -770,7 +770,7 @@ internal partial class Module
     [System.Runtime.CompilerServices.SpecialName()]
     public static unsafe VARS_TRACK_OUTFIELDOBJ* AssignOutfieldObj(VARS_TRACK_OUTFIELDOBJ* a, VARS_TRACK_OUTFIELDOBJ* b)
     {
-        AssignSimpleString(((ATL.af*)(a)), ((ATL.af*)(b)));
+        AssignSimpleString(((ATL.CSimpleStringT*)(a)), ((ATL.CSimpleStringT*)(b)));
         *(float*)((nint)(a) + 4) = *(float*)((nint)(b) + 4);
         *(float*)((nint)(a) + 8) = *(float*)((nint)(b) + 8);
         *(float*)((nint)(a) + 12) = *(float*)((nint)(b) + 12);
@@ -779,7 +779,7 @@ internal partial class Module
         *(float*)((nint)(a) + 24) = *(float*)((nint)(b) + 24);
         *(float*)((nint)(a) + 28) = *(float*)((nint)(b) + 28);
         *(float*)((nint)(a) + 32) = *(float*)((nint)(b) + 32);
-        AssignSimpleString(((ATL.af*)((nint)(a) + 36)), ((ATL.af*)((nint)(b) + 36)));
+        AssignSimpleString(((ATL.CSimpleStringT*)((nint)(a) + 36)), ((ATL.CSimpleStringT*)((nint)(b) + 36)));
         *(float*)((nint)(a) + 40) = *(float*)((nint)(b) + 40);
         return (a);
         
@@ -791,19 +791,19 @@ internal partial class Module
         {
             do
             {
-                Angle = (bzl + Angle);
+                Angle = (CameraHeadingTwoPi + Angle);
             }
             while ((Angle < 0));
         }
-        Angle = (bzl - Angle);
+        Angle = (CameraHeadingTwoPi - Angle);
         if ((Angle > 3.14159265))
         {
-            Angle = (Angle - bzl);
+            Angle = (Angle - CameraHeadingTwoPi);
         }
         return (Angle);
         
     }
-    public static unsafe void SerializeLpLineArray(fr* a, CArchive* __unnamed000)
+    public static unsafe void SerializeLpLineArray(LpLineArray* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
@@ -818,12 +818,12 @@ internal partial class Module
         }
         SerializeLpLineElements(__unnamed000, ((_lpline*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe int GetAiwWayPointCount(je* a)
+    public static unsafe int GetAiwWayPointCount(AiwWaypointArray* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe aiwe* GetAiwWayPointAt(je* a, int nIndex)
+    public static unsafe aiwe* GetAiwWayPointAt(AiwWaypointArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -834,7 +834,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeAiwWayPointArray(je* a, CArchive* __unnamed000)
+    public static unsafe void SerializeAiwWayPointArray(AiwWaypointArray* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
@@ -907,7 +907,7 @@ internal partial class Module
             }
         }
     }
-    public static unsafe aiwe* AiwWayPointElementAt(je* a, int nIndex)
+    public static unsafe aiwe* AiwWayPointElementAt(AiwWaypointArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -976,12 +976,12 @@ internal partial class Module
             }
         }
     }
-    public static unsafe int GetGplCameraCount(jj* a)
+    public static unsafe int GetGplCameraCount(GplCameraArray* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe _gplcam* GetGplCameraAt(jj* a, int nIndex)
+    public static unsafe _gplcam* GetGplCameraAt(GplCameraArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -992,7 +992,7 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeGplCameraArray(jj* a, CArchive* __unnamed000)
+    public static unsafe void SerializeGplCameraArray(GplCameraArray* a, CArchive* __unnamed000)
     {
         if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
                     != 0))
@@ -1007,7 +1007,7 @@ internal partial class Module
         }
         SerializeGplCameraElements(__unnamed000, ((_gplcam*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe _gplcam* GplCameraElementAt(jj* a, int nIndex)
+    public static unsafe _gplcam* GplCameraElementAt(GplCameraArray* a, int nIndex)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -1084,7 +1084,7 @@ internal partial class Module
     {
         ExportThreeSe(((CZ3se*)(a)), 1);
     }
-    public static unsafe void SetMaterialAt(ag* a, int nIndex, CGlMaterial* newElement)
+    public static unsafe void SetMaterialAt(CGlMaterialArray* a, int nIndex, CGlMaterial* newElement)
     {
         if (((nIndex >= 0)
                     && (nIndex < *(int*)((nint)(a) + 8))))
@@ -1096,26 +1096,26 @@ internal partial class Module
             AfxThrowInvalidArgException();
         }
     }
-    public static unsafe int GetMipCount(ak* a)
+    public static unsafe int GetMipCount(MipArray* a)
     {
         return *(int*)((nint)(a) + 8);
         
     }
-    public static unsafe void SetAt(jk* a, sbyte* key, int newValue)
+    public static unsafe void SetAt(TrkStringToIntMap* a, sbyte* key, int newValue)
     {
         (*StringToIntValueSlot(a, key)) = newValue;
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe jk.CAssoc* InitAssoc(jk.CAssoc* a, sbyte* key)
+    public static unsafe TrkStringToIntMap.CAssoc* InitAssoc(TrkStringToIntMap.CAssoc* a, sbyte* key)
     {
-        ConstructStringFromChars(((ATL.n*)(a)), key);
+        ConstructStringFromChars(((ATL.CStringT*)(a)), key);
         return (a);
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe jk.CPair* InitPair(jk.CPair* a, sbyte* keyval)
+    public static unsafe TrkStringToIntMap.CPair* InitPair(TrkStringToIntMap.CPair* a, sbyte* keyval)
     {
-        ConstructStringFromChars(((ATL.n*)(a)), keyval);
+        ConstructStringFromChars(((ATL.CStringT*)(a)), keyval);
         return (a);
         
     }

@@ -3,40 +3,40 @@
 using System.Runtime.InteropServices;
 
 /// <summary>MFC CArray instances: vtable 0, data 4, size 8, max 12, grow-by 16.</summary>
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ag { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ak { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct al { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct am { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct an { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ap { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct aq { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct at { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct au { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct av { [FieldOffset(4)] private int _m_p_data; public _trck_contour* m_p_data { get { return (_trck_contour*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct aw { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ax { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ay { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct az { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ba { [FieldOffset(4)] private int _m_p_data; public _vars_track_bump_ref* m_p_data { get { return (_vars_track_bump_ref*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bb { [FieldOffset(4)] private int _m_p_data; public _vars_track_bump_scale* m_p_data { get { return (_vars_track_bump_scale*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bc { [FieldOffset(4)] private int _m_p_data; public _bump_floats* m_p_data { get { return (_bump_floats*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bd { [FieldOffset(4)] private int _m_p_data; public _vars_track_bump_defs* m_p_data { get { return (_vars_track_bump_defs*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CGlMaterialArray { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct MipArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ModelPointArray { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ModelFaceArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlTrianglesArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlPointArrayPtrArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ModelInsertArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ModelBlockPtrArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlWayPointArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct TrackContourArray { [FieldOffset(4)] private int _m_p_data; public _trck_contour* m_p_data { get { return (_trck_contour*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CTrackTractionArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct TractionTexArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct WallTexArray { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct TrackMaterialArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct BumpRefArray { [FieldOffset(4)] private int _m_p_data; public _vars_track_bump_ref* m_p_data { get { return (_vars_track_bump_ref*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct BumpScaleArray { [FieldOffset(4)] private int _m_p_data; public _vars_track_bump_scale* m_p_data { get { return (_vars_track_bump_scale*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct BumpFloatsArray { [FieldOffset(4)] private int _m_p_data; public _bump_floats* m_p_data { get { return (_bump_floats*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct BumpDefArray { [FieldOffset(4)] private int _m_p_data; public _vars_track_bump_defs* m_p_data { get { return (_vars_track_bump_defs*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct be { [FieldOffset(4)] private int _m_p_data; public _dtu* m_p_data { get { return (_dtu*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; [FieldOffset(12)] public int m_n_allocated; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bf { [FieldOffset(4)] private int _m_p_data; public _traction_tex_coord* m_p_data { get { return (_traction_tex_coord*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bg { [FieldOffset(4)] private int _m_p_data; public _ApTuPair* m_p_data { get { return (_ApTuPair*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct TractionTexCoordArray { [FieldOffset(4)] private int _m_p_data; public _traction_tex_coord* m_p_data { get { return (_traction_tex_coord*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ApTuPairArray { [FieldOffset(4)] private int _m_p_data; public _ApTuPair* m_p_data { get { return (_ApTuPair*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bh { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bi { [FieldOffset(4)] private int _m_p_data; public double* m_p_data { get { return (double*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bj { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bk { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bo { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bp { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bq { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct br { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct bs { [FieldOffset(4)] private int _m_p_data; public int* m_p_data { get { return (int*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bt { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bu { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bv { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct bx { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct DoubleArray { [FieldOffset(4)] private int _m_p_data; public double* m_p_data { get { return (double*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct DWordArrayArray { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct DoubleXYZArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct WallArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct TractionArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct BankArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct TrackBitArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct Int32Array { [FieldOffset(4)] private int _m_p_data; public int* m_p_data { get { return (int*)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct VerticalObjArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct InfieldObjArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct OutfieldObjArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct PtfWallTexArray { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlBlockArray { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlBlockPtrArray { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlFaceArray { }
@@ -51,71 +51,71 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CTrackWallTexArray { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ee { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct eg { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ev { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ew { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ex { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ey { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ez { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct fh { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct fj { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct MtsObjArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct MtsAsmArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct GmtCombinedTextureArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct GmtAsmArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct GmtrWriteMaterialArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct GmtLightingVectorsArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlShaderTexArray { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct FloatArray { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct FloatXYZArray { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct fq { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct fr { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ft { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct gm { [FieldOffset(4)] private int _m_p_data; public CN5Obj** m_p_data { get { return (CN5Obj**)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct gu { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct gw { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct gx { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct gz { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct ha { [FieldOffset(8)] public int m_n_size; }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct hc { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct hd { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct hf { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct hg { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct GplLpArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct LpLineArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CZMaxAtomPtrArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct CN5ObjPtrArray { [FieldOffset(4)] private int _m_p_data; public CN5Obj** m_p_data { get { return (CN5Obj**)_m_p_data; } set { _m_p_data = (int)value; } } [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct BankSlopeArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct Traction4Array { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct SectionInfoArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct TrackDetailArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal unsafe struct TsoArray { [FieldOffset(8)] public int m_n_size; }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct WallArrayList { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct TractionArrayList { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct Traction4ArrayList { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct SectionHeaderArray { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct IntArray { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct iu { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct je { }
-[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct jj { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct CGlObjTagArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct AiwWaypointArray { }
+[StructLayout(LayoutKind.Explicit, Size = 20)] internal struct GplCameraArray { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ModelIxAnimInfoArray { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ModelMaterialArray { }
 [StructLayout(LayoutKind.Explicit, Size = 20)] internal struct ModelMipArray { }
 
 /// <summary>MFC CMap instances: vtable 0, hash table 4, table size 8, count 12, free list 16, blocks 20, block size 24; a node holds its key at +0.</summary>
-[StructLayout(LayoutKind.Explicit, Size = 28)] internal struct bl
+[StructLayout(LayoutKind.Explicit, Size = 28)] internal struct UIntToStringMap
 {
     [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CAssoc { [FieldOffset(0)] public uint m_key; }
     [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CPair { [FieldOffset(0)] public uint m_key; }
 }
-[StructLayout(LayoutKind.Explicit, Size = 28)] internal struct bm
+[StructLayout(LayoutKind.Explicit, Size = 28)] internal struct UIntToUIntMap
 {
     [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CAssoc { [FieldOffset(0)] public uint m_key; }
     [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CPair { [FieldOffset(0)] public uint m_key; }
 }
-[StructLayout(LayoutKind.Explicit, Size = 28)] internal struct bn
+[StructLayout(LayoutKind.Explicit, Size = 28)] internal struct StringToUIntMap
 {
-    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CAssoc { [FieldOffset(0)] public ATL.n m_key; }
-    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CPair { [FieldOffset(0)] public ATL.n m_key; }
+    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CAssoc { [FieldOffset(0)] public ATL.CStringT m_key; }
+    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CPair { [FieldOffset(0)] public ATL.CStringT m_key; }
 }
 [StructLayout(LayoutKind.Explicit, Size = 28)] internal struct CSigMap
 {
-    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CAssoc { [FieldOffset(0)] public ATL.n m_key; }
-    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CPair { [FieldOffset(0)] public ATL.n m_key; }
+    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CAssoc { [FieldOffset(0)] public ATL.CStringT m_key; }
+    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CPair { [FieldOffset(0)] public ATL.CStringT m_key; }
 }
-[StructLayout(LayoutKind.Explicit, Size = 28)] internal struct du
+[StructLayout(LayoutKind.Explicit, Size = 28)] internal struct GlStringToIntMap
 {
-    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CAssoc { [FieldOffset(0)] public ATL.n m_key; }
-    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CPair { [FieldOffset(0)] public ATL.n m_key; }
+    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CAssoc { [FieldOffset(0)] public ATL.CStringT m_key; }
+    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CPair { [FieldOffset(0)] public ATL.CStringT m_key; }
 }
-[StructLayout(LayoutKind.Explicit, Size = 28)] internal struct fu
+[StructLayout(LayoutKind.Explicit, Size = 28)] internal struct ShortToIntMap
 {
     [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CAssoc { [FieldOffset(0)] public short m_key; }
     [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CPair { [FieldOffset(0)] public short m_key; }
 }
-[StructLayout(LayoutKind.Explicit, Size = 28)] internal struct jk
+[StructLayout(LayoutKind.Explicit, Size = 28)] internal struct TrkStringToIntMap
 {
-    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CAssoc { [FieldOffset(0)] public ATL.n m_key; }
-    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CPair { [FieldOffset(0)] public ATL.n m_key; }
+    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CAssoc { [FieldOffset(0)] public ATL.CStringT m_key; }
+    [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CPair { [FieldOffset(0)] public ATL.CStringT m_key; }
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct _ApTuPair { }
@@ -150,7 +150,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 64)] internal struct _vars_track_detail { }
 [StructLayout(LayoutKind.Explicit, Size = 28)] internal struct _vars_track_material { }
 [StructLayout(LayoutKind.Explicit, Size = 72)] internal struct _vars_track_tso { }
-[StructLayout(LayoutKind.Explicit, Size = 12)] internal struct _xzy { }
+[StructLayout(LayoutKind.Explicit, Size = 12)] internal struct FloatXZY { }
 [StructLayout(LayoutKind.Explicit, Size = 192)] internal struct aiwe { }
 [StructLayout(LayoutKind.Explicit, Size = 172)] internal struct CGlFace { }
 [StructLayout(LayoutKind.Explicit, Size = 112)] internal struct CGlPoint { [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct _rgba { } }
@@ -184,7 +184,7 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 216)] internal struct CNTrkGplDb { }
 [StructLayout(LayoutKind.Explicit, Size = 560)] internal struct CSim { }
 [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct CTrkMaker { }
-/// <summary>CSim (points +540, faces +112) and the 3SE job's inputs: blocks at* +560, materials ag* +564, file name CString +568, track name CString +572; the title CString +576; faces WriteSimMesh wrote +580.</summary>
+/// <summary>CSim (points +540, faces +112) and the 3SE job's inputs: blocks ModelBlockPtrArray* +560, materials CGlMaterialArray* +564, file name CString +568, track name CString +572; the title CString +576; faces WriteSimMesh wrote +580.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 584)] internal struct CZ3se { }
 [StructLayout(LayoutKind.Explicit, Size = 584)] internal struct CZ3sm { }
 [StructLayout(LayoutKind.Explicit, Size = 1140)] internal struct CZGmtFile { }
@@ -195,12 +195,12 @@ using System.Runtime.InteropServices;
 [StructLayout(LayoutKind.Explicit, Size = 56)] internal struct CZMaxObjMappingCoords { }
 [StructLayout(LayoutKind.Explicit, Size = 48)] internal struct CZMaxObjTriFacel { }
 [StructLayout(LayoutKind.Explicit, Size = 56)] internal struct CZMaxObjTriVertexl { }
-/// <summary>The MTS writer: objects (ev of CMtsObj) +0, their transforms (ew of _mts_asm) +20, the current transform (int slot) +804.</summary>
+/// <summary>The MTS writer: objects (MtsObjArray of CMtsObj) +0, their transforms (MtsAsmArray of _mts_asm) +20, the current transform (int slot) +804.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 808)] internal struct CZMts { }
 [StructLayout(LayoutKind.Explicit, Size = 520)] internal struct CN5Ptf { }
 [StructLayout(LayoutKind.Explicit, Size = 568)] internal struct CN5PtfDb { }
 
-[StructLayout(LayoutKind.Explicit, Size = 64)] internal unsafe struct CN5Root { [FieldOffset(4)] private int _m_p_obj; public sbyte* m_p_obj { get { return (sbyte*)_m_p_obj; } set { _m_p_obj = (int)value; } } [FieldOffset(8)] public uint m_n_obj_size; [FieldOffset(12)] public gm m_TempObjects; [FieldOffset(32)] public uint m_n_obj_capacity; }
+[StructLayout(LayoutKind.Explicit, Size = 64)] internal unsafe struct CN5Root { [FieldOffset(4)] private int _m_p_obj; public sbyte* m_p_obj { get { return (sbyte*)_m_p_obj; } set { _m_p_obj = (int)value; } } [FieldOffset(8)] public uint m_n_obj_size; [FieldOffset(12)] public CN5ObjPtrArray m_TempObjects; [FieldOffset(32)] public uint m_n_obj_capacity; }
 
 /// <summary>The N5 objects share one base: vtable 0, record pointer 4, owner 8, parent 12, children 16, type 36, an int at 72.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 76)]
@@ -210,7 +210,7 @@ internal unsafe struct CN5Obj
     public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
     [FieldOffset(12)] private int _m_p_parent;
     public CN5Obj* m_p_parent { get { return (CN5Obj*)_m_p_parent; } set { _m_p_parent = (int)value; } }
-    [FieldOffset(16)] public gm m_Children;
+    [FieldOffset(16)] public CN5ObjPtrArray m_Children;
     [FieldOffset(36)] public int m_n_obj_type;
 }
 [StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjAn { }
@@ -225,7 +225,7 @@ internal unsafe struct CN5ObjBl
 [StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjEm { }
 [StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjFn { }
 [StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjFs { }
-/// <summary>The object group of a PTF: +140 the pointer array (gm) of its track-side objects.</summary>
+/// <summary>The object group of a PTF: +140 the pointer array (CN5ObjPtrArray) of its track-side objects.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 160)] internal struct CN5ObjGm { }
 [StructLayout(LayoutKind.Explicit, Size = 76)]
 internal unsafe struct CN5ObjGp
@@ -249,8 +249,8 @@ internal unsafe struct CN5ObjPo
 [StructLayout(LayoutKind.Explicit, Size = 368)]
 internal unsafe struct CN5ObjSg
 {
-    [FieldOffset(16)] public gm m_Children;
-    [FieldOffset(160)] public al m_gl_facet_points;
+    [FieldOffset(16)] public CN5ObjPtrArray m_Children;
+    [FieldOffset(160)] public ModelPointArray m_gl_facet_points;
     [FieldOffset(184)] public double m_d_radius;
     [FieldOffset(192)] public double m_d_start_pt_x;
     [FieldOffset(200)] public double m_d_start_pt_y;
@@ -269,7 +269,7 @@ internal unsafe struct CN5ObjSh
     [FieldOffset(8)] private int _m_p_owner;
     public CN5Root* m_p_owner { get { return (CN5Root*)_m_p_owner; } set { _m_p_owner = (int)value; } }
     [FieldOffset(36)] public int m_n_obj_type;
-    [FieldOffset(44)] public ATL.n m_name;
+    [FieldOffset(44)] public ATL.CStringT m_name;
 }
 [StructLayout(LayoutKind.Explicit, Size = 76)]
 internal unsafe struct CN5ObjSl
@@ -291,15 +291,15 @@ internal unsafe struct CN5ObjTf
 [StructLayout(LayoutKind.Explicit, Size = 392)]
 internal unsafe struct CN5ObjTk
 {
-    [FieldOffset(16)] public gm m_Children;
+    [FieldOffset(16)] public CN5ObjPtrArray m_Children;
 }
-/// <summary>The texture list of a PTF: +40 traction textures (ax), +60 wall textures (ay).</summary>
+/// <summary>The texture list of a PTF: +40 traction textures (TractionTexArray), +60 wall textures (WallTexArray).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 80)] internal struct CN5ObjTl { }
 [StructLayout(LayoutKind.Explicit, Size = 112)]
 internal unsafe struct CN5ObjTo
 {
-    [FieldOffset(44)] public ATL.n m_2c;
-    [FieldOffset(48)] public ATL.n m_tool_name;
+    [FieldOffset(44)] public ATL.CStringT m_2c;
+    [FieldOffset(48)] public ATL.CStringT m_tool_name;
 }
 /// <summary>A track-side object of a PTF: +40 its _vars_track_tso.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 112)] internal struct CN5ObjTs { }
@@ -307,7 +307,7 @@ internal unsafe struct CN5ObjTo
 [StructLayout(LayoutKind.Explicit, Size = 76)]
 internal unsafe struct CN5ObjTx
 {
-    [FieldOffset(48)] public ATL.n m_tool_name;
+    [FieldOffset(48)] public ATL.CStringT m_tool_name;
 }
 [StructLayout(LayoutKind.Explicit, Size = 76)] internal struct CN5ObjVl { }
 [StructLayout(LayoutKind.Explicit, Size = 76)]
@@ -317,14 +317,14 @@ internal unsafe struct CN5ObjWs
     [FieldOffset(64)] public float m_start_elevation;
     [FieldOffset(68)] public float m_end_elevation;
 }
-/// <summary>A cross-section of a PTF: +40 its tractions (aw), +60 its contours (av).</summary>
+/// <summary>A cross-section of a PTF: +40 its tractions (CTrackTractionArray), +60 its contours (TrackContourArray).</summary>
 [StructLayout(LayoutKind.Explicit, Size = 188)]
 internal unsafe struct CN5ObjXs
 {
     [FieldOffset(80)] public double m_start_bearing;
     [FieldOffset(88)] public double m_end_bearing;
-    [FieldOffset(96)] public double m_d_css;
-    [FieldOffset(104)] public double m_d_css_sapprx;
-    [FieldOffset(112)] public double m_d_lss_deflection;
-    [FieldOffset(172)] public double m_d_2c_offset;
+    [FieldOffset(96)] public double m_d_bearing_linear;
+    [FieldOffset(104)] public double m_d_bearing_quadratic;
+    [FieldOffset(112)] public double m_d_bearing_cubic;
+    [FieldOffset(172)] public double m_d_start_curvature;
 }

@@ -1,6 +1,6 @@
 internal partial class Module
 {
-  public static unsafe void SetString(ATL.af* str, sbyte* pszSrc)
+  public static unsafe void SetString(ATL.CSimpleStringT* str, sbyte* pszSrc)
   {
     int length;
 
@@ -12,12 +12,12 @@ internal partial class Module
     SetString(str, pszSrc, length);
   }
 
-  public static unsafe sbyte* GetString(ATL.af* str)
+  public static unsafe sbyte* GetString(ATL.CSimpleStringT* str)
   {
     return (sbyte*)*(int*)str;
   }
 
-  public static unsafe ATL.n* TrimRight(ATL.n* str)
+  public static unsafe ATL.CStringT* TrimRight(ATL.CStringT* str)
   {
     sbyte* text = (sbyte*)*(int*)str;
     sbyte* trailing = null;
@@ -41,12 +41,12 @@ internal partial class Module
       }
       while ( ch != 0 );
       if ( trailing != null )
-        TruncateString((ATL.af*)str, (int)(trailing - (sbyte*)*(int*)str));
+        TruncateString((ATL.CSimpleStringT*)str, (int)(trailing - (sbyte*)*(int*)str));
     }
     return str;
   }
 
-  public static unsafe ATL.n* SpanExcluding(ATL.n* str, ATL.n* result, sbyte* pszCharSet)
+  public static unsafe ATL.CStringT* SpanExcluding(ATL.CStringT* str, ATL.CStringT* result, sbyte* pszCharSet)
   {
     if ( pszCharSet == null )
       ThrowOleException(E_INVALIDARG);
@@ -55,7 +55,7 @@ internal partial class Module
     return result;
   }
 
-  public static unsafe sbyte* GetWritableString(ATL.af* str)
+  public static unsafe sbyte* GetWritableString(ATL.CSimpleStringT* str)
   {
     byte* data = (byte*)*(int*)str - 16;
 
@@ -139,7 +139,7 @@ internal partial class Module
     else
       length = (int)strlen((sbyte*)shader);
 
-    SetString((ATL.af*)matShader, (sbyte*)shader, length);
+    SetString((ATL.CSimpleStringT*)matShader, (sbyte*)shader, length);
     *(short*)(dest + 12) = *(short*)(src + 480);
     *(int*)(dest + 16) = *(int*)(src + 484);
     *(int*)(dest + 20) = *(int*)(src + 488);
@@ -156,17 +156,17 @@ internal partial class Module
     return 1;
   }
 
-  public static unsafe int CompareNoCase(ATL.n* str, sbyte* psz)
+  public static unsafe int CompareNoCase(ATL.CStringT* str, sbyte* psz)
   {
     return _mbsicmp((byte*)*(int*)str, (byte*)psz);
   }
 
-  public static unsafe bool StringEquals(ATL.n* str1, sbyte* psz2)
+  public static unsafe bool StringEquals(ATL.CStringT* str1, sbyte* psz2)
   {
     return _mbscmp((byte*)*(int*)str1, (byte*)psz2) == 0;
   }
 
-  public static unsafe int Compare(ATL.n* str, sbyte* psz)
+  public static unsafe int Compare(ATL.CStringT* str, sbyte* psz)
   {
     return _mbscmp((byte*)*(int*)str, (byte*)psz);
   }
@@ -186,7 +186,7 @@ internal partial class Module
     return _mbscmp((byte*)pszA, (byte*)pszB);
   }
 
-  public static unsafe void SetAt(du* map, sbyte* key, int* newValue)
+  public static unsafe void SetAt(GlStringToIntMap* map, sbyte* key, int* newValue)
   {
     *StringToIntValueSlot(map, key) = *newValue;
   }
@@ -225,20 +225,20 @@ internal partial class Module
     }
   }
 
-  public static unsafe int CompareElements(ATL.n* pElement1, sbyte** pElement2)
+  public static unsafe int CompareElements(ATL.CStringT* pElement1, sbyte** pElement2)
   {
     return _mbscmp((byte*)*(int*)pElement1, (byte*)*pElement2) == 0 ? 1 : 0;
   }
 
-  public static unsafe du.CAssoc* InitAssoc(du.CAssoc* assoc, sbyte* key)
+  public static unsafe GlStringToIntMap.CAssoc* InitAssoc(GlStringToIntMap.CAssoc* assoc, sbyte* key)
   {
-    ConstructStringFromChars((ATL.n*)assoc, key);
+    ConstructStringFromChars((ATL.CStringT*)assoc, key);
     return assoc;
   }
 
-  public static unsafe du.CPair* InitPair(du.CPair* pair, sbyte* keyval)
+  public static unsafe GlStringToIntMap.CPair* InitPair(GlStringToIntMap.CPair* pair, sbyte* keyval)
   {
-    ConstructStringFromChars((ATL.n*)pair, keyval);
+    ConstructStringFromChars((ATL.CStringT*)pair, keyval);
     return pair;
   }
 
@@ -351,9 +351,9 @@ internal partial class Module
 
   public static unsafe void ClearBlock(CGlBlock* block)
   {
-    SetPointArraySize((al*)((byte*)block + 296), 0, -1);
-    SetFaceArraySize((am*)((byte*)block + 344), 0, -1);
-    SetInsertArraySize((aq*)((byte*)block + 724), 0, -1);
+    SetPointArraySize((ModelPointArray*)((byte*)block + 296), 0, -1);
+    SetFaceArraySize((ModelFaceArray*)((byte*)block + 344), 0, -1);
+    SetInsertArraySize((ModelInsertArray*)((byte*)block + 724), 0, -1);
   }
 
   public static unsafe int IsValidBlockIndex(CGlBlockArray* blocks, int index)
@@ -556,9 +556,9 @@ internal partial class Module
     float sin;
     float value;
 
-    Zrot = (float)(Zrot * ud);
-    Yrot = (float)(Yrot * ud);
-    Xrot = (float)(Xrot * ud);
+    Zrot = (float)(Zrot * DegreesToRadians);
+    Yrot = (float)(Yrot * DegreesToRadians);
+    Xrot = (float)(Xrot * DegreesToRadians);
     if ( Zrot != 0f )
     {
       cos = (float)System.Math.Cos(Zrot);
@@ -681,15 +681,15 @@ internal partial class Module
 
   public static unsafe void RotatePointsDegrees(CGlPointArray* a, double Xrot, double Yrot, double Zrot)
   {
-    RotatePoints(a, ud * Xrot, ud * Yrot, ud * Zrot);
+    RotatePoints(a, DegreesToRadians * Xrot, DegreesToRadians * Yrot, DegreesToRadians * Zrot);
   }
 
   public static unsafe void RotateInsert(CGlInsert* a, float Yaw, float Roll, float Pitch)
   {
     byte* insert = (byte*)a;
-    double yawRad = Yaw * ud;
-    double rollRad = Roll * ud;
-    double pitchRad = Pitch * ud;
+    double yawRad = Yaw * DegreesToRadians;
+    double rollRad = Roll * DegreesToRadians;
+    double pitchRad = Pitch * DegreesToRadians;
     double cosPitch, sinPitch, cosRoll, sinRoll, cosYaw, sinYaw;
     double value;
 

@@ -236,9 +236,9 @@ internal unsafe partial class Module
     }
 
     /// <summary>A CStringArray slot's constructor: the nil string.</summary>
-    private static readonly ElementAction ConstructNilString = p => Attach((ATL.af*)p, GetNilString());
+    private static readonly ElementAction ConstructNilString = p => Attach((ATL.CSimpleStringT*)p, GetNilString());
     /// <summary>A CStringArray slot's destructor.</summary>
-    private static readonly ElementAction DestructString = p => ReleaseString((ATL.af*)p);
+    private static readonly ElementAction DestructString = p => ReleaseString((ATL.CSimpleStringT*)p);
 
     /// <summary>CStringArray::SetSize.</summary>
     public static void SetStringArraySize(CStringArray* a, int nNewSize, int nGrowBy)
@@ -253,12 +253,12 @@ internal unsafe partial class Module
             AfxThrowInvalidArgException();
         if (nIndex >= a->m_n_size)
             SetStringArraySize(a, nIndex + 1, -1);
-        SetString((ATL.af*)(((CArrayLayout*)a)->m_p_data + nIndex * 4), newElement, GetStringLength(newElement));
+        SetString((ATL.CSimpleStringT*)(((CArrayLayout*)a)->m_p_data + nIndex * 4), newElement, GetStringLength(newElement));
     }
 
     /// <summary>CStringArray::SetAtGrow of a CString.</summary>
-    public static void SetStringAtGrow(CStringArray* a, int nIndex, ATL.n* newElement)
+    public static void SetStringAtGrow(CStringArray* a, int nIndex, ATL.CStringT* newElement)
     {
-        ArraySetAtGrow(a, nIndex, newElement, 4, ConstructNilString, DestructString, (d, s) => AssignSimpleString((ATL.af*)d, (ATL.af*)s));
+        ArraySetAtGrow(a, nIndex, newElement, 4, ConstructNilString, DestructString, (d, s) => AssignSimpleString((ATL.CSimpleStringT*)d, (ATL.CSimpleStringT*)s));
     }
 }

@@ -33,7 +33,7 @@ internal unsafe partial class Module
         byte* added = (byte*)@new(16);
         constructKey(added);
         if (stringValue)
-            Attach((ATL.af*)(added + 4), GetNilString());
+            Attach((ATL.CSimpleStringT*)(added + 4), GetNilString());
         *(int*)(added + 8) = table[bucket];
         *(uint*)(added + 12) = hash;
         table[bucket] = (int)added;
@@ -53,7 +53,7 @@ internal unsafe partial class Module
         uint hash = 0;
         for (sbyte* p = key; *p != 0; p++)
             hash = (hash << 5) + hash + (uint)*p;
-        return MapValueSlot(map, hash, assoc => _mbscmp(*(int*)assoc, (byte*)key) == 0, assoc => ConstructStringFromChars((ATL.n*)assoc, key), stringValue);
+        return MapValueSlot(map, hash, assoc => _mbscmp(*(int*)assoc, (byte*)key) == 0, assoc => ConstructStringFromChars((ATL.CStringT*)assoc, key), stringValue);
     }
 
     /// <summary>CMap&lt;CString, LPCSTR, int, int&gt;::operator[] of CSigMap.</summary>
@@ -62,45 +62,45 @@ internal unsafe partial class Module
         return (int*)MapValueSlot(map, key, false);
     }
 
-    /// <summary>CMap&lt;CString, LPCSTR, int, int&gt;::operator[] of du.</summary>
-    public static int* StringToIntValueSlot(du* map, sbyte* key)
+    /// <summary>CMap&lt;CString, LPCSTR, int, int&gt;::operator[] of GlStringToIntMap.</summary>
+    public static int* StringToIntValueSlot(GlStringToIntMap* map, sbyte* key)
     {
         return (int*)MapValueSlot(map, key, false);
     }
 
-    /// <summary>CMap&lt;CString, LPCSTR, int, int&gt;::operator[] of jk.</summary>
-    public static int* StringToIntValueSlot(jk* map, sbyte* key)
+    /// <summary>CMap&lt;CString, LPCSTR, int, int&gt;::operator[] of TrkStringToIntMap.</summary>
+    public static int* StringToIntValueSlot(TrkStringToIntMap* map, sbyte* key)
     {
         return (int*)MapValueSlot(map, key, false);
     }
 
     /// <summary>CMap&lt;CString, LPCSTR, uint, uint&gt;::operator[].</summary>
-    public static uint* StringToUIntValueSlot(bn* map, sbyte* key)
+    public static uint* StringToUIntValueSlot(StringToUIntMap* map, sbyte* key)
     {
         return (uint*)MapValueSlot(map, key, false);
     }
 
     /// <summary>CMap&lt;short, short, int, int&gt;::operator[] (the key kept sign-extended in its 4-byte slot).</summary>
-    public static int* ShortToIntValueSlot(fu* map, short key)
+    public static int* ShortToIntValueSlot(ShortToIntMap* map, short key)
     {
         return (int*)MapValueSlot(map, (uint)key, false);
     }
 
     /// <summary>CMap&lt;uint, uint, uint, uint&gt;::operator[].</summary>
-    public static uint* UIntToUIntValueSlot(bm* map, uint key)
+    public static uint* UIntToUIntValueSlot(UIntToUIntMap* map, uint key)
     {
         return (uint*)MapValueSlot(map, key, false);
     }
 
     /// <summary>CMap&lt;uint, uint, CString, LPCSTR&gt;::operator[]: the value is a CString (nil when new).</summary>
-    public static ATL.n* UIntToStringValueSlot(bl* map, uint key)
+    public static ATL.CStringT* UIntToStringValueSlot(UIntToStringMap* map, uint key)
     {
-        return (ATL.n*)MapValueSlot(map, key, true);
+        return (ATL.CStringT*)MapValueSlot(map, key, true);
     }
 
     /// <summary>CMapStringToString::operator[]: the value is a CString (nil when new).</summary>
-    public static ATL.n* StringToStringValueSlot(CMapStringToString* map, sbyte* key)
+    public static ATL.CStringT* StringToStringValueSlot(CMapStringToString* map, sbyte* key)
     {
-        return (ATL.n*)MapValueSlot(map, key, true);
+        return (ATL.CStringT*)MapValueSlot(map, key, true);
     }
 }

@@ -57,9 +57,9 @@ internal unsafe struct CArrayLayout
 namespace ATL
 {
     /// <summary>CStringT: one 4-byte slot holding the address of the characters.</summary>
-    [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct n { }
-    /// <summary>CSimpleStringT, the base of n.</summary>
-    [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct af { }
+    [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct CStringT { }
+    /// <summary>CSimpleStringT, the base of CStringT.</summary>
+    [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct CSimpleStringT { }
     /// <summary>The 16-byte header before a CString's characters: manager 0, length 4, allocated 8, references 12.</summary>
     [StructLayout(LayoutKind.Explicit, Size = 16)]
     internal unsafe struct CStringData
@@ -74,13 +74,13 @@ namespace ATL
     [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CFileTimeSpan { }
     [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct CComBSTR { }
     [StructLayout(LayoutKind.Explicit, Size = 16)] internal struct CComVariant { }
-    [StructLayout(LayoutKind.Explicit, Size = 132)] internal struct hq { }
-    [StructLayout(LayoutKind.Explicit, Size = 132)] internal struct hs { }
+    [StructLayout(LayoutKind.Explicit, Size = 132)] internal struct CW2AEX { }
+    [StructLayout(LayoutKind.Explicit, Size = 132)] internal struct CTempBuffer { }
     [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct IAtlStringMgr { }
     [StructLayout(LayoutKind.Explicit, Size = 4)] internal struct ATLSTRINGRESOURCEIMAGE { }
     internal struct _ATL_SAFE_ALLOCA_IMPL
     {
         [StructLayout(LayoutKind.Explicit, Size = 4)]
-        internal struct hp { [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CAtlSafeAllocBufferNode { } }
+        internal struct CAtlSafeAllocBufferManager { [StructLayout(LayoutKind.Explicit, Size = 8)] internal struct CAtlSafeAllocBufferNode { } }
     }
 }

@@ -72,13 +72,13 @@ internal unsafe partial class Module
     }
 
     /// <summary>~CSimpleStringT: releases the string's data (the slot is left as it is).</summary>
-    public static void ReleaseString(af* str)
+    public static void ReleaseString(CSimpleStringT* str)
     {
         ReleaseStringData(GetStringData(str));
     }
 
     /// <summary>CSimpleStringT::Empty: the string becomes the nil string (a locked buffer is kept, length 0).</summary>
-    private static void EmptyString(af* str)
+    private static void EmptyString(CSimpleStringT* str)
     {
         CStringData* data = GetStringData(str);
         if (data->nDataLength == 0)
@@ -93,7 +93,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CSimpleStringT::SetLength / ReleaseBufferSetLength: sets the length and writes the NUL after it.</summary>
-    private static void SetStringLength(af* str, int nLength)
+    private static void SetStringLength(CSimpleStringT* str, int nLength)
     {
         CStringData* data = GetStringData(str);
         if (nLength < 0 || nLength > data->nAllocLength)
@@ -103,7 +103,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CSimpleStringT(pch, nLength, pStringMgr): constructs the string from nLength characters at pch.</summary>
-    public static void ConstructSimpleStringFromChars(af* str, sbyte* pch, int nLength, IAtlStringMgr* pStringMgr)
+    public static void ConstructSimpleStringFromChars(CSimpleStringT* str, sbyte* pch, int nLength, IAtlStringMgr* pStringMgr)
     {
         if (pch == null && nLength != 0)
             ThrowOleException(E_INVALIDARG);
@@ -116,19 +116,19 @@ internal unsafe partial class Module
     }
 
     /// <summary>Constructs the string from nLength characters at pszSrc with the process manager.</summary>
-    public static void ConstructSimpleStringFromChars(af* str, sbyte* pszSrc, int nLength)
+    public static void ConstructSimpleStringFromChars(CSimpleStringT* str, sbyte* pszSrc, int nLength)
     {
         ConstructSimpleStringFromChars(str, pszSrc, nLength, AfxGetStringManager());
     }
 
     /// <summary>CStringT(const char*): constructs the string from a NUL-terminated text (null = empty).</summary>
-    public static n* ConstructStringFromChars(n* str, sbyte* psz)
+    public static CStringT* ConstructStringFromChars(CStringT* str, sbyte* psz)
     {
         return ConstructString(str, psz);
     }
 
     /// <summary>CSimpleStringT::SetString(psz, nLength): assigns nLength characters, which may lie in the string's own buffer.</summary>
-    public static void SetString(af* str, sbyte* pszSrc, int nLength)
+    public static void SetString(CSimpleStringT* str, sbyte* pszSrc, int nLength)
     {
         if (nLength == 0)
         {
@@ -149,7 +149,7 @@ internal unsafe partial class Module
 
     /// <summary>CSimpleStringT::operator=(const CSimpleStringT&amp;): shares the source's data, or copies the
     /// characters when the destination is locked.</summary>
-    public static af* AssignSimpleString(af* dst, af* src)
+    public static CSimpleStringT* AssignSimpleString(CSimpleStringT* dst, CSimpleStringT* src)
     {
         CStringData* srcData = GetStringData(src);
         CStringData* oldData = GetStringData(dst);
@@ -193,7 +193,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CSimpleStringT::Fork: gives the string its own data with room for nLength characters.</summary>
-    public static void ForkString(af* str, int nLength)
+    public static void ForkString(CSimpleStringT* str, int nLength)
     {
         CStringData* oldData = GetStringData(str);
         int oldLength = oldData->nDataLength;
@@ -208,7 +208,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CSimpleStringT::Reallocate: grows the string's own data to room for nLength characters.</summary>
-    public static void ReallocateString(af* str, int nLength)
+    public static void ReallocateString(CSimpleStringT* str, int nLength)
     {
         CStringData* oldData = GetStringData(str);
         if (oldData->nAllocLength >= nLength || nLength <= 0)
@@ -223,7 +223,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CSimpleStringT::Truncate: shortens the string to nNewLength characters.</summary>
-    public static void TruncateString(af* str, int nNewLength)
+    public static void TruncateString(CSimpleStringT* str, int nNewLength)
     {
         if (nNewLength > GetStringData(str)->nDataLength)
             ThrowOleException(E_INVALIDARG);
@@ -232,28 +232,28 @@ internal unsafe partial class Module
     }
 
     /// <summary>CStringT::Left: constructs result from the first nCount characters of str.</summary>
-    public static n* Left(n* str, n* result, int nCount)
+    public static CStringT* Left(CStringT* str, CStringT* result, int nCount)
     {
         if (nCount < 0)
             nCount = 0;
-        CStringData* data = GetStringData((af*)str);
+        CStringData* data = GetStringData((CSimpleStringT*)str);
         if (nCount >= data->nDataLength)
             return CopyConstructString(result, str);
-        ConstructSimpleStringFromChars((af*)result, (sbyte*)*(int*)str, nCount, data->pStringMgr);
+        ConstructSimpleStringFromChars((CSimpleStringT*)result, (sbyte*)*(int*)str, nCount, data->pStringMgr);
         return result;
     }
 
     /// <summary>CStringT::MakeLower on the string in place.</summary>
-    public static void MakeLower(n* str)
+    public static void MakeLower(CStringT* str)
     {
-        int length = GetStringData((af*)str)->nDataLength;
-        sbyte* buffer = GetBuffer((af*)str, length);
+        int length = GetStringData((CSimpleStringT*)str)->nDataLength;
+        sbyte* buffer = GetBuffer((CSimpleStringT*)str, length);
         _mbslwr((byte*)buffer);
-        SetStringLength((af*)str, length);
+        SetStringLength((CSimpleStringT*)str, length);
     }
 
     /// <summary>CSimpleStringT::AppendChar.</summary>
-    public static void AppendStringChar(af* str, sbyte ch)
+    public static void AppendStringChar(CSimpleStringT* str, sbyte ch)
     {
         int length = GetStringData(str)->nDataLength;
         sbyte* buffer = GetBuffer(str, length + 1);
@@ -262,7 +262,7 @@ internal unsafe partial class Module
     }
 
     /// <summary>CStringT::LoadString(hInstance, nID): the string resource nID converted to ANSI; 0 when there is none.</summary>
-    public static int LoadString(n* str, HINSTANCE__* hInstance, uint nID)
+    public static int LoadString(CStringT* str, HINSTANCE__* hInstance, uint nID)
     {
         ATLSTRINGRESOURCEIMAGE* image = FindStringResource(hInstance, nID);
         if (image == null)
@@ -270,9 +270,9 @@ internal unsafe partial class Module
         int length = *(ushort*)image;
         ushort* chars = (ushort*)((byte*)image + 2);
         int count = WideCharToMultiByte(3, 0, chars, length, 0, 0, 0, 0);
-        sbyte* buffer = GetBuffer((af*)str, count);
+        sbyte* buffer = GetBuffer((CSimpleStringT*)str, count);
         WideCharToMultiByte(3, 0, chars, length, (int)buffer, count, 0, 0);
-        SetStringLength((af*)str, count);
+        SetStringLength((CSimpleStringT*)str, count);
         return 1;
     }
 
@@ -295,9 +295,9 @@ internal unsafe partial class Module
     }
 
     /// <summary>The text of a CString, its bytes read as Latin-1.</summary>
-    public static string ToManaged(n* s)
+    public static string ToManaged(CStringT* s)
     {
-        return Latin1((byte*)*(int*)s, GetStringData((af*)s)->nDataLength);
+        return Latin1((byte*)*(int*)s, GetStringData((CSimpleStringT*)s)->nDataLength);
     }
 
     /// <summary>The text of a NUL-terminated ANSI string (null gives null), its bytes read as Latin-1.</summary>
@@ -318,17 +318,17 @@ internal unsafe partial class Module
     }
 
     /// <summary>Assigns text to a constructed CString (null = empty); characters past U+00FF become '?'.</summary>
-    public static void FromManaged(n* s, string text)
+    public static void FromManaged(CStringT* s, string text)
     {
         if (string.IsNullOrEmpty(text))
         {
-            EmptyString((af*)s);
+            EmptyString((CSimpleStringT*)s);
             return;
         }
-        sbyte* buffer = GetBuffer((af*)s, text.Length);
+        sbyte* buffer = GetBuffer((CSimpleStringT*)s, text.Length);
         for (int i = 0; i < text.Length; i++)
             buffer[i] = (sbyte)(text[i] <= '\u00FF' ? text[i] : '?');
-        SetStringLength((af*)s, text.Length);
+        SetStringLength((CSimpleStringT*)s, text.Length);
     }
 
     /// <summary>A NUL-terminated ANSI copy of text in the arena (null gives null); release it with free.</summary>

@@ -9,9 +9,9 @@ using System.Threading;
 internal unsafe partial class Module
 {
     /// <summary>Win9x thunk selection of InitThunk: true when running on Win9x (never here).</summary>
-    public static bool bkt;
-    /// <summary>InitThunk's once-only guard: bit 0 set once bkt is computed.</summary>
-    public static uint bku;
+    public static bool IsWin9x;
+    /// <summary>InitThunk's once-only guard: bit 0 set once IsWin9x is computed.</summary>
+    public static uint Win9xCheckedFlags;
 
     /// <summary>The error code the last failing stubbed Win32 call left (per thread).</summary>
     [ThreadStatic] private static uint lastError;

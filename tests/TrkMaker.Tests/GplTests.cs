@@ -112,8 +112,8 @@ namespace TrkMaker.Tests
             doc.TractionTex.AddTractionTexRow(10, 2, 3, 1.5f, 0.5f, "road.mip");
             doc.WallTex.AddWallTexRow(1, 0, 1, 2f, 0f, "armco.mip");
             doc.WallTex.AddWallTexRow(1, 0, 4, 0f, 0f, "fence.mip");
-            ax* tractionTexs = (ax*)Module.@new(20);
-            ay* wallTexs = (ay*)Module.@new(20);
+            TractionTexArray* tractionTexs = (TractionTexArray*)Module.@new(20);
+            WallTexArray* wallTexs = (WallTexArray*)Module.@new(20);
             Module.ReadTextureTables(doc, tractionTexs, wallTexs);
             Assert.Equal(1, wallTexs->m_n_size);
             var back = new TrkDsc();

@@ -122,14 +122,14 @@ namespace TrkMaker.Tests
             AddRow(doc.Traction, curve, "Lat_Start", -3.0, "Lat_End", -3.0, "TextureIndex", (ushort)0);
             AddRow(doc.VerticalObj, null, "Title", "pole", "LongSart", 0f, "LatStart", -2f, "Elevation", 1f);
 
-            at* blocks = (at*)Module.@new(20);
-            ag* materials = (ag*)Module.@new(20);
+            ModelBlockPtrArray* blocks = (ModelBlockPtrArray*)Module.@new(20);
+            CGlMaterialArray* materials = (CGlMaterialArray*)Module.@new(20);
             int saved = Module.ReadRegistrySetting(TrkMakerOptions.AutoMaterialNamesSetting, 0);
             Module.WriteRegistrySetting(TrkMakerOptions.AutoMaterialNamesSetting, 1);
             try
             {
                 Module.BuildTrackModel(doc, blocks, materials);
-                Assert.Equal(new[] { "road", "Material1" }, Enumerable.Range(0, 2).Select(m => Module.ToManaged((ATL.n*)(*(int*)((byte*)materials + 4) + m * 376 + 16))));
+                Assert.Equal(new[] { "road", "Material1" }, Enumerable.Range(0, 2).Select(m => Module.ToManaged((ATL.CStringT*)(*(int*)((byte*)materials + 4) + m * 376 + 16))));
                 byte* block = (byte*)*(int*)*(int*)((byte*)blocks + 4);
                 byte* points = (byte*)*(int*)(block + 296 + 4);
                 int pointCount = *(int*)(block + 296 + 8);

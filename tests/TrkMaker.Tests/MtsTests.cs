@@ -26,8 +26,8 @@ namespace TrkMaker.Tests
             string message = Module.WriteMts(doc, Path.Combine(dir, "track.mts"));
 
             Assert.Contains("2 objects", message);
-            at* blocks = (at*)Module.@new(20);
-            ag* materials = (ag*)Module.@new(20);
+            ModelBlockPtrArray* blocks = (ModelBlockPtrArray*)Module.@new(20);
+            CGlMaterialArray* materials = (CGlMaterialArray*)Module.@new(20);
             Module.BuildTrackModel(doc, blocks, materials);
             using (BinaryReader r = new BinaryReader(File.OpenRead(Path.Combine(dir, "track.mts"))))
             {

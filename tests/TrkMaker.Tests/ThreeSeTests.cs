@@ -31,8 +31,8 @@ namespace TrkMaker.Tests
                 doc.TrackSummary.Rows[0]["Name"] = "Test Ring";
                 string message = Module.WriteThreeSe(doc, file);
 
-                at* blocks = (at*)Module.@new(20);
-                ag* materials = (ag*)Module.@new(20);
+                ModelBlockPtrArray* blocks = (ModelBlockPtrArray*)Module.@new(20);
+                CGlMaterialArray* materials = (CGlMaterialArray*)Module.@new(20);
                 Module.BuildTrackModel(doc, blocks, materials);
                 var points = new List<byte[]>();
                 var faces = new List<int[]>();
@@ -40,11 +40,11 @@ namespace TrkMaker.Tests
                 {
                     byte* block = (byte*)*(int*)Module.GetBlockAt(blocks, b);
                     int first = points.Count;
-                    for (int i = 0; i < Module.GetPointCount((al*)(block + 296)); i++)
-                        points.Add(Bytes((int)Module.GetPointAt((al*)(block + 296), i), 112));
-                    for (int i = 0; i < Module.GetFaceCount((am*)(block + 344)); i++)
+                    for (int i = 0; i < Module.GetPointCount((ModelPointArray*)(block + 296)); i++)
+                        points.Add(Bytes((int)Module.GetPointAt((ModelPointArray*)(block + 296), i), 112));
+                    for (int i = 0; i < Module.GetFaceCount((ModelFaceArray*)(block + 344)); i++)
                     {
-                        byte* f = (byte*)Module.GetFaceItem((am*)(block + 344), i);
+                        byte* f = (byte*)Module.GetFaceItem((ModelFaceArray*)(block + 344), i);
                         var face = new List<int> { *(int*)(f + 4), *(int*)(f + 80) };
                         for (int k = 0; k < *(int*)(f + 80); k++)
                             face.Add(((int*)(f + 84))[k] + first);
@@ -60,7 +60,7 @@ namespace TrkMaker.Tests
                     int textures = Count(r);
                     Assert.Equal(materials->m_n_size, textures);
                     for (int i = 0; i < textures; i++)
-                        Assert.Equal(Module.ToManaged((ATL.n*)(*(int*)((byte*)materials + 4) + i * 376 + 16)), Text(r));
+                        Assert.Equal(Module.ToManaged((ATL.CStringT*)(*(int*)((byte*)materials + 4) + i * 376 + 16)), Text(r));
                     Assert.Equal(points.Count, Count(r));
                     foreach (byte[] point in points)
                         Assert.Equal(point, r.ReadBytes(112));
