@@ -77,9 +77,9 @@ internal partial class Module
             CGlFace* face = (CGlFace*)(*(int*)((nint)self + 4) + offset);
             if (*(int*)((nint)face + 148) == 0)
             {
-                int flag = HasDistinctPoints(Pts, face) == 0 ? 1 : 0;
-                *(int*)((nint)face + 148) = flag;
-                if (flag != 0)
+                int degenerate = HasDistinctPoints(Pts, face) == 0 ? 1 : 0;
+                *(int*)((nint)face + 148) = degenerate;
+                if (degenerate != 0)
                 {
                     changed = 1;
                 }
@@ -1045,17 +1045,17 @@ internal partial class Module
     public static unsafe int CountShaderTexWithMapType(CGlMatShader* self, int MapType)
     {
         uint remaining;
-        CGlMatShader* mapType;
+        CGlMatShader* mapTypeField;
         int matches = 0;
-        mapType = (CGlMatShader*)((nint)self + 24);
+        mapTypeField = (CGlMatShader*)((nint)self + 24);
         remaining = 3u;
         do
         {
-            if (*(int*)mapType == MapType)
+            if (*(int*)mapTypeField == MapType)
             {
                 matches = matches + 1;
             }
-            mapType = (CGlMatShader*)((nint)mapType + 32);
+            mapTypeField = (CGlMatShader*)((nint)mapTypeField + 32);
             remaining = remaining - 1;
         }
         while (remaining > 0);
