@@ -2,42 +2,42 @@ using System;
 
 internal partial class Module {
 	public static unsafe void SerializeMtsTexturePtrElements(CArchive* ar, mts_texture_ptrs* pElements, int nCount) {
-		uint nMaxObjects, nMaxObjects2, nMaxBytes2;
-		mts_texture_ptrs* pObjNew;
-		uint nNewCount;
-		mts_texture_ptrs* pObjOld;
-		uint nMaxBytes3;
+		uint nReadLeft, nWriteLeft, nReadBytes;
+		mts_texture_ptrs* pReadTo;
+		uint nChunkSize;
+		mts_texture_ptrs* pWriteFrom;
+		uint nWriteBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0) {
-			nMaxObjects2 = (uint)(nCount);
-			pObjOld = (mts_texture_ptrs*)(pElements);
+			nWriteLeft = (uint)(nCount);
+			pWriteFrom = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects2 < 178956971) {
-						nNewCount = nMaxObjects2;
+					if (nWriteLeft < 178956971) {
+						nChunkSize = nWriteLeft;
 					} else {
-						nNewCount = 178956970;
+						nChunkSize = 178956970;
 					}
-					nMaxBytes3 = nNewCount * 12;
-					WriteArchive(ar, unchecked((void*)(pObjOld)), nMaxBytes3);
-					nMaxObjects2 -= nNewCount;
-					pObjOld = (mts_texture_ptrs*)((int)(nMaxBytes3) + unchecked((nint)(pObjOld)));
-				} while (nMaxObjects2 > 0);
+					nWriteBytes = nChunkSize * 12;
+					WriteArchive(ar, unchecked((void*)(pWriteFrom)), nWriteBytes);
+					nWriteLeft -= nChunkSize;
+					pWriteFrom = (mts_texture_ptrs*)((int)(nWriteBytes) + unchecked((nint)(pWriteFrom)));
+				} while (nWriteLeft > 0);
 			}
 		} else {
-			nMaxObjects = (uint)(nCount);
-			pObjNew = (mts_texture_ptrs*)(pElements);
+			nReadLeft = (uint)(nCount);
+			pReadTo = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects < 178956971) {
-						nNewCount = nMaxObjects;
+					if (nReadLeft < 178956971) {
+						nChunkSize = nReadLeft;
 					} else {
-						nNewCount = 178956970;
+						nChunkSize = 178956970;
 					}
-					nMaxBytes2 = nNewCount * 12;
-					ReadArchive(ar, unchecked((void*)(pObjNew)), nMaxBytes2);
-					nMaxObjects -= nNewCount;
-					pObjNew = (mts_texture_ptrs*)((int)(nMaxBytes2) + unchecked((nint)(pObjNew)));
-				} while (nMaxObjects > 0);
+					nReadBytes = nChunkSize * 12;
+					ReadArchive(ar, unchecked((void*)(pReadTo)), nReadBytes);
+					nReadLeft -= nChunkSize;
+					pReadTo = (mts_texture_ptrs*)((int)(nReadBytes) + unchecked((nint)(pReadTo)));
+				} while (nReadLeft > 0);
 			}
 		}
 	}
@@ -70,42 +70,42 @@ internal partial class Module {
 	}
 
 	public static unsafe void SerializeAnimationBlockElements(CArchive* ar, _gmt_asm* pElements, int nCount) {
-		uint nMaxObjects, nMaxObjects2, nMaxBytes2;
-		_gmt_asm* pObjNew;
-		uint nNewCount;
-		_gmt_asm* pObjOld;
-		uint nMaxBytes3;
+		uint nReadLeft, nWriteLeft, nReadBytes;
+		_gmt_asm* pReadTo;
+		uint nChunkSize;
+		_gmt_asm* pWriteFrom;
+		uint nWriteBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0) {
-			nMaxObjects2 = (uint)(nCount);
-			pObjOld = (_gmt_asm*)(pElements);
+			nWriteLeft = (uint)(nCount);
+			pWriteFrom = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects2 < 16268816) {
-						nNewCount = nMaxObjects2;
+					if (nWriteLeft < 16268816) {
+						nChunkSize = nWriteLeft;
 					} else {
-						nNewCount = 16268815;
+						nChunkSize = 16268815;
 					}
-					nMaxBytes3 = nNewCount * 132;
-					WriteArchive(ar, unchecked((void*)(pObjOld)), nMaxBytes3);
-					nMaxObjects2 -= nNewCount;
-					pObjOld = (_gmt_asm*)((int)(nMaxBytes3) + unchecked((nint)(pObjOld)));
-				} while (nMaxObjects2 > 0);
+					nWriteBytes = nChunkSize * 132;
+					WriteArchive(ar, unchecked((void*)(pWriteFrom)), nWriteBytes);
+					nWriteLeft -= nChunkSize;
+					pWriteFrom = (_gmt_asm*)((int)(nWriteBytes) + unchecked((nint)(pWriteFrom)));
+				} while (nWriteLeft > 0);
 			}
 		} else {
-			nMaxObjects = (uint)(nCount);
-			pObjNew = (_gmt_asm*)(pElements);
+			nReadLeft = (uint)(nCount);
+			pReadTo = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects < 16268816) {
-						nNewCount = nMaxObjects;
+					if (nReadLeft < 16268816) {
+						nChunkSize = nReadLeft;
 					} else {
-						nNewCount = 16268815;
+						nChunkSize = 16268815;
 					}
-					nMaxBytes2 = nNewCount * 132;
-					ReadArchive(ar, unchecked((void*)(pObjNew)), nMaxBytes2);
-					nMaxObjects -= nNewCount;
-					pObjNew = (_gmt_asm*)((int)(nMaxBytes2) + unchecked((nint)(pObjNew)));
-				} while (nMaxObjects > 0);
+					nReadBytes = nChunkSize * 132;
+					ReadArchive(ar, unchecked((void*)(pReadTo)), nReadBytes);
+					nReadLeft -= nChunkSize;
+					pReadTo = (_gmt_asm*)((int)(nReadBytes) + unchecked((nint)(pReadTo)));
+				} while (nReadLeft > 0);
 			}
 		}
 	}
@@ -334,42 +334,42 @@ internal partial class Module {
 	}
 
 	public static unsafe void SerializeCombinedTextureElements(CArchive* ar, gmt_combined_texture* pElements, int nCount) {
-		uint nMaxObjects, nMaxObjects2, nMaxBytes2;
-		gmt_combined_texture* pObjNew;
-		uint nNewCount;
-		gmt_combined_texture* pObjOld;
-		uint nMaxBytes3;
+		uint nReadLeft, nWriteLeft, nReadBytes;
+		gmt_combined_texture* pReadTo;
+		uint nChunkSize;
+		gmt_combined_texture* pWriteFrom;
+		uint nWriteBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0) {
-			nMaxObjects2 = (uint)(nCount);
-			pObjOld = (gmt_combined_texture*)(pElements);
+			nWriteLeft = (uint)(nCount);
+			pWriteFrom = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects2 < 8947849) {
-						nNewCount = nMaxObjects2;
+					if (nWriteLeft < 8947849) {
+						nChunkSize = nWriteLeft;
 					} else {
-						nNewCount = 8947848;
+						nChunkSize = 8947848;
 					}
-					nMaxBytes3 = nNewCount * 240;
-					WriteArchive(ar, unchecked((void*)(pObjOld)), nMaxBytes3);
-					nMaxObjects2 -= nNewCount;
-					pObjOld = (gmt_combined_texture*)((int)(nMaxBytes3) + unchecked((nint)(pObjOld)));
-				} while (nMaxObjects2 > 0);
+					nWriteBytes = nChunkSize * 240;
+					WriteArchive(ar, unchecked((void*)(pWriteFrom)), nWriteBytes);
+					nWriteLeft -= nChunkSize;
+					pWriteFrom = (gmt_combined_texture*)((int)(nWriteBytes) + unchecked((nint)(pWriteFrom)));
+				} while (nWriteLeft > 0);
 			}
 		} else {
-			nMaxObjects = (uint)(nCount);
-			pObjNew = (gmt_combined_texture*)(pElements);
+			nReadLeft = (uint)(nCount);
+			pReadTo = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects < 8947849) {
-						nNewCount = nMaxObjects;
+					if (nReadLeft < 8947849) {
+						nChunkSize = nReadLeft;
 					} else {
-						nNewCount = 8947848;
+						nChunkSize = 8947848;
 					}
-					nMaxBytes2 = nNewCount * 240;
-					ReadArchive(ar, unchecked((void*)(pObjNew)), nMaxBytes2);
-					nMaxObjects -= nNewCount;
-					pObjNew = (gmt_combined_texture*)((int)(nMaxBytes2) + unchecked((nint)(pObjNew)));
-				} while (nMaxObjects > 0);
+					nReadBytes = nChunkSize * 240;
+					ReadArchive(ar, unchecked((void*)(pReadTo)), nReadBytes);
+					nReadLeft -= nChunkSize;
+					pReadTo = (gmt_combined_texture*)((int)(nReadBytes) + unchecked((nint)(pReadTo)));
+				} while (nReadLeft > 0);
 			}
 		}
 	}
@@ -391,42 +391,42 @@ internal partial class Module {
 	}
 
 	public static unsafe void SerializeLightingVectorElements(CArchive* ar, gmt_lighting_vectors* pElements, int nCount) {
-		uint nMaxObjects, nMaxObjects2, nMaxBytes2;
-		gmt_lighting_vectors* pObjNew;
-		uint nNewCount;
-		gmt_lighting_vectors* pObjOld;
-		uint nMaxBytes3;
+		uint nReadLeft, nWriteLeft, nReadBytes;
+		gmt_lighting_vectors* pReadTo;
+		uint nChunkSize;
+		gmt_lighting_vectors* pWriteFrom;
+		uint nWriteBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0) {
-			nMaxObjects2 = (uint)(nCount);
-			pObjOld = (gmt_lighting_vectors*)(pElements);
+			nWriteLeft = (uint)(nCount);
+			pWriteFrom = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects2 < 89478486) {
-						nNewCount = nMaxObjects2;
+					if (nWriteLeft < 89478486) {
+						nChunkSize = nWriteLeft;
 					} else {
-						nNewCount = 89478485;
+						nChunkSize = 89478485;
 					}
-					nMaxBytes3 = nNewCount * 24;
-					WriteArchive(ar, unchecked((void*)(pObjOld)), nMaxBytes3);
-					nMaxObjects2 -= nNewCount;
-					pObjOld = (gmt_lighting_vectors*)((int)(nMaxBytes3) + unchecked((nint)(pObjOld)));
-				} while (nMaxObjects2 > 0);
+					nWriteBytes = nChunkSize * 24;
+					WriteArchive(ar, unchecked((void*)(pWriteFrom)), nWriteBytes);
+					nWriteLeft -= nChunkSize;
+					pWriteFrom = (gmt_lighting_vectors*)((int)(nWriteBytes) + unchecked((nint)(pWriteFrom)));
+				} while (nWriteLeft > 0);
 			}
 		} else {
-			nMaxObjects = (uint)(nCount);
-			pObjNew = (gmt_lighting_vectors*)(pElements);
+			nReadLeft = (uint)(nCount);
+			pReadTo = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects < 89478486) {
-						nNewCount = nMaxObjects;
+					if (nReadLeft < 89478486) {
+						nChunkSize = nReadLeft;
 					} else {
-						nNewCount = 89478485;
+						nChunkSize = 89478485;
 					}
-					nMaxBytes2 = nNewCount * 24;
-					ReadArchive(ar, unchecked((void*)(pObjNew)), nMaxBytes2);
-					nMaxObjects -= nNewCount;
-					pObjNew = (gmt_lighting_vectors*)((int)(nMaxBytes2) + unchecked((nint)(pObjNew)));
-				} while (nMaxObjects > 0);
+					nReadBytes = nChunkSize * 24;
+					ReadArchive(ar, unchecked((void*)(pReadTo)), nReadBytes);
+					nReadLeft -= nChunkSize;
+					pReadTo = (gmt_lighting_vectors*)((int)(nReadBytes) + unchecked((nint)(pReadTo)));
+				} while (nReadLeft > 0);
 			}
 		}
 	}
@@ -451,42 +451,42 @@ internal partial class Module {
 	}
 
 	public static unsafe void SerializeShaderTexElements(CArchive* ar, CGlShaderTex* pElements, int nCount) {
-		uint nMaxObjects, nMaxObjects2, nMaxBytes2;
-		CGlShaderTex* pObjNew;
-		uint nNewCount;
-		CGlShaderTex* pObjOld;
-		uint nMaxBytes3;
+		uint nReadLeft, nWriteLeft, nReadBytes;
+		CGlShaderTex* pReadTo;
+		uint nChunkSize;
+		CGlShaderTex* pWriteFrom;
+		uint nWriteBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0) {
-			nMaxObjects2 = (uint)(nCount);
-			pObjOld = (CGlShaderTex*)(pElements);
+			nWriteLeft = (uint)(nCount);
+			pWriteFrom = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects2 < 67108864) {
-						nNewCount = nMaxObjects2;
+					if (nWriteLeft < 67108864) {
+						nChunkSize = nWriteLeft;
 					} else {
-						nNewCount = 67108863;
+						nChunkSize = 67108863;
 					}
-					nMaxBytes3 = nNewCount << 5;
-					WriteArchive(ar, unchecked((void*)(pObjOld)), nMaxBytes3);
-					nMaxObjects2 -= nNewCount;
-					pObjOld = (CGlShaderTex*)((int)(nMaxBytes3) + unchecked((nint)(pObjOld)));
-				} while (nMaxObjects2 > 0);
+					nWriteBytes = nChunkSize << 5;
+					WriteArchive(ar, unchecked((void*)(pWriteFrom)), nWriteBytes);
+					nWriteLeft -= nChunkSize;
+					pWriteFrom = (CGlShaderTex*)((int)(nWriteBytes) + unchecked((nint)(pWriteFrom)));
+				} while (nWriteLeft > 0);
 			}
 		} else {
-			nMaxObjects = (uint)(nCount);
-			pObjNew = (CGlShaderTex*)(pElements);
+			nReadLeft = (uint)(nCount);
+			pReadTo = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects < 67108864) {
-						nNewCount = nMaxObjects;
+					if (nReadLeft < 67108864) {
+						nChunkSize = nReadLeft;
 					} else {
-						nNewCount = 67108863;
+						nChunkSize = 67108863;
 					}
-					nMaxBytes2 = nNewCount << 5;
-					ReadArchive(ar, unchecked((void*)(pObjNew)), nMaxBytes2);
-					nMaxObjects -= nNewCount;
-					pObjNew = (CGlShaderTex*)((int)(nMaxBytes2) + unchecked((nint)(pObjNew)));
-				} while (nMaxObjects > 0);
+					nReadBytes = nChunkSize << 5;
+					ReadArchive(ar, unchecked((void*)(pReadTo)), nReadBytes);
+					nReadLeft -= nChunkSize;
+					pReadTo = (CGlShaderTex*)((int)(nReadBytes) + unchecked((nint)(pReadTo)));
+				} while (nReadLeft > 0);
 			}
 		}
 	}
@@ -574,42 +574,42 @@ internal partial class Module {
 	}
 
 	public static unsafe void SerializeGplLpElements(CArchive* ar, _gpl_lp* pElements, int nCount) {
-		uint nMaxObjects, nMaxObjects2, nMaxBytes2;
-		_gpl_lp* pObjNew;
-		uint nNewCount;
-		_gpl_lp* pObjOld;
-		uint nMaxBytes3;
+		uint nReadLeft, nWriteLeft, nReadBytes;
+		_gpl_lp* pReadTo;
+		uint nChunkSize;
+		_gpl_lp* pWriteFrom;
+		uint nWriteBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0) {
-			nMaxObjects2 = (uint)(nCount);
-			pObjOld = (_gpl_lp*)(pElements);
+			nWriteLeft = (uint)(nCount);
+			pWriteFrom = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects2 < 107374183) {
-						nNewCount = nMaxObjects2;
+					if (nWriteLeft < 107374183) {
+						nChunkSize = nWriteLeft;
 					} else {
-						nNewCount = 107374182;
+						nChunkSize = 107374182;
 					}
-					nMaxBytes3 = nNewCount * 20;
-					WriteArchive(ar, unchecked((void*)(pObjOld)), nMaxBytes3);
-					nMaxObjects2 -= nNewCount;
-					pObjOld = (_gpl_lp*)((int)(nMaxBytes3) + unchecked((nint)(pObjOld)));
-				} while (nMaxObjects2 > 0);
+					nWriteBytes = nChunkSize * 20;
+					WriteArchive(ar, unchecked((void*)(pWriteFrom)), nWriteBytes);
+					nWriteLeft -= nChunkSize;
+					pWriteFrom = (_gpl_lp*)((int)(nWriteBytes) + unchecked((nint)(pWriteFrom)));
+				} while (nWriteLeft > 0);
 			}
 		} else {
-			nMaxObjects = (uint)(nCount);
-			pObjNew = (_gpl_lp*)(pElements);
+			nReadLeft = (uint)(nCount);
+			pReadTo = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects < 107374183) {
-						nNewCount = nMaxObjects;
+					if (nReadLeft < 107374183) {
+						nChunkSize = nReadLeft;
 					} else {
-						nNewCount = 107374182;
+						nChunkSize = 107374182;
 					}
-					nMaxBytes2 = nNewCount * 20;
-					ReadArchive(ar, unchecked((void*)(pObjNew)), nMaxBytes2);
-					nMaxObjects -= nNewCount;
-					pObjNew = (_gpl_lp*)((int)(nMaxBytes2) + unchecked((nint)(pObjNew)));
-				} while (nMaxObjects > 0);
+					nReadBytes = nChunkSize * 20;
+					ReadArchive(ar, unchecked((void*)(pReadTo)), nReadBytes);
+					nReadLeft -= nChunkSize;
+					pReadTo = (_gpl_lp*)((int)(nReadBytes) + unchecked((nint)(pReadTo)));
+				} while (nReadLeft > 0);
 			}
 		}
 	}
@@ -713,37 +713,37 @@ internal partial class Module {
 	}
 
 	public static unsafe void SerializeShorts(CArchive* ar, short* pElements, int nCount) {
-		uint nMaxObjects, nMaxObjects2, nMaxBytes, nMaxBytes2;
+		uint nReadLeft, nWriteLeft, nWriteChunk, nReadChunk;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0) {
-			nMaxObjects2 = unchecked((uint)(nCount));
-			short* pObjOld = (short*)(pElements);
+			nWriteLeft = unchecked((uint)(nCount));
+			short* pWriteFrom = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects2 < 1073741824) {
-						nMaxBytes = nMaxObjects2;
+					if (nWriteLeft < 1073741824) {
+						nWriteChunk = nWriteLeft;
 					} else {
-						nMaxBytes = 1073741823;
+						nWriteChunk = 1073741823;
 					}
-					WriteArchive(ar, unchecked((void*)(pObjOld)), nMaxBytes << 1);
-					nMaxObjects2 -= nMaxBytes;
-					pObjOld = (short*)((int)((int)((uint)(nMaxBytes << 1))) + unchecked((nint)(pObjOld)));
-				} while (nMaxObjects2 > 0);
+					WriteArchive(ar, unchecked((void*)(pWriteFrom)), nWriteChunk << 1);
+					nWriteLeft -= nWriteChunk;
+					pWriteFrom = (short*)((int)(nWriteChunk << 1) + unchecked((nint)(pWriteFrom)));
+				} while (nWriteLeft > 0);
 			}
 		} else {
-			nMaxObjects = unchecked((uint)(nCount));
-			short* pObjNew = (short*)(pElements);
+			nReadLeft = unchecked((uint)(nCount));
+			short* pReadTo = pElements;
 			if ((uint)(nCount) > 0) {
 				do {
-					if (nMaxObjects < 1073741824) {
-						nMaxBytes2 = nMaxObjects;
+					if (nReadLeft < 1073741824) {
+						nReadChunk = nReadLeft;
 					} else {
-						nMaxBytes2 = 1073741823;
+						nReadChunk = 1073741823;
 					}
-					uint nMaxBytes2s2 = nMaxBytes2 << 1;
-					ReadArchive(ar, unchecked((void*)(pObjNew)), nMaxBytes2s2);
-					nMaxObjects -= nMaxBytes2;
-					pObjNew = (short*)((int)((int)(nMaxBytes2s2)) + unchecked((nint)(pObjNew)));
-				} while (nMaxObjects > 0);
+					uint nReadBytes = nReadChunk << 1;
+					ReadArchive(ar, unchecked((void*)(pReadTo)), nReadBytes);
+					nReadLeft -= nReadChunk;
+					pReadTo = (short*)((int)(nReadBytes) + unchecked((nint)(pReadTo)));
+				} while (nReadLeft > 0);
 			}
 		}
 	}
