@@ -213,14 +213,14 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe void SerializeCombinedTextureArray(GmtCombinedTextureArray* a, CArchive* __unnamed000) {
-		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
-			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetCombinedTextureArraySize((GmtCombinedTextureArray*)(a), (int)(nNewSize), -1);
+	public static unsafe void SerializeCombinedTextureArray(GmtCombinedTextureArray* a, CArchive* ar) {
+		if ((~*(int*)((nint)ar + 24) & 1) == 0) {
+			uint nNewSize = ReadArchiveCount(ar);
+			SetCombinedTextureArraySize(a, (int)(nNewSize), -1);
 		} else {
-			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
+			WriteArchiveCount((ar), (uint)(*(int*)((nint)a + 8)));
 		}
-		SerializeCombinedTextureElements((__unnamed000), (gmt_combined_texture*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
+		SerializeCombinedTextureElements((ar), (gmt_combined_texture*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
 	}
 
 	public static unsafe int GetGmtWriteMaterialCount(GmtrWriteMaterialArray* a) {
@@ -247,14 +247,14 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe void SerializeLightingVectorArray(GmtLightingVectorsArray* a, CArchive* __unnamed000) {
-		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
-			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetLightingVectorsArraySize((GmtLightingVectorsArray*)(a), (int)(nNewSize), -1);
+	public static unsafe void SerializeLightingVectorArray(GmtLightingVectorsArray* a, CArchive* ar) {
+		if ((~*(int*)((nint)ar + 24) & 1) == 0) {
+			uint nNewSize = ReadArchiveCount(ar);
+			SetLightingVectorsArraySize(a, (int)(nNewSize), -1);
 		} else {
-			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
+			WriteArchiveCount((ar), (uint)(*(int*)((nint)a + 8)));
 		}
-		SerializeLightingVectorElements((__unnamed000), (gmt_lighting_vectors*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
+		SerializeLightingVectorElements((ar), (gmt_lighting_vectors*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
 	}
 
 	public static unsafe int GetShaderTexCount(CGlShaderTexArray* a) {
@@ -279,14 +279,14 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe void SerializeShaderTexArray(CGlShaderTexArray* a, CArchive* __unnamed000) {
-		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
-			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetShaderTexArraySize((CGlShaderTexArray*)(a), (int)(nNewSize), -1);
+	public static unsafe void SerializeShaderTexArray(CGlShaderTexArray* a, CArchive* ar) {
+		if ((~*(int*)((nint)ar + 24) & 1) == 0) {
+			uint nNewSize = ReadArchiveCount(ar);
+			SetShaderTexArraySize(a, (int)(nNewSize), -1);
 		} else {
-			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
+			WriteArchiveCount((ar), (uint)(*(int*)((nint)a + 8)));
 		}
-		SerializeShaderTexElements((__unnamed000), (CGlShaderTex*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
+		SerializeShaderTexElements((ar), (CGlShaderTex*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
 	}
 
 	public static unsafe void* DeleteGmtWriteMaterial(gmtr_write_material* a, uint b) {
@@ -563,14 +563,14 @@ internal partial class Module {
 		return null;
 	}
 
-	public static unsafe void SerializeGplLpArray(GplLpArray* a, CArchive* __unnamed000) {
-		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
-			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetGplLpArraySize((GplLpArray*)(a), (int)(nNewSize), -1);
+	public static unsafe void SerializeGplLpArray(GplLpArray* a, CArchive* ar) {
+		if ((~*(int*)((nint)ar + 24) & 1) == 0) {
+			uint nNewSize = ReadArchiveCount(ar);
+			SetGplLpArraySize(a, (int)(nNewSize), -1);
 		} else {
-			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
+			WriteArchiveCount((ar), (uint)(*(int*)((nint)a + 8)));
 		}
-		SerializeGplLpElements((__unnamed000), (_gpl_lp*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
+		SerializeGplLpElements((ar), (_gpl_lp*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
 	}
 
 	public static unsafe void SerializeGplLpElements(CArchive* ar, _gpl_lp* pElements, int nCount) {
@@ -955,34 +955,34 @@ internal partial class Module {
 		return nResult != 0;
 	}
 
-	public static unsafe void SerializePointArrayList(CGlPointArrayPtrArray* a, CArchive* __unnamed000) {
-		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
-			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetPointArrayListSize((CGlPointArrayPtrArray*)(a), (int)(nNewSize), -1);
+	public static unsafe void SerializePointArrayList(CGlPointArrayPtrArray* a, CArchive* ar) {
+		if ((~*(int*)((nint)ar + 24) & 1) == 0) {
+			uint nNewSize = ReadArchiveCount(ar);
+			SetPointArrayListSize(a, (int)(nNewSize), -1);
 		} else {
-			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
+			WriteArchiveCount((ar), (uint)(*(int*)((nint)a + 8)));
 		}
-		SerializePointArrayListElements((__unnamed000), (CGlPointArray**)*(int*)((nint)a + 4), *(int*)((nint)a + 8));
+		SerializePointArrayListElements((ar), (CGlPointArray**)*(int*)((nint)a + 4), *(int*)((nint)a + 8));
 	}
 
-	public static unsafe void SerializeMtsObjArray(MtsObjArray* a, CArchive* __unnamed000) {
-		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
-			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetMtsObjArraySize((MtsObjArray*)(a), (int)(nNewSize), -1);
+	public static unsafe void SerializeMtsObjArray(MtsObjArray* a, CArchive* ar) {
+		if ((~*(int*)((nint)ar + 24) & 1) == 0) {
+			uint nNewSize = ReadArchiveCount(ar);
+			SetMtsObjArraySize(a, (int)(nNewSize), -1);
 		} else {
-			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
+			WriteArchiveCount((ar), (uint)(*(int*)((nint)a + 8)));
 		}
-		SerializeMtsObjElements((__unnamed000), (CMtsObj*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
+		SerializeMtsObjElements((ar), (CMtsObj*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
 	}
 
-	public static unsafe void SerializeMtsTransformArray(MtsAsmArray* a, CArchive* __unnamed000) {
-		if ((~*(int*)((nint)__unnamed000 + 24) & 1) == 0) {
-			uint nNewSize = ReadArchiveCount(__unnamed000);
-			SetMtsTransformArraySize((MtsAsmArray*)(a), (int)(nNewSize), (-1));
+	public static unsafe void SerializeMtsTransformArray(MtsAsmArray* a, CArchive* ar) {
+		if ((~*(int*)((nint)ar + 24) & 1) == 0) {
+			uint nNewSize = ReadArchiveCount(ar);
+			SetMtsTransformArraySize(a, (int)(nNewSize), (-1));
 		} else {
-			WriteArchiveCount((__unnamed000), (uint)(*(int*)((nint)a + 8)));
+			WriteArchiveCount((ar), (uint)(*(int*)((nint)a + 8)));
 		}
-		SerializeMtsTransformElements((__unnamed000), (_mts_asm*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
+		SerializeMtsTransformElements((ar), (_mts_asm*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
 	}
 
 	public static unsafe int GetBsArraySize(Int32Array* a) {
