@@ -51,11 +51,11 @@ internal partial class Module {
 	}
 
 	public static unsafe void SetMtsObjAtGrow(MtsObjArray* a, int nIndex, CMtsObj* newElement) {
-		int lVal = *(int*)((nint)a + 8);
+		int nSize = *(int*)((nint)a + 8);
 		if (nIndex < 0) {
 			AfxThrowInvalidArgException();
 		}
-		if (nIndex >= lVal) {
+		if (nIndex >= nSize) {
 			SetMtsObjArraySize(a, nIndex + 1, -1);
 		}
 		AssignMtsObj((CMtsObj*)(nIndex * 408 + *(int*)((nint)a + 4)), (newElement));
@@ -110,16 +110,16 @@ internal partial class Module {
 		}
 	}
 
-	public static unsafe CMtsObj* AssignMtsObj(CMtsObj* a, CMtsObj* b) {
-		*(int*)a = *(int*)b;
-		*(int*)((nint)a + 4) = *(int*)((nint)b + 4);
-		AssignSimpleString((ATL.CSimpleStringT*)((nint)a + 8), (ATL.CSimpleStringT*)((nint)b + 8));
-		AssignSimpleString((ATL.CSimpleStringT*)((nint)a + 12), (ATL.CSimpleStringT*)((nint)b + 12));
-		*(int*)((nint)a + 16) = *(int*)((nint)b + 16);
-		*(int*)((nint)a + 20) = *(int*)((nint)b + 20);
-		*(int*)((nint)a + 24) = *(int*)((nint)b + 24);
-		*(int*)((nint)a + 28) = *(int*)((nint)b + 28);
-		AssignMaterial((CGlMaterial*)((nint)a + 32), (CGlMaterial*)((nint)b + 32));
+	public static unsafe CMtsObj* AssignMtsObj(CMtsObj* a, CMtsObj* src) {
+		*(int*)a = *(int*)src;
+		*(int*)((nint)a + 4) = *(int*)((nint)src + 4);
+		AssignSimpleString((ATL.CSimpleStringT*)((nint)a + 8), (ATL.CSimpleStringT*)((nint)src + 8));
+		AssignSimpleString((ATL.CSimpleStringT*)((nint)a + 12), (ATL.CSimpleStringT*)((nint)src + 12));
+		*(int*)((nint)a + 16) = *(int*)((nint)src + 16);
+		*(int*)((nint)a + 20) = *(int*)((nint)src + 20);
+		*(int*)((nint)a + 24) = *(int*)((nint)src + 24);
+		*(int*)((nint)a + 28) = *(int*)((nint)src + 28);
+		AssignMaterial((CGlMaterial*)((nint)a + 32), (CGlMaterial*)((nint)src + 32));
 		return a;
 	}
 
@@ -157,32 +157,31 @@ internal partial class Module {
 	}
 
 	public static unsafe void MakeGmtWriteMaterials(CZGmtFile* a, int bRfactor) {
-		int nIndex = 0, nOffs2;
-		gmtr_write_material* p;
-		int nOffs;
-		CZGmtFile* czGmtFile;
-		int lVal = *(int*)((nint)a + 948);
-		SetGmtWriteMaterialArraySize((GmtrWriteMaterialArray*)((CZGmtFile*)((nint)a + 1120)), lVal, -1);
+		int nIndex = 0, nWriteOffs;
+		gmtr_write_material* writeMaterial;
+		int nObjOffs;
+		CZGmtFile* writeMaterials;
+		SetGmtWriteMaterialArraySize((GmtrWriteMaterialArray*)((nint)a + 1120), *(int*)((nint)a + 948), -1);
 		if (0 < *(int*)((nint)a + 948)) {
-			nOffs = 0;
-			nOffs2 = 0;
+			nObjOffs = 0;
+			nWriteOffs = 0;
 			do {
-				if (nOffs2 < 0 || nIndex >= *(int*)((nint)a + 940 + 8)) {
+				if (nWriteOffs < 0 || nIndex >= *(int*)((nint)a + 940 + 8)) {
 					AfxThrowInvalidArgException();
 				}
-				czGmtFile = (CZGmtFile*)((nint)a + 1120);
-				if (nIndex >= *(int*)((nint)czGmtFile + 8)) {
+				writeMaterials = (CZGmtFile*)((nint)a + 1120);
+				if (nIndex >= *(int*)((nint)writeMaterials + 8)) {
 					AfxThrowInvalidArgException();
 				}
-				p = (gmtr_write_material*)(*(int*)((nint)czGmtFile + 4) + nOffs2);
-				AssignMaterial((CGlMaterial*)(p), (CGlMaterial*)(nOffs + *(int*)((nint)a + 940 + 4) + 32));
+				writeMaterial = (gmtr_write_material*)(*(int*)((nint)writeMaterials + 4) + nWriteOffs);
+				AssignMaterial((CGlMaterial*)(writeMaterial), (CGlMaterial*)(nObjOffs + *(int*)((nint)a + 940 + 4) + 32));
 				if (bRfactor != 0) {
-					MakeLower((ATL.CStringT*)((nint)p + 16));
+					MakeLower((ATL.CStringT*)((nint)writeMaterial + 16));
 				}
-				SetWriteMaterialDefaults(a, p);
+				SetWriteMaterialDefaults(a, writeMaterial);
 				nIndex += 1;
-				nOffs2 += 1372;
-				nOffs += 408;
+				nWriteOffs += 1372;
+				nObjOffs += 408;
 			} while (nIndex < *(int*)((nint)a + 948));
 		}
 	}
@@ -196,9 +195,9 @@ internal partial class Module {
 	}
 
 	public static unsafe void RemoveAllCombinedTextures(GmtCombinedTextureArray* a) {
-		uint nMaxObjects = (uint)(*(int*)((nint)a + 4));
-		if (nMaxObjects != 0) {
-			DeleteArray(nMaxObjects);
+		uint pData = (uint)(*(int*)((nint)a + 4));
+		if (pData != 0) {
+			DeleteArray(pData);
 			*(int*)((nint)a + 4) = 0;
 		}
 		*(int*)((nint)a + 12) = 0;
@@ -266,7 +265,7 @@ internal partial class Module {
 		if (newIndex < 0) {
 			AfxThrowInvalidArgException();
 		}
-		SetShaderTexArraySize((CGlShaderTexArray*)(a), (int)(newIndex + 1), -1);
+		SetShaderTexArraySize(a, newIndex + 1, -1);
 		AssignShaderTex((CGlShaderTex*)(newIndex * 32 + *(int*)((nint)a + 4)), (newElement));
 		return newIndex;
 	}
@@ -289,17 +288,17 @@ internal partial class Module {
 		SerializeShaderTexElements((ar), (CGlShaderTex*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
 	}
 
-	public static unsafe void* DeleteGmtWriteMaterial(gmtr_write_material* a, uint b) {
+	public static unsafe void* DeleteGmtWriteMaterial(gmtr_write_material* a, uint flags) {
 		DestructGmtWriteMaterial((a));
-		if ((b & 1) != 0) {
+		if ((flags & 1) != 0) {
 			delete(unchecked((void*)(a)));
 		}
 		return (a);
 	}
 
-	public static unsafe void* DeleteShaderTex(CGlShaderTex* a, uint b) {
+	public static unsafe void* DeleteShaderTex(CGlShaderTex* a, uint flags) {
 		DestructShaderTex((a));
-		if ((b & 1) != 0) {
+		if ((flags & 1) != 0) {
 			delete(unchecked((void*)(a)));
 		}
 		return (a);
@@ -440,12 +439,12 @@ internal partial class Module {
 	}
 
 	public static unsafe void SetShaderTexAtGrow(CGlShaderTexArray* a, int nIndex, CGlShaderTex* newElement) {
-		int lVal = *(int*)((nint)a + 8);
+		int nSize = *(int*)((nint)a + 8);
 		if (nIndex < 0) {
 			AfxThrowInvalidArgException();
 		}
-		if (nIndex >= lVal) {
-			SetShaderTexArraySize((a), (int)(nIndex + 1), -1);
+		if (nIndex >= nSize) {
+			SetShaderTexArraySize((a), nIndex + 1, -1);
 		}
 		AssignShaderTex((CGlShaderTex*)(nIndex * 32 + *(int*)((nint)a + 4)), (newElement));
 	}
@@ -540,9 +539,9 @@ internal partial class Module {
 	}
 
 	public static unsafe void RemoveAllGplLps(GplLpArray* a) {
-		uint nMaxObjects = (uint)(*(int*)((nint)a + 4));
-		if (nMaxObjects != 0) {
-			DeleteArray(nMaxObjects);
+		uint pData = (uint)(*(int*)((nint)a + 4));
+		if (pData != 0) {
+			DeleteArray(pData);
 			*(int*)((nint)a + 4) = 0;
 		}
 		*(int*)((nint)a + 12) = 0;
@@ -641,33 +640,32 @@ internal partial class Module {
 	}
 
 	public static unsafe void AxisAngleToEuler(CZMax* a, double x, double y, double z, double angle, float* heading, float* attitude, float* bank) {
-		double axs1, angs, cosang, summ, cosang1, scale, cosang2;
-		angs = Math.Sin(angle);
-		cosang = Math.Cos(angle);
-		cosang2 = 1.0 - cosang;
-		cosang1 = cosang2 * x;
-		summ = cosang1 * y + angs * z;
-		if (summ > 0.998) {
-			axs1 = angle * 0.5;
-			*heading = (float)(Math.Atan2(Math.Sin(axs1) * x, Math.Cos(axs1)) * 2.0);
+		double halfAngle, sinAngle, sinAttitude, xOneMinusCos, zSquared, oneMinusCos;
+		sinAngle = Math.Sin(angle);
+		oneMinusCos = 1.0 - Math.Cos(angle);
+		xOneMinusCos = oneMinusCos * x;
+		sinAttitude = xOneMinusCos * y + sinAngle * z;
+		if (sinAttitude > 0.998) {
+			halfAngle = angle * 0.5;
+			*heading = (float)(Math.Atan2(Math.Sin(halfAngle) * x, Math.Cos(halfAngle)) * 2.0);
 			*attitude = 1.5707964f;
 			*bank = 0f;
-		} else if (summ < -0.998) {
-			axs1 = angle * 0.5;
-			*heading = (float)(Math.Atan2(Math.Sin(axs1) * x, Math.Cos(axs1)) * -2.0);
+		} else if (sinAttitude < -0.998) {
+			halfAngle = angle * 0.5;
+			*heading = (float)(Math.Atan2(Math.Sin(halfAngle) * x, Math.Cos(halfAngle)) * -2.0);
 			*attitude = -1.5707964f;
 			*bank = 0f;
 		} else {
-			scale = z * z;
-			*heading = (float)Math.Atan2(angs * y - cosang1 * z, 1.0 - (y * y + scale) * cosang2);
-			*attitude = (float)Math.Asin(summ);
-			*bank = (float)Math.Atan2(angs * x - cosang2 * y * z, 1.0 - (x * x + scale) * cosang2);
+			zSquared = z * z;
+			*heading = (float)Math.Atan2(sinAngle * y - xOneMinusCos * z, 1.0 - (y * y + zSquared) * oneMinusCos);
+			*attitude = (float)Math.Asin(sinAttitude);
+			*bank = (float)Math.Atan2(sinAngle * x - oneMinusCos * y * z, 1.0 - (x * x + zSquared) * oneMinusCos);
 		}
 	}
 
 	public static unsafe int AddAtom(CZMaxAtomPtrArray* a, CZMaxAtom* newElement) {
 		int newIndex = *(int*)((nint)a + 8);
-		SetPtrAtGrow((CPtrArray*)(a), (int)(newIndex), ((void*)(newElement)));
+		SetPtrAtGrow((CPtrArray*)(a), newIndex, ((void*)(newElement)));
 		return newIndex;
 	}
 
@@ -683,25 +681,25 @@ internal partial class Module {
 		if ((nint)(a) == (nint)(src)) {
 			AfxThrowInvalidArgException();
 		}
-		uint nMaxObjects;
-		int nOldSize, nOldSize2, nNewSize, nNewSize2;
-		nOldSize2 = (int)(*(int*)((nint)a + 8));
-		nNewSize2 = nOldSize2;
-		SetInsertArraySize((a), nOldSize2 + *(int*)((nint)src + 8), -1);
-		nNewSize = *(int*)((nint)src + 8);
-		nOldSize = *(int*)((nint)src + 4);
-		nNewSize2 = nNewSize2 * 88 + *(int*)((nint)a + 4);
-		if (nNewSize != 0) {
-			nMaxObjects = (uint)(nNewSize);
+		uint nLeft;
+		int nSrc, nOldSize, nSrcCount, nDest;
+		nOldSize = *(int*)((nint)a + 8);
+		nDest = nOldSize;
+		SetInsertArraySize((a), nOldSize + *(int*)((nint)src + 8), -1);
+		nSrcCount = *(int*)((nint)src + 8);
+		nSrc = *(int*)((nint)src + 4);
+		nDest = nDest * 88 + *(int*)((nint)a + 4);
+		if (nSrcCount != 0) {
+			nLeft = (uint)(nSrcCount);
 			do {
-				int dest = nNewSize2;
-				nNewSize2 += 88;
-				CopyInsert((CGlInsert*)(dest), (CGlInsert*)(nOldSize));
-				nOldSize += 88;
-				nMaxObjects -= 1;
-			} while (nMaxObjects > 0);
+				int dest = nDest;
+				nDest += 88;
+				CopyInsert((CGlInsert*)(dest), (CGlInsert*)(nSrc));
+				nSrc += 88;
+				nLeft -= 1;
+			} while (nLeft > 0);
 		}
-		return nOldSize2;
+		return nOldSize;
 	}
 
 	public static unsafe int GetBhCount(bh* a) {
@@ -709,7 +707,7 @@ internal partial class Module {
 	}
 
 	public static unsafe void SetAt(ShortToIntMap* a, short key, int newValue) {
-		*(int*)(ShortToIntValueSlot((a), (key))) = (int)(newValue);
+		*(int*)(ShortToIntValueSlot((a), (key))) = newValue;
 	}
 
 	public static unsafe void SerializeShorts(CArchive* ar, short* pElements, int nCount) {
@@ -753,7 +751,7 @@ internal partial class Module {
 	}
 
 	public static unsafe int CompareElements(short* pElement1, short* pElement2) {
-		return *(short*)(pElement1) == *(short*)(pElement2) ? 1 : 0;
+		return *pElement1 == *pElement2 ? 1 : 0;
 	}
 
 	public static unsafe ShortToIntMap.CAssoc* InitAssoc(ShortToIntMap.CAssoc* a, short key) {
@@ -787,7 +785,7 @@ internal partial class Module {
 
 	public static unsafe int Add(CPtrArray* a, void* newElement) {
 		int newIndex = *(int*)((nint)a + 8);
-		SetPtrAtGrow((a), (int)(newIndex), ((newElement)));
+		SetPtrAtGrow((a), newIndex, ((newElement)));
 		return newIndex;
 	}
 
@@ -835,16 +833,16 @@ internal partial class Module {
 		return (uint)(*(int*)((nint)a + 44) * 8 + 8);
 	}
 
-	public static unsafe CZMaxObj* AddMaxPart(CZMaxFile* a, CZMaxObj* o) {
-		CZMaxFile* czMaxFile;
-		czMaxFile = (CZMaxFile*)((nint)a + 820);
-		SetPtrAtGrow((CPtrArray*)(czMaxFile), *(int*)((nint)czMaxFile + 8), ((o)));
-		return o;
+	public static unsafe CZMaxObj* AddMaxPart(CZMaxFile* a, CZMaxObj* part) {
+		CZMaxFile* parts;
+		parts = (CZMaxFile*)((nint)a + 820);
+		SetPtrAtGrow((CPtrArray*)(parts), *(int*)((nint)parts + 8), ((part)));
+		return part;
 	}
 
 	public static unsafe bool StringNotEquals(ATL.CStringT* str1, sbyte* psz2) {
 		int nResult;
-		if (_mbscmp(*(int*)((ATL.CStringT*)str1), unchecked((byte*)(psz2))) == 0) {
+		if (_mbscmp(*(int*)str1, unchecked((byte*)(psz2))) == 0) {
 			nResult = 0;
 		} else {
 			nResult = 1;
@@ -859,7 +857,7 @@ internal partial class Module {
 	public static unsafe void CopyMaterialArray(CGlMaterialArray* a, CGlMaterialArray* src) {
 		if ((nint)(a) != (nint)(src)) {
 			SetMaterialArraySize((a), *(int*)((nint)src + 8), -1);
-			uint nMaxObjects;
+			uint nLeft;
 			int nCount;
 			int nSrc;
 			int nDest;
@@ -867,28 +865,28 @@ internal partial class Module {
 			nSrc = *(int*)((nint)src + 4);
 			nDest = *(int*)((nint)a + 4);
 			if (nCount != 0) {
-				nMaxObjects = (uint)(nCount);
+				nLeft = (uint)(nCount);
 				do {
 					int dest = nDest;
 					nDest += 376;
 					AssignMaterial((CGlMaterial*)(dest), (CGlMaterial*)(nSrc));
 					nSrc += 376;
-					nMaxObjects -= 1;
-				} while (nMaxObjects > 0);
+					nLeft -= 1;
+				} while (nLeft > 0);
 			}
 		}
 	}
 
 	public static unsafe void CopyMaterialElements(CGlMaterial* pDest, CGlMaterial* pSrc, int nCount) {
 		if (nCount != 0) {
-			uint nMaxObjects = (uint)(nCount);
+			uint nLeft = (uint)(nCount);
 			do {
 				CGlMaterial* dest = pDest;
 				pDest = (CGlMaterial*)((nint)pDest + 376);
 				AssignMaterial((dest), (pSrc));
 				pSrc = (CGlMaterial*)((nint)pSrc + 376);
-				nMaxObjects -= 1;
-			} while (nMaxObjects > 0);
+				nLeft -= 1;
+			} while (nLeft > 0);
 		}
 	}
 
@@ -898,7 +896,7 @@ internal partial class Module {
 
 	public static unsafe int Add(CWordArray* a, ushort newElement) {
 		int newIndex = *(int*)((nint)a + 8);
-		SetWordAtGrow((a), (int)(newIndex), (newElement));
+		SetWordAtGrow((a), newIndex, (newElement));
 		return newIndex;
 	}
 
@@ -931,23 +929,23 @@ internal partial class Module {
 	}
 
 	public static unsafe void SetMtsTransform(CZMts* a, double x, double y, double z, double angx, double angy, double angz) {
-		FloatXZY* c = (FloatXZY*)(*(int*)((nint)a + 804));
-		if (c != null) {
-			*(float*)c = (float)x;
-			*(float*)((nint)c + 8) = (float)y;
-			*(float*)((nint)c + 4) = (float)z;
-			c = (FloatXZY*)((nint)c + 12);
-			*(float*)((nint)c + 4) = (float)angx;
-			*(float*)c = (float)angy;
-			*(float*)((nint)c + 8) = (float)angz;
-			UpdateTransformMatrix((a), (int)(0));
+		FloatXZY* pTransform = (FloatXZY*)(*(int*)((nint)a + 804));
+		if (pTransform != null) {
+			*(float*)pTransform = (float)x;
+			*(float*)((nint)pTransform + 8) = (float)y;
+			*(float*)((nint)pTransform + 4) = (float)z;
+			pTransform = (FloatXZY*)((nint)pTransform + 12);
+			*(float*)((nint)pTransform + 4) = (float)angx;
+			*(float*)pTransform = (float)angy;
+			*(float*)((nint)pTransform + 8) = (float)angz;
+			UpdateTransformMatrix((a), 0);
 		}
 	}
 
 	public static unsafe bool StringNotEquals(ATL.CStringT* str1, ATL.CStringT* str2) {
-		int psz2 = *(int*)((ATL.CStringT*)str2);
+		int psz2 = *(int*)str2;
 		int nResult;
-		if (_mbscmp(*(int*)((ATL.CStringT*)str1), (psz2)) == 0) {
+		if (_mbscmp(*(int*)str1, (psz2)) == 0) {
 			nResult = 0;
 		} else {
 			nResult = 1;
