@@ -33,42 +33,42 @@ internal unsafe partial class Module
     {
 		if ((p_ar->m_n_mode & 1) == 0)
 		{
-			uint n_count_1 = (uint)n_count;
-			CGlPointArray** pElements_1 = p_elements;
-            uint n_bytes;
-            while (n_count_1 > 0)
+			uint remaining = (uint)n_count;
+			CGlPointArray** pChunk = p_elements;
+            uint chunk;
+            while (remaining > 0)
             {
-                if (536870911U < n_count_1)
+                if (536870911U < remaining)
                 {
-                    n_bytes = 536870911U;
+                    chunk = 536870911U;
                 }
                 else
                 {
-                    n_bytes = n_count_1;
+                    chunk = remaining;
                 }
-                WriteArchive(p_ar, pElements_1, n_bytes << 2);
-                n_count_1 -= n_bytes;
-                pElements_1 = (CGlPointArray**)((uint)pElements_1 + (n_bytes << 2));
+                WriteArchive(p_ar, pChunk, chunk << 2);
+                remaining -= chunk;
+                pChunk = (CGlPointArray**)((uint)pChunk + (chunk << 2));
             }
         }
         else
         {
-			uint n_count_2 = (uint)n_count;
-			CGlPointArray** pElements_2 = p_elements;
-            uint n_bytes_1;
-            while (n_count_2 > 0)
+			uint remaining = (uint)n_count;
+			CGlPointArray** pChunk = p_elements;
+            uint chunk;
+            while (remaining > 0)
             {
-                if (536870911U < n_count_2)
+                if (536870911U < remaining)
                 {
-                    n_bytes_1 = 536870911U;
+                    chunk = 536870911U;
                 }
                 else
                 {
-                    n_bytes_1 = n_count_2;
+                    chunk = remaining;
                 }
-                ReadArchive(p_ar, pElements_2, n_bytes_1 << 2);
-                n_count_2 -= n_bytes_1;
-                pElements_2 = (CGlPointArray**)((uint)pElements_2 + (n_bytes_1 << 2));
+                ReadArchive(p_ar, pChunk, chunk << 2);
+                remaining -= chunk;
+                pChunk = (CGlPointArray**)((uint)pChunk + (chunk << 2));
             }
         }
     }
@@ -76,42 +76,42 @@ internal unsafe partial class Module
     {
 		if ((p_ar->m_n_mode & 1) == 0)
 		{
-			uint n_count_1 = (uint)n_count;
-			CMtsObj* pElements_1 = p_elements;
-            uint n_bytes;
-            while (n_count_1 > 0)
+			uint remaining = (uint)n_count;
+			CMtsObj* pChunk = p_elements;
+            uint chunk;
+            while (remaining > 0)
             {
-                if (5263440U < n_count_1)
+                if (5263440U < remaining)
                 {
-                    n_bytes = 5263440U;
+                    chunk = 5263440U;
                 }
                 else
                 {
-                    n_bytes = n_count_1;
+                    chunk = remaining;
                 }
-                WriteArchive(p_ar, pElements_1, n_bytes * 408U);
-                n_count_1 -= n_bytes;
-                pElements_1 = (CMtsObj*)((uint)pElements_1 + n_bytes * 408U);
+                WriteArchive(p_ar, pChunk, chunk * 408U);
+                remaining -= chunk;
+                pChunk = (CMtsObj*)((uint)pChunk + chunk * 408U);
             }
         }
         else
         {
-			uint n_count_2 = (uint)n_count;
-			CMtsObj* pElements_2 = p_elements;
-            uint n_bytes_1;
-            while (n_count_2 > 0)
+			uint remaining = (uint)n_count;
+			CMtsObj* pChunk = p_elements;
+            uint chunk;
+            while (remaining > 0)
             {
-                if (5263440U < n_count_2)
+                if (5263440U < remaining)
                 {
-                    n_bytes_1 = 5263440U;
+                    chunk = 5263440U;
                 }
                 else
                 {
-                    n_bytes_1 = n_count_2;
+                    chunk = remaining;
                 }
-                ReadArchive(p_ar, pElements_2, n_bytes_1 * 408U);
-                n_count_2 -= n_bytes_1;
-                pElements_2 = (CMtsObj*)((uint)pElements_2 + n_bytes_1 * 408U);
+                ReadArchive(p_ar, pChunk, chunk * 408U);
+                remaining -= chunk;
+                pChunk = (CMtsObj*)((uint)pChunk + chunk * 408U);
             }
         }
     }
@@ -119,42 +119,42 @@ internal unsafe partial class Module
     {
 		if ((p_ar->m_n_mode & 1) == 0)
 		{
-			uint n_count_1 = (uint)n_count;
-			_mts_asm* pElements_1 = p_elements;
-            uint n_bytes;
-            while (n_count_1 > 0)
+			uint remaining = (uint)n_count;
+			_mts_asm* pChunk = p_elements;
+            uint chunk;
+            while (remaining > 0)
             {
-                if (33554431U < n_count_1)
+                if (33554431U < remaining)
                 {
-                    n_bytes = 33554431U;
+                    chunk = 33554431U;
                 }
                 else
                 {
-                    n_bytes = n_count_1;
+                    chunk = remaining;
                 }
-                WriteArchive(p_ar, pElements_1, n_bytes << 6);
-                n_count_1 -= n_bytes;
-                pElements_1 = (_mts_asm*)((uint)pElements_1 + (n_bytes << 6));
+                WriteArchive(p_ar, pChunk, chunk << 6);
+                remaining -= chunk;
+                pChunk = (_mts_asm*)((uint)pChunk + (chunk << 6));
             }
         }
         else
         {
-			uint n_count_2 = (uint)n_count;
-			_mts_asm* pElements_2 = p_elements;
-            uint n_bytes_1;
-            while (n_count_2 > 0)
+			uint remaining = (uint)n_count;
+			_mts_asm* pChunk = p_elements;
+            uint chunk;
+            while (remaining > 0)
             {
-                if (33554431U < n_count_2)
+                if (33554431U < remaining)
                 {
-                    n_bytes_1 = 33554431U;
+                    chunk = 33554431U;
                 }
                 else
                 {
-                    n_bytes_1 = n_count_2;
+                    chunk = remaining;
                 }
-                ReadArchive(p_ar, pElements_2, n_bytes_1 << 6);
-                n_count_2 -= n_bytes_1;
-                pElements_2 = (_mts_asm*)((uint)pElements_2 + (n_bytes_1 << 6));
+                ReadArchive(p_ar, pChunk, chunk << 6);
+                remaining -= chunk;
+                pChunk = (_mts_asm*)((uint)pChunk + (chunk << 6));
             }
         }
     }
@@ -293,42 +293,42 @@ internal unsafe partial class Module
     {
 		if ((p_ar->m_n_mode & 1) == 0)
 		{
-			uint n_count_1 = (uint)n_count;
-			uint* pElements_1 = p_elements;
-            uint n_bytes;
-            while (n_count_1 > 0)
+			uint remaining = (uint)n_count;
+			uint* pChunk = p_elements;
+            uint chunk;
+            while (remaining > 0)
             {
-                if (536870911U < n_count_1)
+                if (536870911U < remaining)
                 {
-                    n_bytes = 536870911U;
+                    chunk = 536870911U;
                 }
                 else
                 {
-                    n_bytes = n_count_1;
+                    chunk = remaining;
                 }
-                WriteArchive(p_ar, pElements_1, n_bytes << 2);
-                n_count_1 -= n_bytes;
-                pElements_1 = (uint*)((uint)pElements_1 + (n_bytes << 2));
+                WriteArchive(p_ar, pChunk, chunk << 2);
+                remaining -= chunk;
+                pChunk = (uint*)((uint)pChunk + (chunk << 2));
             }
         }
         else
         {
-			uint n_count_2 = (uint)n_count;
-			uint* pElements_2 = p_elements;
-            uint n_bytes_1;
-            while (n_count_2 > 0)
+			uint remaining = (uint)n_count;
+			uint* pChunk = p_elements;
+            uint chunk;
+            while (remaining > 0)
             {
-                if (536870911U < n_count_2)
+                if (536870911U < remaining)
                 {
-                    n_bytes_1 = 536870911U;
+                    chunk = 536870911U;
                 }
                 else
                 {
-                    n_bytes_1 = n_count_2;
+                    chunk = remaining;
                 }
-                ReadArchive(p_ar, pElements_2, n_bytes_1 << 2);
-                n_count_2 -= n_bytes_1;
-                pElements_2 = (uint*)((uint)pElements_2 + (n_bytes_1 << 2));
+                ReadArchive(p_ar, pChunk, chunk << 2);
+                remaining -= chunk;
+                pChunk = (uint*)((uint)pChunk + (chunk << 2));
             }
         }
     }
