@@ -243,26 +243,26 @@ internal unsafe partial class Module
         offset = (uint)(ptr - root->m_p_obj);
         return ReadPtfObject(root, offset, level, pParent, pObjArray);
     }
-    public static void RegisterPtfObject(CN5Root* root, CN5Obj* obj, CN5Obj* pParent, CN5ObjPtrArray* Array)
+    public static void RegisterPtfObject(CN5Root* root, CN5Obj* obj, CN5Obj* pParent, CN5ObjPtrArray* pObjArray)
     {
         obj->m_p_owner = root;
         if (pParent != null)
         {
             SetPtrAtGrow((CPtrArray*)&pParent->m_Children, pParent->m_Children.m_n_size, obj);
         }
-        if (Array != null)
+        if (pObjArray != null)
         {
-            SetPtrAtGrow((CPtrArray*)Array, Array->m_n_size, obj);
+            SetPtrAtGrow((CPtrArray*)pObjArray, pObjArray->m_n_size, obj);
         }
         obj->m_p_parent = pParent;
         SetPtrAtGrow((CPtrArray*)&root->m_TempObjects, root->m_TempObjects.m_n_size, obj);
     }
     public static int AddPtfObject(CN5ObjPtrArray* array, CN5Obj* newElement)
     {
-        int r;
-        r = array->m_n_size;
-        SetPtrAtGrow((CPtrArray*)array, r, newElement);
-        return r;
+        int nIndex;
+        nIndex = array->m_n_size;
+        SetPtrAtGrow((CPtrArray*)array, nIndex, newElement);
+        return nIndex;
     }
     public static CN5Obj** PtfObjectElementAt(CN5ObjPtrArray* array, int nIndex)
     {
@@ -406,10 +406,10 @@ internal unsafe partial class Module
     {
         return ReservePtfBytes(obj->m_p_owner, len);
     }
-    public static uint ReadRecordString(CN5Obj* obj, sbyte *ptr, ATL.CStringT* String)
+    public static uint ReadRecordString(CN5Obj* obj, sbyte *ptr, ATL.CStringT* str)
     {
         uint len;
-        int l;
+        int text_length;
 
         len = *((uint *)ptr);
         ptr += 4;
@@ -417,13 +417,13 @@ internal unsafe partial class Module
         {
             if (ptr == null)
             {
-                l = 0;
+                text_length = 0;
             }
             else
             {
-                l = (int)strlen(ptr);
+                text_length = (int)strlen(ptr);
             }
-            SetString((ATL.CSimpleStringT*)String, ptr, l);
+            SetString((ATL.CSimpleStringT*)str, ptr, text_length);
         }
         return len + 4;
     }
@@ -481,18 +481,18 @@ internal unsafe partial class Module
     public static uint ParseTxObject(CN5ObjTx* obj)
     {
         sbyte *ptr;
-        int l;
+        int text_length;
 
         ptr = (sbyte*)*((int *)obj + 1) + 4;
         if (ptr == null)
         {
-            l = 0;
+            text_length = 0;
         }
         else
         {
-            l = (int)strlen(ptr);
+            text_length = (int)strlen(ptr);
         }
-        SetString((ATL.CSimpleStringT*)&obj->m_tool_name, ptr, l);
+        SetString((ATL.CSimpleStringT*)&obj->m_tool_name, ptr, text_length);
         ptr = ptr + strlen(ptr) + 1;
         if (*((int *)obj + 18) == 2)
         {
@@ -519,35 +519,35 @@ internal unsafe partial class Module
     public static uint ParseToObject(CN5ObjTo* obj)
     {
         sbyte *ptr;
-        int l0, l1;
+        int first_length, second_length;
 
-        int n0, n1;
+        int first_size, second_size;
 
         ptr = (sbyte*)*((int *)obj + 1);
-        n0 = *((int *)ptr);
+        first_size = *((int *)ptr);
         ptr += 4;
         if (ptr == null)
         {
-            l0 = 0;
+            first_length = 0;
         }
         else
         {
-            l0 = (int)strlen(ptr);
+            first_length = (int)strlen(ptr);
         }
-        SetString((ATL.CSimpleStringT*)&obj->m_tool_name, ptr, l0);
-        ptr += n0;
-        n1 = *((int *)ptr);
+        SetString((ATL.CSimpleStringT*)&obj->m_tool_name, ptr, first_length);
+        ptr += first_size;
+        second_size = *((int *)ptr);
         ptr += 4;
         if (ptr == null)
         {
-            l1 = 0;
+            second_length = 0;
         }
         else
         {
-            l1 = (int)strlen(ptr);
+            second_length = (int)strlen(ptr);
         }
-        SetString((ATL.CSimpleStringT*)&obj->m_2c, ptr, l1);
-        ptr += n1;
+        SetString((ATL.CSimpleStringT*)&obj->m_2c, ptr, second_length);
+        ptr += second_size;
         if (*((int *)obj + 18) == 3)
         {
             if (*ptr == 1)
@@ -586,9 +586,9 @@ internal unsafe partial class Module
     public static void dop(CN5ObjSw* obj)
     {
     }
-    public static uint ReadRecordUInt(CN5Obj* obj, sbyte *ptr, uint* l)
+    public static uint ReadRecordUInt(CN5Obj* obj, sbyte *ptr, uint* value)
     {
-        *l = *((uint *)ptr);
+        *value = *((uint *)ptr);
         return 4;
     }
     public static void dpb(CN5ObjVl* obj)
@@ -614,7 +614,7 @@ internal unsafe partial class Module
     public static uint ParseShObject(CN5ObjSh* obj)
     {
         sbyte *ptr;
-        int l;
+        int name_length;
         uint i;
 
         ptr = (sbyte*)*((int *)obj + 1);
@@ -625,13 +625,13 @@ internal unsafe partial class Module
         {
             if (ptr == null)
             {
-                l = 0;
+                name_length = 0;
             }
             else
             {
-                l = (int)strlen(ptr);
+                name_length = (int)strlen(ptr);
             }
-            SetString ((ATL.CSimpleStringT*)&obj->m_name, ptr, l);
+            SetString ((ATL.CSimpleStringT*)&obj->m_name, ptr, name_length);
         }
         ptr += n_len + 8;
         for (i = 2; i > 0; i -= 1)
@@ -708,23 +708,23 @@ internal unsafe partial class Module
     }
     public static uint ParsePoObject(CN5ObjPo* obj)
     {
-        uint n; 
+        uint count; 
         sbyte *ptr; 
-        uint result;
+        uint facet;
         uint i;
 
         ptr = (sbyte*)*((int *)obj + 1) + 4;
         ptr += ReadPtfChild(obj->m_p_owner, ptr, obj->m_n_obj_type, (CN5Obj*)obj, null) + 4;
-        n = *((uint *)ptr);
+        count = *((uint *)ptr);
         ptr += 4;
-        n >>= 2;
-        if (0 < n)
+        count >>= 2;
+        if (0 < count)
         {
-            for (i = n; i > 0; i -= 1)
+            for (i = count; i > 0; i -= 1)
             {
-                result = *((uint *)ptr);
+                facet = *((uint *)ptr);
                 ptr += 4;
-                SetDWordAtGrow((CDWordArray*)&obj->m_facets, obj->m_facets.m_n_size, result);
+                SetDWordAtGrow((CDWordArray*)&obj->m_facets, obj->m_facets.m_n_size, facet);
             }
         }
         return (uint)(ptr - (sbyte*)*((int *)obj + 1));
@@ -775,18 +775,18 @@ internal unsafe partial class Module
     public static void dso(CN5ObjNo* obj)
     {
     }
-    public static void ComputeTransitionDeflections(CN5ObjXs* obj, double Length, double radius)
+    public static void ComputeTransitionDeflections(CN5ObjXs* obj, double length, double radius)
     {
-        double v5;
-        double v6;
-        double v7;
+        double quadratic;
+        double linear;
+        double bearing_change;
 
-        v7 = obj->m_end_bearing - obj->m_start_bearing;
-        v6 = obj->m_d_start_curvature * Length;
-        obj->m_d_bearing_linear = v6;
-        v5 = v7 * 3 - v6 * 3 - (*(double*)((byte*)obj + 180) - obj->m_d_start_curvature) * Length;
-        obj->m_d_bearing_quadratic = v5;
-        obj->m_d_bearing_cubic = v7 - v5 - v6;
+        bearing_change = obj->m_end_bearing - obj->m_start_bearing;
+        linear = obj->m_d_start_curvature * length;
+        obj->m_d_bearing_linear = linear;
+        quadratic = bearing_change * 3 - linear * 3 - (*(double*)((byte*)obj + 180) - obj->m_d_start_curvature) * length;
+        obj->m_d_bearing_quadratic = quadratic;
+        obj->m_d_bearing_cubic = bearing_change - quadratic - linear;
     }
 
     public static bool StringEquals(ATL.CStringT* str1, ATL.CStringT* str2)
@@ -957,10 +957,10 @@ internal unsafe partial class Module
     }
     public static int AddApTuPair(ApTuPairArray* array, _ApTuPair newElement)
     {
-        int r;
-        r = array->m_n_size;
-        SetApTuPairAtGrow(array, r, newElement);
-        return r;
+        int nIndex;
+        nIndex = array->m_n_size;
+        SetApTuPairAtGrow(array, nIndex, newElement);
+        return nIndex;
     }
     public static _ApTuPair* GetApTuPairAt(ApTuPairArray* array, int nIndex)
     {
