@@ -369,18 +369,14 @@ internal unsafe partial class Module
     }
     public static uint dkb(CN5ObjSh* obj)
     {
-        uint rv;
-        rv = 4;
-        return rv;
+        return 4;
     }
     public static void dkc(CN5ObjEm* obj)
     {
     }
     public static uint dkd(CN5ObjEm* obj)
     {
-        uint rv;
-        rv = 8;
-        return rv;
+        return 8;
     }
     public static uint ReadObjectChildList(CN5Obj* obj, sbyte *ptr, CN5ObjPtrArray* pObjArray)
     {
