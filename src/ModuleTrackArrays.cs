@@ -78,58 +78,58 @@ internal partial class Module
 	//SerializeElements for CTrackTractionTexArray
 	public static unsafe void SerializeTractionTexElements(CArchive* ar, VARS_TRACK_TRACTION_TEX* pElements, int nCount)
 	{
-		uint a;
-		uint b;
-		uint c;
-		VARS_TRACK_TRACTION_TEX* d;
-		uint e;
-		VARS_TRACK_TRACTION_TEX* f;
-		uint l;
+		uint remainingToRead;
+		uint remainingToWrite;
+		uint readChunk;
+		VARS_TRACK_TRACTION_TEX* target;
+		uint writeChunk;
+		VARS_TRACK_TRACTION_TEX* source;
+		uint readBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0)
 		{
-			b = (uint)nCount;
-			f = pElements;
+			remainingToWrite = (uint)nCount;
+			source = pElements;
 			if ((uint)nCount > 0u)
 			{
 				do
 				{
-					if (b < 29826161u)
+					if (remainingToWrite < 29826161u)
 					{
-						e = b;
+						writeChunk = remainingToWrite;
 					}
 					else
 					{
-						e = 29826161u;
+						writeChunk = 29826161u;
 					}
-					uint o = e * 72u;
-					WriteArchive(ar, (void*)f, o);
-					b = b - e;
-					f = (VARS_TRACK_TRACTION_TEX*)((int)o + (nint)f);
+					uint writeBytes = writeChunk * 72u;
+					WriteArchive(ar, (void*)source, writeBytes);
+					remainingToWrite = remainingToWrite - writeChunk;
+					source = (VARS_TRACK_TRACTION_TEX*)((int)writeBytes + (nint)source);
 				}
-				while (b > 0u);
+				while (remainingToWrite > 0u);
 			}
 			return;
 		}
-		a = (uint)nCount;
-		d = pElements;
+		remainingToRead = (uint)nCount;
+		target = pElements;
 		if ((uint)nCount > 0u)
 		{
 			do
 			{
-				if (a < 29826161u)
+				if (remainingToRead < 29826161u)
 				{
-					c = a;
+					readChunk = remainingToRead;
 				}
 				else
 				{
-					c = 29826161u;
+					readChunk = 29826161u;
 				}
-				l = c * 72u;
-				ReadArchive(ar, (void*)d, l);
-				a = a - c;
-				d = (VARS_TRACK_TRACTION_TEX*)((int)l + (nint)d);
+				readBytes = readChunk * 72u;
+				ReadArchive(ar, (void*)target, readBytes);
+				remainingToRead = remainingToRead - readChunk;
+				target = (VARS_TRACK_TRACTION_TEX*)((int)readBytes + (nint)target);
 			}
-			while (a > 0u);
+			while (remainingToRead > 0u);
 		}
 	}
 
@@ -163,58 +163,58 @@ internal partial class Module
 	//SerializeElements for CTrackWallTexArray
 	public static unsafe void SerializeWallTexElements(CArchive* ar, VARS_TRACK_WALL_TEX* pElements, int nCount)
 	{
-		uint a;
-		uint b;
-		uint c;
-		VARS_TRACK_WALL_TEX* d;
-		uint e;
-		VARS_TRACK_WALL_TEX* f;
-		uint l;
+		uint remainingToRead;
+		uint remainingToWrite;
+		uint readChunk;
+		VARS_TRACK_WALL_TEX* target;
+		uint writeChunk;
+		VARS_TRACK_WALL_TEX* source;
+		uint readBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0)
 		{
-			b = (uint)nCount;
-			f = pElements;
+			remainingToWrite = (uint)nCount;
+			source = pElements;
 			if ((uint)nCount > 0u)
 			{
 				do
 				{
-					if (b < 20648881u)
+					if (remainingToWrite < 20648881u)
 					{
-						e = b;
+						writeChunk = remainingToWrite;
 					}
 					else
 					{
-						e = 20648881u;
+						writeChunk = 20648881u;
 					}
-					uint o = e * 104u;
-					WriteArchive(ar, (void*)f, o);
-					b = b - e;
-					f = (VARS_TRACK_WALL_TEX*)((int)o + (nint)f);
+					uint writeBytes = writeChunk * 104u;
+					WriteArchive(ar, (void*)source, writeBytes);
+					remainingToWrite = remainingToWrite - writeChunk;
+					source = (VARS_TRACK_WALL_TEX*)((int)writeBytes + (nint)source);
 				}
-				while (b > 0u);
+				while (remainingToWrite > 0u);
 			}
 			return;
 		}
-		a = (uint)nCount;
-		d = pElements;
+		remainingToRead = (uint)nCount;
+		target = pElements;
 		if ((uint)nCount > 0u)
 		{
 			do
 			{
-				if (a < 20648881u)
+				if (remainingToRead < 20648881u)
 				{
-					c = a;
+					readChunk = remainingToRead;
 				}
 				else
 				{
-					c = 20648881u;
+					readChunk = 20648881u;
 				}
-				l = c * 104u;
-				ReadArchive(ar, (void*)d, l);
-				a = a - c;
-				d = (VARS_TRACK_WALL_TEX*)((int)l + (nint)d);
+				readBytes = readChunk * 104u;
+				ReadArchive(ar, (void*)target, readBytes);
+				remainingToRead = remainingToRead - readChunk;
+				target = (VARS_TRACK_WALL_TEX*)((int)readBytes + (nint)target);
 			}
-			while (a > 0u);
+			while (remainingToRead > 0u);
 		}
 	}
 
@@ -237,58 +237,58 @@ internal partial class Module
 	//SerializeElements for the track material array
 	public static unsafe void SerializeTrackMaterialElements(CArchive* ar, _vars_track_material* pElements, int nCount)
 	{
-		uint a;
-		uint b;
-		uint c;
-		_vars_track_material* d;
-		uint e;
-		_vars_track_material* f;
-		uint l;
+		uint remainingToRead;
+		uint remainingToWrite;
+		uint readChunk;
+		_vars_track_material* target;
+		uint writeChunk;
+		_vars_track_material* source;
+		uint readBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0)
 		{
-			b = (uint)nCount;
-			f = pElements;
+			remainingToWrite = (uint)nCount;
+			source = pElements;
 			if ((uint)nCount > 0u)
 			{
 				do
 				{
-					if (b < 76695844u)
+					if (remainingToWrite < 76695844u)
 					{
-						e = b;
+						writeChunk = remainingToWrite;
 					}
 					else
 					{
-						e = 76695844u;
+						writeChunk = 76695844u;
 					}
-					uint o = e * 28u;
-					WriteArchive(ar, (void*)f, o);
-					b = b - e;
-					f = (_vars_track_material*)((int)o + (nint)f);
+					uint writeBytes = writeChunk * 28u;
+					WriteArchive(ar, (void*)source, writeBytes);
+					remainingToWrite = remainingToWrite - writeChunk;
+					source = (_vars_track_material*)((int)writeBytes + (nint)source);
 				}
-				while (b > 0u);
+				while (remainingToWrite > 0u);
 			}
 			return;
 		}
-		a = (uint)nCount;
-		d = pElements;
+		remainingToRead = (uint)nCount;
+		target = pElements;
 		if ((uint)nCount > 0u)
 		{
 			do
 			{
-				if (a < 76695844u)
+				if (remainingToRead < 76695844u)
 				{
-					c = a;
+					readChunk = remainingToRead;
 				}
 				else
 				{
-					c = 76695844u;
+					readChunk = 76695844u;
 				}
-				l = c * 28u;
-				ReadArchive(ar, (void*)d, l);
-				a = a - c;
-				d = (_vars_track_material*)((int)l + (nint)d);
+				readBytes = readChunk * 28u;
+				ReadArchive(ar, (void*)target, readBytes);
+				remainingToRead = remainingToRead - readChunk;
+				target = (_vars_track_material*)((int)readBytes + (nint)target);
 			}
-			while (a > 0u);
+			while (remainingToRead > 0u);
 		}
 	}
 
@@ -328,232 +328,232 @@ internal partial class Module
 	//SerializeElements for vertical objects
 	public static unsafe void SerializeVerticalObjElements(CArchive* ar, VARS_TRACK_VERTICALOBJ* pElements, int nCount)
 	{
-		uint a;
-		uint b;
-		uint c;
-		VARS_TRACK_VERTICALOBJ* d;
-		uint e;
-		VARS_TRACK_VERTICALOBJ* f;
-		uint l;
+		uint remainingToRead;
+		uint remainingToWrite;
+		uint readChunk;
+		VARS_TRACK_VERTICALOBJ* target;
+		uint writeChunk;
+		VARS_TRACK_VERTICALOBJ* source;
+		uint readBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0)
 		{
-			b = (uint)nCount;
-			f = pElements;
+			remainingToWrite = (uint)nCount;
+			source = pElements;
 			if ((uint)nCount > 0u)
 			{
 				do
 				{
-					if (b < 67108863u)
+					if (remainingToWrite < 67108863u)
 					{
-						e = b;
+						writeChunk = remainingToWrite;
 					}
 					else
 					{
-						e = 67108863u;
+						writeChunk = 67108863u;
 					}
-					uint o = e * 32u;
-					WriteArchive(ar, (void*)f, o);
-					b = b - e;
-					f = (VARS_TRACK_VERTICALOBJ*)((int)o + (nint)f);
+					uint writeBytes = writeChunk * 32u;
+					WriteArchive(ar, (void*)source, writeBytes);
+					remainingToWrite = remainingToWrite - writeChunk;
+					source = (VARS_TRACK_VERTICALOBJ*)((int)writeBytes + (nint)source);
 				}
-				while (b > 0u);
+				while (remainingToWrite > 0u);
 			}
 			return;
 		}
-		a = (uint)nCount;
-		d = pElements;
+		remainingToRead = (uint)nCount;
+		target = pElements;
 		if ((uint)nCount > 0u)
 		{
 			do
 			{
-				if (a < 67108863u)
+				if (remainingToRead < 67108863u)
 				{
-					c = a;
+					readChunk = remainingToRead;
 				}
 				else
 				{
-					c = 67108863u;
+					readChunk = 67108863u;
 				}
-				l = c * 32u;
-				ReadArchive(ar, (void*)d, l);
-				a = a - c;
-				d = (VARS_TRACK_VERTICALOBJ*)((int)l + (nint)d);
+				readBytes = readChunk * 32u;
+				ReadArchive(ar, (void*)target, readBytes);
+				remainingToRead = remainingToRead - readChunk;
+				target = (VARS_TRACK_VERTICALOBJ*)((int)readBytes + (nint)target);
 			}
-			while (a > 0u);
+			while (remainingToRead > 0u);
 		}
 	}
 
 	//SerializeElements for infield objects
 	public static unsafe void SerializeInfieldObjElements(CArchive* ar, VARS_TRACK_INFIELDOBJ* pElements, int nCount)
 	{
-		uint a;
-		uint b;
-		uint c;
-		VARS_TRACK_INFIELDOBJ* d;
-		uint e;
-		VARS_TRACK_INFIELDOBJ* f;
-		uint l;
+		uint remainingToRead;
+		uint remainingToWrite;
+		uint readChunk;
+		VARS_TRACK_INFIELDOBJ* target;
+		uint writeChunk;
+		VARS_TRACK_INFIELDOBJ* source;
+		uint readBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0)
 		{
-			b = (uint)nCount;
-			f = pElements;
+			remainingToWrite = (uint)nCount;
+			source = pElements;
 			if ((uint)nCount > 0u)
 			{
 				do
 				{
-					if (b < 53687091u)
+					if (remainingToWrite < 53687091u)
 					{
-						e = b;
+						writeChunk = remainingToWrite;
 					}
 					else
 					{
-						e = 53687091u;
+						writeChunk = 53687091u;
 					}
-					uint o = e * 40u;
-					WriteArchive(ar, (void*)f, o);
-					b = b - e;
-					f = (VARS_TRACK_INFIELDOBJ*)((int)o + (nint)f);
+					uint writeBytes = writeChunk * 40u;
+					WriteArchive(ar, (void*)source, writeBytes);
+					remainingToWrite = remainingToWrite - writeChunk;
+					source = (VARS_TRACK_INFIELDOBJ*)((int)writeBytes + (nint)source);
 				}
-				while (b > 0u);
+				while (remainingToWrite > 0u);
 			}
 			return;
 		}
-		a = (uint)nCount;
-		d = pElements;
+		remainingToRead = (uint)nCount;
+		target = pElements;
 		if ((uint)nCount > 0u)
 		{
 			do
 			{
-				if (a < 53687091u)
+				if (remainingToRead < 53687091u)
 				{
-					c = a;
+					readChunk = remainingToRead;
 				}
 				else
 				{
-					c = 53687091u;
+					readChunk = 53687091u;
 				}
-				l = c * 40u;
-				ReadArchive(ar, (void*)d, l);
-				a = a - c;
-				d = (VARS_TRACK_INFIELDOBJ*)((int)l + (nint)d);
+				readBytes = readChunk * 40u;
+				ReadArchive(ar, (void*)target, readBytes);
+				remainingToRead = remainingToRead - readChunk;
+				target = (VARS_TRACK_INFIELDOBJ*)((int)readBytes + (nint)target);
 			}
-			while (a > 0u);
+			while (remainingToRead > 0u);
 		}
 	}
 
 	//SerializeElements for outfield objects
 	public static unsafe void SerializeOutfieldObjElements(CArchive* ar, VARS_TRACK_OUTFIELDOBJ* pElements, int nCount)
 	{
-		uint a;
-		uint b;
-		uint c;
-		VARS_TRACK_OUTFIELDOBJ* d;
-		uint e;
-		VARS_TRACK_OUTFIELDOBJ* f;
-		uint l;
+		uint remainingToRead;
+		uint remainingToWrite;
+		uint readChunk;
+		VARS_TRACK_OUTFIELDOBJ* target;
+		uint writeChunk;
+		VARS_TRACK_OUTFIELDOBJ* source;
+		uint readBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0)
 		{
-			b = (uint)nCount;
-			f = pElements;
+			remainingToWrite = (uint)nCount;
+			source = pElements;
 			if ((uint)nCount > 0u)
 			{
 				do
 				{
-					if (b < 48806446u)
+					if (remainingToWrite < 48806446u)
 					{
-						e = b;
+						writeChunk = remainingToWrite;
 					}
 					else
 					{
-						e = 48806446u;
+						writeChunk = 48806446u;
 					}
-					uint o = e * 44u;
-					WriteArchive(ar, (void*)f, o);
-					b = b - e;
-					f = (VARS_TRACK_OUTFIELDOBJ*)((int)o + (nint)f);
+					uint writeBytes = writeChunk * 44u;
+					WriteArchive(ar, (void*)source, writeBytes);
+					remainingToWrite = remainingToWrite - writeChunk;
+					source = (VARS_TRACK_OUTFIELDOBJ*)((int)writeBytes + (nint)source);
 				}
-				while (b > 0u);
+				while (remainingToWrite > 0u);
 			}
 			return;
 		}
-		a = (uint)nCount;
-		d = pElements;
+		remainingToRead = (uint)nCount;
+		target = pElements;
 		if ((uint)nCount > 0u)
 		{
 			do
 			{
-				if (a < 48806446u)
+				if (remainingToRead < 48806446u)
 				{
-					c = a;
+					readChunk = remainingToRead;
 				}
 				else
 				{
-					c = 48806446u;
+					readChunk = 48806446u;
 				}
-				l = c * 44u;
-				ReadArchive(ar, (void*)d, l);
-				a = a - c;
-				d = (VARS_TRACK_OUTFIELDOBJ*)((int)l + (nint)d);
+				readBytes = readChunk * 44u;
+				ReadArchive(ar, (void*)target, readBytes);
+				remainingToRead = remainingToRead - readChunk;
+				target = (VARS_TRACK_OUTFIELDOBJ*)((int)readBytes + (nint)target);
 			}
-			while (a > 0u);
+			while (remainingToRead > 0u);
 		}
 	}
 
 	//SerializeElements for map grip entries
 	public static unsafe void SerializeGripEntryElements(CArchive* ar, _map_grip_entry* pElements, int nCount)
 	{
-		uint a;
-		uint b;
-		uint c;
-		_map_grip_entry* d;
-		uint e;
-		_map_grip_entry* f;
-		uint l;
+		uint remainingToRead;
+		uint remainingToWrite;
+		uint readChunk;
+		_map_grip_entry* target;
+		uint writeChunk;
+		_map_grip_entry* source;
+		uint readBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0)
 		{
-			b = (uint)nCount;
-			f = pElements;
+			remainingToWrite = (uint)nCount;
+			source = pElements;
 			if ((uint)nCount > 0u)
 			{
 				do
 				{
-					if (b < 53687091u)
+					if (remainingToWrite < 53687091u)
 					{
-						e = b;
+						writeChunk = remainingToWrite;
 					}
 					else
 					{
-						e = 53687091u;
+						writeChunk = 53687091u;
 					}
-					uint o = e * 40u;
-					WriteArchive(ar, (void*)f, o);
-					b = b - e;
-					f = (_map_grip_entry*)((int)o + (nint)f);
+					uint writeBytes = writeChunk * 40u;
+					WriteArchive(ar, (void*)source, writeBytes);
+					remainingToWrite = remainingToWrite - writeChunk;
+					source = (_map_grip_entry*)((int)writeBytes + (nint)source);
 				}
-				while (b > 0u);
+				while (remainingToWrite > 0u);
 			}
 			return;
 		}
-		a = (uint)nCount;
-		d = pElements;
+		remainingToRead = (uint)nCount;
+		target = pElements;
 		if ((uint)nCount > 0u)
 		{
 			do
 			{
-				if (a < 53687091u)
+				if (remainingToRead < 53687091u)
 				{
-					c = a;
+					readChunk = remainingToRead;
 				}
 				else
 				{
-					c = 53687091u;
+					readChunk = 53687091u;
 				}
-				l = c * 40u;
-				ReadArchive(ar, (void*)d, l);
-				a = a - c;
-				d = (_map_grip_entry*)((int)l + (nint)d);
+				readBytes = readChunk * 40u;
+				ReadArchive(ar, (void*)target, readBytes);
+				remainingToRead = remainingToRead - readChunk;
+				target = (_map_grip_entry*)((int)readBytes + (nint)target);
 			}
-			while (a > 0u);
+			while (remainingToRead > 0u);
 		}
 	}
 
@@ -571,58 +571,58 @@ internal partial class Module
 	//SerializeElements for wall textures
 	public static unsafe void SerializePtfWallTexElements(CArchive* ar, _ptf_wall_tex* pElements, int nCount)
 	{
-		uint a;
-		uint b;
-		uint c;
-		_ptf_wall_tex* d;
-		uint e;
-		_ptf_wall_tex* f;
-		uint l;
+		uint remainingToRead;
+		uint remainingToWrite;
+		uint readChunk;
+		_ptf_wall_tex* target;
+		uint writeChunk;
+		_ptf_wall_tex* source;
+		uint readBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0)
 		{
-			b = (uint)nCount;
-			f = pElements;
+			remainingToWrite = (uint)nCount;
+			source = pElements;
 			if ((uint)nCount > 0u)
 			{
 				do
 				{
-					if (b < 134217727u)
+					if (remainingToWrite < 134217727u)
 					{
-						e = b;
+						writeChunk = remainingToWrite;
 					}
 					else
 					{
-						e = 134217727u;
+						writeChunk = 134217727u;
 					}
-					uint o = e * 16u;
-					WriteArchive(ar, (void*)f, o);
-					b = b - e;
-					f = (_ptf_wall_tex*)((int)o + (nint)f);
+					uint writeBytes = writeChunk * 16u;
+					WriteArchive(ar, (void*)source, writeBytes);
+					remainingToWrite = remainingToWrite - writeChunk;
+					source = (_ptf_wall_tex*)((int)writeBytes + (nint)source);
 				}
-				while (b > 0u);
+				while (remainingToWrite > 0u);
 			}
 			return;
 		}
-		a = (uint)nCount;
-		d = pElements;
+		remainingToRead = (uint)nCount;
+		target = pElements;
 		if ((uint)nCount > 0u)
 		{
 			do
 			{
-				if (a < 134217727u)
+				if (remainingToRead < 134217727u)
 				{
-					c = a;
+					readChunk = remainingToRead;
 				}
 				else
 				{
-					c = 134217727u;
+					readChunk = 134217727u;
 				}
-				l = c * 16u;
-				ReadArchive(ar, (void*)d, l);
-				a = a - c;
-				d = (_ptf_wall_tex*)((int)l + (nint)d);
+				readBytes = readChunk * 16u;
+				ReadArchive(ar, (void*)target, readBytes);
+				remainingToRead = remainingToRead - readChunk;
+				target = (_ptf_wall_tex*)((int)readBytes + (nint)target);
 			}
-			while (a > 0u);
+			while (remainingToRead > 0u);
 		}
 	}
 
@@ -662,58 +662,58 @@ internal partial class Module
 	//SerializeElements for section infos
 	public static unsafe void SerializeSectionInfoElements(CArchive* ar, F_SectionInfo* pElements, int nCount)
 	{
-		uint a;
-		uint b;
-		uint c;
-		F_SectionInfo* d;
-		uint e;
-		F_SectionInfo* f;
-		uint l;
+		uint remainingToRead;
+		uint remainingToWrite;
+		uint readChunk;
+		F_SectionInfo* target;
+		uint writeChunk;
+		F_SectionInfo* source;
+		uint readBytes;
 		if ((~*(int*)((nint)ar + 24) & 1) != 0)
 		{
-			b = (uint)nCount;
-			f = pElements;
+			remainingToWrite = (uint)nCount;
+			source = pElements;
 			if ((uint)nCount > 0u)
 			{
 				do
 				{
-					if (b < 21474836u)
+					if (remainingToWrite < 21474836u)
 					{
-						e = b;
+						writeChunk = remainingToWrite;
 					}
 					else
 					{
-						e = 21474836u;
+						writeChunk = 21474836u;
 					}
-					uint o = e * 100u;
-					WriteArchive(ar, (void*)f, o);
-					b = b - e;
-					f = (F_SectionInfo*)((int)o + (nint)f);
+					uint writeBytes = writeChunk * 100u;
+					WriteArchive(ar, (void*)source, writeBytes);
+					remainingToWrite = remainingToWrite - writeChunk;
+					source = (F_SectionInfo*)((int)writeBytes + (nint)source);
 				}
-				while (b > 0u);
+				while (remainingToWrite > 0u);
 			}
 			return;
 		}
-		a = (uint)nCount;
-		d = pElements;
+		remainingToRead = (uint)nCount;
+		target = pElements;
 		if ((uint)nCount > 0u)
 		{
 			do
 			{
-				if (a < 21474836u)
+				if (remainingToRead < 21474836u)
 				{
-					c = a;
+					readChunk = remainingToRead;
 				}
 				else
 				{
-					c = 21474836u;
+					readChunk = 21474836u;
 				}
-				l = c * 100u;
-				ReadArchive(ar, (void*)d, l);
-				a = a - c;
-				d = (F_SectionInfo*)((int)l + (nint)d);
+				readBytes = readChunk * 100u;
+				ReadArchive(ar, (void*)target, readBytes);
+				remainingToRead = remainingToRead - readChunk;
+				target = (F_SectionInfo*)((int)readBytes + (nint)target);
 			}
-			while (a > 0u);
+			while (remainingToRead > 0u);
 		}
 	}
 
