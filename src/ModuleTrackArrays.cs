@@ -918,9 +918,9 @@ internal partial class Module
 	//CTrackTractionArray - Add
 	public static unsafe int AddTrackTraction(CTrackTractionArray* a, _track_traction newElement)
 	{
-		int num = *(int*)((nint)a + 8);
-		SetTrackTractionAtGrow(a, num, newElement);
-		return num;
+		int index = *(int*)((nint)a + 8);
+		SetTrackTractionAtGrow(a, index, newElement);
+		return index;
 	}
 
 	//CTrackTractionTexArray - GetUpperBound
@@ -934,25 +934,25 @@ internal partial class Module
 	{
 		if ((nint)a != (nint)src)
 		{
-			int num;
-			int num2;
+			int dest;
+			int source;
 			SetTractionTexArraySize(a, *(int*)((nint)src + 8), -1);
-			uint num3;
-			int num4 = *(int*)((nint)src + 8);
-			num2 = *(int*)((nint)src + 4);
-			num = *(int*)((nint)a + 4);
-			if (num4 != 0)
+			uint remaining;
+			int count = *(int*)((nint)src + 8);
+			source = *(int*)((nint)src + 4);
+			dest = *(int*)((nint)a + 4);
+			if (count != 0)
 			{
-				num3 = (uint)num4;
+				remaining = (uint)count;
 				do
 				{
-					int num5 = num;
-					num = num + 72;
-					Assign((VARS_TRACK_TRACTION_TEX*)num5, (VARS_TRACK_TRACTION_TEX*)num2);
-					num2 = num2 + 72;
-					num3 = num3 - 1u;
+					int element = dest;
+					dest = dest + 72;
+					Assign((VARS_TRACK_TRACTION_TEX*)element, (VARS_TRACK_TRACTION_TEX*)source);
+					source = source + 72;
+					remaining = remaining - 1u;
 				}
-				while (num3 > 0u);
+				while (remaining > 0u);
 			}
 		}
 	}
@@ -968,25 +968,25 @@ internal partial class Module
 	{
 		if ((nint)a != (nint)src)
 		{
-			int num;
-			int num2;
+			int dest;
+			int source;
 			SetWallTexArraySize(a, *(int*)((nint)src + 8), -1);
-			uint num3;
-			int num4 = *(int*)((nint)src + 8);
-			num2 = *(int*)((nint)src + 4);
-			num = *(int*)((nint)a + 4);
-			if (num4 != 0)
+			uint remaining;
+			int count = *(int*)((nint)src + 8);
+			source = *(int*)((nint)src + 4);
+			dest = *(int*)((nint)a + 4);
+			if (count != 0)
 			{
-				num3 = (uint)num4;
+				remaining = (uint)count;
 				do
 				{
-					int num5 = num;
-					num = num + 104;
-					Assign((VARS_TRACK_WALL_TEX*)num5, (VARS_TRACK_WALL_TEX*)num2);
-					num2 = num2 + 104;
-					num3 = num3 - 1u;
+					int element = dest;
+					dest = dest + 104;
+					Assign((VARS_TRACK_WALL_TEX*)element, (VARS_TRACK_WALL_TEX*)source);
+					source = source + 104;
+					remaining = remaining - 1u;
 				}
-				while (num3 > 0u);
+				while (remaining > 0u);
 			}
 		}
 	}
@@ -1004,27 +1004,27 @@ internal partial class Module
 	//Add for the track detail array
 	public static unsafe int AddTrackDetail(TrackDetailArray* a, _vars_track_detail* newElement)
 	{
-		int num = *(int*)((nint)a + 8);
-		if (num < 0)
+		int index = *(int*)((nint)a + 8);
+		if (index < 0)
 		{
 			AfxThrowInvalidArgException();
 		}
-		SetTrackDetailArraySize(a, num + 1, -1);
-		AssignTrackDetail((_vars_track_detail*)(num * 64 + *(int*)((nint)a + 4)), newElement);
-		return num;
+		SetTrackDetailArraySize(a, index + 1, -1);
+		AssignTrackDetail((_vars_track_detail*)(index * 64 + *(int*)((nint)a + 4)), newElement);
+		return index;
 	}
 
 	//Add for the track TSO array
 	public static unsafe int AddTso(TsoArray* a, _vars_track_tso* newElement)
 	{
-		int num = *(int*)((nint)a + 8);
-		if (num < 0)
+		int index = *(int*)((nint)a + 8);
+		if (index < 0)
 		{
 			AfxThrowInvalidArgException();
 		}
-		SetTsoArraySize(a, num + 1, -1);
-		AssignTso((_vars_track_tso*)(num * 72 + *(int*)((nint)a + 4)), newElement);
-		return num;
+		SetTsoArraySize(a, index + 1, -1);
+		AssignTso((_vars_track_tso*)(index * 72 + *(int*)((nint)a + 4)), newElement);
+		return index;
 	}
 
 	//Destroy a track detail
@@ -1052,65 +1052,65 @@ internal partial class Module
 	//Copy CTrackTractionTexArray Objects
 	public static unsafe void CopyTractionTexElements(VARS_TRACK_TRACTION_TEX* pDest, VARS_TRACK_TRACTION_TEX* pSrc, int nCount)
 	{
-		VARS_TRACK_TRACTION_TEX* pDest2;
-		uint num;
+		VARS_TRACK_TRACTION_TEX* element;
+		uint remaining;
 		if (nCount != 0)
 		{
-			num = (uint)nCount;
+			remaining = (uint)nCount;
 			do
 			{
-				pDest2 = pDest;
+				element = pDest;
 				pDest = (VARS_TRACK_TRACTION_TEX*)((nint)pDest + 72);
-				Assign(pDest2, pSrc);
+				Assign(element, pSrc);
 				pSrc = (VARS_TRACK_TRACTION_TEX*)((nint)pSrc + 72);
-				num = num - 1u;
+				remaining = remaining - 1u;
 			}
-			while (num > 0u);
+			while (remaining > 0u);
 		}
 	}
 
 	//Copy CTrackWallTexArray Objects
 	public static unsafe void CopyWallTexElements(VARS_TRACK_WALL_TEX* pDest, VARS_TRACK_WALL_TEX* pSrc, int nCount)
 	{
-		VARS_TRACK_WALL_TEX* pDest2;
-		uint num;
+		VARS_TRACK_WALL_TEX* element;
+		uint remaining;
 		if (nCount != 0)
 		{
-			num = (uint)nCount;
+			remaining = (uint)nCount;
 			do
 			{
-				pDest2 = pDest;
+				element = pDest;
 				pDest = (VARS_TRACK_WALL_TEX*)((nint)pDest + 104);
-				Assign(pDest2, pSrc);
+				Assign(element, pSrc);
 				pSrc = (VARS_TRACK_WALL_TEX*)((nint)pSrc + 104);
-				num = num - 1u;
+				remaining = remaining - 1u;
 			}
-			while (num > 0u);
+			while (remaining > 0u);
 		}
 	}
 
 	//Copy track material Objects
 	public static unsafe void CopyTrackMaterialElements(_vars_track_material* pDest, _vars_track_material* pSrc, int nCount)
 	{
-		uint num;
+		uint remaining;
 		if (nCount != 0)
 		{
-			num = (uint)nCount;
+			remaining = (uint)nCount;
 			do
 			{
-				_vars_track_material* num2 = (_vars_track_material*)pDest;
+				_vars_track_material* element = (_vars_track_material*)pDest;
 				pDest = (_vars_track_material*)((nint)pDest + 28);
-				AssignSimpleString((CSimpleStringT*)num2, (CSimpleStringT*)pSrc);
-				AssignSimpleString((CSimpleStringT*)((nint)num2 + 4), (CSimpleStringT*)((nint)pSrc + 4));
-				AssignSimpleString((CSimpleStringT*)((nint)num2 + 8), (CSimpleStringT*)((nint)pSrc + 8));
-				*(short*)((nint)num2 + 12) = *(short*)((nint)pSrc + 12);
-				*(int*)((nint)num2 + 16) = *(int*)((nint)pSrc + 16);
-				AssignSimpleString((CSimpleStringT*)((nint)num2 + 20), (CSimpleStringT*)((nint)pSrc + 20));
-				AssignSimpleString((CSimpleStringT*)((nint)num2 + 24), (CSimpleStringT*)((nint)pSrc + 24));
+				AssignSimpleString((CSimpleStringT*)element, (CSimpleStringT*)pSrc);
+				AssignSimpleString((CSimpleStringT*)((nint)element + 4), (CSimpleStringT*)((nint)pSrc + 4));
+				AssignSimpleString((CSimpleStringT*)((nint)element + 8), (CSimpleStringT*)((nint)pSrc + 8));
+				*(short*)((nint)element + 12) = *(short*)((nint)pSrc + 12);
+				*(int*)((nint)element + 16) = *(int*)((nint)pSrc + 16);
+				AssignSimpleString((CSimpleStringT*)((nint)element + 20), (CSimpleStringT*)((nint)pSrc + 20));
+				AssignSimpleString((CSimpleStringT*)((nint)element + 24), (CSimpleStringT*)((nint)pSrc + 24));
 				pSrc = (_vars_track_material*)((nint)pSrc + 28);
-				num = num - 1u;
+				remaining = remaining - 1u;
 			}
-			while (num > 0u);
+			while (remaining > 0u);
 		}
 	}
 
@@ -1189,25 +1189,25 @@ internal partial class Module
 	{
 		if ((nint)a != (nint)src)
 		{
-			int num;
-			int num2;
+			int dest;
+			int source;
 			SetMipArraySize(a, *(int*)((nint)src + 8), -1);
-			uint num3;
-			int num4 = *(int*)((nint)src + 8);
-			num2 = *(int*)((nint)src + 4);
-			num = *(int*)((nint)a + 4);
-			if (num4 != 0)
+			uint remaining;
+			int count = *(int*)((nint)src + 8);
+			source = *(int*)((nint)src + 4);
+			dest = *(int*)((nint)a + 4);
+			if (count != 0)
 			{
-				num3 = (uint)num4;
+				remaining = (uint)count;
 				do
 				{
-					int num5 = num;
-					num = num + 56;
-					AssignMip((CGlMip*)num5, (CGlMip*)num2);
-					num2 = num2 + 56;
-					num3 = num3 - 1u;
+					int element = dest;
+					dest = dest + 56;
+					AssignMip((CGlMip*)element, (CGlMip*)source);
+					source = source + 56;
+					remaining = remaining - 1u;
 				}
-				while (num3 > 0u);
+				while (remaining > 0u);
 			}
 		}
 	}
@@ -1215,20 +1215,20 @@ internal partial class Module
 	//RemoveAt
 	public static unsafe void RemoveFaceAt(ModelFaceArray* a, int nIndex, int nCount)
 	{
-		int num;
-		int num2;
-		int num3;
+		int moveCount;
+		int size;
+		int end;
 		if (nIndex >= 0 && nCount >= 0)
 		{
-			num3 = nCount + nIndex;
-			num2 = *(int*)((nint)a + 8);
-			if (num3 <= num2)
+			end = nCount + nIndex;
+			size = *(int*)((nint)a + 8);
+			if (end <= size)
 			{
-				num = num2 - nIndex - nCount;
-				if (num != 0)
+				moveCount = size - nIndex - nCount;
+				if (moveCount != 0)
 				{
-					int num4 = *(int*)((nint)a + 4);
-					memmove((void*)(nIndex * 172 + (nint)num4), (void*)(num3 * 172 + (nint)num4), (uint)(num * 172));
+					int data = *(int*)((nint)a + 4);
+					memmove((void*)(nIndex * 172 + (nint)data), (void*)(end * 172 + (nint)data), (uint)(moveCount * 172));
 				}
 				*(int*)((nint)a + 8) = *(int*)((nint)a + 8) - nCount;
 				return;
@@ -1240,20 +1240,20 @@ internal partial class Module
 	//CGLMip Copy
 	public static unsafe void CopyMipElements(CGlMip* pDest, CGlMip* pSrc, int nCount)
 	{
-		CGlMip* pDest2;
-		uint num;
+		CGlMip* element;
+		uint remaining;
 		if (nCount != 0)
 		{
-			num = (uint)nCount;
+			remaining = (uint)nCount;
 			do
 			{
-				pDest2 = pDest;
+				element = pDest;
 				pDest = (CGlMip*)((nint)pDest + 56);
-				AssignMip(pDest2, pSrc);
+				AssignMip(element, pSrc);
 				pSrc = (CGlMip*)((nint)pSrc + 56);
-				num = num - 1u;
+				remaining = remaining - 1u;
 			}
-			while (num > 0u);
+			while (remaining > 0u);
 		}
 	}
 
