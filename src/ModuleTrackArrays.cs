@@ -4,64 +4,64 @@ using ATL;
 
 internal partial class Module
 {
-	public static unsafe void* DeleteTractionTex(VARS_TRACK_TRACTION_TEX* a, uint b)
+	public static unsafe void* DeleteTractionTex(VARS_TRACK_TRACTION_TEX* self, uint flags)
 	{
-		DestructTractionTex(a);
-		if ((b & 1u) != 0u)
+		DestructTractionTex(self);
+		if ((flags & 1u) != 0u)
 		{
-			delete((void*)a);
+			delete((void*)self);
 		}
-		return (void*)a;
+		return (void*)self;
 	}
 
-	public static unsafe void* DeleteWallTex(VARS_TRACK_WALL_TEX* a, uint b)
+	public static unsafe void* DeleteWallTex(VARS_TRACK_WALL_TEX* self, uint flags)
 	{
-		DestructWallTex(a);
-		if ((b & 1u) != 0u)
+		DestructWallTex(self);
+		if ((flags & 1u) != 0u)
 		{
-			delete((void*)a);
+			delete((void*)self);
 		}
-		return (void*)a;
+		return (void*)self;
 	}
 
-	public static unsafe void* DeleteTrackMaterial(_vars_track_material* a, uint b)
+	public static unsafe void* DeleteTrackMaterial(_vars_track_material* self, uint flags)
 	{
-		DestructTrackMaterial(a);
-		if ((b & 1u) != 0u)
+		DestructTrackMaterial(self);
+		if ((flags & 1u) != 0u)
 		{
-			delete((void*)a);
+			delete((void*)self);
 		}
-		return (void*)a;
+		return (void*)self;
 	}
 
-	public static unsafe void* DeleteVerticalObj(VARS_TRACK_VERTICALOBJ* a, uint b)
+	public static unsafe void* DeleteVerticalObj(VARS_TRACK_VERTICALOBJ* self, uint flags)
 	{
-		DestructVerticalObj(a);
-		if ((b & 1u) != 0u)
+		DestructVerticalObj(self);
+		if ((flags & 1u) != 0u)
 		{
-			delete((void*)a);
+			delete((void*)self);
 		}
-		return (void*)a;
+		return (void*)self;
 	}
 
-	public static unsafe void* DeleteInfieldObj(VARS_TRACK_INFIELDOBJ* a, uint b)
+	public static unsafe void* DeleteInfieldObj(VARS_TRACK_INFIELDOBJ* self, uint flags)
 	{
-		DestructInfieldObj(a);
-		if ((b & 1u) != 0u)
+		DestructInfieldObj(self);
+		if ((flags & 1u) != 0u)
 		{
-			delete((void*)a);
+			delete((void*)self);
 		}
-		return (void*)a;
+		return (void*)self;
 	}
 
-	public static unsafe void* DeleteOutfieldObj(VARS_TRACK_OUTFIELDOBJ* a, uint b)
+	public static unsafe void* DeleteOutfieldObj(VARS_TRACK_OUTFIELDOBJ* self, uint flags)
 	{
-		DestructOutfieldObj(a);
-		if ((b & 1u) != 0u)
+		DestructOutfieldObj(self);
+		if ((flags & 1u) != 0u)
 		{
-			delete((void*)a);
+			delete((void*)self);
 		}
-		return (void*)a;
+		return (void*)self;
 	}
 
 	//CTrackTractionTexArray::GetAt
@@ -758,14 +758,14 @@ internal partial class Module
 	}
 
 	//SetupSummary
-	public static unsafe void SetupPtfSummary(CN5PtfDb* a, _track_summary* summary)
+	public static unsafe void SetupPtfSummary(CN5PtfDb* db, _track_summary* summary)
 	{
-		LaySectionsEndToEnd((CN5Ptf*)a);
-		*(double*)((nint)summary + 8) = *(double*)((nint)a + 400);
-		*(double*)((nint)summary + 16) = *(double*)((nint)a + 400) * 0.0006213711922373339;
+		LaySectionsEndToEnd((CN5Ptf*)db);
+		*(double*)((nint)summary + 8) = *(double*)((nint)db + 400);
+		*(double*)((nint)summary + 16) = *(double*)((nint)db + 400) * 0.0006213711922373339;
 		//AssignSimpleString copies CStrings
-		AssignSimpleString((CSimpleStringT*)summary, (CSimpleStringT*)((nint)a + 456));
-		CN5ObjTk* track = GetPtfTrack((CN5Ptf*)a);
+		AssignSimpleString((CSimpleStringT*)summary, (CSimpleStringT*)((nint)db + 456));
+		CN5ObjTk* track = GetPtfTrack((CN5Ptf*)db);
 		if (track != null)
 		{
 			if (*(int*)((nint)track + 72) == *(int*)((nint)track + 80))
@@ -778,71 +778,71 @@ internal partial class Module
 			*(double*)((nint)summary + 80) = 5.0;
 			*(double*)((nint)summary + 96) = 5.0;
 		}
-		if (PtfSectionAt((CN5Ptf*)a, 0) != null)
+		if (PtfSectionAt((CN5Ptf*)db, 0) != null)
 		{
-			*(double*)((nint)summary + 48) = *(double*)((nint)a + 512) * RadiansToDegrees;
-			*(double*)((nint)summary + 24) = *(double*)((nint)a + 488);
-			*(double*)((nint)summary + 32) = *(double*)((nint)a + 496);
-			*(double*)((nint)a + 504) = 0.0;
+			*(double*)((nint)summary + 48) = *(double*)((nint)db + 512) * RadiansToDegrees;
+			*(double*)((nint)summary + 24) = *(double*)((nint)db + 488);
+			*(double*)((nint)summary + 32) = *(double*)((nint)db + 496);
+			*(double*)((nint)db + 504) = 0.0;
 			*(double*)((nint)summary + 40) = 0.0;
 		}
 	}
 
 	//SetupSection
-	public static unsafe void SetupPtfSection(CN5PtfDb* a, int Num, _track_section* Section)
+	public static unsafe void SetupPtfSection(CN5PtfDb* db, int Num, _track_section* Section)
 	{
-		double num;
-		CN5ObjSg* ptr = PtfSectionAt((CN5Ptf*)a, Num);
-		if (ptr != null)
+		double change;
+		CN5ObjSg* sectionObj = PtfSectionAt((CN5Ptf*)db, Num);
+		if (sectionObj != null)
 		{
-			num = *(double*)((nint)ptr + 312) - *(double*)((nint)ptr + 288);
-			if (num < -3.14159265)
+			change = *(double*)((nint)sectionObj + 312) - *(double*)((nint)sectionObj + 288);
+			if (change < -3.14159265)
 			{
-				num = AngleChangeTwoPi + num;
+				change = AngleChangeTwoPi + change;
 			}
-			if (num > 3.14159265)
+			if (change > 3.14159265)
 			{
-				num = AngleChangeTwoPi - num;
-				num = -num;
+				change = AngleChangeTwoPi - change;
+				change = -change;
 			}
-			*(double*)((nint)Section + 32) = RadiansToDegrees * num;
-			*(double*)((nint)Section + 24) = (*(double*)((nint)ptr + 288) - *(double*)((nint)a + 512)) * RadiansToDegrees;
-			*(double*)((nint)Section + 8) = *(double*)((nint)ptr + 346);
-			*(double*)((nint)Section + 16) = *(double*)((nint)ptr + 354);
-			*(int*)Section = *(int*)((nint)ptr + 268);
-			*(double*)((nint)Section + 40) = *(double*)((nint)ptr + 184);
+			*(double*)((nint)Section + 32) = RadiansToDegrees * change;
+			*(double*)((nint)Section + 24) = (*(double*)((nint)sectionObj + 288) - *(double*)((nint)db + 512)) * RadiansToDegrees;
+			*(double*)((nint)Section + 8) = *(double*)((nint)sectionObj + 346);
+			*(double*)((nint)Section + 16) = *(double*)((nint)sectionObj + 354);
+			*(int*)Section = *(int*)((nint)sectionObj + 268);
+			*(double*)((nint)Section + 40) = *(double*)((nint)sectionObj + 184);
 		}
 	}
 
 	//Get a TractionTexs
-	public static unsafe void GetPtfTractionTexs(CN5PtfDb* a, CTrackTractionTexArray* TractionTexs)
+	public static unsafe void GetPtfTractionTexs(CN5PtfDb* db, CTrackTractionTexArray* TractionTexs)
 	{
-		CopyTractionTexArray((TractionTexArray*)TractionTexs, (TractionTexArray*)((nint)a + 548));
+		CopyTractionTexArray((TractionTexArray*)TractionTexs, (TractionTexArray*)((nint)db + 548));
 	}
 
 	//Get a WallTexs
-	public static unsafe void GetPtfWallTexs(CN5PtfDb* a, CTrackWallTexArray* WallTexs)
+	public static unsafe void GetPtfWallTexs(CN5PtfDb* db, CTrackWallTexArray* WallTexs)
 	{
-		CopyWallTexArray((WallTexArray*)WallTexs, (WallTexArray*)((nint)a + 528));
+		CopyWallTexArray((WallTexArray*)WallTexs, (WallTexArray*)((nint)db + 528));
 	}
 
 	//Copy the bump refs of a section
-	public static unsafe void GetPtfBumpRefs(CN5PtfDb* a, int Num, BumpRefArray* BumpRefs)
+	public static unsafe void GetPtfBumpRefs(CN5PtfDb* db, int Num, BumpRefArray* BumpRefs)
 	{
-		CN5ObjSg* ptr = PtfSectionAt((CN5Ptf*)a, Num);
-		if (ptr != null)
+		CN5ObjSg* sectionObj = PtfSectionAt((CN5Ptf*)db, Num);
+		if (sectionObj != null)
 		{
-			CopyBumpRefArray(BumpRefs, (BumpRefArray*)((nint)ptr + 120));
+			CopyBumpRefArray(BumpRefs, (BumpRefArray*)((nint)sectionObj + 120));
 		}
 	}
 
 	//Copy the bump scales of a section
-	public static unsafe void GetPtfBumpScales(CN5PtfDb* a, int Num, BumpScaleArray* BumpScales)
+	public static unsafe void GetPtfBumpScales(CN5PtfDb* db, int Num, BumpScaleArray* BumpScales)
 	{
-		CN5ObjSg* ptr = PtfSectionAt((CN5Ptf*)a, Num);
-		if (ptr != null)
+		CN5ObjSg* sectionObj = PtfSectionAt((CN5Ptf*)db, Num);
+		if (sectionObj != null)
 		{
-			CopyBumpScaleArray(BumpScales, (BumpScaleArray*)((nint)ptr + 140));
+			CopyBumpScaleArray(BumpScales, (BumpScaleArray*)((nint)sectionObj + 140));
 		}
 	}
 
@@ -1028,25 +1028,25 @@ internal partial class Module
 	}
 
 	//Destroy a track detail
-	public static unsafe void* DeleteTrackDetail(_vars_track_detail* a, uint b)
+	public static unsafe void* DeleteTrackDetail(_vars_track_detail* self, uint flags)
 	{
-		DestructTrackDetail(a);
-		if ((b & 1u) != 0u)
+		DestructTrackDetail(self);
+		if ((flags & 1u) != 0u)
 		{
-			delete((void*)a);
+			delete((void*)self);
 		}
-		return (void*)a;
+		return (void*)self;
 	}
 
 	//Destroy a track TSO
-	public static unsafe void* DeleteTso(_vars_track_tso* a, uint b)
+	public static unsafe void* DeleteTso(_vars_track_tso* self, uint flags)
 	{
-		DestructTso(a);
-		if ((b & 1u) != 0u)
+		DestructTso(self);
+		if ((flags & 1u) != 0u)
 		{
-			delete((void*)a);
+			delete((void*)self);
 		}
-		return (void*)a;
+		return (void*)self;
 	}
 
 	//Copy CTrackTractionTexArray Objects
@@ -1148,34 +1148,34 @@ internal partial class Module
 
 	//operator= for _vars_track_detail
 	[SpecialName]
-	public static unsafe _vars_track_detail* AssignTrackDetail(_vars_track_detail* a, _vars_track_detail* b)
+	public static unsafe _vars_track_detail* AssignTrackDetail(_vars_track_detail* dest, _vars_track_detail* src)
 	{
-		*(double*)a = *(double*)b;
-		*(double*)((nint)a + 8) = *(double*)((nint)b + 8);
-		*(double*)((nint)a + 16) = *(double*)((nint)b + 16);
-		*(double*)((nint)a + 24) = *(double*)((nint)b + 24);
-		*(double*)((nint)a + 32) = *(double*)((nint)b + 32);
-		*(double*)((nint)a + 40) = *(double*)((nint)b + 40);
-		*(double*)((nint)a + 48) = *(double*)((nint)b + 48);
-		AssignSimpleString((CSimpleStringT*)((nint)a + 56), (CSimpleStringT*)((nint)b + 56));
-		return a;
+		*(double*)dest = *(double*)src;
+		*(double*)((nint)dest + 8) = *(double*)((nint)src + 8);
+		*(double*)((nint)dest + 16) = *(double*)((nint)src + 16);
+		*(double*)((nint)dest + 24) = *(double*)((nint)src + 24);
+		*(double*)((nint)dest + 32) = *(double*)((nint)src + 32);
+		*(double*)((nint)dest + 40) = *(double*)((nint)src + 40);
+		*(double*)((nint)dest + 48) = *(double*)((nint)src + 48);
+		AssignSimpleString((CSimpleStringT*)((nint)dest + 56), (CSimpleStringT*)((nint)src + 56));
+		return dest;
 	}
 
 	//operator= for _vars_track_tso
 	[SpecialName]
-	public static unsafe _vars_track_tso* AssignTso(_vars_track_tso* a, _vars_track_tso* b)
+	public static unsafe _vars_track_tso* AssignTso(_vars_track_tso* dest, _vars_track_tso* src)
 	{
-		AssignSimpleString((CSimpleStringT*)a, (CSimpleStringT*)b);
-		*(int*)((nint)a + 4) = *(int*)((nint)b + 4);
-		*(double*)((nint)a + 8) = *(double*)((nint)b + 8);
-		*(double*)((nint)a + 16) = *(double*)((nint)b + 16);
-		*(double*)((nint)a + 24) = *(double*)((nint)b + 24);
-		*(int*)((nint)a + 32) = *(int*)((nint)b + 32);
-		*(double*)((nint)a + 40) = *(double*)((nint)b + 40);
-		*(double*)((nint)a + 48) = *(double*)((nint)b + 48);
-		*(double*)((nint)a + 56) = *(double*)((nint)b + 56);
-		AssignSimpleString((CSimpleStringT*)((nint)a + 64), (CSimpleStringT*)((nint)b + 64));
-		return a;
+		AssignSimpleString((CSimpleStringT*)dest, (CSimpleStringT*)src);
+		*(int*)((nint)dest + 4) = *(int*)((nint)src + 4);
+		*(double*)((nint)dest + 8) = *(double*)((nint)src + 8);
+		*(double*)((nint)dest + 16) = *(double*)((nint)src + 16);
+		*(double*)((nint)dest + 24) = *(double*)((nint)src + 24);
+		*(int*)((nint)dest + 32) = *(int*)((nint)src + 32);
+		*(double*)((nint)dest + 40) = *(double*)((nint)src + 40);
+		*(double*)((nint)dest + 48) = *(double*)((nint)src + 48);
+		*(double*)((nint)dest + 56) = *(double*)((nint)src + 56);
+		AssignSimpleString((CSimpleStringT*)((nint)dest + 64), (CSimpleStringT*)((nint)src + 64));
+		return dest;
 	}
 
 	//GetCount
@@ -1258,23 +1258,23 @@ internal partial class Module
 	}
 
 	//CheckTrkMembers
-	public static unsafe void CountWallsAndTractions(CNTrk* a, _n4trk_sheader* sh, int* WallCount, int* TractionCount)
+	public static unsafe void CountWallsAndTractions(CNTrk* trk, _n4trk_sheader* sh, int* WallCount, int* TractionCount)
 	{
-		_n4trk_traction* ptr;
-		_n4trk_traction* ptr2 = (_n4trk_traction*)(*(int*)((nint)sh + 44) * 32 + *(int*)((nint)a + 68));
+		_n4trk_traction* grip;
+		_n4trk_traction* firstTraction = (_n4trk_traction*)(*(int*)((nint)sh + 44) * 32 + *(int*)((nint)trk + 68));
 		*WallCount = 0;
-		ptr = (_n4trk_traction*)((nint)ptr2 + 8);
+		grip = (_n4trk_traction*)((nint)firstTraction + 8);
 		for (int i = 0; i < *(int*)((nint)sh + 40); i++)
 		{
-			if (*WallCount == 0 && *(int*)ptr <= 2)
+			if (*WallCount == 0 && *(int*)grip <= 2)
 			{
 				*WallCount = 1;
 			}
-			if (*(int*)ptr > 2000)
+			if (*(int*)grip > 2000)
 			{
 				*WallCount = *WallCount + 1;
 			}
-			ptr = (_n4trk_traction*)((nint)ptr + 32);
+			grip = (_n4trk_traction*)((nint)grip + 32);
 		}
 		*TractionCount = *(int*)((nint)sh + 40);
 		if (*WallCount < 2)
@@ -1288,42 +1288,42 @@ internal partial class Module
 	}
 
 	//Scale an unsigned value to radians
-	public static unsafe double TrkAngleToRadians(CNTrk* a, uint val)
+	public static unsafe double TrkAngleToRadians(CNTrk* trk, uint val)
 	{
 		return (double)val * 6.28318 * 2.3283064370807974e-10;
 	}
 
 	//Scale a signed value to radians
-	public static unsafe double TrkAngleToRadians(CNTrk* a, int val)
+	public static unsafe double TrkAngleToRadians(CNTrk* trk, int val)
 	{
 		return (double)val * 6.28318 * 4.656612875245797e-10;
 	}
 
 	//NGetAFlags
-	public static unsafe int GetTrkAFlags(CNTrk* a)
+	public static unsafe int GetTrkAFlags(CNTrk* trk)
 	{
-		return *(int*)((nint)a + 84);
+		return *(int*)((nint)trk + 84);
 	}
 
 	//NGetSLocFastD
-	public static unsafe void TrackPointAtMetres(CNTrk* a, double pos, double LeftRight, double* x, double* y, double* z, int bExtendSlopes)
+	public static unsafe void TrackPointAtMetres(CNTrk* trk, double pos, double LeftRight, double* x, double* y, double* z, int bExtendSlopes)
 	{
-		TrackPointAt(a, (int)(pos * 19685.0), (int)(LeftRight * 19685.0), x, y, z, bExtendSlopes);
+		TrackPointAt(trk, (int)(pos * 19685.0), (int)(LeftRight * 19685.0), x, y, z, bExtendSlopes);
 		*x = *x * 5.08001016002032e-05;
 		*y = *y * 5.08001016002032e-05;
 		*z = *z * 5.08001016002032e-05;
 	}
 
 	//NGetTAbort
-	public static unsafe int GetTrkTAbort(CNTrk* a)
+	public static unsafe int GetTrkTAbort(CNTrk* trk)
 	{
-		return *(int*)((nint)a + 92);
+		return *(int*)((nint)trk + 92);
 	}
 
 	//Get the track coordinates of a position
-	public static unsafe void LocateOnTrack(CNTrk* a, double XPos, double YPos, double ZPos, double* DLong, double* DLat, double* Dz)
+	public static unsafe void LocateOnTrack(CNTrk* trk, double XPos, double YPos, double ZPos, double* DLong, double* DLat, double* Dz)
 	{
-		LocateOnTrack(a, (int)(XPos * 19685.0), (int)(YPos * 19685.0), (int)(ZPos * 19685.0), DLong, DLat, Dz);
+		LocateOnTrack(trk, (int)(XPos * 19685.0), (int)(YPos * 19685.0), (int)(ZPos * 19685.0), DLong, DLat, Dz);
 	}
 
 	//GetCount
