@@ -147,7 +147,6 @@ internal partial class Module
 	//CTrackWallTexArray::SetAt
 	public static unsafe void SetWallTexAtGrow(WallTexArray* a, int nIndex, VARS_TRACK_WALL_TEX* newElement)
 	{
-		int num;
 		if (nIndex < 0)
 		{
 			AfxThrowInvalidArgException();
@@ -156,8 +155,7 @@ internal partial class Module
 		{
 			SetWallTexArraySize(a, nIndex + 1, -1);
 		}
-		num = nIndex * 104 + *(int*)((nint)a + 4);
-		Assign((VARS_TRACK_WALL_TEX*)num, newElement);
+		Assign((VARS_TRACK_WALL_TEX*)(nIndex * 104 + *(int*)((nint)a + 4)), newElement);
 	}
 
 	//SerializeElements for CTrackWallTexArray
@@ -221,7 +219,6 @@ internal partial class Module
 	//SetAt for the track material array
 	public static unsafe void SetTrackMaterialAtGrow(TrackMaterialArray* a, int nIndex, _vars_track_material* newElement)
 	{
-		int num;
 		if (nIndex < 0)
 		{
 			AfxThrowInvalidArgException();
@@ -230,8 +227,7 @@ internal partial class Module
 		{
 			SetTrackMaterialArraySize(a, nIndex + 1, -1);
 		}
-		num = nIndex * 28 + *(int*)((nint)a + 4);
-		Assign((_vars_track_material*)num, newElement);
+		Assign((_vars_track_material*)(nIndex * 28 + *(int*)((nint)a + 4)), newElement);
 	}
 
 	//SerializeElements for the track material array
@@ -1098,7 +1094,7 @@ internal partial class Module
 			remaining = (uint)nCount;
 			do
 			{
-				_vars_track_material* element = (_vars_track_material*)pDest;
+				_vars_track_material* element = pDest;
 				pDest = (_vars_track_material*)((nint)pDest + 28);
 				AssignSimpleString((CSimpleStringT*)element, (CSimpleStringT*)pSrc);
 				AssignSimpleString((CSimpleStringT*)((nint)element + 4), (CSimpleStringT*)((nint)pSrc + 4));
@@ -1117,7 +1113,6 @@ internal partial class Module
 	//Track detail array - SetAt
 	public static unsafe void SetTrackDetailAtGrow(TrackDetailArray* a, int nIndex, _vars_track_detail* newElement)
 	{
-		int num;
 		if (nIndex < 0)
 		{
 			AfxThrowInvalidArgException();
@@ -1126,14 +1121,12 @@ internal partial class Module
 		{
 			SetTrackDetailArraySize(a, nIndex + 1, -1);
 		}
-		num = nIndex * 64 + *(int*)((nint)a + 4);
-		AssignTrackDetail((_vars_track_detail*)num, newElement);
+		AssignTrackDetail((_vars_track_detail*)(nIndex * 64 + *(int*)((nint)a + 4)), newElement);
 	}
 
 	//Track TSO array - SetAt
 	public static unsafe void SetTsoAtGrow(TsoArray* a, int nIndex, _vars_track_tso* newElement)
 	{
-		int num;
 		if (nIndex < 0)
 		{
 			AfxThrowInvalidArgException();
@@ -1142,8 +1135,7 @@ internal partial class Module
 		{
 			SetTsoArraySize(a, nIndex + 1, -1);
 		}
-		num = nIndex * 72 + *(int*)((nint)a + 4);
-		AssignTso((_vars_track_tso*)num, newElement);
+		AssignTso((_vars_track_tso*)(nIndex * 72 + *(int*)((nint)a + 4)), newElement);
 	}
 
 	//operator= for _vars_track_detail
