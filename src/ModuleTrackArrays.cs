@@ -1301,9 +1301,9 @@ internal partial class Module
 	public static unsafe void TrackPointAtMetres(CNTrk* trk, double pos, double LeftRight, double* x, double* y, double* z, int bExtendSlopes)
 	{
 		TrackPointAt(trk, (int)(pos * 19685.0), (int)(LeftRight * 19685.0), x, y, z, bExtendSlopes);
-		*x = *x * 5.08001016002032e-05;
-		*y = *y * 5.08001016002032e-05;
-		*z = *z * 5.08001016002032e-05;
+		*x = *x * TrkMetre;
+		*y = *y * TrkMetre;
+		*z = *z * TrkMetre;
 	}
 
 	//NGetTAbort
