@@ -64,7 +64,6 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	//CTrackTractionTexArray::GetAt
 	public static unsafe VARS_TRACK_TRACTION_TEX* GetTractionTexAt(TractionTexArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
@@ -75,7 +74,6 @@ internal partial class Module
 		return null;
 	}
 
-	//SerializeElements for CTrackTractionTexArray
 	public static unsafe void SerializeTractionTexElements(CArchive* ar, VARS_TRACK_TRACTION_TEX* pElements, int nCount)
 	{
 		uint remainingToRead;
@@ -133,7 +131,6 @@ internal partial class Module
 		}
 	}
 
-	//CTrackWallTexArray::GetAt
 	public static unsafe VARS_TRACK_WALL_TEX* GetWallTexAt(WallTexArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
@@ -144,7 +141,6 @@ internal partial class Module
 		return null;
 	}
 
-	//CTrackWallTexArray::SetAt
 	public static unsafe void SetWallTexAtGrow(WallTexArray* a, int nIndex, VARS_TRACK_WALL_TEX* newElement)
 	{
 		if (nIndex < 0)
@@ -158,7 +154,6 @@ internal partial class Module
 		Assign((VARS_TRACK_WALL_TEX*)(nIndex * 104 + *(int*)((nint)a + 4)), newElement);
 	}
 
-	//SerializeElements for CTrackWallTexArray
 	public static unsafe void SerializeWallTexElements(CArchive* ar, VARS_TRACK_WALL_TEX* pElements, int nCount)
 	{
 		uint remainingToRead;
@@ -216,7 +211,6 @@ internal partial class Module
 		}
 	}
 
-	//SetAt for the track material array
 	public static unsafe void SetTrackMaterialAtGrow(TrackMaterialArray* a, int nIndex, _vars_track_material* newElement)
 	{
 		if (nIndex < 0)
@@ -230,7 +224,6 @@ internal partial class Module
 		Assign((_vars_track_material*)(nIndex * 28 + *(int*)((nint)a + 4)), newElement);
 	}
 
-	//SerializeElements for the track material array
 	public static unsafe void SerializeTrackMaterialElements(CArchive* ar, _vars_track_material* pElements, int nCount)
 	{
 		uint remainingToRead;
@@ -288,7 +281,6 @@ internal partial class Module
 		}
 	}
 
-	//GetAt for bump floats
 	public static unsafe _bump_floats* GetBumpFloatsAt(BumpFloatsArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
@@ -299,7 +291,6 @@ internal partial class Module
 		return null;
 	}
 
-	//GetAt for traction texture coords
 	public static unsafe _traction_tex_coord* GetTractionTexCoordAt(TractionTexCoordArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
@@ -310,7 +301,6 @@ internal partial class Module
 		return null;
 	}
 
-	//GetAt for walls
 	public static unsafe _n1trk_wall* GetWallAt(WallArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
@@ -321,7 +311,6 @@ internal partial class Module
 		return null;
 	}
 
-	//SerializeElements for vertical objects
 	public static unsafe void SerializeVerticalObjElements(CArchive* ar, VARS_TRACK_VERTICALOBJ* pElements, int nCount)
 	{
 		uint remainingToRead;
@@ -379,7 +368,6 @@ internal partial class Module
 		}
 	}
 
-	//SerializeElements for infield objects
 	public static unsafe void SerializeInfieldObjElements(CArchive* ar, VARS_TRACK_INFIELDOBJ* pElements, int nCount)
 	{
 		uint remainingToRead;
@@ -437,7 +425,6 @@ internal partial class Module
 		}
 	}
 
-	//SerializeElements for outfield objects
 	public static unsafe void SerializeOutfieldObjElements(CArchive* ar, VARS_TRACK_OUTFIELDOBJ* pElements, int nCount)
 	{
 		uint remainingToRead;
@@ -495,7 +482,6 @@ internal partial class Module
 		}
 	}
 
-	//SerializeElements for map grip entries
 	public static unsafe void SerializeGripEntryElements(CArchive* ar, _map_grip_entry* pElements, int nCount)
 	{
 		uint remainingToRead;
@@ -553,7 +539,6 @@ internal partial class Module
 		}
 	}
 
-	//GetAt for wall textures
 	public static unsafe _ptf_wall_tex* GetPtfWallTexAt(PtfWallTexArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
@@ -564,7 +549,6 @@ internal partial class Module
 		return null;
 	}
 
-	//SerializeElements for wall textures
 	public static unsafe void SerializePtfWallTexElements(CArchive* ar, _ptf_wall_tex* pElements, int nCount)
 	{
 		uint remainingToRead;
@@ -622,7 +606,6 @@ internal partial class Module
 		}
 	}
 
-	//GetAt for doubles
 	public static unsafe double* GetDoubleAt(BankSlopeArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
@@ -633,7 +616,6 @@ internal partial class Module
 		return null;
 	}
 
-	//GetAt for tractions
 	public static unsafe _n4trk_traction* GetTraction4At(Traction4Array* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
@@ -644,7 +626,6 @@ internal partial class Module
 		return null;
 	}
 
-	//GetAt for section infos
 	public static unsafe F_SectionInfo* GetSectionInfoAt(SectionInfoArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
@@ -655,7 +636,6 @@ internal partial class Module
 		return null;
 	}
 
-	//SerializeElements for section infos
 	public static unsafe void SerializeSectionInfoElements(CArchive* ar, F_SectionInfo* pElements, int nCount)
 	{
 		uint remainingToRead;
@@ -713,25 +693,21 @@ internal partial class Module
 		}
 	}
 
-	//Clear a pointer array
 	public static unsafe void RemoveAllPointers(CPtrArray* a)
 	{
 		SetPtrArraySize(a, 0, -1);
 	}
 
-	//atan
 	public static float atan(float _X)
 	{
 		return (float)(Math.Atan((double)_X));
 	}
 
-	//atanf
 	public static float atanf(float _X)
 	{
 		return (float)(Math.Atan((double)_X));
 	}
 
-	//Clear a word array
 	public static unsafe void RemoveAllWords(CWordArray* a)
 	{
 		SetWordArraySize(a, 0, -1);
@@ -753,7 +729,6 @@ internal partial class Module
 		*Ang = *Ang % 360;
 	}
 
-	//SetupSummary
 	public static unsafe void SetupPtfSummary(CN5PtfDb* db, _track_summary* summary)
 	{
 		LaySectionsEndToEnd((CN5Ptf*)db);
@@ -784,7 +759,6 @@ internal partial class Module
 		}
 	}
 
-	//SetupSection
 	public static unsafe void SetupPtfSection(CN5PtfDb* db, int Num, _track_section* Section)
 	{
 		double change;
@@ -810,13 +784,11 @@ internal partial class Module
 		}
 	}
 
-	//Get a TractionTexs
 	public static unsafe void GetPtfTractionTexs(CN5PtfDb* db, CTrackTractionTexArray* TractionTexs)
 	{
 		CopyTractionTexArray((TractionTexArray*)TractionTexs, (TractionTexArray*)((nint)db + 548));
 	}
 
-	//Get a WallTexs
 	public static unsafe void GetPtfWallTexs(CN5PtfDb* db, CTrackWallTexArray* WallTexs)
 	{
 		CopyWallTexArray((WallTexArray*)WallTexs, (WallTexArray*)((nint)db + 528));
@@ -842,37 +814,31 @@ internal partial class Module
 		}
 	}
 
-	//Copy a pointer array
 	public static unsafe void CopyPtfObjectArray(CN5ObjPtrArray* a, CN5ObjPtrArray* src)
 	{
 		CopyPtrArray((CPtrArray*)a, (CPtrArray*)src);
 	}
 
-	//GetCount
 	public static unsafe int GetContourCount(TrackContourArray* a)
 	{
 		return *(int*)((nint)a + 8);
 	}
 
-	//GetSize
 	public static unsafe int GetContourSize(TrackContourArray* a)
 	{
 		return *(int*)((nint)a + 8);
 	}
 
-	//IsEmpty
 	public static unsafe int IsContourArrayEmpty(TrackContourArray* a)
 	{
 		return *(int*)((nint)a + 8) == 0 ? 1 : 0;
 	}
 
-	//GetUpperBound
 	public static unsafe int GetContourUpperBound(TrackContourArray* a)
 	{
 		return *(int*)((nint)a + 8) - 1;
 	}
 
-	//GetAt
 	public static unsafe _trck_contour* GetContourAt(TrackContourArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
@@ -883,7 +849,6 @@ internal partial class Module
 		return null;
 	}
 
-	//ElementAt
 	public static unsafe _trck_contour* ContourElementAt(TrackContourArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
@@ -894,13 +859,11 @@ internal partial class Module
 		return null;
 	}
 
-	//CTrackTractionArray - GetCount
 	public static unsafe int GetTrackTractionCount(CTrackTractionArray* a)
 	{
 		return *(int*)((nint)a + 8);
 	}
 
-	//CTrackTractionArray - GetAt
 	public static unsafe _track_traction* GetTrackTractionAt(CTrackTractionArray* a, int nIndex)
 	{
 		if (nIndex >= 0 && nIndex < *(int*)((nint)a + 8))
@@ -911,7 +874,6 @@ internal partial class Module
 		return null;
 	}
 
-	//CTrackTractionArray - Add
 	public static unsafe int AddTrackTraction(CTrackTractionArray* a, _track_traction newElement)
 	{
 		int index = *(int*)((nint)a + 8);
@@ -919,13 +881,11 @@ internal partial class Module
 		return index;
 	}
 
-	//CTrackTractionTexArray - GetUpperBound
 	public static unsafe int GetTractionTexUpperBound(TractionTexArray* a)
 	{
 		return *(int*)((nint)a + 8) - 1;
 	}
 
-	//CTrackTractionTexArray - Copy
 	public static unsafe void CopyTractionTexArray(TractionTexArray* a, TractionTexArray* src)
 	{
 		if ((nint)a != (nint)src)
@@ -953,13 +913,11 @@ internal partial class Module
 		}
 	}
 
-	//CTrackWallTexArray - GetUpperBound
 	public static unsafe int GetWallTexUpperBound(WallTexArray* a)
 	{
 		return *(int*)((nint)a + 8) - 1;
 	}
 
-	//CTrackWallTexArray - Copy
 	public static unsafe void CopyWallTexArray(WallTexArray* a, WallTexArray* src)
 	{
 		if ((nint)a != (nint)src)
@@ -987,7 +945,6 @@ internal partial class Module
 		}
 	}
 
-	//Track material array - Copy
 	public static unsafe void CopyTrackMaterialArray(TrackMaterialArray* a, TrackMaterialArray* src)
 	{
 		if ((nint)a != (nint)src)
@@ -997,7 +954,6 @@ internal partial class Module
 		}
 	}
 
-	//Add for the track detail array
 	public static unsafe int AddTrackDetail(TrackDetailArray* a, _vars_track_detail* newElement)
 	{
 		int index = *(int*)((nint)a + 8);
@@ -1010,7 +966,6 @@ internal partial class Module
 		return index;
 	}
 
-	//Add for the track TSO array
 	public static unsafe int AddTso(TsoArray* a, _vars_track_tso* newElement)
 	{
 		int index = *(int*)((nint)a + 8);
@@ -1023,7 +978,6 @@ internal partial class Module
 		return index;
 	}
 
-	//Destroy a track detail
 	public static unsafe void* DeleteTrackDetail(_vars_track_detail* self, uint flags)
 	{
 		DestructTrackDetail(self);
@@ -1034,7 +988,6 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	//Destroy a track TSO
 	public static unsafe void* DeleteTso(_vars_track_tso* self, uint flags)
 	{
 		DestructTso(self);
@@ -1045,7 +998,6 @@ internal partial class Module
 		return (void*)self;
 	}
 
-	//Copy CTrackTractionTexArray Objects
 	public static unsafe void CopyTractionTexElements(VARS_TRACK_TRACTION_TEX* pDest, VARS_TRACK_TRACTION_TEX* pSrc, int nCount)
 	{
 		VARS_TRACK_TRACTION_TEX* element;
@@ -1065,7 +1017,6 @@ internal partial class Module
 		}
 	}
 
-	//Copy CTrackWallTexArray Objects
 	public static unsafe void CopyWallTexElements(VARS_TRACK_WALL_TEX* pDest, VARS_TRACK_WALL_TEX* pSrc, int nCount)
 	{
 		VARS_TRACK_WALL_TEX* element;
@@ -1085,7 +1036,6 @@ internal partial class Module
 		}
 	}
 
-	//Copy track material Objects
 	public static unsafe void CopyTrackMaterialElements(_vars_track_material* pDest, _vars_track_material* pSrc, int nCount)
 	{
 		uint remaining;
@@ -1110,7 +1060,6 @@ internal partial class Module
 		}
 	}
 
-	//Track detail array - SetAt
 	public static unsafe void SetTrackDetailAtGrow(TrackDetailArray* a, int nIndex, _vars_track_detail* newElement)
 	{
 		if (nIndex < 0)
@@ -1124,7 +1073,6 @@ internal partial class Module
 		AssignTrackDetail((_vars_track_detail*)(nIndex * 64 + *(int*)((nint)a + 4)), newElement);
 	}
 
-	//Track TSO array - SetAt
 	public static unsafe void SetTsoAtGrow(TsoArray* a, int nIndex, _vars_track_tso* newElement)
 	{
 		if (nIndex < 0)
@@ -1170,13 +1118,11 @@ internal partial class Module
 		return dest;
 	}
 
-	//GetCount
 	public static unsafe int GetDWordArrayCount(DWordArrayArray* a)
 	{
 		return *(int*)((nint)a + 8);
 	}
 
-	//Copy a CGlMip array
 	public static unsafe void CopyMipArray(MipArray* a, MipArray* src)
 	{
 		if ((nint)a != (nint)src)
@@ -1204,7 +1150,6 @@ internal partial class Module
 		}
 	}
 
-	//RemoveAt
 	public static unsafe void RemoveFaceAt(ModelFaceArray* a, int nIndex, int nCount)
 	{
 		int moveCount;
@@ -1229,7 +1174,6 @@ internal partial class Module
 		AfxThrowInvalidArgException();
 	}
 
-	//CGLMip Copy
 	public static unsafe void CopyMipElements(CGlMip* pDest, CGlMip* pSrc, int nCount)
 	{
 		CGlMip* element;
@@ -1249,7 +1193,6 @@ internal partial class Module
 		}
 	}
 
-	//CheckTrkMembers
 	public static unsafe void CountWallsAndTractions(CNTrk* trk, _n4trk_sheader* sh, int* WallCount, int* TractionCount)
 	{
 		_n4trk_traction* grip;
@@ -1291,13 +1234,11 @@ internal partial class Module
 		return (double)val * 6.28318 * 4.656612875245797e-10;
 	}
 
-	//NGetAFlags
 	public static unsafe int GetTrkAFlags(CNTrk* trk)
 	{
 		return *(int*)((nint)trk + 84);
 	}
 
-	//NGetSLocFastD
 	public static unsafe void TrackPointAtMetres(CNTrk* trk, double pos, double LeftRight, double* x, double* y, double* z, int bExtendSlopes)
 	{
 		TrackPointAt(trk, (int)(pos * 19685.0), (int)(LeftRight * 19685.0), x, y, z, bExtendSlopes);
@@ -1306,7 +1247,6 @@ internal partial class Module
 		*z = *z * TrkMetre;
 	}
 
-	//NGetTAbort
 	public static unsafe int GetTrkTAbort(CNTrk* trk)
 	{
 		return *(int*)((nint)trk + 92);
@@ -1318,7 +1258,6 @@ internal partial class Module
 		LocateOnTrack(trk, (int)(XPos * 19685.0), (int)(YPos * 19685.0), (int)(ZPos * 19685.0), DLong, DLat, Dz);
 	}
 
-	//GetCount
 	public static unsafe int GetWallCount(WallArray* a)
 	{
 		return *(int*)((nint)a + 8);
