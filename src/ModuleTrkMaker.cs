@@ -101,20 +101,20 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeTrackTractionArray(CTrackTractionArray* a, CArchive* __unnamed000)
+    public static unsafe void SerializeTrackTractionArray(CTrackTractionArray* a, CArchive* ar)
     {
-        if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
+        if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
         {
-            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(ar, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = ReadArchiveCount(__unnamed000);
+            nNewSize = ReadArchiveCount(ar);
             SetTrackTractionArraySize(a, ((int)(nNewSize)), (-1));
         }
-        SerializeTrackTractionElements(__unnamed000, ((_track_traction*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeTrackTractionElements(ar, ((_track_traction*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
     public static unsafe _vars_track_material* GetTrackMaterialAt(TrackMaterialArray* a, int nIndex)
     {
@@ -209,20 +209,20 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeGmtWriteMaterialArray(GmtrWriteMaterialArray* a, CArchive* __unnamed000)
+    public static unsafe void SerializeGmtWriteMaterialArray(GmtrWriteMaterialArray* a, CArchive* ar)
     {
-        if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
+        if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
         {
-            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(ar, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = ReadArchiveCount(__unnamed000);
+            nNewSize = ReadArchiveCount(ar);
             SetGmtWriteMaterialArraySize(a, ((int)(nNewSize)), (-1));
         }
-        SerializeGmtWriteMaterialElements(__unnamed000, ((gmtr_write_material*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeGmtWriteMaterialElements(ar, ((gmtr_write_material*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
     public static unsafe int GetObjTagCount(CGlObjTagArray* a)
     {
@@ -253,20 +253,20 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeObjTagArray(CGlObjTagArray* a, CArchive* __unnamed000)
+    public static unsafe void SerializeObjTagArray(CGlObjTagArray* a, CArchive* ar)
     {
-        if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
+        if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
         {
-            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(ar, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = ReadArchiveCount(__unnamed000);
+            nNewSize = ReadArchiveCount(ar);
             SetObjTagArraySize(a, ((int)(nNewSize)), (-1));
         }
-        SerializeObjTagElements(__unnamed000, ((CGlObjTag*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeObjTagElements(ar, ((CGlObjTag*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
     public static unsafe int GetTrackDetailCount(TrackDetailArray* a)
     {
@@ -284,20 +284,20 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeTrackDetailArray(TrackDetailArray* a, CArchive* __unnamed000)
+    public static unsafe void SerializeTrackDetailArray(TrackDetailArray* a, CArchive* ar)
     {
-        if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
+        if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
         {
-            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(ar, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = ReadArchiveCount(__unnamed000);
+            nNewSize = ReadArchiveCount(ar);
             SetTrackDetailArraySize(a, ((int)(nNewSize)), (-1));
         }
-        SerializeTrackDetailElements(__unnamed000, ((_vars_track_detail*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeTrackDetailElements(ar, ((_vars_track_detail*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
     public static unsafe int GetTsoCount(TsoArray* a)
     {
@@ -315,20 +315,20 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeTsoArray(TsoArray* a, CArchive* __unnamed000)
+    public static unsafe void SerializeTsoArray(TsoArray* a, CArchive* ar)
     {
-        if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
+        if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
         {
-            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(ar, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = ReadArchiveCount(__unnamed000);
+            nNewSize = ReadArchiveCount(ar);
             SetTsoArraySize(a, ((int)(nNewSize)), (-1));
         }
-        SerializeTsoElements(__unnamed000, ((_vars_track_tso*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeTsoElements(ar, ((_vars_track_tso*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
     public static unsafe void* DeleteObjTag(CGlObjTag* a, uint b)
     {
@@ -803,20 +803,20 @@ internal partial class Module
         return (Angle);
         
     }
-    public static unsafe void SerializeLpLineArray(LpLineArray* a, CArchive* __unnamed000)
+    public static unsafe void SerializeLpLineArray(LpLineArray* a, CArchive* ar)
     {
-        if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
+        if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
         {
-            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(ar, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = ReadArchiveCount(__unnamed000);
+            nNewSize = ReadArchiveCount(ar);
             SetLpLineArraySize(a, ((int)(nNewSize)), (-1));
         }
-        SerializeLpLineElements(__unnamed000, ((_lpline*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeLpLineElements(ar, ((_lpline*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
     public static unsafe int GetAiwWayPointCount(AiwWaypointArray* a)
     {
@@ -834,20 +834,20 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeAiwWayPointArray(AiwWaypointArray* a, CArchive* __unnamed000)
+    public static unsafe void SerializeAiwWayPointArray(AiwWaypointArray* a, CArchive* ar)
     {
-        if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
+        if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
         {
-            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(ar, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = ReadArchiveCount(__unnamed000);
+            nNewSize = ReadArchiveCount(ar);
             SetAiwWayPointArraySize(a, ((int)(nNewSize)), (-1));
         }
-        SerializeAiwWayPointElements(__unnamed000, ((aiwe*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeAiwWayPointElements(ar, ((aiwe*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
     public static unsafe void SerializeLpLineElements(CArchive* ar, _lpline* pElements, int nCount)
     {
@@ -992,20 +992,20 @@ internal partial class Module
         return null;
         
     }
-    public static unsafe void SerializeGplCameraArray(GplCameraArray* a, CArchive* __unnamed000)
+    public static unsafe void SerializeGplCameraArray(GplCameraArray* a, CArchive* ar)
     {
-        if ((((~*(int*)((nint)(__unnamed000) + 24)) & 1)
+        if ((((~*(int*)((nint)(ar) + 24)) & 1)
                     != 0))
         {
-            WriteArchiveCount(__unnamed000, ((uint)(*(int*)((nint)(a) + 8))));
+            WriteArchiveCount(ar, ((uint)(*(int*)((nint)(a) + 8))));
         }
         else
         {
             uint nNewSize;
-            nNewSize = ReadArchiveCount(__unnamed000);
+            nNewSize = ReadArchiveCount(ar);
             SetGplCameraArraySize(a, ((int)(nNewSize)), (-1));
         }
-        SerializeGplCameraElements(__unnamed000, ((_gplcam*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
+        SerializeGplCameraElements(ar, ((_gplcam*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
     public static unsafe _gplcam* GplCameraElementAt(GplCameraArray* a, int nIndex)
     {
