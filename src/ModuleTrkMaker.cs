@@ -129,24 +129,24 @@ internal partial class Module
     }
     public static unsafe int AddTractionTexCoord(TractionTexCoordArray* a, _traction_tex_coord newElement)
     {
-        int num;
-        num = *(int*)((nint)(a) + 8);
-        SetTractionTexCoordAtGrow(a, num, newElement);
-        return num;
+        int nIndex;
+        nIndex = *(int*)((nint)(a) + 8);
+        SetTractionTexCoordAtGrow(a, nIndex, newElement);
+        return nIndex;
         
     }
     public static unsafe int AddVerticalObj(VerticalObjArray* a, VARS_TRACK_VERTICALOBJ* newElement)
     {
-        int num;
-        num = *(int*)((nint)(a) + 8);
-        if ((num < 0))
+        int nIndex;
+        nIndex = *(int*)((nint)(a) + 8);
+        if ((nIndex < 0))
         {
             AfxThrowInvalidArgException();
         }
-        SetVerticalObjArraySize(a, (num + 1), (-1));
-        AssignVerticalObj(((VARS_TRACK_VERTICALOBJ*)(((num * 32) + *(int*)((nint)(a) + 4)))),
+        SetVerticalObjArraySize(a, (nIndex + 1), (-1));
+        AssignVerticalObj(((VARS_TRACK_VERTICALOBJ*)(((nIndex * 32) + *(int*)((nint)(a) + 4)))),
                         newElement);
-        return num;
+        return nIndex;
         
     }
     public static unsafe int GetInfieldObjCount(InfieldObjArray* a)
@@ -156,16 +156,16 @@ internal partial class Module
     }
     public static unsafe int AddInfieldObj(InfieldObjArray* a, VARS_TRACK_INFIELDOBJ* newElement)
     {
-        int num;
-        num = *(int*)((nint)(a) + 8);
-        if ((num < 0))
+        int nIndex;
+        nIndex = *(int*)((nint)(a) + 8);
+        if ((nIndex < 0))
         {
             AfxThrowInvalidArgException();
         }
-        SetInfieldObjArraySize(a, (num + 1), (-1));
-        AssignInfieldObj(((VARS_TRACK_INFIELDOBJ*)(((num * 40) + *(int*)((nint)(a) + 4)))),
+        SetInfieldObjArraySize(a, (nIndex + 1), (-1));
+        AssignInfieldObj(((VARS_TRACK_INFIELDOBJ*)(((nIndex * 40) + *(int*)((nint)(a) + 4)))),
                         newElement);
-        return num;
+        return nIndex;
         
     }
     public static unsafe VARS_TRACK_INFIELDOBJ* GetInfieldObjAt(InfieldObjArray* a, int nIndex)
@@ -186,16 +186,16 @@ internal partial class Module
     }
     public static unsafe int AddOutfieldObj(OutfieldObjArray* a, VARS_TRACK_OUTFIELDOBJ* newElement)
     {
-        int num;
-        num = *(int*)((nint)(a) + 8);
-        if ((num < 0))
+        int nIndex;
+        nIndex = *(int*)((nint)(a) + 8);
+        if ((nIndex < 0))
         {
             AfxThrowInvalidArgException();
         }
-        SetOutfieldObjArraySize(a, (num + 1), (-1));
-        AssignOutfieldObj(((VARS_TRACK_OUTFIELDOBJ*)(((num * 44) + *(int*)((nint)(a) + 4)))),
+        SetOutfieldObjArraySize(a, (nIndex + 1), (-1));
+        AssignOutfieldObj(((VARS_TRACK_OUTFIELDOBJ*)(((nIndex * 44) + *(int*)((nint)(a) + 4)))),
                         newElement);
-        return num;
+        return nIndex;
         
     }
     public static unsafe VARS_TRACK_OUTFIELDOBJ* GetOutfieldObjAt(OutfieldObjArray* a, int nIndex)
@@ -231,15 +231,15 @@ internal partial class Module
     }
     public static unsafe int AddObjTag(CGlObjTagArray* a, CGlObjTag* newElement)
     {
-        int num;
-        num = *(int*)((nint)(a) + 8);
-        if ((num < 0))
+        int nIndex;
+        nIndex = *(int*)((nint)(a) + 8);
+        if ((nIndex < 0))
         {
             AfxThrowInvalidArgException();
         }
-        SetObjTagArraySize(a, (num + 1), (-1));
-        AssignObjTag(((CGlObjTag*)(((num * 48) + *(int*)((nint)(a) + 4)))), newElement);
-        return num;
+        SetObjTagArraySize(a, (nIndex + 1), (-1));
+        AssignObjTag(((CGlObjTag*)(((nIndex * 48) + *(int*)((nint)(a) + 4)))), newElement);
+        return nIndex;
         
     }
     public static unsafe CGlObjTag* GetObjTagAt(CGlObjTagArray* a, int nIndex)
