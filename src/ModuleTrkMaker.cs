@@ -1,60 +1,60 @@
 internal partial class Module
 {
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe CGlObjTag* CopyConstructObjTag(CGlObjTag* a, CGlObjTag* b)
+    public static unsafe CGlObjTag* CopyConstructObjTag(CGlObjTag* self, CGlObjTag* source)
     {
-        *(sbyte*)(a) = *(sbyte*)(b);
-        *(float*)((nint)(a) + 4) = *(float*)((nint)(b) + 4);
-        *(float*)((nint)(a) + 8) = *(float*)((nint)(b) + 8);
-        *(float*)((nint)(a) + 12) = *(float*)((nint)(b) + 12);
-        *(float*)((nint)(a) + 16) = *(float*)((nint)(b) + 16);
-        *(float*)((nint)(a) + 20) = *(float*)((nint)(b) + 20);
-        *(sbyte*)((nint)(a) + 24) = *(sbyte*)((nint)(b) + 24);
-        *(sbyte*)((nint)(a) + 25) = *(sbyte*)((nint)(b) + 25);
-        *(sbyte*)((nint)(a) + 26) = *(sbyte*)((nint)(b) + 26);
-        *(short*)((nint)(a) + 28) = *(short*)((nint)(b) + 28);
-        *(sbyte*)((nint)(a) + 30) = *(sbyte*)((nint)(b) + 30);
-        *(sbyte*)((nint)(a) + 31) = *(sbyte*)((nint)(b) + 31);
-        *(sbyte*)((nint)(a) + 32) = *(sbyte*)((nint)(b) + 32);
-        *(sbyte*)((nint)(a) + 33) = *(sbyte*)((nint)(b) + 33);
-        *(short*)((nint)(a) + 34) = *(short*)((nint)(b) + 34);
-        *(sbyte*)((nint)(a) + 36) = *(sbyte*)((nint)(b) + 36);
-        *(sbyte*)((nint)(a) + 37) = *(sbyte*)((nint)(b) + 37);
-        *(short*)((nint)(a) + 38) = *(short*)((nint)(b) + 38);
-        *(short*)((nint)(a) + 40) = *(short*)((nint)(b) + 40);
-        *(sbyte*)((nint)(a) + 42) = *(sbyte*)((nint)(b) + 42);
+        *(sbyte*)(self) = *(sbyte*)(source);
+        *(float*)((nint)(self) + 4) = *(float*)((nint)(source) + 4);
+        *(float*)((nint)(self) + 8) = *(float*)((nint)(source) + 8);
+        *(float*)((nint)(self) + 12) = *(float*)((nint)(source) + 12);
+        *(float*)((nint)(self) + 16) = *(float*)((nint)(source) + 16);
+        *(float*)((nint)(self) + 20) = *(float*)((nint)(source) + 20);
+        *(sbyte*)((nint)(self) + 24) = *(sbyte*)((nint)(source) + 24);
+        *(sbyte*)((nint)(self) + 25) = *(sbyte*)((nint)(source) + 25);
+        *(sbyte*)((nint)(self) + 26) = *(sbyte*)((nint)(source) + 26);
+        *(short*)((nint)(self) + 28) = *(short*)((nint)(source) + 28);
+        *(sbyte*)((nint)(self) + 30) = *(sbyte*)((nint)(source) + 30);
+        *(sbyte*)((nint)(self) + 31) = *(sbyte*)((nint)(source) + 31);
+        *(sbyte*)((nint)(self) + 32) = *(sbyte*)((nint)(source) + 32);
+        *(sbyte*)((nint)(self) + 33) = *(sbyte*)((nint)(source) + 33);
+        *(short*)((nint)(self) + 34) = *(short*)((nint)(source) + 34);
+        *(sbyte*)((nint)(self) + 36) = *(sbyte*)((nint)(source) + 36);
+        *(sbyte*)((nint)(self) + 37) = *(sbyte*)((nint)(source) + 37);
+        *(short*)((nint)(self) + 38) = *(short*)((nint)(source) + 38);
+        *(short*)((nint)(self) + 40) = *(short*)((nint)(source) + 40);
+        *(sbyte*)((nint)(self) + 42) = *(sbyte*)((nint)(source) + 42);
         ATL.CStringData* stringData;
-        CGlObjTag* nameField = ((CGlObjTag*)((nint)(a) + 44));
-        stringData = CloneStringData((*(int*)((nint)(b) + 44) - 16));
+        CGlObjTag* nameField = ((CGlObjTag*)((nint)(self) + 44));
+        stringData = CloneStringData((*(int*)((nint)(source) + 44) - 16));
         *(int*)(nameField) = ((int)((nint)(stringData) + 16));
-        return (a);
+        return (self);
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe CGlObjTag* AssignObjTag(CGlObjTag* a, CGlObjTag* b)
+    public static unsafe CGlObjTag* AssignObjTag(CGlObjTag* self, CGlObjTag* source)
     {
-        *(sbyte*)(a) = *(sbyte*)(b);
-        *(float*)((nint)(a) + 4) = *(float*)((nint)(b) + 4);
-        *(float*)((nint)(a) + 8) = *(float*)((nint)(b) + 8);
-        *(float*)((nint)(a) + 12) = *(float*)((nint)(b) + 12);
-        *(float*)((nint)(a) + 16) = *(float*)((nint)(b) + 16);
-        *(float*)((nint)(a) + 20) = *(float*)((nint)(b) + 20);
-        *(sbyte*)((nint)(a) + 24) = *(sbyte*)((nint)(b) + 24);
-        *(sbyte*)((nint)(a) + 25) = *(sbyte*)((nint)(b) + 25);
-        *(sbyte*)((nint)(a) + 26) = *(sbyte*)((nint)(b) + 26);
-        *(short*)((nint)(a) + 28) = *(short*)((nint)(b) + 28);
-        *(sbyte*)((nint)(a) + 30) = *(sbyte*)((nint)(b) + 30);
-        *(sbyte*)((nint)(a) + 31) = *(sbyte*)((nint)(b) + 31);
-        *(sbyte*)((nint)(a) + 32) = *(sbyte*)((nint)(b) + 32);
-        *(sbyte*)((nint)(a) + 33) = *(sbyte*)((nint)(b) + 33);
-        *(short*)((nint)(a) + 34) = *(short*)((nint)(b) + 34);
-        *(sbyte*)((nint)(a) + 36) = *(sbyte*)((nint)(b) + 36);
-        *(sbyte*)((nint)(a) + 37) = *(sbyte*)((nint)(b) + 37);
-        *(short*)((nint)(a) + 38) = *(short*)((nint)(b) + 38);
-        *(short*)((nint)(a) + 40) = *(short*)((nint)(b) + 40);
-        *(sbyte*)((nint)(a) + 42) = *(sbyte*)((nint)(b) + 42);
-        AssignSimpleString(((ATL.CSimpleStringT*)((nint)(a) + 44)), ((ATL.CSimpleStringT*)((nint)(b) + 44)));
-        return (a);
+        *(sbyte*)(self) = *(sbyte*)(source);
+        *(float*)((nint)(self) + 4) = *(float*)((nint)(source) + 4);
+        *(float*)((nint)(self) + 8) = *(float*)((nint)(source) + 8);
+        *(float*)((nint)(self) + 12) = *(float*)((nint)(source) + 12);
+        *(float*)((nint)(self) + 16) = *(float*)((nint)(source) + 16);
+        *(float*)((nint)(self) + 20) = *(float*)((nint)(source) + 20);
+        *(sbyte*)((nint)(self) + 24) = *(sbyte*)((nint)(source) + 24);
+        *(sbyte*)((nint)(self) + 25) = *(sbyte*)((nint)(source) + 25);
+        *(sbyte*)((nint)(self) + 26) = *(sbyte*)((nint)(source) + 26);
+        *(short*)((nint)(self) + 28) = *(short*)((nint)(source) + 28);
+        *(sbyte*)((nint)(self) + 30) = *(sbyte*)((nint)(source) + 30);
+        *(sbyte*)((nint)(self) + 31) = *(sbyte*)((nint)(source) + 31);
+        *(sbyte*)((nint)(self) + 32) = *(sbyte*)((nint)(source) + 32);
+        *(sbyte*)((nint)(self) + 33) = *(sbyte*)((nint)(source) + 33);
+        *(short*)((nint)(self) + 34) = *(short*)((nint)(source) + 34);
+        *(sbyte*)((nint)(self) + 36) = *(sbyte*)((nint)(source) + 36);
+        *(sbyte*)((nint)(self) + 37) = *(sbyte*)((nint)(source) + 37);
+        *(short*)((nint)(self) + 38) = *(short*)((nint)(source) + 38);
+        *(short*)((nint)(self) + 40) = *(short*)((nint)(source) + 40);
+        *(sbyte*)((nint)(self) + 42) = *(sbyte*)((nint)(source) + 42);
+        AssignSimpleString(((ATL.CSimpleStringT*)((nint)(self) + 44)), ((ATL.CSimpleStringT*)((nint)(source) + 44)));
+        return (self);
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
@@ -67,20 +67,20 @@ internal partial class Module
     {
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe _vars_track_detail* CopyConstructTrackDetail(_vars_track_detail* a, _vars_track_detail* b)
+    public static unsafe _vars_track_detail* CopyConstructTrackDetail(_vars_track_detail* self, _vars_track_detail* source)
     {
-        *(double*)(a) = *(double*)(b);
-        *(double*)((nint)(a) + 8) = *(double*)((nint)(b) + 8);
-        *(double*)((nint)(a) + 16) = *(double*)((nint)(b) + 16);
-        *(double*)((nint)(a) + 24) = *(double*)((nint)(b) + 24);
-        *(double*)((nint)(a) + 32) = *(double*)((nint)(b) + 32);
-        *(double*)((nint)(a) + 40) = *(double*)((nint)(b) + 40);
-        *(double*)((nint)(a) + 48) = *(double*)((nint)(b) + 48);
+        *(double*)(self) = *(double*)(source);
+        *(double*)((nint)(self) + 8) = *(double*)((nint)(source) + 8);
+        *(double*)((nint)(self) + 16) = *(double*)((nint)(source) + 16);
+        *(double*)((nint)(self) + 24) = *(double*)((nint)(source) + 24);
+        *(double*)((nint)(self) + 32) = *(double*)((nint)(source) + 32);
+        *(double*)((nint)(self) + 40) = *(double*)((nint)(source) + 40);
+        *(double*)((nint)(self) + 48) = *(double*)((nint)(source) + 48);
         ATL.CStringData* stringData;
-        _vars_track_detail* nameField = ((_vars_track_detail*)((nint)(a) + 56));
-        stringData = CloneStringData((*(int*)((nint)(b) + 56) - 16));
+        _vars_track_detail* nameField = ((_vars_track_detail*)((nint)(self) + 56));
+        stringData = CloneStringData((*(int*)((nint)(source) + 56) - 16));
         *(int*)(nameField) = ((int)((nint)(stringData) + 16));
-        return (a);
+        return (self);
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
@@ -330,15 +330,15 @@ internal partial class Module
         }
         SerializeTsoElements(ar, ((_vars_track_tso*)(*(int*)((nint)(a) + 4))), *(int*)((nint)(a) + 8));
     }
-    public static unsafe void* DeleteObjTag(CGlObjTag* a, uint b)
+    public static unsafe void* DeleteObjTag(CGlObjTag* self, uint flags)
     {
-        DestructObjTag(a);
-        if (((b & 1U)
+        DestructObjTag(self);
+        if (((flags & 1U)
                     != 0U))
         {
-            delete(((void*)(a)));
+            delete(((void*)(self)));
         }
-        return ((void*)(a));
+        return ((void*)(self));
         
     }
     public static unsafe void SerializeTrackTractionElements(CArchive* ar, _track_traction* pElements, int nCount)
@@ -738,50 +738,50 @@ internal partial class Module
         }
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe VARS_TRACK_VERTICALOBJ* AssignVerticalObj(VARS_TRACK_VERTICALOBJ* a, VARS_TRACK_VERTICALOBJ* b)
+    public static unsafe VARS_TRACK_VERTICALOBJ* AssignVerticalObj(VARS_TRACK_VERTICALOBJ* self, VARS_TRACK_VERTICALOBJ* source)
     {
-        AssignSimpleString(((ATL.CSimpleStringT*)(a)), ((ATL.CSimpleStringT*)(b)));
-        *(float*)((nint)(a) + 4) = *(float*)((nint)(b) + 4);
-        *(float*)((nint)(a) + 8) = *(float*)((nint)(b) + 8);
-        *(float*)((nint)(a) + 12) = *(float*)((nint)(b) + 12);
-        *(float*)((nint)(a) + 16) = *(float*)((nint)(b) + 16);
-        *(float*)((nint)(a) + 20) = *(float*)((nint)(b) + 20);
-        *(float*)((nint)(a) + 24) = *(float*)((nint)(b) + 24);
-        AssignSimpleString(((ATL.CSimpleStringT*)((nint)(a) + 28)), ((ATL.CSimpleStringT*)((nint)(b) + 28)));
-        return (a);
+        AssignSimpleString(((ATL.CSimpleStringT*)(self)), ((ATL.CSimpleStringT*)(source)));
+        *(float*)((nint)(self) + 4) = *(float*)((nint)(source) + 4);
+        *(float*)((nint)(self) + 8) = *(float*)((nint)(source) + 8);
+        *(float*)((nint)(self) + 12) = *(float*)((nint)(source) + 12);
+        *(float*)((nint)(self) + 16) = *(float*)((nint)(source) + 16);
+        *(float*)((nint)(self) + 20) = *(float*)((nint)(source) + 20);
+        *(float*)((nint)(self) + 24) = *(float*)((nint)(source) + 24);
+        AssignSimpleString(((ATL.CSimpleStringT*)((nint)(self) + 28)), ((ATL.CSimpleStringT*)((nint)(source) + 28)));
+        return (self);
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe VARS_TRACK_INFIELDOBJ* AssignInfieldObj(VARS_TRACK_INFIELDOBJ* a, VARS_TRACK_INFIELDOBJ* b)
+    public static unsafe VARS_TRACK_INFIELDOBJ* AssignInfieldObj(VARS_TRACK_INFIELDOBJ* self, VARS_TRACK_INFIELDOBJ* source)
     {
-        AssignSimpleString(((ATL.CSimpleStringT*)(a)), ((ATL.CSimpleStringT*)(b)));
-        *(int*)((nint)(a) + 4) = *(int*)((nint)(b) + 4);
-        *(float*)((nint)(a) + 8) = *(float*)((nint)(b) + 8);
-        *(float*)((nint)(a) + 12) = *(float*)((nint)(b) + 12);
-        *(float*)((nint)(a) + 16) = *(float*)((nint)(b) + 16);
-        *(float*)((nint)(a) + 20) = *(float*)((nint)(b) + 20);
-        *(float*)((nint)(a) + 24) = *(float*)((nint)(b) + 24);
-        *(float*)((nint)(a) + 28) = *(float*)((nint)(b) + 28);
-        AssignSimpleString(((ATL.CSimpleStringT*)((nint)(a) + 32)), ((ATL.CSimpleStringT*)((nint)(b) + 32)));
-        *(float*)((nint)(a) + 36) = *(float*)((nint)(b) + 36);
-        return (a);
+        AssignSimpleString(((ATL.CSimpleStringT*)(self)), ((ATL.CSimpleStringT*)(source)));
+        *(int*)((nint)(self) + 4) = *(int*)((nint)(source) + 4);
+        *(float*)((nint)(self) + 8) = *(float*)((nint)(source) + 8);
+        *(float*)((nint)(self) + 12) = *(float*)((nint)(source) + 12);
+        *(float*)((nint)(self) + 16) = *(float*)((nint)(source) + 16);
+        *(float*)((nint)(self) + 20) = *(float*)((nint)(source) + 20);
+        *(float*)((nint)(self) + 24) = *(float*)((nint)(source) + 24);
+        *(float*)((nint)(self) + 28) = *(float*)((nint)(source) + 28);
+        AssignSimpleString(((ATL.CSimpleStringT*)((nint)(self) + 32)), ((ATL.CSimpleStringT*)((nint)(source) + 32)));
+        *(float*)((nint)(self) + 36) = *(float*)((nint)(source) + 36);
+        return (self);
         
     }
     [System.Runtime.CompilerServices.SpecialName()]
-    public static unsafe VARS_TRACK_OUTFIELDOBJ* AssignOutfieldObj(VARS_TRACK_OUTFIELDOBJ* a, VARS_TRACK_OUTFIELDOBJ* b)
+    public static unsafe VARS_TRACK_OUTFIELDOBJ* AssignOutfieldObj(VARS_TRACK_OUTFIELDOBJ* self, VARS_TRACK_OUTFIELDOBJ* source)
     {
-        AssignSimpleString(((ATL.CSimpleStringT*)(a)), ((ATL.CSimpleStringT*)(b)));
-        *(float*)((nint)(a) + 4) = *(float*)((nint)(b) + 4);
-        *(float*)((nint)(a) + 8) = *(float*)((nint)(b) + 8);
-        *(float*)((nint)(a) + 12) = *(float*)((nint)(b) + 12);
-        *(float*)((nint)(a) + 16) = *(float*)((nint)(b) + 16);
-        *(float*)((nint)(a) + 20) = *(float*)((nint)(b) + 20);
-        *(float*)((nint)(a) + 24) = *(float*)((nint)(b) + 24);
-        *(float*)((nint)(a) + 28) = *(float*)((nint)(b) + 28);
-        *(float*)((nint)(a) + 32) = *(float*)((nint)(b) + 32);
-        AssignSimpleString(((ATL.CSimpleStringT*)((nint)(a) + 36)), ((ATL.CSimpleStringT*)((nint)(b) + 36)));
-        *(float*)((nint)(a) + 40) = *(float*)((nint)(b) + 40);
-        return (a);
+        AssignSimpleString(((ATL.CSimpleStringT*)(self)), ((ATL.CSimpleStringT*)(source)));
+        *(float*)((nint)(self) + 4) = *(float*)((nint)(source) + 4);
+        *(float*)((nint)(self) + 8) = *(float*)((nint)(source) + 8);
+        *(float*)((nint)(self) + 12) = *(float*)((nint)(source) + 12);
+        *(float*)((nint)(self) + 16) = *(float*)((nint)(source) + 16);
+        *(float*)((nint)(self) + 20) = *(float*)((nint)(source) + 20);
+        *(float*)((nint)(self) + 24) = *(float*)((nint)(source) + 24);
+        *(float*)((nint)(self) + 28) = *(float*)((nint)(source) + 28);
+        *(float*)((nint)(self) + 32) = *(float*)((nint)(source) + 32);
+        AssignSimpleString(((ATL.CSimpleStringT*)((nint)(self) + 36)), ((ATL.CSimpleStringT*)((nint)(source) + 36)));
+        *(float*)((nint)(self) + 40) = *(float*)((nint)(source) + 40);
+        return (self);
         
     }
     public static double ConvertGplHeading(double Angle)
