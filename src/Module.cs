@@ -510,13 +510,13 @@ internal partial class Module
         return target;
     }
 
-    public static unsafe void @delete(void* __unnamed000, void* __unnamed001)
+    public static unsafe void @delete(void* memory, void* place)
     {
     }
 
-    public static unsafe void* @new(uint __unnamed000, void* _P)
+    public static unsafe void* @new(uint size, void* place)
     {
-        return _P;
+        return place;
     }
 
     public static unsafe void DestructObject(CObject* obj)
@@ -753,8 +753,7 @@ internal partial class Module
 
     public static unsafe ATL.CSimpleStringT* CopyConstructSimpleString(ATL.CSimpleStringT* str, ATL.CSimpleStringT* strSrc)
     {
-        ATL.CStringData* data = GetStringData(strSrc);
-        *(int*)str = (int)((byte*)CloneStringData(data) + 16);
+        *(int*)str = (int)((byte*)CloneStringData(GetStringData(strSrc)) + 16);
         return str;
     }
 
