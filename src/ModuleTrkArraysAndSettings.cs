@@ -81,8 +81,7 @@ internal unsafe partial class Module
 		}
 		else
 		{
-			uint count = ReadArchiveCount(ar);
-			SetWallArraySize(array, (int)count, -1);
+			SetWallArraySize(array, (int)ReadArchiveCount(ar), -1);
 		}
 		SerializeWallElements(ar, (_n1trk_wall*)ArrayData(array), *ArraySize(array));
 	}
@@ -122,8 +121,7 @@ internal unsafe partial class Module
 		}
 		else
 		{
-			uint count = ReadArchiveCount(ar);
-			SetWallArrayListSize(list, (int)count, -1);
+			SetWallArrayListSize(list, (int)ReadArchiveCount(ar), -1);
 		}
 		SerializeWallArrayElements(ar, (WallArray*)ArrayData(list), *ArraySize(list));
 	}
@@ -204,8 +202,7 @@ internal unsafe partial class Module
 		}
 		else
 		{
-			uint count = ReadArchiveCount(ar);
-			SetTractionArraySize(array, (int)count, -1);
+			SetTractionArraySize(array, (int)ReadArchiveCount(ar), -1);
 		}
 		SerializeTractionElements(ar, (_n1trk_traction*)ArrayData(array), *ArraySize(array));
 	}
@@ -253,8 +250,7 @@ internal unsafe partial class Module
 		}
 		else
 		{
-			uint count = ReadArchiveCount(ar);
-			SetTractionArrayListSize(list, (int)count, -1);
+			SetTractionArrayListSize(list, (int)ReadArchiveCount(ar), -1);
 		}
 		SerializeTractionArrayElements(ar, (TractionArray*)ArrayData(list), *ArraySize(list));
 	}
@@ -306,8 +302,7 @@ internal unsafe partial class Module
 		}
 		else
 		{
-			uint count = ReadArchiveCount(ar);
-			SetBankArraySize(array, (int)count, -1);
+			SetBankArraySize(array, (int)ReadArchiveCount(ar), -1);
 		}
 		SerializeBankElements(ar, (_n1trk_bank*)ArrayData(array), *ArraySize(array));
 	}
@@ -359,8 +354,7 @@ internal unsafe partial class Module
 		}
 		else
 		{
-			uint count = ReadArchiveCount(ar);
-			SetTrackBitArraySize(array, (int)count, -1);
+			SetTrackBitArraySize(array, (int)ReadArchiveCount(ar), -1);
 		}
 		SerializeTrackBitElements(ar, (_n1trkbit*)ArrayData(array), *ArraySize(array));
 	}
@@ -436,8 +430,7 @@ internal unsafe partial class Module
 		}
 		else
 		{
-			uint count = ReadArchiveCount(ar);
-			SetTraction4ArrayListSize(list, (int)count, -1);
+			SetTraction4ArrayListSize(list, (int)ReadArchiveCount(ar), -1);
 		}
 		SerializeTraction4ArrayElements(ar, (Traction4Array*)ArrayData(list), *ArraySize(list));
 	}
@@ -477,8 +470,7 @@ internal unsafe partial class Module
 		}
 		else
 		{
-			uint count = ReadArchiveCount(ar);
-			SetTraction4ArraySize(array, (int)count, -1);
+			SetTraction4ArraySize(array, (int)ReadArchiveCount(ar), -1);
 		}
 		SerializeTraction4Elements(ar, (_n4trk_traction*)ArrayData(array), *ArraySize(array));
 	}
@@ -518,8 +510,7 @@ internal unsafe partial class Module
 		}
 		else
 		{
-			uint count = ReadArchiveCount(ar);
-			SetSectionHeaderArraySize(array, (int)count, -1);
+			SetSectionHeaderArraySize(array, (int)ReadArchiveCount(ar), -1);
 		}
 		SerializeSectionHeaderElements(ar, (_n3trk_sheader*)ArrayData(array), *ArraySize(array));
 	}
@@ -690,8 +681,7 @@ internal unsafe partial class Module
 			Win9xCheckedFlags = Win9xCheckedFlags | 1u;
 			IsWin9x = (GetVersion() >> 31 & 1u) != 0u;
 		}
-		void* target = IsWin9x ? pfnWin9x : pfnNT;
-		InterlockedExchange((int*)ppThunk, target);
+		InterlockedExchange((int*)ppThunk, IsWin9x ? pfnWin9x : pfnNT);
 	}
 
 	/// <summary>
