@@ -394,10 +394,10 @@ internal partial class Module
     }
   }
 
-  public static unsafe int HasDistinctPoints(CGlPointArray* points, CGlFace* f)
+  public static unsafe int HasDistinctPoints(CGlPointArray* points, CGlFace* face)
   {
-    uint count = (uint)*(int*)((byte*)f + 80);
-    int* indices = (int*)((byte*)f + 84);
+    uint count = (uint)*(int*)((byte*)face + 80);
+    int* indices = (int*)((byte*)face + 84);
     int pointCount;
     int index;
     int other;
@@ -477,9 +477,9 @@ internal partial class Module
     }
   }
 
-  public static unsafe int ComparePosition(CGlPoint* a, CGlPoint* Src)
+  public static unsafe int ComparePosition(CGlPoint* point, CGlPoint* Src)
   {
-    byte* p = (byte*)a;
+    byte* p = (byte*)point;
     byte* s = (byte*)Src;
 
     if ( *(float*)(p + 12) - *(float*)(s + 12) > 0.0001f )
@@ -497,9 +497,9 @@ internal partial class Module
     return 0;
   }
 
-  public static unsafe int ComparePoint(CGlPoint* a, CGlPoint* Src)
+  public static unsafe int ComparePoint(CGlPoint* point, CGlPoint* Src)
   {
-    byte* p = (byte*)a;
+    byte* p = (byte*)point;
     byte* s = (byte*)Src;
 
     if ( *(float*)(p + 12) - *(float*)(s + 12) > 0.0001f )
@@ -549,9 +549,9 @@ internal partial class Module
     return 0;
   }
 
-  public static unsafe void RotatePoint(CGlPoint* a, float Xrot, float Yrot, float Zrot)
+  public static unsafe void RotatePoint(CGlPoint* point, float Xrot, float Yrot, float Zrot)
   {
-    byte* p = (byte*)a;
+    byte* p = (byte*)point;
     float cos;
     float sin;
     float value;
@@ -585,29 +585,29 @@ internal partial class Module
     }
   }
 
-  public static unsafe void MinPoint(CGlPoint* a, CGlPoint* p1, CGlPoint* p2)
+  public static unsafe void MinPoint(CGlPoint* result, CGlPoint* p1, CGlPoint* p2)
   {
-    byte* r = (byte*)a;
-    byte* a1 = (byte*)p1;
-    byte* a2 = (byte*)p2;
+    byte* dest = (byte*)result;
+    byte* first = (byte*)p1;
+    byte* second = (byte*)p2;
 
-    *(float*)(r + 12) = *(float*)(a1 + 12) < *(float*)(a2 + 12) ? *(float*)(a1 + 12) : *(float*)(a2 + 12);
-    *(float*)(r + 16) = *(float*)(a1 + 16) < *(float*)(a2 + 16) ? *(float*)(a1 + 16) : *(float*)(a2 + 16);
-    *(float*)(r + 20) = *(float*)(a1 + 20) < *(float*)(a2 + 20) ? *(float*)(a1 + 20) : *(float*)(a2 + 20);
+    *(float*)(dest + 12) = *(float*)(first + 12) < *(float*)(second + 12) ? *(float*)(first + 12) : *(float*)(second + 12);
+    *(float*)(dest + 16) = *(float*)(first + 16) < *(float*)(second + 16) ? *(float*)(first + 16) : *(float*)(second + 16);
+    *(float*)(dest + 20) = *(float*)(first + 20) < *(float*)(second + 20) ? *(float*)(first + 20) : *(float*)(second + 20);
   }
 
-  public static unsafe void MaxPoint(CGlPoint* a, CGlPoint* p1, CGlPoint* p2)
+  public static unsafe void MaxPoint(CGlPoint* result, CGlPoint* p1, CGlPoint* p2)
   {
-    byte* r = (byte*)a;
-    byte* a1 = (byte*)p1;
-    byte* a2 = (byte*)p2;
+    byte* dest = (byte*)result;
+    byte* first = (byte*)p1;
+    byte* second = (byte*)p2;
 
-    *(float*)(r + 12) = *(float*)(a1 + 12) > *(float*)(a2 + 12) ? *(float*)(a1 + 12) : *(float*)(a2 + 12);
-    *(float*)(r + 16) = *(float*)(a1 + 16) > *(float*)(a2 + 16) ? *(float*)(a1 + 16) : *(float*)(a2 + 16);
-    *(float*)(r + 20) = *(float*)(a1 + 20) > *(float*)(a2 + 20) ? *(float*)(a1 + 20) : *(float*)(a2 + 20);
+    *(float*)(dest + 12) = *(float*)(first + 12) > *(float*)(second + 12) ? *(float*)(first + 12) : *(float*)(second + 12);
+    *(float*)(dest + 16) = *(float*)(first + 16) > *(float*)(second + 16) ? *(float*)(first + 16) : *(float*)(second + 16);
+    *(float*)(dest + 20) = *(float*)(first + 20) > *(float*)(second + 20) ? *(float*)(first + 20) : *(float*)(second + 20);
   }
 
-  public static unsafe void RotatePoints(CGlPointArray* a, double Xrot, double Yrot, double Zrot)
+  public static unsafe void RotatePoints(CGlPointArray* points, double Xrot, double Yrot, double Zrot)
   {
     double cosZ, sinZ, cosY, sinY, cosX, sinX;
     double value;
@@ -626,7 +626,7 @@ internal partial class Module
       sinX = System.Math.Sin(Xrot);
       index = 0;
       offset = 0;
-      count = *(int*)((byte*)a + 8);
+      count = *(int*)((byte*)points + 8);
       while ( index < count )
       {
         if ( offset < 0 )
@@ -635,7 +635,7 @@ internal partial class Module
           return;
         }
 
-        item = (byte*)*(int*)((byte*)a + 4) + offset;
+        item = (byte*)*(int*)((byte*)points + 4) + offset;
         if ( Zrot != 0d )
         {
           value = *(float*)(item + 20) * cosZ + *(float*)(item + 16) * sinZ;
@@ -674,14 +674,14 @@ internal partial class Module
         }
         index = index + 1;
         offset = offset + 112;
-        count = *(int*)((byte*)a + 8);
+        count = *(int*)((byte*)points + 8);
       }
     }
   }
 
-  public static unsafe void RotatePointsDegrees(CGlPointArray* a, double Xrot, double Yrot, double Zrot)
+  public static unsafe void RotatePointsDegrees(CGlPointArray* points, double Xrot, double Yrot, double Zrot)
   {
-    RotatePoints(a, DegreesToRadians * Xrot, DegreesToRadians * Yrot, DegreesToRadians * Zrot);
+    RotatePoints(points, DegreesToRadians * Xrot, DegreesToRadians * Yrot, DegreesToRadians * Zrot);
   }
 
   public static unsafe void RotateInsert(CGlInsert* a, float Yaw, float Roll, float Pitch)
@@ -725,7 +725,7 @@ internal partial class Module
     }
   }
 
-  public static unsafe void ScalePoints(CGlPointArray* a, float sx, float sy, float sz)
+  public static unsafe void ScalePoints(CGlPointArray* points, float sx, float sy, float sz)
   {
     byte* item;
     int index;
@@ -736,7 +736,7 @@ internal partial class Module
     {
       index = 0;
       offset = 0;
-      count = *(int*)((byte*)a + 8);
+      count = *(int*)((byte*)points + 8);
       while ( index < count )
       {
         if ( offset < 0 )
@@ -745,13 +745,13 @@ internal partial class Module
           return;
         }
 
-        item = (byte*)*(int*)((byte*)a + 4) + offset;
+        item = (byte*)*(int*)((byte*)points + 4) + offset;
         *(float*)(item + 12) = *(float*)(item + 12) * sx;
         *(float*)(item + 16) = *(float*)(item + 16) * sy;
         *(float*)(item + 20) = *(float*)(item + 20) * sz;
         index = index + 1;
         offset = offset + 112;
-        count = *(int*)((byte*)a + 8);
+        count = *(int*)((byte*)points + 8);
       }
     }
   }
@@ -766,12 +766,12 @@ internal partial class Module
     *(float*)(data + 752) = *(float*)(data + 612);
   }
 
-  public static unsafe void ClearPointNormals(CGlPointArray* a)
+  public static unsafe void ClearPointNormals(CGlPointArray* points)
   {
     byte* item;
     int index = 0;
     int offset = 0;
-    int count = *(int*)((byte*)a + 8);
+    int count = *(int*)((byte*)points + 8);
 
     while ( index < count )
     {
@@ -781,23 +781,23 @@ internal partial class Module
         return;
       }
 
-      item = (byte*)*(int*)((byte*)a + 4) + offset;
+      item = (byte*)*(int*)((byte*)points + 4) + offset;
       *(float*)(item + 24) = 0f;
       *(float*)(item + 28) = 0f;
       *(float*)(item + 32) = 0f;
       *(item + 36) = 0;
       index = index + 1;
       offset = offset + 112;
-      count = *(int*)((byte*)a + 8);
+      count = *(int*)((byte*)points + 8);
     }
   }
 
-  public static unsafe void MirrorPoints(CGlPointArray* a, int bXAxis, int bYAxis, int bZAxis)
+  public static unsafe void MirrorPoints(CGlPointArray* points, int bXAxis, int bYAxis, int bZAxis)
   {
     byte* item;
     int index = 0;
     int offset = 0;
-    int count = *(int*)((byte*)a + 8);
+    int count = *(int*)((byte*)points + 8);
 
     while ( index < count )
     {
@@ -807,7 +807,7 @@ internal partial class Module
         return;
       }
 
-      item = (byte*)*(int*)((byte*)a + 4) + offset;
+      item = (byte*)*(int*)((byte*)points + 4) + offset;
       if ( bXAxis != 0 )
       {
         *(float*)(item + 12) = *(float*)(item + 12) * -1f;
@@ -825,11 +825,11 @@ internal partial class Module
       }
       index = index + 1;
       offset = offset + 112;
-      count = *(int*)((byte*)a + 8);
+      count = *(int*)((byte*)points + 8);
     }
   }
 
-  public static unsafe void ApplyFaceNormals(CGlPointArray* a, CGlFaceArray* arFaces)
+  public static unsafe void ApplyFaceNormals(CGlPointArray* points, CGlFaceArray* arFaces)
   {
     byte* face;
     byte* point;
@@ -850,9 +850,9 @@ internal partial class Module
       for ( int i = 0; i < *(int*)(face + 80); i++ )
       {
         pointIndex = ((int*)(face + 84))[i];
-        if ( pointIndex >= 0 && pointIndex < *(int*)((byte*)a + 8) )
+        if ( pointIndex >= 0 && pointIndex < *(int*)((byte*)points + 8) )
         {
-          point = (byte*)*(int*)((byte*)a + 4) + pointIndex * 112;
+          point = (byte*)*(int*)((byte*)points + 4) + pointIndex * 112;
           if ( *(point + 36) == 0 )
           {
             *(float*)(point + 24) = *(float*)(face + 124);
