@@ -521,7 +521,7 @@ internal partial class Module {
         SetPtrArraySize((CPtrArray*)((nint)GetPtfObjectGroup(ptf) + 140), 0, -1);
     }
     /// <summary>
-    /// Treats gm as a CPtrArray and forwards to InsertPtrAt, with newElement passed as an untyped pointer
+    /// Treats array as a CPtrArray and forwards to InsertPtrAt, with newElement passed as an untyped pointer
     /// together with nIndex and nCount.
     /// </summary>
     public static unsafe void InsertAt(CN5ObjPtrArray* array, int nIndex, CN5Obj* newElement, int nCount) {
@@ -669,10 +669,6 @@ internal partial class Module {
         AfxThrowInvalidArgException();
         return null;
     }
-    /// <summary>
-    /// In this overload and the next two, the buffer address is passed to the element routine as a
-    /// plain int rather than a typed pointer.
-    /// </summary>
     public static unsafe void Serialize(VerticalObjArray* array, CArchive* archive) {
         if ((~*(int*)((nint)archive + 24) & 1) != 0) {
             WriteArchiveCount(archive, (uint)(*(int*)((nint)array + 8)));
