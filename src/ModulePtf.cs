@@ -104,10 +104,10 @@ internal unsafe partial class Module
             PtfNeed(p, end, 4);
             uint n = *(uint*)p;
             PtfNeed(p + 4, end, n);
-            int l = 0;
-            while (l < n && p[4 + l] != 0)
-                l++;
-            SetString((ATL.CSimpleStringT*)(rec + next), p + 4, l);
+            int textLength = 0;
+            while (textLength < n && p[4 + textLength] != 0)
+                textLength++;
+            SetString((ATL.CSimpleStringT*)(rec + next), p + 4, textLength);
             p += 4 + n;
             at = next + 4;
         }
@@ -372,51 +372,51 @@ internal unsafe partial class Module
     /// </summary>
     private static int FillPtfDocument(TrkMaker.TrkDsc doc, CN5PtfDb* db)
     {
-        byte* s = (byte*)@new(104);
-        ConstructStrings(s, 0);
-        SetupPtfSummary(db, (_track_summary*)s);
-        doc.TrackSummary.AddTrackSummaryRow(ToManaged((ATL.CStringT*)s), null, *(double*)(s + 8), *(double*)(s + 16), *(double*)(s + 24), *(double*)(s + 32), *(double*)(s + 40),
-            *(double*)(s + 48), *(double*)(s + 56), *(int*)(s + 72) != 0, *(double*)(s + 64), (float)*(double*)(s + 80), (float)*(double*)(s + 88), (float)*(double*)(s + 96));
+        byte* summary = (byte*)@new(104);
+        ConstructStrings(summary, 0);
+        SetupPtfSummary(db, (_track_summary*)summary);
+        doc.TrackSummary.AddTrackSummaryRow(ToManaged((ATL.CStringT*)summary), null, *(double*)(summary + 8), *(double*)(summary + 16), *(double*)(summary + 24), *(double*)(summary + 32), *(double*)(summary + 40),
+            *(double*)(summary + 48), *(double*)(summary + 56), *(int*)(summary + 72) != 0, *(double*)(summary + 64), (float)*(double*)(summary + 80), (float)*(double*)(summary + 88), (float)*(double*)(summary + 96));
         byte* sec = (byte*)@new(48), refs = (byte*)@new(20), scales = (byte*)@new(20), tractionTexs = (byte*)@new(20), wallTexs = (byte*)@new(20);
-        int num = 0;
+        int sectionNumber = 0;
         CN5ObjSg* sg;
-        for (; (sg = PtfSectionAt((CN5Ptf*)db, num)) != null; num++)
+        for (; (sg = PtfSectionAt((CN5Ptf*)db, sectionNumber)) != null; sectionNumber++)
         {
-            SetupPtfSection(db, num, (_track_section*)sec);
-            TrkMaker.TrkDsc.SectionRow section = doc.Section.AddSectionRow((ushort)num, (sbyte)*(int*)sec, *(double*)(sec + 8), *(double*)(sec + 16), *(double*)(sec + 24), *(double*)(sec + 32), *(double*)(sec + 40), 0);
+            SetupPtfSection(db, sectionNumber, (_track_section*)sec);
+            TrkMaker.TrkDsc.SectionRow section = doc.Section.AddSectionRow((ushort)sectionNumber, (sbyte)*(int*)sec, *(double*)(sec + 8), *(double*)(sec + 16), *(double*)(sec + 24), *(double*)(sec + 32), *(double*)(sec + 40), 0);
             CN5Obj* xs = sg->m_Children.m_n_size > 0 ? PtfObjectAt(&sg->m_Children, 0) : null;
             for (int i = 0; xs != null && i < *ArraySize((byte*)xs + 40); i++)
             {
-                byte* t = ArrayData((byte*)xs + 40) + i * 112;
-                TrkMaker.TrkDsc.TractionRow traction = doc.Traction.AddTractionRow(*(double*)t, *(double*)(t + 8), *(ushort*)(t + 16), *(ushort*)(t + 18), *(int*)(t + 20) != 0,
-                    *(float*)(t + 24), *(float*)(t + 28), *(float*)(t + 32), *(float*)(t + 36), section);
-                for (int j = 0; j < *ArraySize(t + 40); j++)
+                byte* tractionRec = ArrayData((byte*)xs + 40) + i * 112;
+                TrkMaker.TrkDsc.TractionRow traction = doc.Traction.AddTractionRow(*(double*)tractionRec, *(double*)(tractionRec + 8), *(ushort*)(tractionRec + 16), *(ushort*)(tractionRec + 18), *(int*)(tractionRec + 20) != 0,
+                    *(float*)(tractionRec + 24), *(float*)(tractionRec + 28), *(float*)(tractionRec + 32), *(float*)(tractionRec + 36), section);
+                for (int j = 0; j < *ArraySize(tractionRec + 40); j++)
                 {
-                    byte* c = ArrayData(t + 40) + j * 12;
-                    doc.TractionTexCoord.AddTractionTexCoordRow(*(sbyte*)c, *(float*)(c + 4), *(float*)(c + 8), traction);
+                    byte* coord = ArrayData(tractionRec + 40) + j * 12;
+                    doc.TractionTexCoord.AddTractionTexCoordRow(*(sbyte*)coord, *(float*)(coord + 4), *(float*)(coord + 8), traction);
                 }
             }
             for (int i = 0; xs != null && i < *ArraySize((byte*)xs + 60); i++)
             {
-                double* c = (double*)(ArrayData((byte*)xs + 60) + i * 48);
-                doc.Contour.AddContourRow(c[0], c[1], c[2], c[3], c[4], c[5], section);
+                double* contour = (double*)(ArrayData((byte*)xs + 60) + i * 48);
+                doc.Contour.AddContourRow(contour[0], contour[1], contour[2], contour[3], contour[4], contour[5], section);
             }
-            GetPtfBumpRefs(db, num, (BumpRefArray*)refs);
+            GetPtfBumpRefs(db, sectionNumber, (BumpRefArray*)refs);
             for (int i = 0; i < *ArraySize(refs); i++)
             {
-                byte* b = ArrayData(refs) + i * 12;
-                doc.PtfBumpRef.AddPtfBumpRefRow(*(uint*)b, *(float*)(b + 4), *(float*)(b + 8), section);
+                byte* bump = ArrayData(refs) + i * 12;
+                doc.PtfBumpRef.AddPtfBumpRefRow(*(uint*)bump, *(float*)(bump + 4), *(float*)(bump + 8), section);
             }
-            GetPtfBumpScales(db, num, (BumpScaleArray*)scales);
+            GetPtfBumpScales(db, sectionNumber, (BumpScaleArray*)scales);
             for (int i = 0; i < *ArraySize(scales); i++)
             {
-                byte* b = ArrayData(scales) + i * 16;
-                doc.PtfBumpScale.AddPtfBumpScaleRow(*(uint*)b, *(float*)(b + 4), *(float*)(b + 8), *(float*)(b + 12), section);
+                byte* bump = ArrayData(scales) + i * 16;
+                doc.PtfBumpScale.AddPtfBumpScaleRow(*(uint*)bump, *(float*)(bump + 4), *(float*)(bump + 8), *(float*)(bump + 12), section);
             }
         }
         GetPtfTractionTexs(db, (CTrackTractionTexArray*)tractionTexs);
         GetPtfWallTexs(db, (CTrackWallTexArray*)wallTexs);
         FillTextureTables(doc, (TractionTexArray*)tractionTexs, (WallTexArray*)wallTexs);
-        return num;
+        return sectionNumber;
     }
 }
