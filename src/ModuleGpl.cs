@@ -81,31 +81,31 @@ internal unsafe partial class Module
     }
 
     /// <summary>The section header at index.</summary>
-    private static _n3trk_sheader* TrkSection(CNTrk* a, int index)
+    private static _n3trk_sheader* TrkSection(CNTrk* trk, int index)
     {
-        return (_n3trk_sheader*)ElementAddress((byte*)a + 4, index, 52);
+        return (_n3trk_sheader*)ElementAddress((byte*)trk + 4, index, 52);
     }
 
     /// <summary>The traction at index.</summary>
-    private static _n4trk_traction* TrkTraction(CNTrk* a, int index)
+    private static _n4trk_traction* TrkTraction(CNTrk* trk, int index)
     {
-        return (_n4trk_traction*)ElementAddress((byte*)a + 64, index, 32);
+        return (_n4trk_traction*)ElementAddress((byte*)trk + 64, index, 32);
     }
 
     /// <summary>The bank (lateral slope, height per lateral unit) at the start of a section; 0 where the file has none.</summary>
-    private static double TrkBank(CNTrk* a, int index)
+    private static double TrkBank(CNTrk* trk, int index)
     {
-        return index < *ArraySize((byte*)a + 24) ? *(double*)(ArrayData((byte*)a + 24) + index * 8) : 0.0;
+        return index < *ArraySize((byte*)trk + 24) ? *(double*)(ArrayData((byte*)trk + 24) + index * 8) : 0.0;
     }
 
     /// <summary>The lateral span of a section's tractions (false when it has none).</summary>
-    private static bool TrkSpan(CNTrk* a, _n3trk_sheader* sh, out double left, out double right)
+    private static bool TrkSpan(CNTrk* trk, _n3trk_sheader* sh, out double left, out double right)
     {
         left = double.MaxValue;
         right = double.MinValue;
         for (int index = 0; index < sh->m_n_tractions; index++)
         {
-            _n4trk_traction* traction = TrkTraction(a, sh->m_first_traction + index);
+            _n4trk_traction* traction = TrkTraction(trk, sh->m_first_traction + index);
             left = Math.Min(left, Math.Min(traction->m_lat_start, traction->m_lat_end));
             right = Math.Max(right, Math.Max(traction->m_lat_start, traction->m_lat_end));
         }
@@ -117,14 +117,14 @@ internal unsafe partial class Module
     /// straight, or an arc turning by the section's angle change; the height runs linearly to the next
     /// section's, plus the bank times the lateral offset, which stays within the tractions unless bExtendSlopes.
     /// </summary>
-    private static void TrkPoint(CNTrk* a, int index, double d, double lat, int bExtendSlopes, double* x, double* y, double* z)
+    private static void TrkPoint(CNTrk* trk, int index, double d, double lat, int bExtendSlopes, double* x, double* y, double* z)
     {
-        int count = *ArraySize((byte*)a + 4);
-        _n3trk_sheader* sh = TrkSection(a, index);
-        _n3trk_sheader* next = TrkSection(a, (index + 1) % count);
+        int count = *ArraySize((byte*)trk + 4);
+        _n3trk_sheader* sh = TrkSection(trk, index);
+        _n3trk_sheader* next = TrkSection(trk, (index + 1) % count);
         double t = d / sh->m_length;
-        double heading0 = TrkAngleToRadians(a, sh->m_heading);
-        double heading = heading0 + TrkAngleToRadians(a, sh->m_angle_change) * t;
+        double heading0 = TrkAngleToRadians(trk, sh->m_heading);
+        double heading = heading0 + TrkAngleToRadians(trk, sh->m_angle_change) * t;
         double cx, cy;
         if (sh->m_angle_change == 0)
         {
@@ -133,15 +133,15 @@ internal unsafe partial class Module
         }
         else
         {
-            double radius = sh->m_length / TrkAngleToRadians(a, sh->m_angle_change);
+            double radius = sh->m_length / TrkAngleToRadians(trk, sh->m_angle_change);
             cx = sh->m_x + radius * (Math.Sin(heading) - Math.Sin(heading0));
             cy = sh->m_y - radius * (Math.Cos(heading) - Math.Cos(heading0));
         }
         *x = cx - lat * Math.Sin(heading);
         *y = cy + lat * Math.Cos(heading);
         double left, right;
-        double slopeLat = bExtendSlopes == 0 && TrkSpan(a, sh, out left, out right) ? Math.Max(left, Math.Min(right, lat)) : lat;
-        double bank = TrkBank(a, index) + (TrkBank(a, (index + 1) % count) - TrkBank(a, index)) * t;
+        double slopeLat = bExtendSlopes == 0 && TrkSpan(trk, sh, out left, out right) ? Math.Max(left, Math.Min(right, lat)) : lat;
+        double bank = TrkBank(trk, index) + (TrkBank(trk, (index + 1) % count) - TrkBank(trk, index)) * t;
         *z = sh->m_z + (next->m_z - sh->m_z) * t + bank * slopeLat;
     }
 
@@ -149,34 +149,34 @@ internal unsafe partial class Module
     /// NGetSLocFast: x, y, z in track units of the point at longitude pos (wrapped onto the lap) and
     /// lateral offset LeftRight (positive to the left), both in track units.
     /// </summary>
-    public static void TrackPointAt(CNTrk* a, int pos, int LeftRight, double* x, double* y, double* z, int bExtendSlopes)
+    public static void TrackPointAt(CNTrk* trk, int pos, int LeftRight, double* x, double* y, double* z, int bExtendSlopes)
     {
-        int count = *ArraySize((byte*)a + 4);
-        _n3trk_sheader* first = TrkSection(a, 0);
-        _n3trk_sheader* last = TrkSection(a, count - 1);
+        int count = *ArraySize((byte*)trk + 4);
+        _n3trk_sheader* first = TrkSection(trk, 0);
+        _n3trk_sheader* last = TrkSection(trk, count - 1);
         long lap = (long)last->m_start + last->m_length - first->m_start;
         long along = ((long)pos - first->m_start) % lap;
         if (along < 0)
             along += lap;
         int index = 0;
-        while (index < count - 1 && first->m_start + along >= TrkSection(a, index + 1)->m_start)
+        while (index < count - 1 && first->m_start + along >= TrkSection(trk, index + 1)->m_start)
             index++;
-        TrkPoint(a, index, first->m_start + along - TrkSection(a, index)->m_start, LeftRight, bExtendSlopes, x, y, z);
+        TrkPoint(trk, index, first->m_start + along - TrkSection(trk, index)->m_start, LeftRight, bExtendSlopes, x, y, z);
     }
 
     /// <summary>
     /// The inverse of TrackPointAt: the longitude, latitude and height above the track (in metres, as TrackPointAtMetres gives
     /// its points) of x, y, z in track units, on the section whose length holds it nearest its centre line.
     /// </summary>
-    public static void LocateOnTrack(CNTrk* a, int XPos, int YPos, int ZPos, double* DLong, double* DLat, double* Dz)
+    public static void LocateOnTrack(CNTrk* trk, int XPos, int YPos, int ZPos, double* DLong, double* DLat, double* Dz)
     {
-        int count = *ArraySize((byte*)a + 4);
+        int count = *ArraySize((byte*)trk + 4);
         int best = 0;
         double bestOutside = double.MaxValue, bestD = 0.0, bestLat = 0.0;
         for (int index = 0; index < count; index++)
         {
-            _n3trk_sheader* sh = TrkSection(a, index);
-            double heading0 = TrkAngleToRadians(a, sh->m_heading);
+            _n3trk_sheader* sh = TrkSection(trk, index);
+            double heading0 = TrkAngleToRadians(trk, sh->m_heading);
             double d, lat;
             if (sh->m_angle_change == 0)
             {
@@ -185,7 +185,7 @@ internal unsafe partial class Module
             }
             else
             {
-                double change = TrkAngleToRadians(a, sh->m_angle_change);
+                double change = TrkAngleToRadians(trk, sh->m_angle_change);
                 double radius = sh->m_length / change, side = Math.Sign(radius);
                 double vx = XPos - (sh->m_x - radius * Math.Sin(heading0));
                 double vy = YPos - (sh->m_y + radius * Math.Cos(heading0));
@@ -204,8 +204,8 @@ internal unsafe partial class Module
             }
         }
         double x, y, z;
-        TrkPoint(a, best, bestD, bestLat, 1, &x, &y, &z);
-        *DLong = (TrkSection(a, best)->m_start + bestD) * TrkMetre;
+        TrkPoint(trk, best, bestD, bestLat, 1, &x, &y, &z);
+        *DLong = (TrkSection(trk, best)->m_start + bestD) * TrkMetre;
         *DLat = bestLat * TrkMetre;
         *Dz = (ZPos - z) * TrkMetre;
     }
@@ -236,44 +236,44 @@ internal unsafe partial class Module
     }
 
     /// <summary>The bridge from a loaded CNTrk into the rows of the track document (metres and degrees).</summary>
-    private static void FillTrkDocument(TrkMaker.TrkDsc doc, CNTrk* a, string name, out int strips, out int walls)
+    private static void FillTrkDocument(TrkMaker.TrkDsc doc, CNTrk* trk, string name, out int strips, out int walls)
     {
-        int count = *ArraySize((byte*)a + 4);
-        _n3trk_sheader* first = TrkSection(a, 0);
-        _n3trk_sheader* last = TrkSection(a, count - 1);
+        int count = *ArraySize((byte*)trk + 4);
+        _n3trk_sheader* first = TrkSection(trk, 0);
+        _n3trk_sheader* last = TrkSection(trk, count - 1);
         double length = ((long)last->m_start + last->m_length - first->m_start) * TrkMetre;
-        double heading0 = TrkAngleToRadians(a, first->m_heading);
+        double heading0 = TrkAngleToRadians(trk, first->m_heading);
         doc.TrackSummary.AddTrackSummaryRow(name, "", length, length * 0.0006213711922373339, first->m_x * TrkMetre,
             first->m_y * TrkMetre, first->m_z * TrkMetre, heading0 * RadiansToDegrees, 0.0, false, 0.0, 5f, 5f, 5f);
         strips = 0;
         walls = 0;
         for (int index = 0; index < count; index++)
         {
-            _n3trk_sheader* sh = TrkSection(a, index);
-            double change = TrkAngleToRadians(a, sh->m_angle_change);
+            _n3trk_sheader* sh = TrkSection(trk, index);
+            double change = TrkAngleToRadians(trk, sh->m_angle_change);
             TrkMaker.TrkDsc.SectionRow section = doc.Section.AddSectionRow((ushort)index, (sbyte)sh->m_type, sh->m_start * TrkMetre,
-                sh->m_length * TrkMetre, (TrkAngleToRadians(a, sh->m_heading) - heading0) * RadiansToDegrees, change * RadiansToDegrees,
+                sh->m_length * TrkMetre, (TrkAngleToRadians(trk, sh->m_heading) - heading0) * RadiansToDegrees, change * RadiansToDegrees,
                 sh->m_angle_change == 0 ? 0.0 : sh->m_length * TrkMetre / change, 0.0);
             int wallCount, tractionCount;
-            CountWallsAndTractions(a, (_n4trk_sheader*)sh, &wallCount, &tractionCount);
+            CountWallsAndTractions(trk, (_n4trk_sheader*)sh, &wallCount, &tractionCount);
             for (int strip = 0; strip < tractionCount; strip++)
             {
-                _n4trk_traction* t = TrkTraction(a, sh->m_first_traction + strip);
-                doc.Traction.AddTractionRow(t->m_lat_start * TrkMetre, t->m_lat_end * TrkMetre, (ushort)t->m_grip, t->m_texture_index,
-                    t->m_straighten != 0, (float)(t->m_height * TrkMetre), (float)(t->m_height_end * TrkMetre),
-                    (float)(t->m_width * TrkMetre), (float)(t->m_width_end * TrkMetre), section);
+                _n4trk_traction* traction = TrkTraction(trk, sh->m_first_traction + strip);
+                doc.Traction.AddTractionRow(traction->m_lat_start * TrkMetre, traction->m_lat_end * TrkMetre, (ushort)traction->m_grip, traction->m_texture_index,
+                    traction->m_straighten != 0, (float)(traction->m_height * TrkMetre), (float)(traction->m_height_end * TrkMetre),
+                    (float)(traction->m_width * TrkMetre), (float)(traction->m_width_end * TrkMetre), section);
             }
             strips += tractionCount;
             walls += wallCount;
             double left, right, x, y, zStart, zEnd;
-            if (TrkSpan(a, sh, out left, out right))
+            if (TrkSpan(trk, sh, out left, out right))
             {
-                TrkPoint(a, index, 0.0, left, 1, &x, &y, &zStart);
-                TrkPoint(a, index, sh->m_length, left, 1, &x, &y, &zEnd);
-                doc.Contour.AddContourRow(left * TrkMetre, (zStart - first->m_z) * TrkMetre, TrkBank(a, index),
-                    left * TrkMetre, (zEnd - first->m_z) * TrkMetre, TrkBank(a, (index + 1) % count), section);
+                TrkPoint(trk, index, 0.0, left, 1, &x, &y, &zStart);
+                TrkPoint(trk, index, sh->m_length, left, 1, &x, &y, &zEnd);
+                doc.Contour.AddContourRow(left * TrkMetre, (zStart - first->m_z) * TrkMetre, TrkBank(trk, index),
+                    left * TrkMetre, (zEnd - first->m_z) * TrkMetre, TrkBank(trk, (index + 1) % count), section);
             }
         }
-        FillTextureTables(doc, (TractionTexArray*)((byte*)a + 196), (WallTexArray*)((byte*)a + 176));
+        FillTextureTables(doc, (TractionTexArray*)((byte*)trk + 196), (WallTexArray*)((byte*)trk + 176));
     }
 }
