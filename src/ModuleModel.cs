@@ -11,10 +11,10 @@ internal unsafe partial class Module
     /// </summary>
     public static void CalculateFaceNormal(CGlFace* face, CGlPointArray* Pts)
     {
-        byte* f = (byte*)face;
-        if (*(int*)(f + 80) < 3)
+        byte* faceBytes = (byte*)face;
+        if (*(int*)(faceBytes + 80) < 3)
             return;
-        int* indices = (int*)(f + 84);
+        int* indices = (int*)(faceBytes + 84);
         float* p0 = (float*)((byte*)GetPointAt((ModelPointArray*)Pts, indices[0]) + 12);
         float* p1 = (float*)((byte*)GetPointAt((ModelPointArray*)Pts, indices[1]) + 12);
         float* p2 = (float*)((byte*)GetPointAt((ModelPointArray*)Pts, indices[2]) + 12);
@@ -24,11 +24,11 @@ internal unsafe partial class Module
         double length = System.Math.Sqrt(nx * nx + ny * ny + nz * nz);
         if (length > 0)
         {
-            *(float*)(f + 124) = (float)(nx / length);
-            *(float*)(f + 128) = (float)(ny / length);
-            *(float*)(f + 132) = (float)(nz / length);
+            *(float*)(faceBytes + 124) = (float)(nx / length);
+            *(float*)(faceBytes + 128) = (float)(ny / length);
+            *(float*)(faceBytes + 132) = (float)(nz / length);
         }
-        *(int*)(f + 140) = 1;
+        *(int*)(faceBytes + 140) = 1;
     }
 
     /// <summary>
@@ -155,21 +155,21 @@ internal unsafe partial class Module
     /// bearing there. A section with a radius is an arc (centre to the left for a positive radius,
     /// as ComputeSegmentFacetPoints places it), turning by t times the angle change; one without is straight.
     /// </summary>
-    private static void CentreLine(SectionFrame s, double t, double lat, out double x, out double y, out double bearing)
+    private static void CentreLine(SectionFrame frame, double t, double lat, out double x, out double y, out double bearing)
     {
-        bearing = s.Bearing + s.Change * t;
-        if (s.Radius != 0)
+        bearing = frame.Bearing + frame.Change * t;
+        if (frame.Radius != 0)
         {
-            double startAngle = s.Bearing - 1.5707963250000001;
-            double centreX = s.X - Math.Cos(startAngle) * s.Radius;
-            double centreY = s.Y - Math.Sin(startAngle) * s.Radius;
-            x = centreX + Math.Cos(startAngle + s.Change * t) * s.Radius;
-            y = centreY + Math.Sin(startAngle + s.Change * t) * s.Radius;
+            double startAngle = frame.Bearing - 1.5707963250000001;
+            double centreX = frame.X - Math.Cos(startAngle) * frame.Radius;
+            double centreY = frame.Y - Math.Sin(startAngle) * frame.Radius;
+            x = centreX + Math.Cos(startAngle + frame.Change * t) * frame.Radius;
+            y = centreY + Math.Sin(startAngle + frame.Change * t) * frame.Radius;
         }
         else
         {
-            x = s.X + Math.Cos(s.Bearing) * s.Length * t;
-            y = s.Y + Math.Sin(s.Bearing) * s.Length * t;
+            x = frame.X + Math.Cos(frame.Bearing) * frame.Length * t;
+            y = frame.Y + Math.Sin(frame.Bearing) * frame.Length * t;
         }
         x -= Math.Sin(bearing) * lat;
         y += Math.Cos(bearing) * lat;
@@ -180,10 +180,10 @@ internal unsafe partial class Module
     /// from its start (Latitude, Z, Grad) to its end values, give z + grad * (lat - latitude) from the
     /// nearest contour at or right of lat (a point right of every contour takes the rightmost); none give 0.
     /// </summary>
-    private static double ContourZ(SectionFrame s, double t, double lat)
+    private static double ContourZ(SectionFrame frame, double t, double lat)
     {
         double bestLat = double.NaN, z = 0;
-        foreach (DataRow row in s.Row.GetContourRows())
+        foreach (DataRow row in frame.Row.GetContourRows())
         {
             double cLat = Lerp(Value(row, "Latitude", 0), Value(row, "Latitude_End", 0), t);
             bool better = double.IsNaN(bestLat) || (cLat <= lat ? bestLat > lat || cLat > bestLat : bestLat > lat && cLat < bestLat);
@@ -203,7 +203,7 @@ internal unsafe partial class Module
     /// raised by Height / HeightEnd over the contours; u, v are metres across / along over the LatRes /
     /// LongRes of the traction's texture (TractionTex row TextureIndex, which is its material).
     /// </summary>
-    private static void AddTractionStrip(TrkMaker.TrkDsc doc, SectionFrame s, DataRow traction, byte* block, double longRes, double latRes, double arcRes)
+    private static void AddTractionStrip(TrkMaker.TrkDsc doc, SectionFrame frame, DataRow traction, byte* block, double longRes, double latRes, double arcRes)
     {
         double latStart = Value(traction, "Lat_Start", 0), latEnd = Value(traction, "Lat_End", latStart);
         double low = Math.Min(latStart, latEnd), width = Math.Abs(latEnd - latStart);
@@ -213,7 +213,7 @@ internal unsafe partial class Module
         double uRes = Value(tex, "LatRes", 1), vRes = Value(tex, "LongRes", 1);
         uRes = uRes > 0 ? uRes : 1;
         vRes = vRes > 0 ? vRes : 1;
-        int n = Math.Max(1, (int)Math.Ceiling(s.Radius != 0 ? Math.Abs(s.Change * RadiansToDegrees) / arcRes : s.Length / longRes - 1e-9));
+        int n = Math.Max(1, (int)Math.Ceiling(frame.Radius != 0 ? Math.Abs(frame.Change * RadiansToDegrees) / arcRes : frame.Length / longRes - 1e-9));
         int m = Math.Max(1, (int)Math.Ceiling(width / latRes - 1e-9));
 
         ModelPointArray* points = (ModelPointArray*)(block + 296);
@@ -226,13 +226,13 @@ internal unsafe partial class Module
             {
                 double across = width * j / m;
                 double lat = low + across;
-                byte* p = (byte*)GetPointAt(points, first + i * (m + 1) + j);
-                CentreLine(s, t, lat, out double x, out double y, out _);
-                *(float*)(p + 12) = (float)x;
-                *(float*)(p + 16) = (float)y;
-                *(float*)(p + 20) = (float)(s.Z + ContourZ(s, t, lat) + Lerp(height, heightEnd, t));
-                *(float*)(p + 40) = (float)(across / uRes);
-                *(float*)(p + 44) = (float)(s.Length * t / vRes);
+                byte* point = (byte*)GetPointAt(points, first + i * (m + 1) + j);
+                CentreLine(frame, t, lat, out double x, out double y, out _);
+                *(float*)(point + 12) = (float)x;
+                *(float*)(point + 16) = (float)y;
+                *(float*)(point + 20) = (float)(frame.Z + ContourZ(frame, t, lat) + Lerp(height, heightEnd, t));
+                *(float*)(point + 40) = (float)(across / uRes);
+                *(float*)(point + 44) = (float)(frame.Length * t / vRes);
             }
         }
 
