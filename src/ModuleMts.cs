@@ -82,8 +82,8 @@ internal unsafe partial class Module
     {
         int textures = GetArraySize(materials);
         WriteArchiveCount(ar, (uint)textures);
-        for (int t = 0; t < textures; t++)
-            WriteArchiveString(ar, (ATL.CStringT*)(ArrayData(materials) + t * 376 + 16));
+        for (int index = 0; index < textures; index++)
+            WriteArchiveString(ar, (ATL.CStringT*)(ArrayData(materials) + index * 376 + 16));
         int count = GetArraySize(blocks);
         WriteArchiveCount(ar, (uint)count);
         CMtsTexturesPtrArray* list = (CMtsTexturesPtrArray*)@new(20);
@@ -128,19 +128,19 @@ internal unsafe partial class Module
     private static void MtsTextureList(CMtsTexturesPtrArray* list, ModelFaceArray* faces)
     {
         SetMtsTextureArraySize(list, 0, -1);
-        for (int f = 0; f < GetArraySize(faces); f++)
+        for (int face = 0; face < GetArraySize(faces); face++)
         {
-            int texture = *(int*)((byte*)GetFaceItem(faces, f) + 4);
-            int t = 0;
-            while (t < GetMtsTextureCount(list) && *(int*)GetMtsTextureAt(list, t) != texture)
-                t++;
-            if (t == GetMtsTextureCount(list))
+            int texture = *(int*)((byte*)GetFaceItem(faces, face) + 4);
+            int entry = 0;
+            while (entry < GetMtsTextureCount(list) && *(int*)GetMtsTextureAt(list, entry) != texture)
+                entry++;
+            if (entry == GetMtsTextureCount(list))
             {
-                SetMtsTextureArraySize(list, t + 1, -1);
-                *(int*)GetMtsTextureAt(list, t) = texture;
-                *((int*)GetMtsTextureAt(list, t) + 1) = f;
+                SetMtsTextureArraySize(list, entry + 1, -1);
+                *(int*)GetMtsTextureAt(list, entry) = texture;
+                *((int*)GetMtsTextureAt(list, entry) + 1) = face;
             }
-            *((int*)GetMtsTextureAt(list, t) + 2) += 1;
+            *((int*)GetMtsTextureAt(list, entry) + 2) += 1;
         }
     }
 
@@ -153,32 +153,32 @@ internal unsafe partial class Module
         {
             foreach (int offset in offsets)
             {
-                float* v = (float*)(ArrayData(copy) + i * stride + offset);
-                float y = v[1];
-                v[1] = v[2];
-                v[2] = y;
+                float* triple = (float*)(ArrayData(copy) + i * stride + offset);
+                float y = triple[1];
+                triple[1] = triple[2];
+                triple[2] = y;
             }
         }
     }
 
     /// <summary>
-    /// Completes the transform SetMtsTransform stored at the current object (*(a + 804): x, z, y at +0, the angles
+    /// Completes the transform SetMtsTransform stored at the current object (*(mts + 804): x, z, y at +0, the angles
     /// y, x, z in degrees at +12): its rotation matrix Ry * Rx * Rz, row by row, at +24..+56 and flag at +60.
     /// </summary>
-    public static void UpdateTransformMatrix(CZMts* a, int flag)
+    public static void UpdateTransformMatrix(CZMts* mts, int flag)
     {
-        float* c = (float*)*(int*)((byte*)a + 804);
-        double sy = System.Math.Sin(c[3] * DegreesToRadians), cy = System.Math.Cos(c[3] * DegreesToRadians);
-        double sx = System.Math.Sin(c[4] * DegreesToRadians), cx = System.Math.Cos(c[4] * DegreesToRadians);
-        double sz = System.Math.Sin(c[5] * DegreesToRadians), cz = System.Math.Cos(c[5] * DegreesToRadians);
-        double[] m =
+        float* transform = (float*)*(int*)((byte*)mts + 804);
+        double sy = System.Math.Sin(transform[3] * DegreesToRadians), cy = System.Math.Cos(transform[3] * DegreesToRadians);
+        double sx = System.Math.Sin(transform[4] * DegreesToRadians), cx = System.Math.Cos(transform[4] * DegreesToRadians);
+        double sz = System.Math.Sin(transform[5] * DegreesToRadians), cz = System.Math.Cos(transform[5] * DegreesToRadians);
+        double[] matrix =
         {
             cy * cz + sy * sx * sz, -cy * sz + sy * sx * cz, sy * cx,
             cx * sz, cx * cz, -sx,
             -sy * cz + cy * sx * sz, sy * sz + cy * sx * cz, cy * cx,
         };
         for (int i = 0; i < 9; i++)
-            c[6 + i] = (float)m[i];
-        *(int*)(c + 15) = flag;
+            transform[6 + i] = (float)matrix[i];
+        *(int*)(transform + 15) = flag;
     }
 }
