@@ -125,10 +125,10 @@ internal unsafe partial class Module
         WriteArchiveCount(ar, (uint)GetGmtWriteMaterialCount(materials));
         for (int i = 0; i < GetGmtWriteMaterialCount(materials); i++)
         {
-            byte* p = (byte*)GetGmtWriteMaterialAt(materials, i);
-            WriteArchive(ar, p, 16);
-            WriteArchiveString(ar, (ATL.CStringT*)(p + 16));
-            WriteArchive(ar, p + 20, 1372 - 20);
+            byte* material = (byte*)GetGmtWriteMaterialAt(materials, i);
+            WriteArchive(ar, material, 16);
+            WriteArchiveString(ar, (ATL.CStringT*)(material + 16));
+            WriteArchive(ar, material + 20, 1372 - 20);
         }
     }
 
@@ -136,8 +136,8 @@ internal unsafe partial class Module
     /// Completes a write material whose CGlMaterial part (+0, name +16) MakeGmtWriteMaterials has copied: its gmtr_material
     /// part (+376) gets ConstructGmtMaterial's default colours, the four RGBA colours at +444, +460, +476 and +492 all 1.0.
     /// </summary>
-    public static void SetWriteMaterialDefaults(CZGmtFile* a, gmtr_write_material* p)
+    public static void SetWriteMaterialDefaults(CZGmtFile* gmt, gmtr_write_material* material)
     {
-        ConstructGmtMaterial((gmtr_material*)((byte*)p + 376));
+        ConstructGmtMaterial((gmtr_material*)((byte*)material + 376));
     }
 }
