@@ -65,22 +65,22 @@ internal unsafe partial class Module
         byte* facets = NewMaxPart(file, 48, 0x4120, k, triangles * 8);
         *(int*)(facets + 36) = (int)@new((uint)(triangles * 4 + 4));
         *(int*)(facets + 44) = triangles;
-        int t = 0;
+        int triangle = 0;
         for (int i = 0; i < GetArraySize(faces); i++)
         {
             byte* face = (byte*)GetFaceItem(faces, i);
             int* index = (int*)(face + 84);
-            for (int corner = 2; corner < *(int*)(face + 80); corner++, t++)
+            for (int corner = 2; corner < *(int*)(face + 80); corner++, triangle++)
             {
-                ushort* record = (ushort*)(*(int*)(facets + 4) + t * 8);
+                ushort* record = (ushort*)(*(int*)(facets + 4) + triangle * 8);
                 record[0] = (ushort)index[0];
                 record[1] = (ushort)index[corner - 1];
                 record[2] = (ushort)index[corner];
-                ((int*)*(int*)(facets + 36))[t] = *(int*)(face + 4);
+                ((int*)*(int*)(facets + 36))[triangle] = *(int*)(face + 4);
             }
         }
-        for (int m = 0; m < GetArraySize(materials); m++)
-            *(int*)(facets + 28) += (int)MaterialGroupSize(facets, m, materials);
+        for (int material = 0; material < GetArraySize(materials); material++)
+            *(int*)(facets + 28) += (int)MaterialGroupSize(facets, material, materials);
     }
 
     /// <summary>A zeroed mesh part of the given size in the arena, its chunk id, block number and room for its records, added to the file.</summary>
@@ -119,8 +119,8 @@ internal unsafe partial class Module
     {
         CPtrArray* parts = (CPtrArray*)((byte*)file + 820);
         uint edit = 10 + 10;
-        for (int m = 0; m < GetArraySize(materials); m++)
-            edit += MaterialSize(materials, m);
+        for (int material = 0; material < GetArraySize(materials); material++)
+            edit += MaterialSize(materials, material);
         for (int k = 0; k < GetArraySize(blocks); k++)
             edit += 6 + NameSize((byte*)*(int*)(ArrayData(blocks) + k * 4)) + 6 + TriMeshSize(parts, k);
 
@@ -128,10 +128,10 @@ internal unsafe partial class Module
         WriteAtom(f, 0x0002, 3);
         FileWriteChunkHeader(f, 0x3D3D, 6 + edit);
         WriteAtom(f, 0x3D3E, 3);
-        for (int m = 0; m < GetArraySize(materials); m++)
+        for (int material = 0; material < GetArraySize(materials); material++)
         {
-            byte* name = ArrayData(materials) + m * 376 + 16;
-            FileWriteChunkHeader(f, 0xAFFF, MaterialSize(materials, m));
+            byte* name = ArrayData(materials) + material * 376 + 16;
+            FileWriteChunkHeader(f, 0xAFFF, MaterialSize(materials, material));
             WriteAtom(f, 0xA000, name);
             FileWriteChunkHeader(f, 0xA200, 6 + 6 + NameSize(name));
             WriteAtom(f, 0xA300, name);
@@ -172,38 +172,38 @@ internal unsafe partial class Module
     }
 
     /// <summary>A MATERIAL chunk's length: its name chunk and its texture map chunk holding the same name.</summary>
-    private static uint MaterialSize(CGlMaterialArray* materials, int m)
+    private static uint MaterialSize(CGlMaterialArray* materials, int material)
     {
-        uint name = NameSize(ArrayData(materials) + m * 376 + 16);
-        return 6 + 6 + name + 6 + 6 + name;
+        uint nameSize = NameSize(ArrayData(materials) + material * 376 + 16);
+        return 6 + 6 + nameSize + 6 + 6 + nameSize;
     }
 
-    /// <summary>The length of the MSH_MAT_GROUP 0x4130 of material m in a face part: name, u16 count, u16 face numbers; 0 where no face uses it.</summary>
-    private static uint MaterialGroupSize(byte* facets, int m, CGlMaterialArray* materials)
+    /// <summary>The length of the MSH_MAT_GROUP 0x4130 of the given material in a face part: name, u16 count, u16 face numbers; 0 where no face uses it.</summary>
+    private static uint MaterialGroupSize(byte* facets, int material, CGlMaterialArray* materials)
     {
         uint count = 0;
-        for (int t = 0; t < *(int*)(facets + 44); t++)
-            count += ((int*)*(int*)(facets + 36))[t] == m ? 1u : 0u;
-        return count == 0 ? 0 : 6 + NameSize(ArrayData(materials) + m * 376 + 16) + 2 + 2 * count;
+        for (int triangle = 0; triangle < *(int*)(facets + 44); triangle++)
+            count += ((int*)*(int*)(facets + 36))[triangle] == material ? 1u : 0u;
+        return count == 0 ? 0 : 6 + NameSize(ArrayData(materials) + material * 376 + 16) + 2 + 2 * count;
     }
 
     /// <summary>Writes the material groups of a face part, one per material its triangles use.</summary>
     private static void WriteMaterialGroups(byte* facets, CFile* f, CGlMaterialArray* materials)
     {
-        for (int m = 0; m < GetArraySize(materials); m++)
+        for (int material = 0; material < GetArraySize(materials); material++)
         {
-            uint size = MaterialGroupSize(facets, m, materials);
+            uint size = MaterialGroupSize(facets, material, materials);
             if (size == 0)
                 continue;
-            byte* name = ArrayData(materials) + m * 376 + 16;
+            byte* name = ArrayData(materials) + material * 376 + 16;
             FileWriteChunkHeader(f, 0x4130, size);
             FileWrite(f, (void*)*(int*)name, NameSize(name));
             ushort count = (ushort)((size - 8 - NameSize(name)) / 2);
             FileWrite(f, &count, 2);
-            for (ushort t = 0; t < *(int*)(facets + 44); t++)
+            for (ushort triangle = 0; triangle < *(int*)(facets + 44); triangle++)
             {
-                if (((int*)*(int*)(facets + 36))[t] == m)
-                    FileWrite(f, &t, 2);
+                if (((int*)*(int*)(facets + 36))[triangle] == material)
+                    FileWrite(f, &triangle, 2);
             }
         }
     }
