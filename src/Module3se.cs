@@ -14,27 +14,27 @@ internal unsafe partial class Module
             return "The document has no sections: no 3SE written.";
         ModelBlockPtrArray* blocks = (ModelBlockPtrArray*)@new(20);
         CGlMaterialArray* materials = (CGlMaterialArray*)@new(20);
-        byte* a = (byte*)@new(584);
-        ConstructStrings(a, 568, 572, 576);
+        byte* scene = (byte*)@new(584);
+        ConstructStrings(scene, 568, 572, 576);
         try
         {
             BuildTrackModel(doc, blocks, materials);
-            *(int*)(a + 560) = (int)blocks;
-            *(int*)(a + 564) = (int)materials;
-            FromManaged((ATL.CStringT*)(a + 568), fileName);
-            FromManaged((ATL.CStringT*)(a + 572), doc.TrackSummary.Count > 0 && !doc.TrackSummary[0].IsNameNull() ? doc.TrackSummary[0].Name : "");
-            ExportThreeSeFile((CZ3se*)a);
-            ExportThreeSmFile((CZ3sm*)a);
+            *(int*)(scene + 560) = (int)blocks;
+            *(int*)(scene + 564) = (int)materials;
+            FromManaged((ATL.CStringT*)(scene + 568), fileName);
+            FromManaged((ATL.CStringT*)(scene + 572), doc.TrackSummary.Count > 0 && !doc.TrackSummary[0].IsNameNull() ? doc.TrackSummary[0].Name : "");
+            ExportThreeSeFile((CZ3se*)scene);
+            ExportThreeSmFile((CZ3sm*)scene);
             return string.Format("Wrote {0} points and {1} faces with {2} textures to {3} and {4}",
-                GetPointCount((ModelPointArray*)(a + 540)), *(int*)(a + 580), materials->m_n_size,
-                Path.GetFileName(ThreeSeFileName((CZ3se*)a, 0)), Path.GetFileName(ThreeSeFileName((CZ3se*)a, 1)));
+                GetPointCount((ModelPointArray*)(scene + 540)), *(int*)(scene + 580), materials->m_n_size,
+                Path.GetFileName(ThreeSeFileName((CZ3se*)scene, 0)), Path.GetFileName(ThreeSeFileName((CZ3se*)scene, 1)));
         }
         finally
         {
-            SetPointArraySize(a + 540, 0, -1);
-            SetFaceArraySize(a + 112, 0, -1);
-            DestructStrings(a, 568, 572, 576);
-            delete(a);
+            SetPointArraySize(scene + 540, 0, -1);
+            SetFaceArraySize(scene + 112, 0, -1);
+            DestructStrings(scene, 568, 572, 576);
+            delete(scene);
             FreeTrackModel(blocks, materials);
             delete(blocks);
             delete(materials);
@@ -46,15 +46,15 @@ internal unsafe partial class Module
     /// name as its title, merges the model's blocks with their textures into the sim's point and face
     /// arrays, and exports them; the number of faces WriteSimMesh wrote is kept at +580.
     /// </summary>
-    public static void ExportThreeSe(CZ3se* a, int bSm)
+    public static void ExportThreeSe(CZ3se* scene, int bSm)
     {
-        ThreeSePrepare(a);
-        ThreeSeSetTitle(a, (ATL.CStringT*)((byte*)a + 572));
-        ThreeSeWriteBlocks(a, (ModelBlockPtrArray*)*(int*)((byte*)a + 560));
-        sbyte* fileName = ToAnsi(ThreeSeFileName(a, bSm));
+        ThreeSePrepare(scene);
+        ThreeSeSetTitle(scene, (ATL.CStringT*)((byte*)scene + 572));
+        ThreeSeWriteBlocks(scene, (ModelBlockPtrArray*)*(int*)((byte*)scene + 560));
+        sbyte* fileName = ToAnsi(ThreeSeFileName(scene, bSm));
         try
         {
-            *(int*)((byte*)a + 580) = WriteSimMesh((CSim*)a, fileName, (CGlPointArray*)((byte*)a + 540), (CGlFaceArray*)((byte*)a + 112), -1);
+            *(int*)((byte*)scene + 580) = WriteSimMesh((CSim*)scene, fileName, (CGlPointArray*)((byte*)scene + 540), (CGlFaceArray*)((byte*)scene + 112), -1);
         }
         finally
         {
@@ -63,23 +63,23 @@ internal unsafe partial class Module
     }
 
     /// <summary>The file name of the CZ3se (+568) with the extension of its form: .3se, or .3sm when bSm is set.</summary>
-    private static string ThreeSeFileName(CZ3se* a, int bSm)
+    private static string ThreeSeFileName(CZ3se* scene, int bSm)
     {
-        return Path.ChangeExtension(ToManaged((ATL.CStringT*)((byte*)a + 568)), bSm != 0 ? ".3sm" : ".3se");
+        return Path.ChangeExtension(ToManaged((ATL.CStringT*)((byte*)scene + 568)), bSm != 0 ? ".3sm" : ".3se");
     }
 
     /// <summary>The CZ3se's SimPrepare: empties the sim's point (+540) and face (+112) arrays and its title (+576).</summary>
-    private static void ThreeSePrepare(CZ3se* a)
+    private static void ThreeSePrepare(CZ3se* scene)
     {
-        SetPointArraySize((byte*)a + 540, 0, -1);
-        SetFaceArraySize((byte*)a + 112, 0, -1);
-        FromManaged((ATL.CStringT*)((byte*)a + 576), null);
+        SetPointArraySize((byte*)scene + 540, 0, -1);
+        SetFaceArraySize((byte*)scene + 112, 0, -1);
+        FromManaged((ATL.CStringT*)((byte*)scene + 576), null);
     }
 
     /// <summary>The CZ3se's SimSetTitle: keeps Title as the scene's title (+576).</summary>
-    private static void ThreeSeSetTitle(CZ3se* a, ATL.CStringT* Title)
+    private static void ThreeSeSetTitle(CZ3se* scene, ATL.CStringT* Title)
     {
-        AssignSimpleString((ATL.CSimpleStringT*)((byte*)a + 576), (ATL.CSimpleStringT*)Title);
+        AssignSimpleString((ATL.CSimpleStringT*)((byte*)scene + 576), (ATL.CSimpleStringT*)Title);
     }
 
     /// <summary>
@@ -87,10 +87,10 @@ internal unsafe partial class Module
     /// a face's point indices (+84, count +80) move by the points merged before its block, and its texture
     /// (+4) stays the index of its material among the model's materials (+564), whose names WriteSimMesh writes.
     /// </summary>
-    private static void ThreeSeWriteBlocks(CZ3se* a, ModelBlockPtrArray* Blocks)
+    private static void ThreeSeWriteBlocks(CZ3se* scene, ModelBlockPtrArray* Blocks)
     {
-        ModelPointArray* points = (ModelPointArray*)((byte*)a + 540);
-        ModelFaceArray* faces = (ModelFaceArray*)((byte*)a + 112);
+        ModelPointArray* points = (ModelPointArray*)((byte*)scene + 540);
+        ModelFaceArray* faces = (ModelFaceArray*)((byte*)scene + 112);
         for (int i = 0; i < GetBlockCount(Blocks); i++)
         {
             byte* block = (byte*)*(int*)GetBlockAt(Blocks, i);
@@ -104,12 +104,12 @@ internal unsafe partial class Module
             SetFaceArraySize(faces, firstFace + faceCount, -1);
             if (pointCount > 0)
                 memmove(GetPointAt(points, firstPoint), GetPointAt(blockPoints, 0), (uint)(pointCount * 112));
-            for (int f = 0; f < faceCount; f++)
+            for (int faceIndex = 0; faceIndex < faceCount; faceIndex++)
             {
-                byte* face = (byte*)GetFaceItem(faces, firstFace + f);
-                memmove(face, GetFaceItem(blockFaces, f), 172);
-                for (int k = 0; k < *(int*)(face + 80); k++)
-                    ((int*)(face + 84))[k] += firstPoint;
+                byte* face = (byte*)GetFaceItem(faces, firstFace + faceIndex);
+                memmove(face, GetFaceItem(blockFaces, faceIndex), 172);
+                for (int corner = 0; corner < *(int*)(face + 80); corner++)
+                    ((int*)(face + 84))[corner] += firstPoint;
             }
         }
     }
