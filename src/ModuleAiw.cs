@@ -53,23 +53,23 @@ internal unsafe partial class Module
     /// </summary>
     private static void SetWaypoint(aiwe* waypoint, int index, double along, SectionFrame[] frames, DataRow aiInfo)
     {
-        byte* w = (byte*)waypoint;
-        int k = 0;
-        while (k + 1 < frames.Length && along >= frames[k + 1].Start)
-            k++;
-        double t = frames[k].Length != 0 ? (along - frames[k].Start) / frames[k].Length : 0;
-        CentreLine(frames[k], t, 0, out double x, out double y, out double bearing);
-        *(int*)w = index;
-        *(int*)(w + 4) = k;
-        *(double*)(w + 8) = along;
-        *(double*)(w + 16) = x;
-        *(double*)(w + 24) = y;
-        *(double*)(w + 32) = frames[k].Z + ContourZ(frames[k], t, 0);
-        *(double*)(w + 40) = bearing;
+        byte* record = (byte*)waypoint;
+        int section = 0;
+        while (section + 1 < frames.Length && along >= frames[section + 1].Start)
+            section++;
+        double t = frames[section].Length != 0 ? (along - frames[section].Start) / frames[section].Length : 0;
+        CentreLine(frames[section], t, 0, out double x, out double y, out double bearing);
+        *(int*)record = index;
+        *(int*)(record + 4) = section;
+        *(double*)(record + 8) = along;
+        *(double*)(record + 16) = x;
+        *(double*)(record + 24) = y;
+        *(double*)(record + 32) = frames[section].Z + ContourZ(frames[section], t, 0);
+        *(double*)(record + 40) = bearing;
         string[] columns = { "MergePitIn", "MergePitOut", "StallsLongStart", "StallsLatStart", "StallsLongEnd", "StallsLatEnd", "GridLat" };
         for (int column = 0; column < columns.Length; column++)
-            *(float*)(w + 48 + column * 4) = (float)Value(aiInfo, columns[column], 0);
-        *(int*)(w + 76) = Value(aiInfo, "PollPositionLeft", 0) != 0 ? 1 : 0;
+            *(float*)(record + 48 + column * 4) = (float)Value(aiInfo, columns[column], 0);
+        *(int*)(record + 76) = Value(aiInfo, "PollPositionLeft", 0) != 0 ? 1 : 0;
     }
 
     /// <summary>
@@ -125,9 +125,9 @@ internal unsafe partial class Module
     /// </summary>
     private static void ConvertCamera(CNTrk* trk, _gplcam* camera)
     {
-        byte* c = (byte*)camera;
-        TrackPointAtMetres(trk, *(double*)c, *(double*)(c + 8), (double*)(c + 32), (double*)(c + 40), (double*)(c + 48), 1);
-        *(double*)(c + 48) += *(double*)(c + 16);
-        *(double*)(c + 24) = ConvertGplHeading(*(double*)(c + 24));
+        byte* record = (byte*)camera;
+        TrackPointAtMetres(trk, *(double*)record, *(double*)(record + 8), (double*)(record + 32), (double*)(record + 40), (double*)(record + 48), 1);
+        *(double*)(record + 48) += *(double*)(record + 16);
+        *(double*)(record + 24) = ConvertGplHeading(*(double*)(record + 24));
     }
 }
