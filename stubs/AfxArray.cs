@@ -100,16 +100,16 @@ internal unsafe partial class Module
     {
         if (array == src)
             return;
-        CArrayLayout* a = (CArrayLayout*)array;
-        CArrayLayout* s = (CArrayLayout*)src;
-        ArraySetSize(array, s->m_n_size, -1, nElementSize, construct, destruct);
+        CArrayLayout* target = (CArrayLayout*)array;
+        CArrayLayout* source = (CArrayLayout*)src;
+        ArraySetSize(array, source->m_n_size, -1, nElementSize, construct, destruct);
         if (copy == null)
         {
-            memmove(a->m_p_data, s->m_p_data, (uint)(s->m_n_size * nElementSize));
+            memmove(target->m_p_data, source->m_p_data, (uint)(source->m_n_size * nElementSize));
             return;
         }
-        for (int i = 0; i < s->m_n_size; i++)
-            copy(a->m_p_data + (long)i * nElementSize, s->m_p_data + (long)i * nElementSize);
+        for (int i = 0; i < source->m_n_size; i++)
+            copy(target->m_p_data + (long)i * nElementSize, source->m_p_data + (long)i * nElementSize);
     }
 
     /// <summary>Zeroed arena room for count elements; a size past 2 GB throws as MFC does.</summary>
