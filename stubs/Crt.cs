@@ -366,25 +366,25 @@ internal unsafe partial class Module
             return "1.#QNAN0";
         if (double.IsInfinity(value))
             return "1.#INF00";
-        CultureInfo c = CultureInfo.InvariantCulture;
+        CultureInfo invariant = CultureInfo.InvariantCulture;
         char lower = char.ToLowerInvariant(conversion);
         if (lower == 'f')
-            return value.ToString("F" + precision, c) + (alternate && precision == 0 ? "." : "");
+            return value.ToString("F" + precision, invariant) + (alternate && precision == 0 ? "." : "");
         if (lower == 'e')
             return Exponential(value, precision, conversion == 'E', alternate);
         // %g: %e when the exponent is below -4 or not below the precision, else %f; trailing zeros dropped.
         if (precision == 0)
             precision = 1;
         string rounded = Exponential(value, precision - 1, false, false);
-        int exponent = int.Parse(rounded.Substring(rounded.IndexOf('e') + 1), c);
+        int exponent = int.Parse(rounded.Substring(rounded.IndexOf('e') + 1), invariant);
         string text = exponent < -4 || exponent >= precision
             ? Exponential(value, precision - 1, conversion == 'G', alternate)
-            : value.ToString("F" + (precision - 1 - exponent), c);
+            : value.ToString("F" + (precision - 1 - exponent), invariant);
         if (!alternate && text.IndexOf('.') >= 0)
         {
-            int e = text.IndexOfAny(new[] { 'e', 'E' });
-            string mantissa = e < 0 ? text : text.Substring(0, e);
-            string tail = e < 0 ? "" : text.Substring(e);
+            int exponentAt = text.IndexOfAny(new[] { 'e', 'E' });
+            string mantissa = exponentAt < 0 ? text : text.Substring(0, exponentAt);
+            string tail = exponentAt < 0 ? "" : text.Substring(exponentAt);
             mantissa = mantissa.TrimEnd('0').TrimEnd('.');
             text = mantissa + tail;
         }
