@@ -295,9 +295,9 @@ internal unsafe partial class Module
     }
 
     /// <summary>The text of a CString, its bytes read as Latin-1.</summary>
-    public static string ToManaged(CStringT* s)
+    public static string ToManaged(CStringT* str)
     {
-        return Latin1((byte*)*(int*)s, GetStringData((CSimpleStringT*)s)->nDataLength);
+        return Latin1((byte*)*(int*)str, GetStringData((CSimpleStringT*)str)->nDataLength);
     }
 
     /// <summary>The text of a NUL-terminated ANSI string (null gives null), its bytes read as Latin-1.</summary>
@@ -318,17 +318,17 @@ internal unsafe partial class Module
     }
 
     /// <summary>Assigns text to a constructed CString (null = empty); characters past U+00FF become '?'.</summary>
-    public static void FromManaged(CStringT* s, string text)
+    public static void FromManaged(CStringT* str, string text)
     {
         if (string.IsNullOrEmpty(text))
         {
-            EmptyString((CSimpleStringT*)s);
+            EmptyString((CSimpleStringT*)str);
             return;
         }
-        sbyte* buffer = GetBuffer((CSimpleStringT*)s, text.Length);
+        sbyte* buffer = GetBuffer((CSimpleStringT*)str, text.Length);
         for (int i = 0; i < text.Length; i++)
             buffer[i] = (sbyte)(text[i] <= '\u00FF' ? text[i] : '?');
-        SetStringLength((CSimpleStringT*)s, text.Length);
+        SetStringLength((CSimpleStringT*)str, text.Length);
     }
 
     /// <summary>A NUL-terminated ANSI copy of text in the arena (null gives null); release it with free.</summary>
