@@ -289,17 +289,17 @@ internal unsafe partial class Module
     {
         if (frames.Length == 0)
             return;
-        int k = 0;
-        while (!worldXYZ && k + 1 < frames.Length && along >= frames[k + 1].Start)
-            k++;
-        double x = along, y = lat, z = elevation, bearing = frames[k].Bearing;
+        int section = 0;
+        while (!worldXYZ && section + 1 < frames.Length && along >= frames[section + 1].Start)
+            section++;
+        double x = along, y = lat, z = elevation, bearing = frames[section].Bearing;
         if (!worldXYZ)
         {
-            double t = frames[k].Length != 0 ? (along - frames[k].Start) / frames[k].Length : 0;
-            CentreLine(frames[k], t, lat, out x, out y, out bearing);
-            z = frames[k].Z + ContourZ(frames[k], t, lat) + elevation;
+            double t = frames[section].Length != 0 ? (along - frames[section].Start) / frames[section].Length : 0;
+            CentreLine(frames[section], t, lat, out x, out y, out bearing);
+            z = frames[section].Z + ContourZ(frames[section], t, lat) + elevation;
         }
-        ModelInsertArray* inserts = (ModelInsertArray*)(*(int*)(ArrayData(blocks) + k * 4) + 724);
+        ModelInsertArray* inserts = (ModelInsertArray*)(*(int*)(ArrayData(blocks) + section * 4) + 724);
         int index = GetArraySize(inserts);
         SetInsertArraySize(inserts, index + 1, -1);
         byte* insert = ArrayData(inserts) + index * 88;
