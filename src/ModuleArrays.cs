@@ -1,4 +1,4 @@
-// The program's CArray instances, element constructors, destructors and copies: each missing name
+// The program's CArray instances, element constructors, destructors and copies: each
 // is MFC's CArray template (stubs/) instantiated for one of the program's records.
 internal unsafe partial class Module
 {

@@ -1,4 +1,4 @@
-// Stand-in for the MFC, ATL and Win32 types that the decompiled Module uses: their 32-bit layouts,
+// Stand-in for the MFC, ATL and Win32 types that Module uses: their 32-bit layouts,
 // with only the members the code names. The functions over them are in the other stubs/ files.
 using System.Runtime.InteropServices;
 
