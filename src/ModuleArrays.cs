@@ -48,7 +48,7 @@ internal unsafe partial class Module
     public static void SetMtsTransformArraySize(void* a, int nNewSize, int nGrowBy) => ArraySetSize(a, nNewSize, nGrowBy, 64);
     public static void SetLpLineArraySize(void* a, int nNewSize, int nGrowBy) => ArraySetSize(a, nNewSize, nGrowBy, 24);
     public static void SetGplLpArraySize(void* a, int nNewSize, int nGrowBy) => ArraySetSize(a, nNewSize, nGrowBy, 20);
-    public static void SetBsArraySize(void* a, int nNewSize, int nGrowBy) => ArraySetSize(a, nNewSize, nGrowBy, 4);
+    public static void SetInt32ArraySize(void* a, int nNewSize, int nGrowBy) => ArraySetSize(a, nNewSize, nGrowBy, 4);
     public static void SetPointArrayListSize(void* a, int nNewSize, int nGrowBy) => ArraySetSize(a, nNewSize, nGrowBy, 4);
     public static void SetDtuArraySize(void* a, int nNewSize, int nGrowBy) => ArraySetSize(a, nNewSize, nGrowBy, 16);
     public static void SetDWordArrayListSize(void* a, int nNewSize, int nGrowBy) => ArraySetSize(a, nNewSize, nGrowBy, 20, null, p => DestructDWordArray((CDWordArray*)p));

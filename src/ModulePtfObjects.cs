@@ -2,7 +2,7 @@ using System;
 
 internal unsafe partial class Module
 {
-    public static int* GetBsAt (Int32Array* array, int n_index)
+    public static int* GetInt32At (Int32Array* array, int n_index)
     {
 		if (n_index >= 0 && n_index < array->m_n_size) 
 		{
@@ -15,7 +15,7 @@ internal unsafe partial class Module
 		}
 
     }
-    public static void SerializeBsArray (Int32Array* array, CArchive* p_ar)
+    public static void SerializeInt32Array (Int32Array* array, CArchive* p_ar)
     {
 		if ((p_ar->m_n_mode & 1) == 0)
 		{
@@ -24,7 +24,7 @@ internal unsafe partial class Module
 		else
 		{
 			uint n_old_size = ReadArchiveCount(p_ar);
-			SetBsArraySize(array, (int)n_old_size, -1);
+			SetInt32ArraySize(array, (int)n_old_size, -1);
 		}
 		SerializeInts(p_ar, array->m_p_data, array->m_n_size);
 
@@ -158,7 +158,7 @@ internal unsafe partial class Module
             }
         }
     }
-    public static int* BsElementAt (Int32Array* array, int n_index)
+    public static int* Int32ElementAt (Int32Array* array, int n_index)
     {
 		if (n_index >= 0 && n_index < array->m_n_size) 
 		{

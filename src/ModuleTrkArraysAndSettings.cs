@@ -374,7 +374,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the element count.
 	/// </summary>
-	public static int GetBsCount(Int32Array* array)
+	public static int GetInt32Count(Int32Array* array)
 	{
 		return *ArraySize(array);
 	}
@@ -382,7 +382,7 @@ internal unsafe partial class Module
 	/// <summary>
 	/// Gets the upper bound.
 	/// </summary>
-	public static int GetBsUpperBound(Int32Array* array)
+	public static int GetInt32UpperBound(Int32Array* array)
 	{
 		return *ArraySize(array) - 1;
 	}

@@ -983,7 +983,7 @@ internal partial class Module {
 		SerializeMtsTransformElements((ar), (_mts_asm*)(*(int*)((nint)a + 4)), *(int*)((nint)a + 8));
 	}
 
-	public static unsafe int GetBsArraySize(Int32Array* a) {
+	public static unsafe int GetInt32ArraySize(Int32Array* a) {
 		return *(int*)((nint)a + 8);
 	}
 }
